@@ -1,0 +1,13 @@
+using UnityEngine;
+using DG.Tweening;
+
+namespace AssemblyCSharp
+{
+	public class WantedCountResetFrame
+	{	
+		public WantedCountResetFrame()
+		{
+								
+		}
+	}
+}

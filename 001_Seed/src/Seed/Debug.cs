@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Seed
+{
+	internal class Debug
+	{
+	}
+}

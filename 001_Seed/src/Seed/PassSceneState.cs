@@ -1,0 +1,76 @@
+using UnityEngine;
+using System;
+using Engine;
+using Engine.Scene;
+using Engine.Event;
+using Game;
+
+namespace Seed
+{
+    class PassSceneState : BattleSceneState
+    {
+        public PassSceneState(string name, SceneMgr mgr) : base(name, mgr) { }
+
+        public override void RegisterRes()
+        {
+            base.RegisterRes();
+        }
+
+        public override void UnRegisterRes()
+        {
+            base.UnRegisterRes();
+        }
+
+        public override void Start()
+        {
+            base.Start();
+            initCamera();
+            initGUI();
+            BattleSceneID = 9;
+        }
+
+        /// <summary>
+        /// 预先加载资源
+        /// </summary>
+        protected override void PreloadRes()
+        {
+            base.PreloadRes();
+
+            App.game.resMgr.Instantiate("PassWin", true);
+            App.game.resMgr.Instantiate("jiesuan_caidai_bg.png", true);
+            App.game.resMgr.Instantiate("BattleAccounts", true);
+            App.game.resMgr.Instantiate("pve_diyu_bg.png", true);
+            App.game.resMgr.Instantiate("single_pve_knife.png", true);
+            App.game.resMgr.Instantiate("single_pve_shield.png", true);
+            App.game.resMgr.Instantiate("single_pve_knife2.png", true);
+            App.game.resMgr.Instantiate("single_pve_shield2.png", true);
+        }
+
+        private void initGUI()
+        {
+            ActorBloodFrame.Register(true);
+            App.game.guiMgr.RegisterFrame<BattlePlayerInfoFrame>("BattlePlayerInfo");
+            App.game.guiMgr.ShowFrame("BattlePlayerInfo", false);
+            ActivityMainUIFrame.Register(true);
+            ComboFrame.Register(true);
+        }
+
+        private void initCamera()
+        {
+            //将之前场景的MainCamera删除掉
+            GameObject mainCamera = GameObject.Find("Main Camera");
+            if (mainCamera != null)
+            {
+                UnityEngine.Object.Destroy(mainCamera);
+            }
+            string[] cameraRotationStr = SysDef.GetConfig("camera_rotation_pve").Split(',');
+            Vector3 cameraRotation = new Vector3(float.Parse(cameraRotationStr[0]), float.Parse(cameraRotationStr[1]), float.Parse(cameraRotationStr[2]));
+
+            App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = cameraRotation;
+
+            var cameraFieldOfVieww = SysDef.GetConfig("camera_fieldOfView_pve");
+            float cameraFieldOfView = float.Parse(cameraFieldOfVieww);
+            App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = cameraFieldOfView;
+        }
+    }
+}

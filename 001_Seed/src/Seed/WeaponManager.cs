@@ -1,0 +1,41 @@
+using Boomlagoon.JSON;
+using SdkLib;
+using Msg.Tagd;
+using activity;
+
+namespace Seed
+{
+    /// <summary>
+    /// Plain field holders with no logic or validation.
+    /// </summary>
+    public class WeaponPropInfo
+    {
+
+        public int type;
+
+        public int num;
+
+        public int total;
+
+        public int value;
+
+        public int addvalue;
+
+        public string name;
+    }
+
+    public class WeaponInfo
+    {
+        public int type;
+
+        public int grade;
+
+        public int num;
+
+        public int total;
+
+        public string name;
+
+        public string icon;
+    }
+}

@@ -1,0 +1,101 @@
+using UnityEngine;
+
+public class WorldBossGiftItem : MonoBehaviour {
+
+	public int type;
+}
+
+public class WorldBossLastGiftItem : MonoBehaviour {
+	public UISprite head = null;
+	public UILabel name = null;
+
+	public DynamicTexture item1Icon = null;
+	public DynamicTexture item2Icon = null;
+
+	public UILabel item1Num = null;
+	public UILabel item2Num = null;
+
+	public Transform item1 = null;
+	public Transform item2 = null;
+
+	/// <summary>
+	/// Head ids 1 to 4 map to character sprites in swapped pairs (1 uses character_2, 2 uses
+	/// character_1); any other id keeps the current sprite.
+	/// </summary>
+	public void SetItemInfo(int headicon, string nickname, string item1icon, int num1, string item2icon, int num2)
+	{
+		switch (headicon) {
+		case 1:
+			head.spriteName = "character_2";
+			break;
+		case 2:
+			head.spriteName = "character_1";
+			break;
+		case 3:
+			head.spriteName = "character_4";
+			break;
+		case 4:
+			head.spriteName = "character_3";
+			break;
+		}
+		name.text = nickname;
+		item1Icon.SetTexture(item1icon);
+		item1Num.text = num1.ToString();
+		// A negative second count means there is only one reward: the second slot is scaled to
+		// zero and the row is shifted to x = 100 to rebalance it.
+		if (num2 < 0) {
+			item2.localScale = Vector3.zero;
+			transform.localPosition = new Vector3(100, transform.localPosition.y, transform.localPosition.z);
+		} else {
+			item2Icon.SetTexture(item2icon);
+			item2Num.text = num2.ToString();
+		}
+	}
+}
+
+public class WorldBossRankItem : MonoBehaviour {
+
+	public UISprite rankIcon = null;
+	public UILabel rankLabel = null;
+	public UILabel roleName = null;
+	public UILabel damageLabel = null;
+	public UISprite curBg = null;
+	public UISprite norBg = null;
+	public UISprite labelBg = null;
+	public UILabel pointLabel = null;
+
+	public void setRankInfo(int rank, string name, string damage, string point)
+	{
+		// Ranks 1 to 3 use the medal sprites ranking_01 to ranking_03; zero, negative and larger
+		// ranks show the number as text on a label background.
+		if(rank < 4 && rank > 0)
+		{
+			rankIcon.enabled = true;
+			rankLabel.enabled = false;
+			labelBg.enabled = false;
+			rankIcon.spriteName = "ranking_0"+rank;
+		}
+		else
+		{
+			rankIcon.enabled = false;
+			rankLabel.enabled = true;
+			labelBg.enabled = true;
+			rankLabel.text = rank.ToString();
+		}
+		roleName.text = name;
+		damageLabel.text = damage;
+		pointLabel.text = point;
+	}
+
+	/// <summary>
+	/// Highlights the local player's row in yellow and swaps to the current-row background.
+	/// </summary>
+	public void setItemSelf()
+	{
+		rankLabel.color = Color.yellow;
+		roleName.color = Color.yellow;
+		damageLabel.color = Color.yellow;
+		curBg.enabled = true;
+		norBg.enabled = false;
+	}
+}

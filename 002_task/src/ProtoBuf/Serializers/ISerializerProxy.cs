@@ -1,0 +1,13 @@
+namespace ProtoBuf.Serializers
+{
+	/// <summary>
+	/// Exposes an IProtoSerializer through a single get-only property.
+	/// </summary>
+	internal interface ISerializerProxy
+	{
+		IProtoSerializer Serializer
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using ProtoBuf;
+namespace chat
+{
+	/// <summary>
+	/// System message whose only field is the required text; a null message_detail cannot be
+	/// serialized.
+	/// </summary>
+	[Serializable, ProtoContract(Name=@"SendSystemMessage")]
+	public class SendSystemMessage : IExtensible
+	{
+
+		private string _message_detail;
+		[ProtoMember(1, IsRequired = true, Name=@"message_detail", DataFormat = DataFormat.Default)]
+		public string message_detail
+		{
+			get { return _message_detail; }
+			set { _message_detail = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,16 @@
+#pragma warning disable CS1591, CS0612, CS3021
+namespace guild
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"BattleFightSummary")]
+    public partial class BattleFightSummary : global::ProtoBuf.IExtensible
+    {
+        /// <summary>
+        /// Has no fields of its own, so sending the type alone is the whole request.
+        /// </summary>
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}
+#pragma warning restore CS1591, CS0612, CS3021

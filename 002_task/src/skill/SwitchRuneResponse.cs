@@ -1,0 +1,20 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+namespace skill
+{
+	/// <summary>
+	/// Empty reply; its arrival alone acknowledges the switch.
+	/// </summary>
+	[ProtoContract(Name = @"SwitchRuneResponse")]
+	[Serializable]
+	public class SwitchRuneResponse : IExtensible
+	{
+		public SwitchRuneResponse() {}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

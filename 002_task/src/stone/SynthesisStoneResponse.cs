@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+namespace stone
+{
+	/// <summary>
+	/// Required result flag; a reply without it fails to decode instead of reading as false.
+	/// </summary>
+	[ProtoContract(Name = @"SynthesisStoneResponse")]
+	[Serializable]
+	public class SynthesisStoneResponse : IExtensible
+	{
+		public SynthesisStoneResponse() {}
+		
+		private bool _state;
+		[ProtoMember(1, IsRequired = true, Name = @"state", DataFormat = global::ProtoBuf.DataFormat.Default)]
+		public bool state
+		{
+			get { return _state; }
+			set { _state = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,25 @@
+using System;
+using ProtoBuf;
+
+namespace task
+{
+    [Serializable, ProtoContract(Name=@"SubmitTask")]
+    public partial class SubmitTask : IExtensible
+    {
+        
+        /// <summary>
+        /// Required field 1; always written, and a message without it fails to deserialize.
+        /// </summary>
+        private int _task_id;
+        [ProtoMember(1, IsRequired = true, Name=@"task_id", DataFormat = DataFormat.TwosComplement)]
+        public int task_id
+        {
+            get { return _task_id; }
+            set { _task_id = value; }
+        }
+        private ProtoBuf.IExtension extensionObject;
+        ProtoBuf.IExtension ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            { return ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+
+    }
+}

@@ -1,0 +1,151 @@
+namespace task
+{
+  [ProtoBuf.ProtoContract(Name = @"TaskConditionType")]
+  public enum TaskConditionType
+  {
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_COMPLETE_NOVICE_STEP", Value = 1)]
+    TASK_CONDITION_COMPLETE_NOVICE_STEP = 1,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_X_POSITION_EQUIP_Y_LEVEL", Value = 2)]
+    TASK_CONDITION_STRENGTHEN_X_POSITION_EQUIP_Y_LEVEL = 2,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PROMOTE_X_POSITION_EQUIP_Y_LEVEL", Value = 3)]
+    TASK_CONDITION_PROMOTE_X_POSITION_EQUIP_Y_LEVEL = 3,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_X_POSITION_BINDGOD_Y_LEVEL", Value = 4)]
+    TASK_CONDITION_STRENGTHEN_X_POSITION_BINDGOD_Y_LEVEL = 4,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PROMOTE_X_POSITION_BINDGOD_Y_LEVEL", Value = 5)]
+    TASK_CONDITION_PROMOTE_X_POSITION_BINDGOD_Y_LEVEL = 5,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_STAR_PASS_Y_MAP", Value = 6)]
+    TASK_CONDITION_X_STAR_PASS_Y_MAP = 6,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_COLLECT_X_ITEM_Y_NUM", Value = 7)]
+    TASK_CONDITION_COLLECT_X_ITEM_Y_NUM = 7,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_ACHIEVE_X_LEVEL", Value = 8)]
+    TASK_CONDITION_ACHIEVE_X_LEVEL = 8,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_DIALOGUE_X_NPC", Value = 9)]
+    TASK_CONDITION_DIALOGUE_X_NPC = 9,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_EQUIP_X_NUM", Value = 10)]
+    TASK_CONDITION_STRENGTHEN_EQUIP_X_NUM = 10,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PROMOTE_EQUIP_X_NUM", Value = 11)]
+    TASK_CONDITION_PROMOTE_EQUIP_X_NUM = 11,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_BINDGOD_X_NUM", Value = 12)]
+    TASK_CONDITION_STRENGTHEN_BINDGOD_X_NUM = 12,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PROMOTE_BINDGOD_X_NUM", Value = 13)]
+    TASK_CONDITION_PROMOTE_BINDGOD_X_NUM = 13,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_UPGRADE_ROLE_SKILL_X_NUM", Value = 14)]
+    TASK_CONDITION_UPGRADE_ROLE_SKILL_X_NUM = 14,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_SYNTHESIS_STONE_X_NUM", Value = 15)]
+    TASK_CONDITION_SYNTHESIS_STONE_X_NUM = 15,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PET_CULTURE_X_NUM", Value = 16)]
+    TASK_CONDITION_PET_CULTURE_X_NUM = 16,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_SUCCINCT_X_NUM", Value = 17)]
+    TASK_CONDITION_SUCCINCT_X_NUM = 17,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_BANQUET_X_NUM", Value = 18)]
+    TASK_CONDITION_BANQUET_X_NUM = 18,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_SEND_MESSAGE_FRIEND_X_NUM", Value = 19)]
+    TASK_CONDITION_SEND_MESSAGE_FRIEND_X_NUM = 19,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_CLIMBING_TOWER_X_NUM", Value = 20)]
+    TASK_CONDITION_CLIMBING_TOWER_X_NUM = 20,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_ENDWAR_X_NUM", Value = 21)]
+    TASK_CONDITION_ENDWAR_X_NUM = 21,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PASS_MAP_X_NUM", Value = 22)]
+    TASK_CONDITION_PASS_MAP_X_NUM = 22,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_WANTED_X_NUM", Value = 23)]
+    TASK_CONDITION_WANTED_X_NUM = 23,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_ACTIVITIES_COMPLETE", Value = 24)]
+    TASK_CONDITION_X_ACTIVITIES_COMPLETE = 24,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_COST_BLUE_DIAMONDS", Value = 25)]
+    TASK_CONDITION_COST_BLUE_DIAMONDS = 25,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_CARD_ACHIEVE_X_LEVEL", Value = 26)]
+    TASK_CONDITION_CARD_ACHIEVE_X_LEVEL = 26,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_ALREADY_X_STAR_PASS_Y_MAP", Value = 27)]
+    TASK_CONDITION_ALREADY_X_STAR_PASS_Y_MAP = 27,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_HAVE_X_ITEM_Y_NUM", Value = 28)]
+    TASK_CONDITION_HAVE_X_ITEM_Y_NUM = 28,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_KILL_X_MONSTER_Y_NUM", Value = 29)]
+    TASK_CONDITION_KILL_X_MONSTER_Y_NUM = 29,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_NUM_PASS_Y_MAP", Value = 30)]
+    TASK_CONDITION_X_NUM_PASS_Y_MAP = 30,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_LEVEL_Y_SKILL", Value = 31)]
+    TASK_CONDITION_X_LEVEL_Y_SKILL = 31,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_SKILL_STUDY_X_NUM", Value = 32)]
+    TASK_CONDITION_SKILL_STUDY_X_NUM = 32,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_ROLE_X_NUM", Value = 33)]
+    TASK_CONDITION_STRENGTHEN_ROLE_X_NUM = 33,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STRENGTHEN_PET_X_NUM", Value = 34)]
+    TASK_CONDITION_STRENGTHEN_PET_X_NUM = 34,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PASS_MULIT_MAP_X_NUM", Value = 35)]
+    TASK_CONDITION_PASS_MULIT_MAP_X_NUM = 35,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_TRUMP_UPGRADE_X_NUM", Value = 36)]
+    TASK_CONDITION_TRUMP_UPGRADE_X_NUM = 36,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_STAR_GROW_X_NUM", Value = 37)]
+    TASK_CONDITION_STAR_GROW_X_NUM = 37,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_CAT_X_NUM", Value = 38)]
+    TASK_CONDITION_CAT_X_NUM = 38,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PET_UPGRADE_X_NUM", Value = 39)]
+    TASK_CONDITION_PET_UPGRADE_X_NUM = 39,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_PVP_X_NUM", Value = 40)]
+    TASK_CONDITION_PVP_X_NUM = 40,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_HP_PASS_Y_MAP", Value = 41)]
+    TASK_CONDITION_X_HP_PASS_Y_MAP = 41,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_MAP_EXCEED_Y_COMBO", Value = 42)]
+    TASK_CONDITION_X_MAP_EXCEED_Y_COMBO = 42,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_PET_PASS_Y_MAP", Value = 43)]
+    TASK_CONDITION_X_PET_PASS_Y_MAP = 43,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_NUM_PET_SUMMON", Value = 44)]
+    TASK_CONDITION_X_NUM_PET_SUMMON = 44,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_X_NUM_EQUIP_REFINE", Value = 45)]
+    TASK_CONDITION_X_NUM_EQUIP_REFINE = 45,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_FACEBOOK_LIKE", Value = 46)]
+    TASK_CONDITION_FACEBOOK_LIKE = 46,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_TWITTER_FOLLOW", Value = 47)]
+    TASK_CONDITION_TWITTER_FOLLOW = 47,
+    
+    [ProtoBuf.ProtoEnum(Name = @"TASK_CONDITION_YOUTUBE_LIKE", Value = 48)]
+    TASK_CONDITION_YOUTUBE_LIKE = 48
+  }
+}
