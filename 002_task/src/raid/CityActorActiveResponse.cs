@@ -43,5 +43,7 @@ namespace raid
             IExtension IExtensible.GetExtensionObject(bool createIfMissing)
                 => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         }
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
 }

@@ -69,5 +69,7 @@ namespace raid
             IExtension IExtensible.GetExtensionObject(bool createIfMissing)
                 => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
         }
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
 }
