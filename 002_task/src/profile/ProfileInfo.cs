@@ -558,7 +558,10 @@ namespace profile
 			Sprite = 17,
 			
 			[ProtoBuf.ProtoEnum(Name="Fashion", Value=18)]
-			Fashion = 18
+			Fashion = 18,
+			
+			[ProtoBuf.ProtoEnum(Name="QuicklyPotion", Value=19)]
+			QuicklyPotion = 19
 		}
 	
 		private Sync.SyncType _type;

@@ -66,6 +66,14 @@ namespace pve
       get { return _combat_power; }
       set { _combat_power = value; }
     }
+    private bool _master = default(bool);
+    [ProtoMember(9, IsRequired = false, Name=@"master", DataFormat = DataFormat.Default)]
+    [DefaultValue(default(bool))]
+    public bool master
+    {
+      get { return _master; }
+      set { _master = value; }
+    }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

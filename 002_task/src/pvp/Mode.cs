@@ -8,6 +8,9 @@ namespace pvp
     Live = 1,
     
     [ProtoBuf.ProtoEnum(Name = @"Time", Value = 2)]
-    Time = 2
+    Time = 2,
+    
+    [ProtoBuf.ProtoEnum(Name = @"COMMAND_MODE", Value = 3)]
+    COMMAND_MODE = 3
   }
 }

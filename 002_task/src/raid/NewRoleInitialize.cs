@@ -13,6 +13,14 @@ namespace raid
     {
       get { return _list; }
     }
+    private bool _write_success2 = default(bool);
+    [ProtoMember(2, IsRequired = false, Name=@"write_success2", DataFormat = DataFormat.Default)]
+    [DefaultValue(default(bool))]
+    public bool write_success2
+    {
+      get { return _write_success2; }
+      set { _write_success2 = value; }
+    }
     [Serializable, ProtoContract(Name=@"RoleInfo")]
     public class RoleInfo : IExtensible
     {
@@ -175,6 +183,22 @@ namespace raid
       {
         get { return _robot_ai; }
         set { _robot_ai = value; }
+      }
+      private int _sprite_id = default(int);
+      [ProtoMember(22, IsRequired = false, Name=@"sprite_id", DataFormat = DataFormat.TwosComplement)]
+      [DefaultValue(default(int))]
+      public int sprite_id
+      {
+        get { return _sprite_id; }
+        set { _sprite_id = value; }
+      }
+      private PetInfo _pet_info = null;
+      [ProtoMember(23, IsRequired = false, Name=@"pet_info", DataFormat = DataFormat.Default)]
+      [DefaultValue(null)]
+      public PetInfo pet_info
+      {
+        get { return _pet_info; }
+        set { _pet_info = value; }
       }
       private IExtension extensionObject;
       IExtension IExtensible.GetExtensionObject(bool createIfMissing)

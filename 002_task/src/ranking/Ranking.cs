@@ -132,6 +132,19 @@ namespace ranking
       get => _value2;
       set => _value2 = value;
     }
+
+    [global::ProtoBuf.ProtoContract(Name = @"CareerType")]
+    public enum CareerType
+    {
+      [global::ProtoBuf.ProtoEnum(Name = @"HOU_DUN", Value = 1)]
+      HOU_DUN = 1,
+      [global::ProtoBuf.ProtoEnum(Name = @"HU_WANG", Value = 2)]
+      HU_WANG = 2,
+      [global::ProtoBuf.ProtoEnum(Name = @"TU_JIAN", Value = 3)]
+      TU_JIAN = 3,
+      [global::ProtoBuf.ProtoEnum(Name = @"NIU_MO", Value = 4)]
+      NIU_MO = 4
+    }
   }
 
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"FindRankingByTypeResponse")]

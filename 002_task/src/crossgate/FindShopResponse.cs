@@ -1,0 +1,28 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace crossgate
+{
+  [Serializable, ProtoContract(Name=@"FindShopResponse")]
+  public class FindShopResponse : IExtensible
+  {
+    private readonly List<ShopInfo> _shop_ids = new List<ShopInfo>();
+    [ProtoMember(1, Name=@"shop_ids", DataFormat = DataFormat.Default)]
+    public List<ShopInfo> shop_ids
+    {
+      get { return _shop_ids; }
+    }
+    private int _number = default(int);
+    [ProtoMember(2, IsRequired = false, Name=@"number", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int number
+    {
+      get { return _number; }
+      set { _number = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

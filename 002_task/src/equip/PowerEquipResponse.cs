@@ -1,0 +1,21 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace equip
+{
+  [Serializable, ProtoContract(Name=@"PowerEquipResponse")]
+  public class PowerEquipResponse : IExtensible
+  {
+    private bool _state = default(bool);
+    [ProtoMember(1, IsRequired = false, Name=@"state", DataFormat = DataFormat.Default)]
+    [DefaultValue(default(bool))]
+    public bool state
+    {
+      get { return _state; }
+      set { _state = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

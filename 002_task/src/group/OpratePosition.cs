@@ -1,0 +1,29 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace group
+{
+  [Serializable, ProtoContract(Name=@"OpratePosition")]
+  public class OpratePosition : IExtensible
+  {
+    private long _role_id = default(long);
+    [ProtoMember(1, IsRequired = false, Name=@"role_id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(long))]
+    public long role_id
+    {
+      get { return _role_id; }
+      set { _role_id = value; }
+    }
+    private GroupPosition _position = GroupPosition.OUTER;
+    [ProtoMember(2, IsRequired = false, Name=@"position", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(GroupPosition.OUTER)]
+    public GroupPosition position
+    {
+      get { return _position; }
+      set { _position = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

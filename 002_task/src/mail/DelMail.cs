@@ -1,0 +1,21 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace mail
+{
+  [Serializable, ProtoContract(Name=@"DelMail")]
+  public class DelMail : IExtensible
+  {
+    private long _id = default(long);
+    [ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(long))]
+    public long id
+    {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,21 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace payment
+{
+  [Serializable, ProtoContract(Name=@"GetFirstRechargeRewardResponse")]
+  public class GetFirstRechargeRewardResponse : IExtensible
+  {
+    private bool _result = default(bool);
+    [ProtoMember(1, IsRequired = false, Name=@"result", DataFormat = DataFormat.Default)]
+    [DefaultValue(default(bool))]
+    public bool result
+    {
+      get { return _result; }
+      set { _result = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

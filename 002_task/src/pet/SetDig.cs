@@ -1,0 +1,29 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace pet
+{
+  [Serializable, ProtoContract(Name=@"SetDig")]
+  public class SetDig : IExtensible
+  {
+    private int _pet_id = default(int);
+    [ProtoMember(1, IsRequired = false, Name=@"pet_id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int pet_id
+    {
+      get { return _pet_id; }
+      set { _pet_id = value; }
+    }
+    private int _pet_position = default(int);
+    [ProtoMember(2, IsRequired = false, Name=@"pet_position", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int pet_position
+    {
+      get { return _pet_position; }
+      set { _pet_position = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

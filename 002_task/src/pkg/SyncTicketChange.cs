@@ -1,0 +1,21 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace pkg
+{
+  [Serializable, ProtoContract(Name=@"SyncTicketChange")]
+  public class SyncTicketChange : IExtensible
+  {
+    private int _change = default(int);
+    [ProtoMember(1, IsRequired = false, Name=@"change", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int change
+    {
+      get { return _change; }
+      set { _change = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,25 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+namespace profile
+{
+  [Serializable, ProtoContract(Name=@"SetConfig")]
+  public class SetConfig : IExtensible
+  {
+    private readonly List<string> _keys = new List<string>();
+    [ProtoMember(1, Name=@"keys", DataFormat = DataFormat.Default)]
+    public List<string> keys
+    {
+      get { return _keys; }
+    }
+    private readonly List<string> _values = new List<string>();
+    [ProtoMember(2, Name=@"values", DataFormat = DataFormat.Default)]
+    public List<string> values
+    {
+      get { return _values; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,28 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace pve
+{
+  [Serializable, ProtoContract(Name=@"CrysisJoinRoomResponse")]
+  public class CrysisJoinRoomResponse : IExtensible
+  {
+    private long _room_id = default(long);
+    [ProtoMember(1, IsRequired = false, Name=@"room_id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(long))]
+    public long room_id
+    {
+      get { return _room_id; }
+      set { _room_id = value; }
+    }
+    private readonly List<RoleInfo> _list = new List<RoleInfo>();
+    [ProtoMember(2, Name=@"list", DataFormat = DataFormat.Default)]
+    public List<RoleInfo> list
+    {
+      get { return _list; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

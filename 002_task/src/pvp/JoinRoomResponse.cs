@@ -1,0 +1,36 @@
+using ProtoBuf;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+namespace pvp
+{
+  [Serializable, ProtoContract(Name=@"JoinRoomResponse")]
+  public class JoinRoomResponse : IExtensible
+  {
+    private long _room_id = default(long);
+    [ProtoMember(1, IsRequired = false, Name=@"room_id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(long))]
+    public long room_id
+    {
+      get { return _room_id; }
+      set { _room_id = value; }
+    }
+    private int _league_level = default(int);
+    [ProtoMember(2, IsRequired = false, Name=@"league_level", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int league_level
+    {
+      get { return _league_level; }
+      set { _league_level = value; }
+    }
+    private readonly List<RoleInfo> _list = new List<RoleInfo>();
+    [ProtoMember(3, Name=@"list", DataFormat = DataFormat.Default)]
+    public List<RoleInfo> list
+    {
+      get { return _list; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,21 @@
+using ProtoBuf;
+using System;
+using System.ComponentModel;
+namespace wanted
+{
+  [Serializable, ProtoContract(Name=@"ChallengeResposne")]
+  public class ChallengeResposne : IExtensible
+  {
+    private int _scene_id = default(int);
+    [ProtoMember(1, IsRequired = false, Name=@"scene_id", DataFormat = DataFormat.TwosComplement)]
+    [DefaultValue(default(int))]
+    public int scene_id
+    {
+      get { return _scene_id; }
+      set { _scene_id = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
