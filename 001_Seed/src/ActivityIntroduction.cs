@@ -3,7 +3,7 @@ using UnityEngine;
 public class ActivityIntroduction : MonoBehaviour {
     public ActivityInfoItem[] ActivityInfoItemGroup = new ActivityInfoItem[5];
     public UILabel desc;
-    public UIPanelControllers uiPanelController;
+    public UIPanelController uiPanelController;
 	public static ActivityIntroduction instance;
 	void Awake(){
 		instance = this;

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Games.ItemSys;
-using Games.CopyData;
-using Games.GlobeDefine;
-using JaldeLio.Manager;
 
 /// <summary>
 /// 推送活动消息

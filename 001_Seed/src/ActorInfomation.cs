@@ -1,8 +1,6 @@
 using UnityEngine;
 using Seed;
 using profile;
-using proto;
-using ScriptReference;
 
 /// <summary>
 /// Draws a health bar, nickname and title above its own game object through immediate-mode GUI.

@@ -63,7 +63,7 @@ public class BattleActivity : MonoBehaviour
             item.OpenTime[1].text = opentime[1];
         }
         item.Bg.SetTexture(texture);
-		item.GetComponent<UIPanelItem>().Tag = function;
+		item.GetComponent<NGUIButtonEvent>().Tag = function;
 		item.Attend.ButtonEnable = enable;
 
 		if (!enable)

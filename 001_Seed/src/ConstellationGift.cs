@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reward chest marker; closed hides the whole chest, other states swap its two faces.
+/// Reward chest marker; a claimed chest (geted) is hidden, other states swap its two faces.
 /// </summary>
 public class ConstellationGift : MonoBehaviour {
 
@@ -13,7 +13,7 @@ public class ConstellationGift : MonoBehaviour {
 
     public void SetState(ConstellationUIInfo.GiftInfo.State state)
     {
-        if (state == ConstellationUIInfo.GiftInfo.State.closed)
+        if (state == ConstellationUIInfo.GiftInfo.State.geted)
         {
             gameObject.transform.localScale = Vector3.zero;
         }

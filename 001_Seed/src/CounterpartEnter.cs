@@ -182,7 +182,7 @@ public class CounterpartEnter : MonoBehaviour
     /// </summary>
     public bool isTitleLock(int index)
     {
-        if (this.allTitle[index - 1].titleState == CounterpartState.@lock)
+        if (this.allTitle[index - 1].titleState == CounterpartState.Lock)
         {
             return true;
         }

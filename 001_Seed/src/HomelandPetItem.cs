@@ -1,5 +1,4 @@
 using UnityEngine;
-using TableTool;
 
 /// <summary>
 /// One pet cell, used for both the pet pool and the guard slots. An ItemID of -1 marks an empty

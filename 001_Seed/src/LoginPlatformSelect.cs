@@ -1,7 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Common;
-using Seed.GroupManager;
 
 /// <summary>
 /// Switches which login buttons are visible. Tencent and Korea are group roots; the KoreaGoogle,

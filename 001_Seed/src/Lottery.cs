@@ -1,9 +1,6 @@
 using UnityEngine;
-using Seed.GroupManager;
 using ProtoBuf;
-using Common;
 using System.Collections.Generic;
-using Seed.Deploy.Entry;
 
 /// <summary>
 /// Spinning prize draw. A highlight steps around the item slots, slowing after isStop until it

@@ -1,8 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using Common;
-using Seed.Deploy.Entry;
-using Seed.Deploy.Common;
 
 /// <summary>
 /// Reward screen for coin and soul pulls, with a level bar, particle bursts and a crit pop-up.

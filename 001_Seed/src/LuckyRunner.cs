@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Seed.Deploy.Entry;
 
 /// <summary>
 /// Pull screen. status is raised from outside, and reaching 8 triggers the gold reveal.

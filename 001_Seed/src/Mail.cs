@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoBuf;
-using Common;
-using Seed.Deploy.Common;
-using Seed.Deploy.Entry;
 
 /// <summary>
 /// Mailbox list. Rows are 92 units apart and the panel bottom grows once there are more than four

@@ -1,9 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
-using Common;
 using System.Collections.Generic;
-using Seed.Deploy.Entry;
-using Seed.GroupManager;
 
 /// <summary>
 /// Mail detail view with attachment slots placed 113 units apart, to the right of the template.
@@ -17,7 +14,7 @@ public class MailContent : MonoBehaviour {
 	public UILabel DayLabel;
 	
 	public MailItemObjsController mailObjsController;
-	public UIPanelControllers uiPanelController;
+	public UIPanelController uiPanelController;
 
 	private Dictionary<int,ContentItem> Contentlist = new Dictionary<int,ContentItem>();
 	

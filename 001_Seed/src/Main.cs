@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using Seed;
 using System;
-using Seed.DR;
+using Debug = UnityEngine.Debug;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;

@@ -3,18 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Seed;
-using Seed.Data;
-using Seed.Def;
-using Seed.Event;
-using Seed.DataCenter;
-using Seed.Effect;
-using Seed.Net;
-using Seed.Component;
-using Seed.Manager;
-using Seed.UI;
-using Seed.UI.Message;
-using Seed.Util;
-using ResMgrCenter.Unity;
 
 
 public class NGUIBackground : MonoBehaviour

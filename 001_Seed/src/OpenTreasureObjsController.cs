@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameDefine;
 
 /// <summary>
 /// Builds one template page grid in Awake, then AddPages clones it into the paged list; the

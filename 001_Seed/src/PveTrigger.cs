@@ -47,7 +47,7 @@ public class PveTrigger : MonoBehaviour {
             }
             // Players within width of this object are reported as entering, whatever the collider
             // says.
-            float wid = CommonTools.DistanceOfTwoObject(triggerObject, po.model.baseModel, false);
+            float wid = (float)CommonTools.DistanceOfTwoObject(triggerObject, po.model.baseModel, false);
             if (wid <= width) {
                 CheckOnTriggerEnter(po.model.baseModel);
             }

@@ -3,6 +3,16 @@ using System.Collections.Generic;
 
 public class SamsaraReport : MonoBehaviour {
 
+    /// <summary>
+    /// A reward's state, which is also the index of its marker in SamsaraReportItem.Trans.
+    /// </summary>
+    public enum RewardState
+    {
+        Lock,
+        Open,
+        Get,
+    }
+
     private const float RewardWidth = 600;
     private const float RewardHeight = 80;
 

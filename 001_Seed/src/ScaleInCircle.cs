@@ -1,5 +1,4 @@
 using UnityEngine;
-using Seed.Model.Entity;
 
 /// <summary>
 /// Loops the local scale back and forth between the starting scale and the starting scale plus end.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Seed.I18n;
 using UnityEngine;
 
 public class ServerUI : MonoBehaviour

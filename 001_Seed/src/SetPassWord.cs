@@ -1,4 +1,3 @@
-using Seed.I18n;
 using UnityEngine;
 
 /// <summary>

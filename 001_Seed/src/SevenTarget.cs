@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Seed.I18n;
 using UnityEngine;
 
 public class SevenTarget : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Seed.I18n;
 
 
 public class Shop : MonoBehaviour

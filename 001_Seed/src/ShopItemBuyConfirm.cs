@@ -1,5 +1,4 @@
 using UnityEngine;
-using Seed.I18n;
 
 public class ShopItemBuyConfirm : MonoBehaviour
 {

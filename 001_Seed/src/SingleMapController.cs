@@ -1,7 +1,5 @@
 using UnityEngine;
 using Seed;
-using Def;
-using GameMessageDef;
 
 /// <summary>
 /// Lights map progress using parallel per-stage arrays. Every array must be at least as long as

@@ -99,3 +99,109 @@ public class WorldBossRankItem : MonoBehaviour {
 		norBg.enabled = false;
 	}
 }
+
+/// <summary>
+/// The world boss: the time to its start or end, entering, the drops, and today's and the total
+/// damage rankings with the player's own rows.
+/// </summary>
+public class WorldBoss : MonoBehaviour {
+
+	public static WorldBoss Instance = null;
+
+	public UILabel titleLabel = null;
+	public UILabel timeLabel = null;
+	public UILabel staminaNum = null;
+	public NGUIButtonEvent enterBtn = null;
+	public DynamicTexture[] showIcons = new DynamicTexture[3];
+	public UILabel[] showLabels = new UILabel[3];
+
+	public GameObject todayRank = null;
+	public GameObject totalRank = null;
+	public GameObject todayEmpty = null;
+	public GameObject totalEmpty = null;
+	public GameObject copyTodayItem = null;
+	public GameObject copyTotalItem = null;
+	public WorldBossRankItem myRank = null;
+	public WorldBossRankItem myTotalRank = null;
+	public int rankHeight = 50;
+
+	private int todayCount = 0;
+	private int totalCount = 0;
+
+	void Awake()
+	{
+		Instance = this;
+		copyTodayItem.transform.localScale = Vector3.zero;
+		copyTotalItem.transform.localScale = Vector3.zero;
+	}
+
+	public void SetTime(string time)
+	{
+		timeLabel.text = time;
+	}
+
+	public void SetEnterBtn(bool enable)
+	{
+		enterBtn.ButtonEnable = enable;
+	}
+
+	public void SetShowItems(string icon1, string icon2, string icon3, string name1, string name2, string name3)
+	{
+		showIcons[0].SetTexture(icon1);
+		showIcons[1].SetTexture(icon2);
+		showIcons[2].SetTexture(icon3);
+		showLabels[0].text = name1;
+		showLabels[1].text = name2;
+		showLabels[2].text = name3;
+	}
+
+	public void SetTodayOrTotalRankShow(bool today)
+	{
+		todayRank.SetActive(today);
+		totalRank.SetActive(!today);
+	}
+
+	public void SetTodayTra(bool empty)
+	{
+		todayEmpty.SetActive(empty);
+	}
+
+	public void SetTotalTra(bool empty)
+	{
+		totalEmpty.SetActive(empty);
+	}
+
+	public void AddTodayRankItem(int rank, string name, string damage, string point, bool isSelf)
+	{
+		AddRankItem(copyTodayItem, todayCount++, rank, name, damage, point, isSelf);
+	}
+
+	public void AddTotalRankItem(int rank, string name, string damage, string point, bool isSelf)
+	{
+		AddRankItem(copyTotalItem, totalCount++, rank, name, damage, point, isSelf);
+	}
+
+	private void AddRankItem(GameObject copy, int index, int rank, string name, string damage, string point, bool isSelf)
+	{
+		GameObject obj = Instantiate(copy) as GameObject;
+		obj.transform.parent = copy.transform.parent;
+		obj.transform.localScale = Vector3.one;
+		obj.transform.localPosition = copy.transform.localPosition - new Vector3(0, rankHeight * index, 0);
+		WorldBossRankItem item = obj.GetComponent<WorldBossRankItem>();
+		item.setRankInfo(rank, name, damage, point);
+		if (isSelf)
+		{
+			item.setItemSelf();
+		}
+	}
+
+	public void SetMyRank(int rank, string name, string damage, string point)
+	{
+		myRank.setRankInfo(rank, name, damage, point);
+	}
+
+	public void SetMyTotalRank(int rank, string name, string damage, string point)
+	{
+		myTotalRank.setRankInfo(rank, name, damage, point);
+	}
+}

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System.Timers;
 using UnityEngine;
-using DataTable;
 using Seed;
-using Seed.App;
-using Database;
 
 /// <summary>
 /// Groups the custom items added under one chapter, matched by its index.

@@ -1,4 +1,3 @@
-using Resource;
 using UnityEngine;
 
 namespace Seed

@@ -57,7 +57,7 @@ namespace Seed
         public bool isDealEndure;
 
         public AttackState(long netId, StateMgr mgr, bool aniLoop) 
-            : base(netId, CharacterState.ATTACK,mgr)
+            : base(netId, StateId.attack,mgr)
         {
             isFixedAni = false;
             fixedTime = 0f;

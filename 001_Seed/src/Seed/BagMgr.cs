@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System;
 using DG.Tweening;
 using UObject = UnityEngine.Object;
-using Seed.GuiSys;
 namespace Seed
 {
     public class BagMgr

@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using lib;
 using DG.Tweening;
-using proto;
 
 namespace Seed
 {
@@ -91,7 +90,7 @@ namespace Seed
                 // A non-item reward is always kept. An item reward is kept only if the item table
                 // has a row for its id, so unknown items are dropped silently rather than shown
                 // with empty art.
-                if (data.extra.type != ItemType.Item || data.extra.type == ItemType.Item && s_item_info.GetDataById(data.extra.item_id) != null)
+                if (data.extra.type != ItemType.Goods || data.extra.type == ItemType.Goods && s_item_info.GetDataById(data.extra.item_id) != null)
                 {
                     tmpGift.bgName = CommonTools.GetPackageQualityBg(tmpGift.itemId, 5);
                     tmpGift.iconName = CommonTools.GetPackageResIconName((int)(data.extra.type), data.extra.item_id);
@@ -126,7 +125,7 @@ namespace Seed
                 }
                 else
                 {
-                    if (data.list[i].type != ItemType.Item || data.list[i].type == ItemType.Item && s_item_info.GetDataById(data.list[i].item_id) != null)
+                    if (data.list[i].type != ItemType.Goods || data.list[i].type == ItemType.Goods && s_item_info.GetDataById(data.list[i].item_id) != null)
                     {
                         tmpGift.bgName = CommonTools.GetPackageQualityBg(tmpGift.itemId, 5);
                         tmpGift.iconName = CommonTools.GetPackageResIconName((int)(data.list[i].type), data.list[i].item_id);
@@ -187,7 +186,7 @@ namespace Seed
                 }
                 else
                 {
-                    if (data.list[i].type != ItemType.Item || data.list[i].type == ItemType.Item && s_item_info.GetDataById(data.list[i].item_id) != null)
+                    if (data.list[i].type != ItemType.Goods || data.list[i].type == ItemType.Goods && s_item_info.GetDataById(data.list[i].item_id) != null)
                     {
                         tmpGift.bgName = CommonTools.GetPackageQualityBg(tmpGift.itemId, 5);
                         tmpGift.iconName = CommonTools.GetPackageResIconName((int)(data.list[i].type), data.list[i].item_id);

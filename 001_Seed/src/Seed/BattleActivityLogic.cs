@@ -4,9 +4,6 @@ namespace Seed
     using System.Collections.Generic;
     using System.Timers;
     using System.Xml.Serialization;
-    using EggGame.UI.DataDefine;
-    using EggGame.Utility;
-    using CalreRex.UI;
     using UnityEngine;
 
     public class BattleActivityLogic : LogicModel

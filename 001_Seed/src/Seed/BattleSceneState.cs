@@ -767,7 +767,7 @@ namespace Seed
             UIJoystick.Instance.Stop();
             JoyStickFrame.isAutoAttackLock = true;
             App.game.simulationMgr.RunAutoAttack = false;
-            App.game.guiMgr.sendEvnet("AttackPressUp");
+            App.game.guiMgr.sendEvnet("AttackPressUp", null);
             PlayerObject player = ObjectContainer.GetPlayerObject(App.game.localUserData.UserID);
             foreach (PlayerObject p in ObjectContainer.playerObjects.Values)
             {

@@ -180,6 +180,17 @@ namespace Seed
         public bool isMovetoTarget;
         public int npcType = 0;
 
+        /// <summary>
+        /// s_role_skill_effect properties codes the client acts on; 100 (immunity) is tested as it
+        /// stands by PlayerObject.IsImmune.
+        /// </summary>
+        public class SkillEffectProperties
+        {
+            public const int TYPE_SPEED_DOWN = 101;
+            public const int TYPE_FAINT = 102;
+            public const int TYPE_ENDURE = 103;
+        }
+
 
     }
 }

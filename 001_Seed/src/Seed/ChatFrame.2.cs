@@ -129,11 +129,11 @@ namespace Seed
                             }
                         }
                         //加到队伍聊天
-                        if (TeamRoomFrame.Instance != null && msgData.type == chat.MessageType.TEAM_MESSAGE)
+                        if (TeamRoomFrame.Instance != null && msgData.type == chat.MessageType.PVEMATCH)
                         {
                             TeamRoomFrame.Instance.addMessage(message.roleName + ":",message.message);
                         }
-                        if (TeamMultiRoomFrame.Instance != null && msgData.type == chat.MessageType.TEAM_MESSAGE)
+                        if (TeamMultiRoomFrame.Instance != null && msgData.type == chat.MessageType.PVEMATCH)
                         {
                             TeamMultiRoomFrame.Instance.addMessage(message.roleName + ":", message.message);
                         }
@@ -204,7 +204,7 @@ namespace Seed
             // and "type" chooses how values are inserted between its '#'-separated pieces. For
             // example, a template "A#B" with a pet name becomes A + pet + B. Types 11, 15 and 17
             // index strArr[2], so their templates need two '#'.
-            if (msgData.type == chat.MessageType.WORLD_LABA)
+            if (msgData.type == chat.MessageType.LEGEND)
             {
                 JSONObject jsonObj = JSONObject.Parse(comStr);
                 // If parsing yields null, nothing is added after the name prefix.
@@ -376,14 +376,14 @@ namespace Seed
 
             // Same template rules as analysisMessageData. In addition, player, pet and item names
             // get clickable ranges.
-            if (data.type == chat.MessageType.WORLD_LABA)
+            if (data.type == chat.MessageType.LEGEND)
             {
                 JSONObject jsonObj = JSONObject.Parse(data.message);
                 if (jsonObj != null)
                 {
-                    int messageId = (int)jsonObj.GetNumber("messageId");
+                    int templateId = (int)jsonObj.GetNumber("messageId");
                     int chatType = (int)jsonObj.GetNumber("type");
-                    string str = App.game.multiLangMgr.GetText(messageId);
+                    string str = App.game.multiLangMgr.GetText(templateId);
                     int beginId = 0;
                     int endId = 0;
                     // These types insert only the role name, then the whole template with no '#'
@@ -751,7 +751,7 @@ namespace Seed
                 AddPrivateChatMessageUpdateUI(baseInfo, msg, true);
             }
 
-            MsgChat.SendMessage(chat.MessageType.PRIVIATE_CHAT_MESSAGE,message,tmpRoleId);
+            MsgChat.SendMessage(chat.MessageType.PRIVATE,message,tmpRoleId);
         }
 
         static public void PrivateChatTargetNotOnline()
@@ -1056,7 +1056,7 @@ namespace Seed
             {
                 AddPublicChatMessage(new chat.SendMessageResponse()
                 {
-                    type = chat.MessageType.GUILD_MESSAGE,
+                    type = chat.MessageType.GROUP,
                     send_name = string.Empty,
                     send_vip = 0,
                     message_detail = App.game.multiLangMgr.GetText(7400387)

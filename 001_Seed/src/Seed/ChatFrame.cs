@@ -1,4 +1,3 @@
-using GameClient;
 using ProtoBuf;
 using System.Collections.Generic;
 
@@ -30,7 +29,7 @@ namespace Seed
         public string message = string.Empty;
         public string channelIcon = string.Empty;
         public string stringColor = string.Empty;
-        public chat.MessageType type = chat.MessageType.MSG_TYPE_NORMAL;
+        public chat.MessageType type = chat.MessageType.WORLD;
     }
     public class PrivateChatChannel
     {

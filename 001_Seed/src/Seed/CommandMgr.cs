@@ -75,7 +75,7 @@ namespace Seed
                 }
                 if (GUI.Button(new Rect(0f, 110f * num, 50f * num, 50f * num), "GM"))
                 {
-                    CommonInputFrame.ShowInput(new delegateInput(this.GMInput), "Please input GM Command:");
+                    CommonInputFrame.ShowInput(new CommonInputFrame.delegateInput(this.GMInput), "Please input GM Command:");
                 }
                 if (GUI.Button(new Rect(0f, 170f * num, 60f * num, 40f * num), "Remove\nRole"))
                 {
@@ -176,7 +176,7 @@ namespace Seed
                             this.movelocus.Clear();
                             if (flag)
                             {
-                                CommonInputFrame.ShowInput(new delegateInput(this.GMInput), "Please input GM Command:");
+                                CommonInputFrame.ShowInput(new CommonInputFrame.delegateInput(this.GMInput), "Please input GM Command:");
                             }
                         }
                         break;

@@ -288,7 +288,7 @@ namespace Seed
 				}
 
 				//返回村庄即可继续主线
-				if (t.state < TaskInfo.State.completed) {
+				if (t.state < TaskInfo.TaskState.COMPLETE) {
 					// While the main task is not completed, its own target map is excluded. Only
 					// maps below the target can be joined, for example target 1005 allows map 1004
 					// and lower.
@@ -394,28 +394,28 @@ namespace Seed
 			string icon = string.Empty;
 			switch (item)
 			{
-			case lib.ItemType.gold: // 1 铜钱
-			case lib.ItemType.cash: // 2 信用点
-			case lib.ItemType.diamond: // 3 黑钻
-			case lib.ItemType.stamina: // 7 体力
-			case lib.ItemType.prestige: // 8 声望
-			case lib.ItemType.petSoul: // 9 魂玉
-			case lib.ItemType.wordsSoul: // 11 魂晶
-			case lib.ItemType.expedionExperience: // 14 远征经验
-			case lib.ItemType.compettionPoint: // 15 竞技经验
-			case lib.ItemType.starGhost: // 16 小妖果
+			case lib.ItemType.Gold: // 铜钱
+			case lib.ItemType.BlueDiamond: // 信用点
+			case lib.ItemType.RedDiamond: // 黑钻
+			case lib.ItemType.Stamina: // 体力
+			case lib.ItemType.Honor: // 声望
+			case lib.ItemType.PetSoul: // 魂玉
+			case lib.ItemType.WordsSoul: // 魂晶
+			case lib.ItemType.CrossExperience: // 远征经验
+			case lib.ItemType.Essence: // 竞技经验
+			case lib.ItemType.Spar: // 小妖果
 				// Resource icons are looked up by resource type, using the first matching row. At
 				// least one row must exist for the type.
 				List<s_resources_info.s_resources_info_data> iconList = s_resources_info.GetDataByQuery(new string[1] { "type" }, new string[1] { "==" }, new string[1] { ((int)item).ToString() });
 				icon = iconList[0].icon;
 				break;
 
-			case lib.ItemType.material: // 6 材料
+			case lib.ItemType.CardMaterial: // 材料
 				icon = string.Empty;
 				break;
 
 			// itemId is used only in this case.
-			case lib.ItemType.item: // 5 道具是根据id获取道具表里的相关信息
+			case lib.ItemType.Goods: // 道具是根据id获取道具表里的相关信息
 				s_item_info.s_item_info_data itemData = s_item_info.GetDataById(itemId); // 根据ResID
 				icon = itemData.icon;
 				break;
@@ -1228,7 +1228,7 @@ namespace Seed
 				// Loads the filter table lazily the first time it is found empty.
 				s_filter_info.LoadAllData ();
 			}
-			foreach (var i in s_filter_info.getInstance().dataMap.Values) {
+			foreach (s_filter_info.s_filter_info_data i in s_filter_info.getInstance().dataMap.Values) {
 				// Each filter word is replaced by the same number of asterisks, so the string
 				// length is unchanged. Words are applied in dictionary order, so an earlier
 				// replacement can break up a later word.

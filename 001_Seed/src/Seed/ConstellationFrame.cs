@@ -294,7 +294,7 @@ namespace Seed
         {
             // The view refreshes only on blue diamond or constellation syncs, and shows both
             // values every time.
-            if (type == profile.Sync.SyncType.diaminds_blue || type == profile.Sync.SyncType.constellation)
+            if (type == profile.Sync.SyncType.BlueDiamond || type == profile.Sync.SyncType.WordsSoul)
             {
                 Constellation.Instance.UpdateRes((int)App.game.localUserData.Diaminds_Blue, App.game.localUserData.WordsSoul);
             }
@@ -302,7 +302,7 @@ namespace Seed
 
         private void CreateMapEnd()
         {
-            App.game.guiMgr.sendEvnet("CreateStarMapEnd");
+            App.game.guiMgr.sendEvnet("CreateStarMapEnd", string.Empty);
         }
 
         //========冗余方法======

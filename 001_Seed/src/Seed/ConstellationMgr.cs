@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using words;
-using Cross;
 
 namespace Seed
 {

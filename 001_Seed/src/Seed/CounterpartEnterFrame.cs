@@ -1,4 +1,3 @@
-using ClientServerCommon;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -96,7 +95,7 @@ namespace Seed
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(10000082));
                 return;
             }
-            TeamMgr.Instance.Type = (int)Room.RoomType.TypePve;
+            TeamMgr.Instance.Type = (int)gift.ActivityType.Default;
             TeamMgr.Instance.MapID = CounterpartMgr.Instance.MapID;
             MsgCounterpart.CreateRoom(CounterpartMgr.Instance.MapID, hideRoom);
             close();
@@ -109,12 +108,12 @@ namespace Seed
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(10000082));
                 return;
             }
-            TeamMgr.Instance.Type = (int)Room.RoomType.TypePve;
+            TeamMgr.Instance.Type = (int)gift.ActivityType.Default;
             TeamMgr.Instance.MapID = CounterpartMgr.Instance.MapID;
             // info is not null-checked; an unknown MapID fails on costStamina.
             s_pve_info.s_pve_info_data info = s_pve_info.GetDataById(CounterpartMgr.Instance.MapID);
             TeamRoomListFrame.Register();
-            TeamRoomListFrame.Instance.Init((int)Room.RoomType.TypePve, CounterpartMgr.Instance.MapID);
+            TeamRoomListFrame.Instance.Init((int)gift.ActivityType.Default, CounterpartMgr.Instance.MapID);
             TeamRoomListFrame.Instance.SetStaminaNum(info.costStamina,App.game.localUserData.Stamina);
             close();
         }
@@ -145,11 +144,11 @@ namespace Seed
             // Stage ids from the button are 1-based, but setMapIDByCustomID takes a 0-based index.
             CounterpartMgr.Instance.setMapIDByCustomID(int.Parse(msg) - 1);
 
-            TeamMgr.Instance.Type = (int)Room.RoomType.TypePve;
+            TeamMgr.Instance.Type = (int)gift.ActivityType.Default;
             TeamMgr.Instance.MapID = CounterpartMgr.Instance.MapID;
             s_pve_info.s_pve_info_data info = s_pve_info.GetDataById(CounterpartMgr.Instance.MapID);
             TeamRoomListFrame.Register();
-            TeamRoomListFrame.Instance.Init((int)Room.RoomType.TypePve, CounterpartMgr.Instance.MapID);
+            TeamRoomListFrame.Instance.Init((int)gift.ActivityType.Default, CounterpartMgr.Instance.MapID);
             TeamRoomListFrame.Instance.SetStaminaNum(info.costStamina, App.game.localUserData.Stamina);
         }
 

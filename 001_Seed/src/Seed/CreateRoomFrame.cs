@@ -168,7 +168,7 @@ namespace Seed
 				int id = int.Parse(msg);
 				if(id > 0)
 				{
-					ToolTipsMgr.Instance.CreateItemTips(id, ItemTips.OpenFlag.PVE_ITEM);
+					ToolTipsMgr.Instance.CreateItemTips(id, (int)ItemBagType.TEAMBAG);
 				}
 			}
 		}

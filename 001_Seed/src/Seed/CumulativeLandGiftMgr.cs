@@ -74,10 +74,10 @@ namespace Seed
                 // days is 1-based and must be 1 to 7, otherwise the index is out of range.
                 int id = item.days - 1;
                 clgInfo[id].freeActive = true;
-                if(item.state == gift.ReceiveState.can_receive) clgInfo[id].freeUnlock = true;
+                if(item.state == gift.ReceiveState.OPEN) clgInfo[id].freeUnlock = true;
                 // VIP is marked active for every listed day, whatever vip_state says.
                 clgInfo[id].vipActive = true;
-                if (item.vip_state == gift.ReceiveState.can_receive) clgInfo[id].vipUnlock = true;
+                if (item.vip_state == gift.ReceiveState.OPEN) clgInfo[id].vipUnlock = true;
                 // Checked only for listed days, and never reset to false if the user's VIP level
                 // later drops.
                 if (App.game.localUserData.Vip >= clgInfo[id].needVip) clgInfo[id].vipRecharge = true;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Seed.Base;
 
 namespace Seed
 {

@@ -895,27 +895,27 @@ namespace Seed
             // Slot types outside the six listed leave the id at 0, and the comparison then looks
             // up item 0.
             int itemIconId = 0;
-            if (itemData.smalltype == (int)ESMALLTYPE.Weapon)
+            if (itemData.smalltype == (int)equip.PositionType.WEAPON)
             {
                 itemIconId = App.game.localUserData.weapon;
             }
-            else if (itemData.smalltype == (int)ESMALLTYPE.Ring)
+            else if (itemData.smalltype == (int)equip.PositionType.RING)
             {
                 itemIconId = App.game.localUserData.ring;
             }
-            else if (itemData.smalltype == (int)ESMALLTYPE.Head)
+            else if (itemData.smalltype == (int)equip.PositionType.HEAD)
             {
                 itemIconId = App.game.localUserData.head;
             }
-            else if (itemData.smalltype == (int)ESMALLTYPE.Chest)
+            else if (itemData.smalltype == (int)equip.PositionType.CHEST)
             {
                 itemIconId = App.game.localUserData.chest;
             }
-            else if (itemData.smalltype == (int)ESMALLTYPE.Shoes)
+            else if (itemData.smalltype == (int)equip.PositionType.SHOES)
             {
                 itemIconId = App.game.localUserData.shoes;
             }
-            else if (itemData.smalltype == (int)ESMALLTYPE.Necklace)
+            else if (itemData.smalltype == (int)equip.PositionType.NECKLACE)
             {
                 itemIconId = App.game.localUserData.necklace;
             }

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-using Common.BaseData;
 using DG.Tweening;
-using GUIEngine;
 using profile;
 using Seed;
 using UnityEngine;

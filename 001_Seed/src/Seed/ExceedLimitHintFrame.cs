@@ -1,4 +1,3 @@
-using GUIEngine;
 using profile;
 using Seed;
 using UnityEngine;

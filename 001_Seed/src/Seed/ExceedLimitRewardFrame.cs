@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GUIEngine;
 using profile;
 using Seed;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using GUIEngine;
 using profile;
 using UnityEngine;
 
@@ -88,7 +87,7 @@ namespace Seed
 
         void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            Shop.Instance.UpdateResUI(GetResourcesNum(type), GetResTypeId(type));
+            Shop.Instance.UpdateResUI(GetResourcesNum(type), GetResTypeId(type), item);
         }
 
         void UpdateResItemLab(int itemId, int num, int addNum, bool bHide)
@@ -104,17 +103,17 @@ namespace Seed
         {
             switch (type)
             {
-                case profile.Sync.SyncType.Sync_Coin:
+                case profile.Sync.SyncType.Gold:
                     return (int)App.game.localUserData.Coin;
-                case profile.Sync.SyncType.Sync_Diamonds_Blue:
+                case profile.Sync.SyncType.BlueDiamond:
                     return (int)App.game.localUserData.Diaminds_Blue;
-                case profile.Sync.SyncType.Sync_Essence:
+                case profile.Sync.SyncType.Essence:
                     return App.game.localUserData.Essence;
-                case profile.Sync.SyncType.Sync_Denounce:
+                case profile.Sync.SyncType.Denounce:
                     return App.game.localUserData.Denounce;
-                case profile.Sync.SyncType.Sync_PetSoul:
+                case profile.Sync.SyncType.PetSoul:
                     return App.game.localUserData.PetSoul;
-                case profile.Sync.SyncType.Sync_WordsSoul:
+                case profile.Sync.SyncType.WordsSoul:
                     return App.game.localUserData.WordsSoul;
                 default:
                     return 0;
@@ -128,17 +127,17 @@ namespace Seed
         {
             switch (type)
             {
-                case profile.Sync.SyncType.Sync_Coin:
+                case profile.Sync.SyncType.Gold:
                     return 2;
-                case profile.Sync.SyncType.Sync_Diamonds_Blue:
+                case profile.Sync.SyncType.BlueDiamond:
                     return 3;
-                case profile.Sync.SyncType.Sync_Essence:
+                case profile.Sync.SyncType.Essence:
                     return 7;
-                case profile.Sync.SyncType.Sync_Denounce:
+                case profile.Sync.SyncType.Denounce:
                     return 8;
-                case profile.Sync.SyncType.Sync_PetSoul:
+                case profile.Sync.SyncType.PetSoul:
                     return 9;
-                case profile.Sync.SyncType.Sync_WordsSoul:
+                case profile.Sync.SyncType.WordsSoul:
                     return 11;
                 default:
                     return 0;

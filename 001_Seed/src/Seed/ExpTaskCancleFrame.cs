@@ -1,4 +1,3 @@
-using GUIEngine;
 using profile;
 using UnityEngine;
 namespace Seed

@@ -169,20 +169,20 @@ namespace Seed
 
             switch (inputAction.id)
             {
-                case InputAction.InputActionID.ONE_POINT_CLICKED:
+                case INPUT_ACTION_ID.IA_ONEPOINT_CLICK:
                     {
                         InputOnePointClickAction pointClickAction = inputAction as InputOnePointClickAction;
                         // Taps move the player with effects and selection. Drags only move.
                         moveOnscene(pointClickAction.screenPos, true);
                         break;
                     }
-                case InputAction.InputActionID.ONE_POINT_DRAGGLE:
+                case INPUT_ACTION_ID.IA_ONEPOINT_DAGGLE:
                     {
                         InputOnePointDaggleAction pointDaggleAction = inputAction as InputOnePointDaggleAction;
                         moveOnscene(pointDaggleAction.screenPos, false);
                         break;
                     }
-                case InputAction.InputActionID.ONE_POINT_CANCELED:
+                case INPUT_ACTION_ID.IA_ONEPOINT_CANCELED:
                     {
                         InputOnePointCanceledAction pointCanceledAction = inputAction as InputOnePointCanceledAction;
                         KeyUp(pointCanceledAction.screenPos);
@@ -305,7 +305,7 @@ namespace Seed
                         int chouhouPortal = int.Parse(SysDef.GetConfig("maincity_map_portal"));
                         if (chouhouPortal == npc.actorData.clientId)
                         {
-                            TaskMgr.Instance.FinishNavGotoOtherMap();
+                            TaskMgr.Instance.FinishNavGotoOtherMap(0, string.Empty);
                         }
                     }
                 }

@@ -1,16 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Games.GlobeDefine;
-using JaldeLio.Table;
-using JaldeLio;
-using Module.Log;
-using JaldeLio.Manager;
-using Games.LogicObj;
-using JaldeLio.Table._InnerType;
-using GameFramework;
-using Games.Items;
-using Games.Events;
 
 namespace Seed
 {

@@ -1,4 +1,3 @@
-using android;
 using System.Collections;
 
 namespace Seed

@@ -422,7 +422,7 @@ namespace Seed
             }
             BagFrame.Register();
             App.game.guiMgr.ShowFrame("Bag");
-            BagFrame.Instance.ShowItemByBigType((int)s_item_info.ITEM_TYPE_BIG.HOMELAND_SEED);
+            BagFrame.Instance.ShowItemByBigType((int)BaseItemData.kind.HOMELAND_SEED);
         }
 
         void Homeland_tip(string msg)

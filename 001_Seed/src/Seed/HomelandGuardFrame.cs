@@ -318,11 +318,11 @@ namespace Seed
 		{
 			switch(state)
 			{
-			case homeland.HomePetStatus.myPetType:
+			case homeland.HomePetStatus.WAIT:
 				return 0;
-			case homeland.HomePetStatus.battleingPetType:
+			case homeland.HomePetStatus.OCCUPY:
 				return 2;
-			case homeland.HomePetStatus.guardPetType:
+			case homeland.HomePetStatus.DEFENSE:
 				return 3;
 			default:
 				return -1;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using COMMON;
 
 namespace Seed
 {
@@ -297,11 +296,11 @@ namespace Seed
 		{
 			switch (state)
 			{
-				case homeland.HomePetStatus._HomePetStatusFree:
+				case homeland.HomePetStatus.WAIT:
 					return 0;
-				case homeland.HomePetStatus._HomePetStatusInDefense:
+				case homeland.HomePetStatus.DEFENSE:
 					return 2;
-				case homeland.HomePetStatus._HomePetStatusInOccupation:
+				case homeland.HomePetStatus.OCCUPY:
 					return 3;
 				default:
 					return -1;

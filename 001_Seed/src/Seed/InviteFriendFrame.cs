@@ -133,7 +133,7 @@ namespace Seed
 			{
 				FriendsInfo friend = dataMsg.list[i];
 				if(friend.off_line_time > 0) continue;
-				if(friend.relation_level != RelationLevel.RelationFriends) continue;
+				if(friend.relation_level != RelationLevel.PASS) continue;
                 if (friend.level >= requiredLevel)
 				{
 					AddFriend(friend.friend_id,

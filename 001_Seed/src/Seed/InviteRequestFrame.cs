@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using COMMON;
 
 namespace Seed
 {
@@ -60,7 +59,7 @@ namespace Seed
 			// label_up always stays empty; label_down describes the activity.
 			switch ((gift.ActivityType)type)
 			{
-			case gift.ActivityType.pveActivity:
+			case gift.ActivityType.Default:
 				// pve
 				customInfo customTmp = CounterpartMgr.Instance.getCustomInfoByMapID(role_map);
 				titleInfo titleTmp = CounterpartMgr.Instance.getTitleInfoByMapID(role_map);
@@ -74,19 +73,19 @@ namespace Seed
 	            label_down = App.game.multiLangMgr.GetText(data.mapName);
 				break;
 				
-			case gift.ActivityType.arenaActivity:
+			case gift.ActivityType.WorldBoss:
 				//竞技场
 				label_down = App.game.multiLangMgr.GetText(21000180);
 				break;
-			case gift.ActivityType.piracyActivity:
+			case gift.ActivityType.PveSingleCommon:
 				//Piracy
 				label_down = App.game.multiLangMgr.GetText(21000246);
 				break;
-			case gift.ActivityType.plunderActivity:
+			case gift.ActivityType.PveSingleAdvance:
 				// Plunder
 				label_down = App.game.multiLangMgr.GetText(21000247);
 				break;
-			case gift.ActivityType.expeditionActivity:
+			case gift.ActivityType.SamsaraAdvance:
 				//Expedition
 				label_down = App.game.multiLangMgr.GetText(21000332) + "  " + role_map;
 				break;

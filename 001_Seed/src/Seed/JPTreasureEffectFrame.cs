@@ -233,7 +233,7 @@ namespace Seed
             // The first comma-separated field of resources_info must be an integer. It supplies
             // the cost icon for both buttons, and that icon name is what the draw handlers later
             // check against "coin_icon" and "jingshi_icon".
-            JPTreasureEffect.Instance.SetCostInfo(treasureData.one_bluediamond.ToString(), treasureData.ten_bluediamond.ToString(), CommonTools.GetPackageResIconName((lib.ItemType.IT_OTHER), int.Parse(treasureData.resources_info.Split(',')[0])), CommonTools.GetPackageResIconName((lib.ItemType.IT_OTHER), int.Parse(treasureData.resources_info.Split(',')[0])), Instance.isTicket); ;
+            JPTreasureEffect.Instance.SetCostInfo(treasureData.one_bluediamond.ToString(), treasureData.ten_bluediamond.ToString(), CommonTools.GetPackageResIconName((int)lib.ItemType.Resource, int.Parse(treasureData.resources_info.Split(',')[0])), CommonTools.GetPackageResIconName((int)lib.ItemType.Resource, int.Parse(treasureData.resources_info.Split(',')[0])), Instance.isTicket); ;
             // The shuffle runs before the slots are filled, so the reveal order differs from the
             // order the server sent.
             IntRandom(ref itemTypes, ref item, ref itemNum, ref fashionUp);

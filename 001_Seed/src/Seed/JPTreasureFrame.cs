@@ -134,7 +134,7 @@ namespace Seed
         {
             base.Start();
             // Asks for the lucky extra data, which supplies the free-draw countdowns read in Init.
-            MsgGift.SendExtraData(gift.ExtraDataType.lucky);
+            MsgGift.SendExtraData(gift.ExtraDataType.Lucky);
         }
 
         public override void Update()

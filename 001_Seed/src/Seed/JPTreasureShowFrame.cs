@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Extensions;
 using DG.Tweening;
 
 namespace Seed

@@ -132,7 +132,7 @@ namespace Seed
             if (selfPlayerObject == null || ((selfPlayerObject.IsPlayerEndure() == false && selfPlayerObject.IsPlayerStiff()) ||
                  (!selfPlayerObject.IsImmune() && selfPlayerObject.IsFaint()) || selfPlayerObject.IsSelfPlayerStiff()))
                 return;
-            selfPlayerObject.skillController.AddComboSkill();
+            selfPlayerObject.skillController.AddComboSkill(true);
         }
 
         void SkillClickDown(string msg)
@@ -182,23 +182,23 @@ namespace Seed
             if (skill.EnergyMax > 0 && skill.CurEnergy == 0)
                 return;
 
-            selfPlayerObject.skillController.AddSkill(skill.Id);
+            selfPlayerObject.skillController.AddSkill(skill.Id, true);
 
             //技能攻击声音播放
             s_menu_playersound_info.s_menu_playersound_info_data chanceskill = s_menu_playersound_info.GetDataById(7);
             string skillsound = string.Empty;
             switch (App.game.localUserData.Career)
             {
-                case (int)CareerID.Houzi:
+                case (int)Enum_Career.Houzi:
                     skillsound = chanceskill.houzi;
                     break;
-                case (int)CareerID.Yaohu:
+                case (int)Enum_Career.Yaohu:
                     skillsound = chanceskill.yaohu;
                     break;
-                case (int)CareerID.Yutu:
+                case (int)Enum_Career.Yutu:
                     skillsound = chanceskill.yutu;
                     break;
-                case (int)CareerID.Kuangniu:
+                case (int)Enum_Career.Kuangniu:
                     skillsound = chanceskill.kuangniu;
                     break;
                 default:
@@ -223,7 +223,7 @@ namespace Seed
                 if (currentStateId == 3 || currentStateId == 4)
                 {
                     // 中断技能
-                    MsgPlayer.SendSkillReleaseHold();
+                    MsgPlayer.SendSkillReleaseHold(true);
                 }
             }
 
@@ -585,7 +585,7 @@ namespace Seed
                 if (presstime >= presstimeB)
                 {
                     presstime = 0;
-                    selfPlayerObject.skillController.AddComboSkill();
+                    selfPlayerObject.skillController.AddComboSkill(true);
                 }
             }
 

@@ -82,16 +82,16 @@ namespace Seed
             string skillsound = string.Empty;
             switch (App.game.localUserData.Career)
             {
-                case (int)CareerID.Houzi:
+                case (int)Enum_Career.Houzi:
                     skillsound = chanceskill.houzi;
                     break;
-                case (int)CareerID.Yaohu:
+                case (int)Enum_Career.Yaohu:
                     skillsound = chanceskill.yaohu;
                     break;
-                case (int)CareerID.Yutu:
+                case (int)Enum_Career.Yutu:
                     skillsound = chanceskill.yutu;
                     break;
-                case (int)CareerID.Kuangniu:
+                case (int)Enum_Career.Kuangniu:
                     skillsound = chanceskill.kuangniu;
                     break;
                 default:
@@ -109,16 +109,16 @@ namespace Seed
             string skillsound = string.Empty;
             switch (App.game.localUserData.Career)
             {
-                case (int)CareerID.Houzi:
+                case (int)Enum_Career.Houzi:
                     skillsound = chanceskill.houzi;
                     break;
-                case (int)CareerID.Yaohu:
+                case (int)Enum_Career.Yaohu:
                     skillsound = chanceskill.yaohu;
                     break;
-                case (int)CareerID.Yutu:
+                case (int)Enum_Career.Yutu:
                     skillsound = chanceskill.yutu;
                     break;
-                case (int)CareerID.Kuangniu:
+                case (int)Enum_Career.Kuangniu:
                     skillsound = chanceskill.kuangniu;
                     break;
                 default:

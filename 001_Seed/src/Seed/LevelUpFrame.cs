@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GameApp = Seed.Game;
 namespace Seed
 {
     class LevelUpFrame : GUIFrame

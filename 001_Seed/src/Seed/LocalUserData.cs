@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 using Seed;
-using proto;
 
 namespace Seed
 {

@@ -99,7 +99,7 @@ namespace Seed
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700359));
 				return;
 			}
-			MsgGift.SendCatPurchase(CatType.CAT_TYPE_GOLD);	
+			MsgGift.SendCatPurchase(CatType.CatGold);	
 			// The type is recorded after sending, and CatPay later reads it to decide which
 			// counter the reply advances.
 			type = Type.money;

@@ -285,7 +285,7 @@ namespace Seed
 			int id = Convert.ToInt32(msg);
 			if(id > 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(id, (int)eItem.Prop);
+				ToolTipsMgr.Instance.CreateItemTips(id, (int)ItemBagType.ITEM);
 			}
 		}
 

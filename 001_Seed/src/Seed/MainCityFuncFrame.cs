@@ -207,7 +207,7 @@ namespace Seed
 		public override void Start()
 		{
 			base.Start();
-			MsgGift.SendExtraData( gift.ExtraDataType.vipChest );
+			MsgGift.SendExtraData( gift.ExtraDataType.Banner );
 			// NeedInit asks the server for menu info. Otherwise the cached menu is rebuilt locally
 			// by passing null. needntguide is set for the duration of that call so the NewIcon
 			// events it raises do not start guide steps or mail lookups.
@@ -512,9 +512,9 @@ namespace Seed
 				strSend = CommonTools.TextFilter(strSend);
 				strSend = CommonTools.RemoveStringColor(strSend);
 				if (curTalk == 1) {
-					MsgChat.SendMessage(chat.MessageType.local, strSend, 0);
+					MsgChat.SendMessage(chat.MessageType.WORLD, strSend, 0);
 				} else if (curTalk == 3) {
-					MsgChat.SendMessage(chat.MessageType.guild, strSend, 0);
+					MsgChat.SendMessage(chat.MessageType.GROUP, strSend, 0);
 				}
 				touchKeyBoard = null;
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using DG.Tweening.Core;
 
 namespace Seed
 {
@@ -48,7 +47,7 @@ namespace Seed
 		
 		public void AddMenuList(string function, int num = 0)
 		{
-			foreach(var value in s_menu_info.getInstance().dataMap.Values)
+			foreach(s_menu_info.s_menu_info_data value in s_menu_info.getInstance().dataMap.Values)
 			{
 				if(value.function == function)
 				{
@@ -90,7 +89,7 @@ namespace Seed
 					{
 						if (value.area == 0)
 						{
-							MainCityFunc.Instance.AddItemToArea1(MainCityFunc.Instance.Arealist1.Count, value.id, App.game.multiLangMgr.GetText(value.name), value.icon, value.special_name, value.function,false, false, JudgesDisplayHint(value.id, num), value.hint_type);
+							MainCityFunc.Instance.AddItemToArea1(MainCityFunc.Instance.Arealist1.Count, value.id, App.game.multiLangMgr.GetText(value.name), value.icon, value.special_name, value.function,false, false, JudgesDisplayHint(value.id, num), value.hint_type, "");
 						}
 						else if(value.area == 3) 
 						{
@@ -236,7 +235,7 @@ namespace Seed
 
 		public static bool JudgesDisplayEffect(string function,int num = 0)
 		{
-			foreach(var value in s_menu_info.getInstance().dataMap.Values)
+			foreach(s_menu_info.s_menu_info_data value in s_menu_info.getInstance().dataMap.Values)
 			{
 				if(value.function == function)
 				{
@@ -527,7 +526,7 @@ namespace Seed
 			{
 				switch(hintList[i].type)
 				{
-					case profile.HintType.TYPE_TASK:
+					case profile.HintType.SERVENDAY:
 						if(hintList[i].value > 0)
 						{
 							if (MainCityFunc.Instance != null)
@@ -536,7 +535,7 @@ namespace Seed
 							}
 						}
 						break;
-					case profile.HintType.TYPE_RECHARGE:
+					case profile.HintType.PRIVILEGECARD:
 						if(hintList[i].value > 0)
 						{
 							if (MainCityFunc.Instance != null)

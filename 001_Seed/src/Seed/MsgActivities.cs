@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using ClientServerCommon;
 using Boomlagoon.JSON;
 using gift;
 using System.Linq;
@@ -626,13 +625,13 @@ namespace Seed
             {
                 JSONObject temp = JSONObject.Parse(activityList[i]);
                 int type = int.Parse(temp.GetString("type"));
-                if (type == (int)ActivityType.GFTOXFRECHARGE)
+                if (type == (int)ActivityType.GrowthFundNew)
                 {
                     ID = (int)temp.GetNumberOrStr("id");
                     break;
                 }
             }
-            as1.type = ActivityType.GFTOXFRECHARGE;
+            as1.type = ActivityType.GrowthFundNew;
             as1.activity_id = ID;
             ActivityListFrame.activityType = as1.type;
             ActivityFrame.activityID = ID;
@@ -640,7 +639,7 @@ namespace Seed
             // type.
             if (!ActivityListFrame.activityInfo.ContainsKey(ID))
             {
-                ActivityListFrame.activityInfo.Add(ID, (int)ActivityType.GFTOXFRECHARGE);
+                ActivityListFrame.activityInfo.Add(ID, (int)ActivityType.GrowthFundNew);
             }
             MsgRechargeActivity.SendActivityShow(as1);
         }
@@ -657,19 +656,19 @@ namespace Seed
             {
                 JSONObject temp = JSONObject.Parse(activityList[i]);
                 int type = int.Parse(temp.GetString("type"));
-                if (type == (int)ActivityType.FIRSTRECHARGE)
+                if (type == (int)ActivityType.RechargeFrist)
                 {
                     ID = (int)temp.GetNumberOrStr("id");
                     break;
                 }
             }
-            as1.type = ActivityType.FIRSTRECHARGE;
+            as1.type = ActivityType.RechargeFrist;
             as1.activity_id = ID;
             ActivityListFrame.activityType = as1.type;
             ActivityFrame.activityID = ID;
             if (!ActivityListFrame.activityInfo.ContainsKey(ID))
             {
-                ActivityListFrame.activityInfo.Add(ID, (int)ActivityType.FIRSTRECHARGE);
+                ActivityListFrame.activityInfo.Add(ID, (int)ActivityType.RechargeFrist);
             }
             MsgRechargeActivity.SendActivityShow(as1);
         }

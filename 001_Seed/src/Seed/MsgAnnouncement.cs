@@ -1,4 +1,3 @@
-using ClientServerCommon;
 using announcement;
 
 namespace Seed

@@ -311,7 +311,7 @@ namespace Seed
 				{
 					// boss_hp_now is subtracted from the local HP rather than assigned to it, so
 					// this field is treated as a damage amount.
-					playerObject.actorData.HP -= (float)worldBossSync.boss_hp_now;
+					playerObject.actorData.HP -= (int)worldBossSync.boss_hp_now;
 					ActivityMainUIFrame.Instance.UpdateBossHp(playerObject.actorData.HP, true);
 				}
 			}
@@ -430,7 +430,7 @@ namespace Seed
 				// The reward label id is the base 700443 plus the reward type.
 				string text = App.game.multiLangMgr.GetText(700443 + rewardInfo.type, null);
 				// An item id is passed only for equipment; every other item type passes 0.
-				BossBattleFrame.Instance.AddItem(name, text, modePrefabName, number, (item.type != lib.ItemType.RES_EQUIP) ? 0 : item.item_id);
+				BossBattleFrame.Instance.AddItem(name, text, modePrefabName, number, (item.type != lib.ItemType.Goods) ? 0 : item.item_id);
 				i++;
 			}
 			string bossBattleDesc = App.game.multiLangMgr.GetText(700441, new string[]

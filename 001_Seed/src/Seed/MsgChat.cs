@@ -31,7 +31,7 @@ internal class MsgChat
         smsg.detail = str;
         // target_id is set only for private messages; other types leave it unset, so the target
         // argument is ignored for them.
-        if (type == chat.MessageType.MessageTypePrivate)
+        if (type == chat.MessageType.PRIVATE)
         {
             smsg.target_id = target;
         }
@@ -47,7 +47,7 @@ internal class MsgChat
         chat.SendMessageResponse m=SysUtil.DeserializeProtobuf<chat.SendMessageResponse>(msg.Value);
         // Private messages go only to the private list and every other type to the public list;
         // the switch below adds world bubbles on top of that.
-        if (m.type == chat.MessageType.MessageTypePrivate)
+        if (m.type == chat.MessageType.PRIVATE)
         {
             ChatFrame.AddPrivateChatMessage(m);
         }
@@ -57,7 +57,7 @@ internal class MsgChat
         }
         switch(m.type)
         {
-            case chat.MessageType.MessageTypeWorld:
+            case chat.MessageType.WORLD:
                 {
                     // The bubble frame may not be open, so a world message then lands only in the
                     // chat list.

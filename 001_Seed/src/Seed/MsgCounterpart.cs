@@ -5,16 +5,8 @@ using Seed;
 using pve;
 using raid;
 using role;
-using bag;
-using map;
-using city;
-using guild;
-using item;
 using pet;
-using battle;
-using search;
 using contact;
-using org;
 using equip;
 using profile;
 
@@ -153,7 +145,7 @@ namespace Seed
             // 异步开始读条
             ConnectingFrame.StartConnect( string.Empty );
 
-            CreateRoom data = new CreateRoom();
+            pve.CreateRoom data = new pve.CreateRoom();
             data.map_id = mapID;
             // The UI passes "hide", but the wire field means "visible", so the value is inverted.
             data.is_view = !hideRoom;
@@ -359,7 +351,7 @@ namespace Seed
             ConnectingFrame.StartConnect( string.Empty );
 
             FindRoleFriendsByLevel data = new FindRoleFriendsByLevel();
-            data.relation_level = RelationLevel.FRIEND;
+            data.relation_level = RelationLevel.PASS;
             data.on_line = true;
             byte[] bytes = SysUtil.GetByteFromProtoBuf( data );
 
@@ -489,7 +481,7 @@ namespace Seed
                         dropInfo dropInfo = CounterpartMgr.Instance.getDropInfo(data.current[j]);
                         SinglePVERewardFrame.Instance.addRewardInfo(j, data.current[j], dropInfo.icon, dropInfo.num, dropInfo.name, dropInfo.chip, dropInfo.bg, dropInfo.rare, dropInfo.isEquip);
                     }
-                    SinglePVERewardFrame.Instance.showRewards();
+                    SinglePVERewardFrame.Instance.showRewards(false);
                 }
                 if( totalFirstCount > 0)
                 {
@@ -640,7 +632,7 @@ namespace Seed
         public static void ResponseFinish(NetMsg msg)
         {
             MsgPlayer.ClearSendDamage();
-            FinishResponse data = SysUtil.DeserializeProtobuf<FinishResponse>(msg.Value);
+            pve.FinishResponse data = SysUtil.DeserializeProtobuf<pve.FinishResponse>(msg.Value);
 
             PveSceneState pveSceneState = App.game.sceneMgr.State as PveSceneState; 
 
@@ -673,11 +665,11 @@ namespace Seed
                     {
                         if (App.game.simulationMgr.singlePveData.mapLv > 1)
                         {
-                            PlatformHelper.SendTapjoyEvent("harddungeon", "Scenario", "clear", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", BattleTime.Instance.BattleTimer } });
+                            PlatformHelper.SendTapjoyEvent("harddungeon", "Scenario", "clear", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", (long)BattleTime.Instance.BattleTimer } });
                         }
                         else
                         {
-                            PlatformHelper.SendTapjoyEvent("dungeon", "Scenario", "clear", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", BattleTime.Instance.BattleTimer } });
+                            PlatformHelper.SendTapjoyEvent("dungeon", "Scenario", "clear", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", (long)BattleTime.Instance.BattleTimer } });
 
                         }
                     }
@@ -688,11 +680,11 @@ namespace Seed
                     {
                         if (App.game.simulationMgr.singlePveData.mapLv > 1)
                         {
-                            PlatformHelper.SendTapjoyEvent("harddungeon", "Scenario", "failed", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", BattleTime.Instance.BattleTimer } });
+                            PlatformHelper.SendTapjoyEvent("harddungeon", "Scenario", "failed", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", (long)BattleTime.Instance.BattleTimer } });
                         }
                         else
                         {
-                            PlatformHelper.SendTapjoyEvent("dungeon", "Scenario", "failed", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", BattleTime.Instance.BattleTimer } });
+                            PlatformHelper.SendTapjoyEvent("dungeon", "Scenario", "failed", App.game.simulationMgr.singlePveData.map_id.ToString(), new System.Collections.Generic.Dictionary<string, long>() { { "value1", (long)BattleTime.Instance.BattleTimer } });
                         }
 
                         //Cohort统计

@@ -523,22 +523,22 @@ namespace Seed
 			// unchanged.
 			switch (response.position_type)
 			{
-			case PositionType.PositionType_weapon:
+			case PositionType.WEAPON:
 				App.game.localUserData.weapon = response.item_id;
 				break;
-			case PositionType.PositionType_necklace:
+			case PositionType.NECKLACE:
 				App.game.localUserData.necklace = response.item_id;
 				break;
-			case PositionType.PositionType_head:
+			case PositionType.HEAD:
 				App.game.localUserData.head = response.item_id;
 				break;
-			case PositionType.PositionType_shoes:
+			case PositionType.SHOES:
 				App.game.localUserData.shoes = response.item_id;
 				break;
-			case PositionType.PositionType_ring:
+			case PositionType.RING:
 				App.game.localUserData.ring = response.item_id;
 				break;
-			case PositionType.PositionType_chest:
+			case PositionType.CHEST:
 				App.game.localUserData.chest = response.item_id;
 				break;
 			}

@@ -151,7 +151,7 @@ namespace Seed
 			}
 			for(int i = 0; i < ct; i ++)
 			{
-				state.CreateMonster(response.monsters[i].id, response.monsters[i].npc_id, response.monsters[i].position.TransToVictor3(), response.monsters[i].rotation.TransToQuaternion(), response.monsters[i].group, response.monsters[i].hp, response.monsters[i].hp_max);
+				state.CreateMonster(response.monsters[i].id, response.monsters[i].npc_id, MsgPlayer.TransToVictor3(response.monsters[i].position), MsgPlayer.TransToQuaternion(response.monsters[i].rotation), response.monsters[i].group, response.monsters[i].hp, response.monsters[i].hp_max);
 			}
 			//更新ui
 			s_npc_info.s_npc_info_data npcInfo = s_npc_info.GetDataById(response.monsters[0].npc_id);

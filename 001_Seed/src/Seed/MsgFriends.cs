@@ -96,7 +96,7 @@ namespace Seed
             // The same reply reaches both players. With CORM, a friend_id other than the local
             // user means this client sent the request; the local user's own id means this client
             // received it and only gets a menu hint.
-            if (res.friendInfo.relation_level == contact.RelationLevel.CORM) // 0 ：等待加好友            
+            if (res.friendInfo.relation_level == contact.RelationLevel.APPLY) // 0 ：等待加好友            
             {
                 if (res.friendInfo.friend_id != App.game.localUserData.UserID)
                 {
@@ -109,11 +109,11 @@ namespace Seed
                     App.game.localUserData.menuMgr.SpecialMenuHint("friend", true);
                 }
             }
-            else if (res.friendInfo.relation_level == contact.RelationLevel.FRIENDZ || (res.friendInfo.relation_level == contact.RelationLevel.CORM && res.friendInfo.friend_id == App.game.localUserData.UserID)) // 2:已加好友；0 ：等待加好友                                    被申请的玩家 处理 
+            else if (res.friendInfo.relation_level == contact.RelationLevel.WAIT || (res.friendInfo.relation_level == contact.RelationLevel.APPLY && res.friendInfo.friend_id == App.game.localUserData.UserID)) // 2:已加好友；0 ：等待加好友                                    被申请的玩家 处理 
             {
                 App.game.localUserData.menuMgr.SpecialMenuHint("friend", true);
             }
-            else if (res.friendInfo.relation_level == contact.RelationLevel.FRIENDMC) // 1:通过好友申请
+            else if (res.friendInfo.relation_level == contact.RelationLevel.PASS) // 1:通过好友申请
             {
                 if (FriendsKrMgr.Instance != null) {
                     FriendsKrMgr.Instance.PassApplyGameFriend(res);

@@ -42,7 +42,7 @@ namespace Seed
 
 			// The frame is registered and shown only while the manager is closed. Later replies
 			// just refresh the data.
-			if (TargetGiftMgr.Instance.state == TargetGiftMgr.Status.Close) 
+			if (TargetGiftMgr.Instance.state == TargetGiftMgr.State.init) 
 			{
 				TargetGiftFrame.Register ();
 				if (TargetGiftFrame.Instance != null)
@@ -166,7 +166,7 @@ namespace Seed
 			// The loop runs GetDataCount() - 1 times. With 11 VIP table rows it builds 10 items.
 			// Rows the reply does not cover are filled with level i + 1 and state 0, so the list
 			// always has that full length.
-			for (int i = 0; i < SeedInfoManager.Instance.s_vip_info.GetDataCount () - 1; i++) 
+			for (int i = 0; i < s_vip_info.GetDataCount () - 1; i++) 
 			{
 				VipItemInfo cVipItem = null;
 				
@@ -773,7 +773,7 @@ namespace Seed
 			string tempBtnReward = "btn_03_cool";	
 			Privileged.Instance.SetTakeBtnInfo (false, 1, tempbtnText, tempBtnReward);
 			// Refreshes the privilege hint in the menu after a successful claim.
-			App.game.localUserData.menuMgr.SetHintInfoByType (profile.HintType.Privilege);
+			App.game.localUserData.menuMgr.SetHintInfoByType (profile.HintType.PRIVILEGECARD, 0);
 			ConnectingFrame.EndConnect ();
 			Debuger.Log("ResponsePrivilegeCardReceive");
 		}
@@ -896,7 +896,7 @@ namespace Seed
 		{
 			// Only ticket requests show the connecting overlay. Other types are requested without
 			// blocking the screen.
-			if (type == gift.ExtraDataType.EDT_TICKET)
+			if (type == gift.ExtraDataType.Lucky)
 			{
 				ConnectingFrame.StartConnect();
 			}
@@ -916,7 +916,7 @@ namespace Seed
 			
 			// Banner replies go to the main city. Any other type goes to JPTreasureFrame, and only
 			// while it is open.
-			if (cResponse.type == gift.ExtraDataType.EDT_BANNER)
+			if (cResponse.type == gift.ExtraDataType.Banner)
 			{
 				if (MainCityFunc.Instance != null)
 				{

@@ -201,7 +201,7 @@ namespace Seed
                 bool is_equip = false;
                 // Only ITEM rewards look up item info. Other types keep an empty name, no rare
                 // icon and is_equip false.
-                if (it.type == lib.ItemType.ITEM)
+                if (it.type == lib.ItemType.Goods)
                 {
                     s_item_info.s_item_info_data data = s_item_info.GetDataById(it.item_id);
                     name = App.game.multiLangMgr.GetText(data.name);
@@ -584,7 +584,7 @@ namespace Seed
                 string qualityBg = CommonTools.GetPackageQualityBg(it.item_id, 5);
                 string name = string.Empty;
                 bool is_equip = false;
-                if (it.type == lib.ItemType.ITEM)
+                if (it.type == lib.ItemType.Goods)
                 {
                     s_item_info.s_item_info_data data = s_item_info.GetDataById(it.item_id);
                     name = App.game.multiLangMgr.GetText(data.name);

@@ -1,8 +1,5 @@
 namespace Seed
 {
-    using vue;
-    using duplicate;
-    using logic;
     using homeland;
     /// <summary>
     /// Client side of the homeland protocol. Each Request method opens the connecting overlay and

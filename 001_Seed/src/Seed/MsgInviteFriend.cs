@@ -1,6 +1,5 @@
 namespace Seed
 {
-    using vue;
     using System;
     using pve;
 
@@ -128,9 +127,9 @@ namespace Seed
             Debuger.Log("ResponseInviteStart " + respo.map_id);
 
             // Remembers the NPC map being left before the dungeon scene replaces it.
-            if (App.game.sceneMgr.State is logic.NpcSceneState)
+            if (App.game.sceneMgr.State is NpcSceneState)
             {
-                logic.NpcSceneState state = App.game.sceneMgr.State as logic.NpcSceneState;
+                NpcSceneState state = App.game.sceneMgr.State as NpcSceneState;
                 App.game.sceneMgr.SceneLastNpcMapId = state.MapId;
             }
 
@@ -139,9 +138,9 @@ namespace Seed
             // "12,13" enters scene 12. A non-numeric first entry makes int.Parse throw.
             string[] scenes = pveInfo.scene.Split(',');
 
-            SceneState newState = new logic.PveSceneState(s_scene_list.GetDataById(int.Parse(scenes[0])).scene, App.game.sceneMgr);
-            (newState as logic.PveSceneState).MapID = int.Parse(scenes[0]);
-            (newState as logic.PveSceneState).DuplicateId = pveInfo.id;
+            SceneState newState = new PveSceneState(s_scene_list.GetDataById(int.Parse(scenes[0])).scene, App.game.sceneMgr);
+            (newState as PveSceneState).MapID = int.Parse(scenes[0]);
+            (newState as PveSceneState).DuplicateId = pveInfo.id;
 
             // The overlay closes before the scene change so it does not carry over into the new
             // scene.

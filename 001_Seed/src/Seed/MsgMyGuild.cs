@@ -425,7 +425,7 @@ namespace Seed
                 App.game.localUserData.myGuildName = dataMsg.group_name;
                 // A player who has just joined always starts as ORDINARY. Their title is built
                 // from the same position below.
-                App.game.localUserData.myGuildStatusId = (int)lib.Position.ORDINARY;
+                App.game.localUserData.myGuildStatusId = (int)group.GroupPosition.LOWLIFE;
 
                 //显示职位
                 PlayerObject po = ObjectContainer.GetPlayerObject(App.game.localUserData.UserID);
@@ -433,7 +433,7 @@ namespace Seed
                 // with the guild name and the ORDINARY position title filled in. This indexes [0]
                 // without checking for an empty result, and po is used without a null check,
                 // unlike ExitGroup.
-                po.actorData.guildTitle = App.game.multiLangMgr.GetText(s_title_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { "8" })[0].describe2, new string[] { dataMsg.group_name, App.game.multiLangMgr.GetText(s_sociaty_right_info.GetDataById((int)lib.Position.ORDINARY).title1_id) });
+                po.actorData.guildTitle = App.game.multiLangMgr.GetText(s_title_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { "8" })[0].describe2, new string[] { dataMsg.group_name, App.game.multiLangMgr.GetText(s_sociaty_right_info.GetDataById((int)group.GroupPosition.LOWLIFE).title1_id) });
             }
             
             ConnectingFrame.EndConnect();

@@ -380,7 +380,7 @@ namespace Seed
             }
 
             ConnectingFrame.StartConnect(string.Empty);
-            RoomList sendInfo = new RoomList();
+            pve.RoomList sendInfo = new pve.RoomList();
             sendInfo.page_num = page - 1;
             sendInfo.page_size = pagesize;
 
@@ -430,7 +430,7 @@ namespace Seed
         public static void SendCreateRoom(int mapId)
         {
             ConnectingFrame.StartConnect(string.Empty);
-            CreateRoom createInfo = new CreateRoom();
+            pve.CreateRoom createInfo = new pve.CreateRoom();
             createInfo.map_id = mapId;
             byte[] buffer = SysUtil.GetByteFromProtoBuf(createInfo);
             NetMsg sendmsg = new NetMsg(SysUtil.MsgIdSplice((byte)MsgCategory.PVE, (byte)MsgPVEType.CreateRoom), buffer);
@@ -511,8 +511,8 @@ namespace Seed
                 // Waiting statuses with enum values below 3 are shown as state 1, and all others
                 // as 0.
                 int status = (int)roleInfo.status < 3 ? 1 : 0;
-                // Only the Ready1 status suppresses the notice for that member.
-                bool isNotNotice = roleInfo.status == RoomWaitingStatus.EnumRoomWaitingStatusReady1;
+                // Only the Prepare status suppresses the notice for that member.
+                bool isNotNotice = roleInfo.status == RoomWaitingStatus.Prepare;
                 int vip = roleInfo.vip;
                 int power = roleInfo.combat_power;
                 string server = roleInfo.server_name;
@@ -541,7 +541,7 @@ namespace Seed
             if (RoomInsideFrame.Instance != null)
             {
                 RoomInsideFrame.Instance.AddUser_PVE(-1, userid, career, nickname, level.ToString(), status,
-                    responseInfo.role_info.status == RoomWaitingStatus.EnumRoomWaitingStatusReady1, responseInfo.role_info.vip, responseInfo.role_info.combat_power, responseInfo.role_info.server_name);
+                    responseInfo.role_info.status == RoomWaitingStatus.Prepare, responseInfo.role_info.vip, responseInfo.role_info.combat_power, responseInfo.role_info.server_name);
             }
         }
         #endregion
@@ -1157,7 +1157,7 @@ namespace Seed
             sendInfo.star3 = star3;
             // Integer percent of HP left, for example 350 of 1000 HP gives 35. HPMAX must not be
             // zero.
-            sendInfo.hp_retio = (uint)(App.game.localUserData.actorData.HP * 100 / App.game.localUserData.actorData.HPMAX);
+            sendInfo.hp_retio = (int)(App.game.localUserData.actorData.HP * 100 / App.game.localUserData.actorData.HPMAX);
 			sendInfo.combo = App.game.simulationMgr.SinglePveDataIns.Combo;
 			
             // The damage log is filtered before its count is read, so only the entries that pass
@@ -1252,7 +1252,7 @@ namespace Seed
                 string num = CommonTools.NumberFormat(temp.num);
                 string quality = CommonTools.GetPackageQualityBg(temp.item_id, 5);
                 bool chip = false;
-                if (temp.type == ItemType.ItemTypePkg)
+                if (temp.type == ItemType.Goods)
                 {
                     s_item_info.s_item_info_data info = s_item_info.GetDataById(temp.item_id);
                     // Package items whose big type is 3 are marked as chips.
@@ -1284,11 +1284,11 @@ namespace Seed
                 {
                     // Only coin and cash items are shown per player. If several entries of one
                     // type exist, the last one wins.
-                    if (responseInfo.list[i].list[j].type == ItemType.ItemTypeCoin)
+                    if (responseInfo.list[i].list[j].type == ItemType.Gold)
                     {
                         coin = CommonTools.NumberFormat(responseInfo.list[i].list[j].num);
                     }
-                    else if (responseInfo.list[i].list[j].type == ItemType.ItemTypeCash)
+                    else if (responseInfo.list[i].list[j].type == ItemType.BlueDiamond)
                     {
                         diamond = CommonTools.NumberFormat(responseInfo.list[i].list[j].num);
                     }

@@ -1,5 +1,4 @@
 using System;
-using Net;
 using lib;
 
 namespace Seed
@@ -141,14 +140,14 @@ namespace Seed
 
             App.game.guiMgr.ShowFrame("RoomInside");
 
-            // Any status below PREPARE_NO_START is shown as Ready, and everything else as Unready.
+            // Any status below Waiting is shown as Ready, and everything else as Unready.
             // The same rule is used for joined members and new members.
-            int state = createRoomRsp.role_info.status < lib.RoomWaitingStatus.PREPARE_NO_START
+            int state = createRoomRsp.role_info.status < lib.RoomWaitingStatus.Waiting
                 ? (int)RoomUserStatus.Ready : (int)RoomUserStatus.Unready;
             // The creator goes into slot 0. Joined members pass -1 instead.
             if (RoomInsideFrame.Instance != null)
                 RoomInsideFrame.Instance.AddUser_PVP(0, createRoomRsp.role_info.role_id, CommonTools.GetHeadIcon(createRoomRsp.role_info.career),
-                    createRoomRsp.role_info.nickname, createRoomRsp.role_info.level.ToString(), state, createRoomRsp.role_info.status == lib.RoomWaitingStatus.PLAYING,
+                    createRoomRsp.role_info.nickname, createRoomRsp.role_info.level.ToString(), state, createRoomRsp.role_info.status == lib.RoomWaitingStatus.Playing,
                     createRoomRsp.role_info.vip, createRoomRsp.role_info.combat_power, createRoomRsp.role_info.server_name);
 
             ConnectingFrame.EndConnect();
@@ -258,11 +257,11 @@ namespace Seed
                 string headIcon = CommonTools.GetHeadIcon(info.career);
                 string userName = info.nickname;
                 int level = info.level;
-                int state = info.status < lib.RoomWaitingStatus.PREPARE_NO_START
+                int state = info.status < lib.RoomWaitingStatus.Waiting
                     ? (int)RoomUserStatus.Ready : (int)RoomUserStatus.Unready;
 
                 if (RoomInsideFrame.Instance != null) RoomInsideFrame.Instance.AddUser_PVP(-1, userId, headIcon, userName, level.ToString(), state,
-                    info.status == lib.RoomWaitingStatus.PLAYING, info.vip, info.combat_power, info.server_name);
+                    info.status == lib.RoomWaitingStatus.Playing, info.vip, info.combat_power, info.server_name);
 
             }
             ConnectingFrame.EndConnect();
@@ -283,14 +282,14 @@ namespace Seed
             string headIcon = CommonTools.GetHeadIcon(memberJoin.role_info.career);
             string userName = memberJoin.role_info.nickname;
             int level = memberJoin.role_info.level;
-            int state = memberJoin.role_info.status < lib.RoomWaitingStatus.PREPARE_NO_START
+            int state = memberJoin.role_info.status < lib.RoomWaitingStatus.Waiting
                 ? (int)RoomUserStatus.Ready : (int)RoomUserStatus.Unready;
 
             if (RoomInsideFrame.Instance != null)
             {
                 s_pvp_info.s_pvp_info_data pvpInfo = s_pvp_info.GetDataById(RoomInsideFrame.Instance.MapId);
                 if (RoomInsideFrame.Instance != null) RoomInsideFrame.Instance.AddUser_PVP(-1, userId, headIcon, userName, level.ToString(), state,
-                    memberJoin.role_info.status == lib.RoomWaitingStatus.PLAYING, memberJoin.role_info.vip, memberJoin.role_info.combat_power,
+                    memberJoin.role_info.status == lib.RoomWaitingStatus.Playing, memberJoin.role_info.vip, memberJoin.role_info.combat_power,
                     memberJoin.role_info.server_name);
             }
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ProtoBuf;
-using SysUtils;
 using crossgate;
 using profile;
 

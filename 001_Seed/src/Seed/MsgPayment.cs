@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using profile;
 using payment;
 using ProtoBuf;
-using SysUtils;
 using System.IO;
 using task;
 
@@ -244,7 +243,7 @@ namespace Seed
             {
                 PrivilegedFrame.Instance.ResponsePrivilegeCardBuy(response.card_id, response.day);
             }
-            App.game.localUserData.menuMgr.SetHintInfoByType(HintType.GOD, 1);
+            App.game.localUserData.menuMgr.SetHintInfoByType(HintType.PRIVILEGECARD, 1);
             ConnectingFrame.EndConnect();
             Debuger.Log("ResponsePrivilegeCardBuy");
         }

@@ -178,7 +178,7 @@ namespace Seed
             PetMgr.PetGroupSkill tempSkill;
             for (int skillNum = 0; skillNum < data.group_skills.Count; skillNum++)
             {
-                tempSkill = new global::PetMgr.PetGroupSkill();
+                tempSkill = new PetMgr.PetGroupSkill();
                 tempSkill.skillID = data.group_skills[skillNum].skill_id;
                 tempSkill.level = data.group_skills[skillNum].level;
 
@@ -194,7 +194,7 @@ namespace Seed
                 string[] propValS = staticData.propertiesUpId.Split(',');
                 for (int propNum = 0; propNum < propIdS.Length; propNum++)
                 {
-                    var temp = new global::PetMgr.PetGroupSkillValue();
+                    var temp = new PetMgr.PetGroupSkillValue();
                     var tempId = int.Parse(propIdS[propNum]);
                     // Only these eight property ids set a type. Any other id keeps the default
                     // type of PetGroupSkillValue, but its value is still added to the list.

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MiscUtility;
-using SysUtils;
 using UnityEngine;
 
 namespace Seed
@@ -231,7 +229,7 @@ namespace Seed
 
             p.x = pos.x / 100f;
             p.y = 0;
-            if (SysUtils.SysUtil.HasValue(pos.y))
+            if (SysUtil.HasValue(pos.y))
             {
                 p.y = pos.y / 100f + 0.2f;
             }
@@ -281,26 +279,26 @@ namespace Seed
                 if (obj.actorData.masterId > 0)
                 {
                     actor.id = userId;
-                    actor.type = lib.ActorType.PET;
+                    actor.type = lib.Actor.Type.PET;
                 }
                 else
                 {
                     if (obj.aiMgr.IsSimulated)
                     {
                         actor.id = userId;
-                        actor.type = lib.ActorType.PLAYER;
+                        actor.type = lib.Actor.Type.PLAYER;
                     }
                     else
                     {
                         actor.id = userId;
-                        actor.type = lib.ActorType.AIPLAYER;
+                        actor.type = lib.Actor.Type.AIPLAYER;
                     }
                 }
             }
             else
             {
                 actor.id = userId;
-                actor.type = lib.ActorType.PLAYER;
+                actor.type = lib.Actor.Type.PLAYER;
             }
             return actor;
         }
@@ -316,7 +314,7 @@ namespace Seed
             if (userid < 0)
             {
                 actor.id = -userid;
-                actor.type = lib.ActorType.PET;
+                actor.type = lib.Actor.Type.PET;
             }
             else
             {
@@ -324,11 +322,11 @@ namespace Seed
                 int etype = ObjectContainer.GetObjectType(userid);
                 if (etype == 2)
                 {
-                    actor.type = lib.ActorType.AIPLAYER;
+                    actor.type = lib.Actor.Type.AIPLAYER;
                 }
                 else if(etype == 1)
                 {
-                    actor.type = lib.ActorType.PLAYER;
+                    actor.type = lib.Actor.Type.PLAYER;
                 }
             }
 
@@ -509,7 +507,7 @@ namespace Seed
 
             // A stop is applied only while the actor is moving or walking to an NPC. This way a
             // late stop cannot interrupt an attack, a death or other states.
-            if (state == (int)(State.States.Move) || state == (int)(State.States.NavToNpc))
+            if (state == StateId.move || state == StateId.navigation)
             {
                 ActorAction.StopMove(stop.actor.id, TransToVictor3(stop.position), TransToQuaternion(stop.rotation));
             }
@@ -603,7 +601,7 @@ namespace Seed
             attack.timestamp =  Timer.NowTicks() +  App.game.localUserData.ServerTime;
             // Pets send no rotation or position. The receiver then falls back to the object's
             // current transform.
-            if (attack.actor.type != lib.ActorType.PET)
+            if (attack.actor.type != lib.Actor.Type.PET)
             {
                 attack.rotation = MsgPlayer.TransToRoation(rotation);
                 attack.position = MsgPlayer.TransToPosition(position);
@@ -642,7 +640,7 @@ namespace Seed
 
             // Pet attack sound is played only for pets listed in the local user's petInfo, that
             // is, the local player's own pets.
-            if (attackResponse.actor.type== lib.ActorType.PET)
+            if (attackResponse.actor.type== lib.Actor.Type.PET)
             {
                 foreach (PetInfo petInfo in App.game.localUserData.actorData.petInfo.Values)
                 {
@@ -731,12 +729,12 @@ namespace Seed
             Quaternion rot = playerObject.Rotation;
 
             // Unset position or rotation keep the actor's current transform. Pets never send them.
-            if (SysUtils.SysUtil.HasValue(attackResponse.position))
+            if (SysUtil.HasValue(attackResponse.position))
             {
                 pos = TransToVictor3(attackResponse.position);
             }
 
-            if (SysUtils.SysUtil.HasValue(attackResponse.rotation))
+            if (SysUtil.HasValue(attackResponse.rotation))
             {
                 rot = TransToQuaternion(attackResponse.rotation);
             }
@@ -753,13 +751,13 @@ namespace Seed
 
             // Targeted skills are replayed against target_id. Untargeted ones use position and
             // rotation only.
-            if (SysUtils.SysUtil.HasValue(attackResponse.target_id))
+            if (SysUtil.HasValue(attackResponse.target_id))
             {
-                playerObject.skillController.AddSkill(attackResponse.skill_id, attackResponse.target_id, pos, rot);
+                playerObject.skillController.AddSkill(attackResponse.skill_id, attackResponse.target_id, pos, rot, false);
             }
             else
             {
-                playerObject.skillController.AddSkill(attackResponse.skill_id, pos, rot);
+                playerObject.skillController.AddSkill(attackResponse.skill_id, pos, rot, false);
             }
         }
         //***********************************************************
@@ -1042,21 +1040,21 @@ namespace Seed
                     playerdefender.actorData.HP = 0;
 
 
-                if (SysUtils.SysUtil.HasValue(hurt.rotation))
+                if (SysUtil.HasValue(hurt.rotation))
                 {
                     // The local player's own attacks already played their hurt reaction on the
                     // defender, so they are not replayed. Without a rotation the hurt uses
                     // Quaternion.identity.
                     if (!App.game.localUserData.IsLocalUser(hurt.actor.id) && !App.game.localUserData.IsLocalUser(realPlayerId))
                     {
-                        ActorAction.Hurt(playerObject, playerdefender, hurt.skill_id, TransToQuaternion(hurt.rotation));
+                        ActorAction.Hurt(playerObject, playerdefender, hurt.skill_id, TransToQuaternion(hurt.rotation), false);
                     }
                 }
                 else
                 {
                     if (!App.game.localUserData.IsLocalUser(hurt.actor.id) && !App.game.localUserData.IsLocalUser(realPlayerId))
                     {
-                        ActorAction.Hurt(playerObject, playerdefender, hurt.skill_id, Quaternion.identity);
+                        ActorAction.Hurt(playerObject, playerdefender, hurt.skill_id, Quaternion.identity, false);
                     }
                 }
 
@@ -1111,7 +1109,7 @@ namespace Seed
                 playerObject.ClearBuffEffect();
             }
 
-            if (dead.actor.type == lib.ActorType.PLAYER)
+            if (dead.actor.type == lib.Actor.Type.PLAYER)
             {
 
                 ActorAction.Dead(dead.actor.id);
@@ -1142,7 +1140,7 @@ namespace Seed
 
                             ReviveFrame.Register();
                             int remainTime = 0;
-                            if (SysUtils.SysUtil.HasValue(dead.remain_revive_times))
+                            if (SysUtil.HasValue(dead.remain_revive_times))
                             {
                                 remainTime = dead.remain_revive_times;
                             }
@@ -1329,7 +1327,7 @@ namespace Seed
                     }
                 }
             }
-            else if (dead.actor.type == lib.ActorType.AIPLAYER)
+            else if (dead.actor.type == lib.Actor.Type.AIPLAYER)
             {
                 if (App.game.sceneMgr.State is PveSceneState )
                 {
@@ -1358,7 +1356,7 @@ namespace Seed
                     ActorAction.Dead(dead.actor.id);
                 }
             }
-            else if (dead.actor.type == lib.ActorType.PET)
+            else if (dead.actor.type == lib.Actor.Type.PET)
             {
                 PlayerObject pet = ObjectContainer.GetPlayerObject(dead.actor.id);
                 // The ground effect under a dead pet is hidden before it dies.
@@ -1401,7 +1399,7 @@ namespace Seed
         {
             raid.ReviveResponse revive = msg.Value.DeserializeProtobuf<raid.ReviveResponse>();
 
-            if (revive.actor.type == lib.ActorType.PLAYER)
+            if (revive.actor.type == lib.Actor.Type.PLAYER)
             {
                 PlayerObject playerObject = ObjectContainer.GetPlayerObject(revive.actor.id);
                 if (playerObject == null)
@@ -1528,7 +1526,7 @@ namespace Seed
                     ObjectFact.SetPet(playerObject.actorData.serverId, -1);
                 }
             }
-            else if (revive.actor.type == lib.ActorType.PET)
+            else if (revive.actor.type == lib.Actor.Type.PET)
             {
                 PlayerObject player = ObjectContainer.GetPlayerObject(revive.master.id);
 
@@ -1764,7 +1762,7 @@ namespace Seed
             playerObject.actorData.isEndure = false;
             int state = playerObject.GetCurrentStateId();
 
-            if (state == (int)(State.States.CastSing) || state == (int)(State.States.Casting))
+            if (state == StateId.preAttack || state == StateId.attack)
             {
                 int skillId = playerObject.skillController.GetCurrentSkillServerId();
                 s_role_skill_data_info.s_role_skill_data_info_data skillData = s_role_skill_data_info.GetDataById(skillId);

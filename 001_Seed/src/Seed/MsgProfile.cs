@@ -287,7 +287,7 @@ namespace Seed
             bool pushCommonflag = false;
             switch (resp.type)
             {
-                case profile.Sync.SyncType.JINGLING_INFO:
+                case profile.Sync.SyncType.Sprite:
                     // A table row with no name is skipped quietly when GetDataById returns null.
                     s_jingling_info.s_jingling_info_data data = s_jingling_info.GetDataById(resp.resource_id);
                     if (data != null)
@@ -295,7 +295,7 @@ namespace Seed
                         ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(8000315, new string[] { App.game.multiLangMgr.GetText(data.name) }));
                     }
                     break;
-                case profile.Sync.SyncType.SOURCE:
+                case profile.Sync.SyncType.Resource:
                     // The generic resource logic gets every SOURCE push first. The switch below
                     // only mirrors a few ids into localUserData fields. Ids 26 and 27 are
                     // deliberately left without a field.
@@ -337,7 +337,7 @@ namespace Seed
                         ObtainTipsFrame.RegisterTips();
                     }
                     break;
-                case profile.Sync.SyncType.LEVEL:
+                case profile.Sync.SyncType.Level:
                     // Level is set before Levelup() and before the task update, because both read
                     // localUserData.Level.
                     App.game.localUserData.Level = (int)resp.value;
@@ -354,7 +354,7 @@ namespace Seed
                     }
                     PlatformHelper.SetExtData("levelUp");
                     break;
-                case profile.Sync.SyncType.EXP:
+                case profile.Sync.SyncType.Exp:
                     // Gains from task submission or level-up are recorded as 0, so they do not
                     // produce the common gain tip. Decreases also record 0.
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.Exp > 0)
@@ -368,7 +368,7 @@ namespace Seed
                     }
                     App.game.localUserData.Exp = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.COIN:
+                case profile.Sync.SyncType.Gold:
                     // Coin gains are not shown while SweetFrame is open, nor for task submission,
                     // level-up or gift gold draw sources.
                     if (SweetFrame.Instance== null && resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && resp.from != SyncSource.GIFT_GOLDDRAW && (resp.value - App.game.localUserData.Coin) > 0)
@@ -387,7 +387,7 @@ namespace Seed
                         PlatformHelper.SendTJPlacement("Insufficient Currency");
                     }
                     break;
-                case profile.Sync.SyncType.DIAMONDS_RED:
+                case profile.Sync.SyncType.RedDiamond:
 					// Unlike the other currencies, red diamonds have no positive-gain check, so
 					// changeDiamonds_Red can be negative and still sets the tip flag. Only source
 					// 150001 records 0.
@@ -402,7 +402,7 @@ namespace Seed
 					}
                     App.game.localUserData.Diaminds_Red = resp.value;
                     break;
-                case profile.Sync.SyncType.DIAMONDS:
+                case profile.Sync.SyncType.BlueDiamond:
                     // Payment-sourced diamonds are excluded from the gain display, together with
                     // task and level-up sources.
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && resp.from != SyncSource.PAYMENT_DIAMOND && (resp.value - App.game.localUserData.Diaminds_Blue) > 0)
@@ -454,10 +454,10 @@ namespace Seed
                         PlatformHelper.SendTJPlacement("Out of Gold");
                     }
                     break;
-                case profile.Sync.SyncType.HONOR:
+                case profile.Sync.SyncType.Honor:
                     App.game.localUserData.Honor = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.ESSENCE:
+                case profile.Sync.SyncType.Essence:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.Essence > 0)
                     {
                         pushCommonflag = true;
@@ -469,7 +469,7 @@ namespace Seed
                     }
                     App.game.localUserData.Essence = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.DENOUNCE:
+                case profile.Sync.SyncType.Denounce:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.Denounce > 0)
                     {
                         pushCommonflag = true;
@@ -483,7 +483,7 @@ namespace Seed
                     }
                     App.game.localUserData.Denounce = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.PETSOUL:
+                case profile.Sync.SyncType.PetSoul:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.PetSoul > 0)
                     {
                         pushCommonflag = true;
@@ -495,7 +495,7 @@ namespace Seed
                     }
                     App.game.localUserData.PetSoul = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.WORDS_SOUL:
+                case profile.Sync.SyncType.WordsSoul:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.WordsSoul > 0)
                     {
                         pushCommonflag = true;
@@ -507,7 +507,7 @@ namespace Seed
                     }
                     App.game.localUserData.WordsSoul = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.CROSS_EXPERIENCE:
+                case profile.Sync.SyncType.CrossExperience:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.CrossExperience > 0)
                     {
                         pushCommonflag = true;
@@ -519,7 +519,7 @@ namespace Seed
                     }
                     App.game.localUserData.CrossExperience = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.STAMINA:
+                case profile.Sync.SyncType.Stamina:
                     if (resp.from != SyncSource.TASK_SUBMIT && resp.from != SyncSource.ROLE_LEVELUP && (int)resp.value - App.game.localUserData.Stamina > 0)
                     {
                         pushCommonflag = true;
@@ -536,7 +536,7 @@ namespace Seed
                         PlatformHelper.SendTJPlacement("Out of Energy");
                     }
                     break;
-                case profile.Sync.SyncType.COMBAT_POWER:
+                case profile.Sync.SyncType.AddCombat:
                     // Here resp.value is a delta added to the cached power, not a new total. For
                     // example, 1000 plus a value of 50 gives 1050, and the tip animates from 1000
                     // to 1050. The old power is kept so the tip can show the before and after
@@ -564,7 +564,7 @@ namespace Seed
                         }
                     }
                     break;
-                case profile.Sync.SyncType.PET_COMBAT_POWER:
+                case profile.Sync.SyncType.petCombat:
                     // Pet power is also applied as a delta, and only when resp.change is not zero.
                     if (resp.change != 0)
                     {
@@ -587,7 +587,7 @@ namespace Seed
                         }
                     }
                     break;
-                case profile.Sync.SyncType.CRYSTAL://灵晶货币
+                case profile.Sync.SyncType.Spar://灵晶货币
                     // Crystal excludes only task submission. Level-up gains still count here.
                     if (resp.from != SyncSource.TASK_SUBMIT && (int)resp.value - App.game.localUserData.Crystal > 0)
                     {
@@ -600,7 +600,7 @@ namespace Seed
                     }
                     App.game.localUserData.Crystal = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.QUICKLY_POTION:
+                case profile.Sync.SyncType.QuicklyPotion:
                     // Potions only give a tip when the source is item use. The name comes from the
                     // item table, so resource_id must exist there.
                     if (resp.from == SyncSource.ITEM_USE)
@@ -624,11 +624,11 @@ namespace Seed
             for (int i = 0; i < App.game.localUserData.syncLabList.Count; i++)
             {
                 int labValue = 0;
-                if (resp.type == profile.Sync.SyncType.SOURCE)
+                if (resp.type == profile.Sync.SyncType.Resource)
                 {
                     labValue = resp.resource_id;
                 }
-                if (resp.type == profile.Sync.SyncType.DIAMONDS_RED)
+                if (resp.type == profile.Sync.SyncType.RedDiamond)
                 {
                     labValue = 3;
                 }

@@ -1,8 +1,5 @@
 using UnityEngine;
-using table;
-using GameX.Network;
 using ProtoBuf;
-using GameX;
 
 namespace Seed
 {

@@ -1,9 +1,6 @@
 using UnityEngine;
-using table;
 using System;
-using GameX.Network;
 using ProtoBuf;
-using GameX;
 
 namespace Seed
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
-using table;
 using System;
-using GameX.Network;
 using ProtoBuf;
-using GameX;
 
 namespace Seed
 {
@@ -60,8 +57,8 @@ namespace Seed
             DateTime endTime = new DateTime();
             string timeDescibe = string.Empty;
             // Fund and gift events show no time range, so timeDescibe stays empty for them.
-            if (ActivityListFrame.activityType != gift.ActivityType.ActivityFund
-                && ActivityListFrame.activityType != gift.ActivityType.ActivityGift)
+            if (ActivityListFrame.activityType != gift.ActivityType.GrowthFundNew
+                && ActivityListFrame.activityType != gift.ActivityType.RechargeFrist)
             {
                 startTime = TimeMgr.FormatStamp(res.start_time);
                 endTime = TimeMgr.FormatStamp(res.end_time);
@@ -79,8 +76,8 @@ namespace Seed
             }
 
             string titleDescibe = res.describe;
-            bool startBtnBoolean = res.banner_button == gift.ActivityButton.ButtonNoobSee ? true : false;
-            bool payIconBoolean = res.banner_button == gift.ActivityButton.ButtonRecharged ? true : false;
+            bool startBtnBoolean = res.banner_button == gift.ActivityButton.ButtonRecharge ? true : false;
+            bool payIconBoolean = res.banner_button == gift.ActivityButton.ButtonPurchase ? true : false;
             // Recharge row 10 supplies the cost shown on the pay icon. The lookup is done only
             // when the banner button is the recharged one.
             string payNum = payIconBoolean ? s_recharge_info.GetDataById(10).cost.ToString() : string.Empty;
@@ -94,7 +91,7 @@ namespace Seed
                 // The three level-race types and the gift type swap ActivityFrame for their own
                 // screens and return early. That skips the ShowFrame and reward-list building
                 // below.
-                case gift.ActivityType.ActivityLevelRank:
+                case gift.ActivityType.RankingLevel:
                     ActivityFrame.UnRegister();
                     ActivityLevelRankFrame.Register();
                     // The ranking request is sent before the frame's info is set. Its reply fills
@@ -103,30 +100,30 @@ namespace Seed
                     ActivityLevelRankFrame.Instance.setInfo(titleDescibe, timeDescibe, App.game.multiLangMgr.GetText(21000511), App.game.multiLangMgr.GetText(21000514));
                     ActivityLevelRankFrame.Instance.setRemainTime(res.end_time);
                     return;
-                case gift.ActivityType.ActivityGift:
+                case gift.ActivityType.RechargeFrist:
                     ActivityFrame.UnRegister();
                     NewPackageFrame.Register();
                     NewPackageFrame.Instance.setRewardInfo();
                     NewPackageFrame.Instance.setButtonValue(res.banner_button);
                     return;
-                case gift.ActivityType.ActivityPetLevelRank:
+                case gift.ActivityType.RankingPet:
                     ActivityFrame.UnRegister();
                     ActivityLevelRankFrame.Register();
                     RequestRankingRoleLevel(nowActivityType);
                     ActivityLevelRankFrame.Instance.setInfo(titleDescibe, timeDescibe, App.game.multiLangMgr.GetText(21000509), App.game.multiLangMgr.GetText(21000513));
                     ActivityLevelRankFrame.Instance.setRemainTime(res.end_time);
                     return;
-                case gift.ActivityType.ActivityGeniusLevelRank:
+                case gift.ActivityType.RankingCombat:
                     ActivityFrame.UnRegister();
                     ActivityLevelRankFrame.Register();
                     RequestRankingRoleLevel(nowActivityType);
                     ActivityLevelRankFrame.Instance.setInfo(titleDescibe, timeDescibe, App.game.multiLangMgr.GetText(21000508), App.game.multiLangMgr.GetText(21000512));
                     ActivityLevelRankFrame.Instance.setRemainTime(res.end_time);
                     return;
-                case gift.ActivityType.ActivityFund:
+                case gift.ActivityType.GrowthFundNew:
                     activityTitle = App.game.multiLangMgr.GetText(21000506);
                     break;
-                case gift.ActivityType.ActivityTopup:
+                case gift.ActivityType.RechargeTotal:
                     activityTitle = App.game.multiLangMgr.GetText(21000507);
                     break;
                 case gift.ActivityType.ActivityDailyFund:
@@ -135,13 +132,13 @@ namespace Seed
                 case gift.ActivityType.ActivityInviteFriends:
                     activityTitle = App.game.multiLangMgr.GetText(21000501);
                     break;
-                case gift.ActivityType.ActivityDailyShelf:
+                case gift.ActivityType.Preferential:
                     activityTitle = App.game.multiLangMgr.GetText(21000504);
                     break;
                 case gift.ActivityType.ActivityFundField:
                     activityTitle = App.game.multiLangMgr.GetText(21000505);
                     break;
-                case gift.ActivityType.ActivityFirstTopup:
+                case gift.ActivityType.RechargeOneTimeNew:
                     activityTitle = App.game.multiLangMgr.GetText(21000503);
                     break;
                 default:
@@ -159,7 +156,7 @@ namespace Seed
             list = res.rewards;
             // Fund rewards are sorted by ascending id. Rows use the loop index i + 1 as the fund
             // table id, so the sort decides which table row each reward gets.
-            if (nowActivityType == gift.ActivityType.ActivityFund)
+            if (nowActivityType == gift.ActivityType.GrowthFundNew)
             {
                 list.Sort((gift.ActivityShowResponse.RewardInfo lhs, gift.ActivityShowResponse.RewardInfo rhs) =>
                 {
@@ -182,11 +179,11 @@ namespace Seed
                 gift.ActivityShowResponse.RewardInfo itemInfo = list[i];
                 int id = itemInfo.id;
                 string describe = itemInfo.describe;
-                bool buttonBoolean2 = itemInfo.button == gift.ActivityButton.ButtonOne ? true : false;
-                bool buttonBoolean3 = itemInfo.button == gift.ActivityButton.ButtonPay ? true : false;
-                bool buttonBoolean4 = itemInfo.button == gift.ActivityButton.ButtonGeted ? true : false;
-                bool buttonBoolean5 = itemInfo.button == gift.ActivityButton.ButtonRecharged ? true : false;
-                bool buttonBoolean6 = itemInfo.button == gift.ActivityButton.ButtonVipSee ? true : false;
+                bool buttonBoolean2 = itemInfo.button == gift.ActivityButton.ButtonReceive ? true : false;
+                bool buttonBoolean3 = itemInfo.button == gift.ActivityButton.ButtonReceiveYet ? true : false;
+                bool buttonBoolean4 = itemInfo.button == gift.ActivityButton.ButtonCantReceive ? true : false;
+                bool buttonBoolean5 = itemInfo.button == gift.ActivityButton.ButtonPurchase ? true : false;
+                bool buttonBoolean6 = itemInfo.button == gift.ActivityButton.ButtonCantPurchase ? true : false;
                 int number1 = itemInfo.button_number;
                 int number2 = itemInfo.button_number_2;
                 int number = itemInfo.number;
@@ -206,20 +203,20 @@ namespace Seed
                         }
                         ActivityFrame.Instance.addGift(buttonBoolean2, buttonBoolean3, buttonBoolean4, buttonBoolean5, buttonBoolean6, describe, number1, number, id.ToString(), tmpNumberLabel, string.Empty);
                         break;
-                    case gift.ActivityType.ActivityFund:
+                    case gift.ActivityType.GrowthFundNew:
                         // The fund description comes from fund table row i + 1, not from the
                         // server. Because of this, the sorted order and the table rows must line
                         // up.
                         describe = App.game.multiLangMgr.GetText(s_fund_info.GetDataById(i + 1).text);
                         ActivityFrame.Instance.addGift(buttonBoolean2, buttonBoolean3, buttonBoolean4, buttonBoolean5, buttonBoolean6, describe, 0, 0, id.ToString(), string.Empty, string.Empty);
                         break;
-                    case gift.ActivityType.ActivityDailyShelf:
+                    case gift.ActivityType.Preferential:
                         // For the daily shelf, the server's describe field holds a text id.
                         // int.Parse throws if it is not numeric.
                         describe = App.game.multiLangMgr.GetText(int.Parse(itemInfo.describe));
                         ActivityFrame.Instance.addGift(buttonBoolean2, buttonBoolean3, buttonBoolean4, buttonBoolean5, buttonBoolean6, describe, 0, 0, id.ToString(), string.Empty, string.Empty);
                         break;
-                    case gift.ActivityType.ActivityTopup:
+                    case gift.ActivityType.RechargeTotal:
                         string tmpNumber1Label = string.Empty;
                         if (itemInfo.button_number_2 != 0)
                         {
@@ -231,7 +228,7 @@ namespace Seed
                         ActivityFrame.Instance.addGift(buttonBoolean2, buttonBoolean3, buttonBoolean4, buttonBoolean5, buttonBoolean6, describe, 0, 0, id.ToString(), string.Empty, string.Empty);
                         break;
                 }
-                if (nowActivityType == gift.ActivityType.ActivityFund)
+                if (nowActivityType == gift.ActivityType.GrowthFundNew)
                 {
                     s_fund_info.s_fund_info_data nowData = s_fund_info.GetDataById(i + 1);
                     // The drop packet string is read as "typeId,itemId,count". Each fund row gives
@@ -246,7 +243,7 @@ namespace Seed
                     string strpara = itemId.ToString() + "," + itemTypeId.ToString() + "," + i.ToString() + ",0";
                     ActivityFrame.Instance.addItemOfGift(qualityIcon, resIcon, resName, itemNumber, strpara);
                 }
-                else if (nowActivityType == gift.ActivityType.ActivityDailyShelf)
+                else if (nowActivityType == gift.ActivityType.Preferential)
                 {
                     // Each daily shelf reward_packet entry is a drop packet id that expands to one
                     // item.
@@ -311,7 +308,7 @@ namespace Seed
             ActivityFrame.Instance.UpdateUI();
 
             //基金领取成功飘字
-            if (ActivityListFrame.activityInfo[ActivityFrame.activityID] == (int)gift.ActivityType.ActivityFund)
+            if (ActivityListFrame.activityInfo[ActivityFrame.activityID] == (int)gift.ActivityType.GrowthFundNew)
             {
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(12037));
             }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using ProtoBuf;
-using GameX.Network;
-using GameX;
 
 namespace Seed
 {

@@ -1,6 +1,6 @@
 using shop;
 using Seed;
-using Debug = Debuger;
+using Debug = Seed.Debuger;
 namespace Seed {
     /// <summary>
     /// Static request/response pairs for the shop protocol group. Send methods stash the shop type,

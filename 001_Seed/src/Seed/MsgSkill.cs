@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using skill;
 using Seed;
-using Debug = Debuger;
+using Debug = Seed.Debuger;
 using UnityEngine;
 
 

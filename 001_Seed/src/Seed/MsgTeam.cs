@@ -21,7 +21,7 @@ namespace Seed
         {
             ConnectingFrame.StartConnect(string.Empty);
 
-            battle.RoomList value = new RoomList();
+            battle.RoomList value = new battle.RoomList();
             value.type = type;
             value.map_id = mapID;
 
@@ -94,7 +94,7 @@ namespace Seed
         {
             ConnectingFrame.StartConnect(string.Empty);
 
-            battle.CreateRoom value = new CreateRoom();
+            battle.CreateRoom value = new battle.CreateRoom();
             value.type = type;
             value.intimate = hideRoom;
             value.map_id = mapID;
@@ -177,7 +177,7 @@ namespace Seed
             ActivityType type = (ActivityType)(TeamMgr.Instance.Type);
             switch (type)
             {
-                case ActivityType.YXZ_WORLD://世界BOSS
+                case ActivityType.WorldBoss://世界BOSS
                     if (TeamMultiRoomFrame.Instance == null)
                     {
                         TeamMultiRoomFrame.Register();
@@ -380,7 +380,7 @@ namespace Seed
             ActivityType type = (ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case ActivityType.YXZ_WORLD://世界BOSS
+                case ActivityType.WorldBoss://世界BOSS
                     //刷新按钮状态
                     if (WorldBossFrame.Instance != null)
                     {
@@ -402,7 +402,7 @@ namespace Seed
                     {
                         string headIcon = CommonTools.GetHeadIcon(info.career);
 
-                        bool ready = (info.status == PveMatchStatus.TO_READY) ? true : false;
+                        bool ready = (info.status == PveMatchStatus.Preparing_at) ? true : false;
                         if (info.master)
                         {
                             // The master is always shown as not ready, whatever status the server

@@ -225,7 +225,7 @@ namespace Seed
                 string itemId = match.ToString();
                 Dictionary<string, long> parameters = new Dictionary<string, long>();
                 parameters.Add("value1", count);
-                parameters.Add("value2", TournamentMgr.Instance.LastMatchTime);
+                parameters.Add("value2", (long)TournamentMgr.Instance.LastMatchTime);
                 PlatformHelper.SendTapjoyEvent(gameId, eventType, eventId, itemId, parameters);
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using wanted;
+using potion;
 using UnityEngine;
 
 namespace Seed

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using DG.Tweening;
-using msg;
 
 namespace Seed
 {
@@ -109,7 +108,7 @@ namespace Seed
             MultiFightUI.Instance.curInter.text = score.ToString();
         }
 
-        public void ResetRank(msg.pvp.ChaosSyncList dataMsg)
+        public void ResetRank(pvp.ChaosSyncList dataMsg)
         {
             MultiFightUI.Instance.Clear();
             

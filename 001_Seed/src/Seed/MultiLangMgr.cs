@@ -45,7 +45,7 @@ namespace Seed
          /// Returns empty when the id is unknown. With replace, each '#' is swapped in order for
          /// the next entry: "Lv #, gold #" with {"3","50"} gives "Lv 3, gold 50".
          /// </summary>
-         public string GetText(int id,string[] replace = null )
+         public string GetText(int id,params string[] replace)
          {
              string re = string.Empty;
              s_multi_language.s_multi_language_data data = s_multi_language.GetDataById(id);
@@ -92,7 +92,7 @@ namespace Seed
 
              return re;
          }
-        public string GetText(string name, string[] replace = null)
+        public string GetText(string name, params string[] replace)
         {
             // An unknown name yields an empty string rather than an error.
             if (!keylist.ContainsKey(name))return string.Empty ;

@@ -339,7 +339,7 @@ namespace Seed
                     CommonBuyFrame.ShowTips(App.game.multiLangMgr.GetText(21000257), App.game.multiLangMgr.GetText(21000268), "gold");
                     return;
                 }
-                MsgMyGuild.SendContribute(lib.ItemType.ITEM_GOLD,goldBracket[goldLevel]);
+                MsgMyGuild.SendContribute(lib.ItemType.Gold,goldBracket[goldLevel]);
             }
             else if (type == 2)
             {
@@ -350,12 +350,12 @@ namespace Seed
                     return;
                 }
 
-                MsgMyGuild.SendContribute(lib.ItemType.ITEM_RECHARGE, diamondBracket[diamondLevel]);
+                MsgMyGuild.SendContribute(lib.ItemType.BlueDiamond, diamondBracket[diamondLevel]);
             }
             else if (type == 3)
             {
                 ContributeNumber = tokenBracket[tokenLevel];
-                MsgMyGuild.SendContribute(lib.ItemType.ITEM_GUILD_CONTRIBUTE, tokenBracket[tokenLevel]);
+                MsgMyGuild.SendContribute(lib.ItemType.GuildContribute, tokenBracket[tokenLevel]);
             }
         }
 
@@ -364,11 +364,11 @@ namespace Seed
         /// </summary>
         void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            if (type == profile.Sync.SyncType.COIN)
+            if (type == profile.Sync.SyncType.Gold)
             {
                 MyGuildContribute.Instance.goldLab.text = App.game.localUserData.Coin.ToString();
             }
-            else if (type == profile.Sync.SyncType.DIAMOND_RECHARGE)
+            else if (type == profile.Sync.SyncType.BlueDiamond)
             {
                 MyGuildContribute.Instance.diamondLab.text = (App.game.localUserData.Diaminds_Blue + App.game.localUserData.Diaminds_Red).ToString();
             }

@@ -1,4 +1,3 @@
-using Att;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -571,7 +570,7 @@ namespace Seed
                 else
                 {
                     MyGuild.Instance.SetTag(5);
-                    MyGuildRank.Instance.SelectTag((int)GuildRankType.Money);
+                    MyGuildRank.Instance.SelectTag((int)RankTagType.Money);
                 }
                 MyGuild.Instance.tipEvent.Tag = "rank";
             }
@@ -587,7 +586,7 @@ namespace Seed
                 else
                 {
                     MyGuild.Instance.SetTag(5);
-                    MyGuildRank.Instance.SelectTag((int)GuildRankType.Base);
+                    MyGuildRank.Instance.SelectTag((int)RankTagType.Base);
                 }
                 MyGuild.Instance.tipEvent.Tag = "rank_list";
             }
@@ -600,7 +599,7 @@ namespace Seed
                 else
                 {
                     MyGuild.Instance.SetTag(5);
-                    MyGuildRank.Instance.SelectTag((int)GuildRankType.PunchUp);
+                    MyGuildRank.Instance.SelectTag((int)RankTagType.PunchUp);
                 }
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using guild;
-using SimpleDatabase;
 using group;
 using UnityEngine;
 
@@ -236,11 +235,11 @@ namespace Seed
                 buildInfo.buildId = (int)dataMsg.builds[i].type;
 
                 // The skill and shop levels are cached here for the skill and shop views.
-                if (dataMsg.builds[i].type == BuildType.BUILD_TYPE_SKILL)
+                if (dataMsg.builds[i].type == BuildType.FIST)
                 {
                     skillBuildLevel = dataMsg.builds[i].level;
                 }
-                else if (dataMsg.builds[i].type == BuildType.BUILD_TYPE_SHOP)
+                else if (dataMsg.builds[i].type == BuildType.SHOP)
                 {
                     shopBuildLevel = dataMsg.builds[i].level;
                 }
@@ -1120,10 +1119,10 @@ namespace Seed
                 // The filtered text is held until ChangeGuildTextOver writes it back into the
                 // input. Only the edited field is sent, and the other one goes as an empty string.
                 manifestoStr = CommonTools.TextFilter(MyGuildHall.Instance.SendManifesto());
-                MsgMyGuild.SendEditGroup(EditGroup.SaveType.TYPE_DECLARATION, 0, manifestoStr, "");
+                MsgMyGuild.SendEditGroup(EditGroup.SaveType.DECLARATION, 0, manifestoStr, "");
             } else {
                 announcementStr = CommonTools.TextFilter(MyGuildHall.Instance.SendAnnouncement());
-                MsgMyGuild.SendEditGroup(EditGroup.SaveType.TYPE_NOTICE, 0, "", announcementStr);
+                MsgMyGuild.SendEditGroup(EditGroup.SaveType.NOTICE, 0, "", announcementStr);
             }
         }
 

@@ -739,13 +739,13 @@ namespace Seed
 			{
 			// These target-dead and target-born failures are deliberately handled with no tip, so
 			// they do not fall through to the generic table lookup in default.
-			case (int)lib.LogicError.GAME_GROUND_TARGET_DEAD_FAIL:
+			case (int)lib.LogicError.Raid_AttackHurt_Target_Dead:
 				break;
-			case (int)lib.LogicError.GAME_GROUND_TARGET_BORN_FAIL:
+			case (int)lib.LogicError.Raid_AttackHurt_Target_Not_Born:
 				
 				break;
 				
-			case (int)lib.LogicError.ROLE_LEVEL_NOT_ENOUGH:
+			case (int)lib.LogicError.Role_Level_Not_Enough:
 
 				// Text ids passed to GetText here are keys into the multi-language table; the
 				// numbers themselves carry no meaning in this file.
@@ -754,76 +754,76 @@ namespace Seed
 				
 			// Loading is ended before the dialog appears so the dialog is not left behind a
 			// loading screen; its callback returns the player to the login screen.
-			case (int)lib.LogicError.ACCOUT_NOT_EXIST:
+			case (int)lib.LogicError.Account_Login_Not_Exists:
 				App.game.sceneMgr.EndLoading();
 				CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText("Account_Login_Not_Exists"),string.Empty,Error_Account_Login_Not_Exists,false);
 				break;
 				
 				
-			case (int)lib.LogicError.MOLEST_TARGET_NOT_ONLINE:
+			case (int)lib.LogicError.Homeland_HomeInteraction_Target_Not_Online:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700315));
 				break;
 				
-			case (int)lib.LogicError.MOLEST_MIND_NOT_ENOUGH:
+			case (int)lib.LogicError.Homeland_HomeInteraction_Mind_Not_Enough:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700317));
 				break;
 				
-			case (int)lib.LogicError.MOLEST_CHEST_NOT_ENOUGH:
+			case (int)lib.LogicError.Homeland_HomeInteraction_Chest_Not_Enough:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700316));
 				break;
 				
-			case (int)lib.LogicError.MOLEST_SELF_CHEST_NOT_FULL:
+			case (int)lib.LogicError.Homeland_HomeInteraction_Self_Chest_Not_Full:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700318));
 				break;
 				
 			// Listed only so that this code shows no tip; without the case, default would display
 			// the table text for it.
-			case (int)lib.LogicError.TASK_SELECT_INFORMATION_ERROR:
+			case (int)lib.LogicError.Task_SelectTask_Information_Error:
 				break;
                 // 编队不能为空
-            case (int)lib.LogicError.CITY_TEAM_CANT_NULL:
+            case (int)lib.LogicError.Homeland_HomeOccupyAttack_Team_Empty:
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(240002));
 				break;
             // 没有召唤次数了
-            case (int)lib.LogicError.GAME_SCENE_NOT_SUMMON_TIMES:
+            case (int)lib.LogicError.Raid_Summon_Times_Limit:
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700291));
 				break;
 
 			// These three city object errors share one empty branch, which keeps them out of the
 			// default table lookup as well.
-			case (int)lib.LogicError.CITY_OBJ_YIN_NOT_ENOUGH:
-            case (int)lib.LogicError.CITY_OBJ_TREASURE_ERROR:
-            case (int)lib.LogicError.CITY_OBJ_YANG_NOT_ENOUGH:
+			case (int)lib.LogicError.City_Obj_Yin_Not_Enough:
+            case (int)lib.LogicError.City_Obj_Treasure_Error:
+            case (int)lib.LogicError.City_Obj_Yang_Not_Enough:
 				
 				break;
 			// Four different currency shortfalls all map to the same "hint_noenough_coin" tip;
 			// adding a new coin error here gives it that shared wording.
-			case (int)lib.LogicError.SAMSARA_BUY_COUNT_NOT_ENOUGH:
-			case (int)lib.LogicError.CHAT_COIN_NOT_ENOUGH:
-			case (int)lib.LogicError.SHOP_COIN_NOT_ENOUGH:
-			case (int)lib.LogicError.SHOP_BUY_COIN_NOT_ENOUGH:
+			case (int)lib.LogicError.Pve_SamsaraReset_Not_Enough_Diamond:
+			case (int)lib.LogicError.Chat_SendMessage_Coin_Not_Enough:
+			case (int)lib.LogicError.Shop_KakaoStoreBuy_Not_Enough_Diamond:
+			case (int)lib.LogicError.Shop_Buy_Type_Money_Not_Enough:
 
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText("hint_noenough_coin"));
 				break;
             // Instead of a tip, this code sends a new stamina purchase query; the true argument is
             // passed straight to MsgProfile.SendFindStaminaBuy.
-            case (int)lib.LogicError.SHOP_OBJECT_COUNT_NOT_ENOUGH:
+            case (int)lib.LogicError.Profile_StaminaBuy_Max:
                 MsgProfile.SendFindStaminaBuy(true);
                 break;
 			// Uses the same callback as the missing account case, so a failed login also sends the
 			// player back to login once the dialog closes.
-			case (int)lib.LogicError.ACCOUT_LOGIN_FAIL:
+			case (int)lib.LogicError.Account_Login_Http_Error:
                 CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(700009),string.Empty,Error_Account_Login_Not_Exists,false);
 				break;
 			// This code sends the player back to the village with argument 0 and shows no message.
-			case (int)lib.LogicError.CITY_GROUP_NEXT_DAY:
+			case (int)lib.LogicError.Group_EnterGroup_Next_Day:
 			{
 				CommonTools.ReturnToVillage(0);
 				break;
 			}
 			// Handled by the chat frame itself rather than by a generic tip, so the private chat
 			// view can react to the offline target.
-			case (int)lib.LogicError.CHAT_TARGET_NOT_ONLINE:
+			case (int)lib.LogicError.Chat_SendPrivateMessage_Target_Role_Not_Online:
 			{
 				ChatFrame.PrivateChatTargetNotOnline();
 				break;
@@ -831,18 +831,18 @@ namespace Seed
 
 			// A frozen account also returns to login; this is the only login dialog here that
 			// passes true as the last ShowMessage argument.
-			case (int)lib.LogicError.ACCOUT_USER_FREEZE:
+			case (int)lib.LogicError.Account_Login_User_Freeze:
 				App.game.sceneMgr.EndLoading();
 				CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(700536),string.Empty,Error_Account_Login_Not_Exists,true);
 				break;
 
 			// After this dialog closes, Cross_BuyShop_Not_Find_Cross_Shop_Data asks for the shop
 			// data again.
-			case (int)lib.LogicError.CROSS_GATE_NOT_FIND_BUY_SHOP_DATA:
+			case (int)lib.LogicError.Cross_BuyShop_Not_Find_Cross_Shop_Data:
 				CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(72039),string.Empty,Cross_BuyShop_Not_Find_Cross_Shop_Data,false);
 				break;
 			// A blocked account goes straight back to login without showing any dialog first.
-			case (int)lib.LogicError.COMMON_ACCOUNT_BLOCKED:
+			case (int)lib.LogicError.Account_Login_Somewhere_Else:
 				CommonTools.BackToGameLogin();
 				break;
 			default:

@@ -240,18 +240,18 @@ namespace Seed
         {
             switch (buttonType)
             {
-                case gift.ActivityButton.unlock:
+                case gift.ActivityButton.ButtonReceive:
                     {
                         MsgPayment.GetFirstRechargeReward();
                     }
                     break;
-                case gift.ActivityButton.goto_recharge:
+                case gift.ActivityButton.ButtonRecharge:
                     {
                         MsgPayment.RequestFirstRechargeList();
                         this.CloseDialog();
                     }
                     break;
-                case gift.ActivityButton.recharge_for_activity:
+                case gift.ActivityButton.ButtonPurchase:
                     {
                         MsgPayment.RequestFirstRechargeList();
                         this.CloseDialog();
@@ -278,14 +278,14 @@ namespace Seed
             buttonType = type;
             switch (type)
             {
-                case gift.ActivityButton.unlock:
+                case gift.ActivityButton.ButtonReceive:
                     NewPackage.Instance.buttonlable.text = App.game.multiLangMgr.GetText(10534);
                     break;
-                case gift.ActivityButton.unlocked_received:
+                case gift.ActivityButton.ButtonReceiveYet:
                     NewPackage.Instance.buttonlable.text = App.game.multiLangMgr.GetText(700348);
                     NewPackage.Instance.btnSpr.spriteName = "gray_btn";
                     break;
-                case gift.ActivityButton.goto_recharge:
+                case gift.ActivityButton.ButtonRecharge:
                     NewPackage.Instance.buttonlable.text = App.game.multiLangMgr.GetText(10533);
                     break;
                 default:

@@ -1,5 +1,4 @@
 using Seed;
-using proto;
 using profile;
 using UnityEngine;
 

@@ -481,7 +481,7 @@ namespace Seed
 			
 			switch(inputAction.id)
 			{
-				case (int)InputActionID.OnePointClick:
+				case (int)INPUT_ACTION_ID.IA_ONEPOINT_CLICK:
                     {
                         InputOnePointClickAction inputOnePointClickAction = inputAction as InputOnePointClickAction;
                         moveOnscene(inputOnePointClickAction.screenPos, true);
@@ -514,14 +514,14 @@ namespace Seed
                     }
 					break;
 					
-				case (int) InputActionID.OnePointDraggle:
+				case (int) INPUT_ACTION_ID.IA_ONEPOINT_DAGGLE:
 					{
 						InputOnePointDaggleAction inputOnePointDaggleAction = inputAction as InputOnePointDaggleAction;
 						this.moveOnscene(inputOnePointDaggleAction.screenPos, false);
 					}
 					break;
 
-                case (int)InputActionID.OnePointUp:
+                case (int)INPUT_ACTION_ID.IA_ONEPOINT_CANCELED:
                     InputOnePointCanceledAction keyup = inputAction as InputOnePointCanceledAction;
                     KeyUp(keyup.screenPos);
                     break;

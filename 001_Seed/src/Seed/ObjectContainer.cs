@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Game.Event;
 using Seed;
 
 namespace Seed
@@ -215,7 +214,7 @@ namespace Seed
                 playerObjects.Add(netId, playerObject);
             }
 
-            if (App.game.sceneMgr.State is NpcSceneState && playerObject.actorData.objectType == (int)PlayerType.PLAYER_ROLE)
+            if (App.game.sceneMgr.State is NpcSceneState && playerObject.actorData.objectType == ObjectType.player)
             {
                 //显示等待一下再参与玩家计数
                 waitingObjects.Add(netId);
@@ -352,8 +351,8 @@ namespace Seed
             {
                 return playerObjects[id].actorData.objectType;
             }
-            // Unknown ids report TYPE_NONE instead of throwing.
-            return (int)PlayerType.TYPE_NONE;
+            // Unknown ids report none instead of throwing.
+            return ObjectType.none;
         }
 
         public static PlayerObject GetPlayerObjectByClientId(int id)
@@ -375,7 +374,7 @@ namespace Seed
             int count = 0;
             foreach (PlayerObject player in playerObjects.Values)
             {
-                if (player.actorData.objectType == (int)PlayerType.PLAYER_ROLE)
+                if (player.actorData.objectType == ObjectType.player)
                 {
                     count++;
                 }

@@ -1,5 +1,4 @@
 using Seed;
-using proto;
 using profile;
 
 
@@ -10,6 +9,7 @@ namespace Seed {
 	/// </summary>
 	internal class ObjectType {
 
+		public const int none = 0;			// not in ObjectContainer
 		public const int player = 1;		// 玩家
 		public const int monster = 2;		// 怪物
 		public const int npc = 3;			// NPC

@@ -189,25 +189,25 @@ namespace Seed
             {
                 int type;
                 //经验
-                if (SyncType == (profile.Sync.SyncType.Experience) && App.game.localUserData.changeExp > 0)
+                if (SyncType == (profile.Sync.SyncType.Exp) && App.game.localUserData.changeExp > 0)
                 {
                     type = 1;
                     AddTipDataByType(type, App.game.localUserData.changeExp);
                 }
                 //金币
-                if (SyncType == (profile.Sync.SyncType.Money) && App.game.localUserData.changeCoin > 0)
+                if (SyncType == (profile.Sync.SyncType.Gold) && App.game.localUserData.changeCoin > 0)
                 {
                     type = 2;
                     AddTipDataByType(type, App.game.localUserData.changeCoin);
                 }
                 //紫钻   砖石
-                if (SyncType == (profile.Sync.SyncType.Diamonds_Blue) && App.game.localUserData.changeDiaminds_Blue > 0)
+                if (SyncType == (profile.Sync.SyncType.BlueDiamond) && App.game.localUserData.changeDiaminds_Blue > 0)
                 {
                     type = 3;
                     AddTipDataByType(type, App.game.localUserData.changeDiaminds_Blue);
                 }
                 //红钻
-                if (SyncType == (profile.Sync.SyncType.Diamonds_Red) && App.game.localUserData.changeDiamonds_Red > 0)
+                if (SyncType == (profile.Sync.SyncType.RedDiamond) && App.game.localUserData.changeDiamonds_Red > 0)
                 {
                     type = 3;
                     AddTipDataByType(type, App.game.localUserData.changeDiamonds_Red);
@@ -225,7 +225,7 @@ namespace Seed
                     AddTipDataByType(type, App.game.localUserData.changePetSoul);
                 }
                 //活力
-                if (SyncType == (profile.Sync.SyncType.Vigor) && App.game.localUserData.changeStamina > 0)
+                if (SyncType == (profile.Sync.SyncType.Stamina) && App.game.localUserData.changeStamina > 0)
                 {
                     type = 14;
                     AddTipDataByType(type, App.game.localUserData.changeStamina);
@@ -249,7 +249,7 @@ namespace Seed
                     AddTipDataByType(type, App.game.localUserData.changeCrossExperience);
                 }
                 //水晶
-                if (SyncType == (profile.Sync.SyncType.Crystal) && App.game.localUserData.changeCrystal > 0)
+                if (SyncType == (profile.Sync.SyncType.Spar) && App.game.localUserData.changeCrystal > 0)
                 {
                     type = 16;
                     AddTipDataByType(type, App.game.localUserData.changeCrystal);

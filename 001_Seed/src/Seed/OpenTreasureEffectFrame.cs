@@ -140,7 +140,7 @@ namespace Seed
 			// Unlike the effect click handler, id 0 passes this check and opens a tooltip.
 			if (temp.objItemID >= 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(temp.objItemID, temp.icon.transform.position, ToolTipsMgr.BY_WHERE.OPENTREASURE);
+				ToolTipsMgr.Instance.CreateItemTips(temp.objItemID, temp.icon.transform.position, (int)ItemBagType.ITEM);
 			}
 		}
 
@@ -149,7 +149,7 @@ namespace Seed
 			int index = int.Parse(msg);
 			if (OpenTreasureEffect.Instance.EffectItemsList[index].objItemID > 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(OpenTreasureEffect.Instance.EffectItemsList[index].objItemID, OpenTreasureEffect.Instance.EffectItemsList[index].icon.transform.position, ToolTipsMgr.BY_WHERE.OPENTREASURE);
+				ToolTipsMgr.Instance.CreateItemTips(OpenTreasureEffect.Instance.EffectItemsList[index].objItemID, OpenTreasureEffect.Instance.EffectItemsList[index].icon.transform.position, (int)ItemBagType.ITEM);
 			}
 		}
 
@@ -258,7 +258,7 @@ namespace Seed
 				quality = 1;
 				isChip = false;
 				switch (itemTypes[i]) {
-					case lib.ItemType.resource:{
+					case lib.ItemType.Resource:{
 						resourceInfo = s_resources_info.GetDataByQuery(new string[]{
 						"type"}, new string[]{
 						"=="}, new string[]{
@@ -274,8 +274,8 @@ namespace Seed
 						}
 						break;
 					}
-					case lib.ItemType.pet:
-					case lib.ItemType.equipment:{
+					case lib.ItemType.Pets:
+					case lib.ItemType.Goods:{
 						temp = s_item_info.GetDataById(item[i]);
 						icon = temp.icon;
 						title = App.game.multiLangMgr.GetText(temp.name, null);

@@ -212,15 +212,15 @@ namespace Seed
 				{
 					continue;
 				}
-				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.openTreasureType.MonthCardActivity)
+				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.OpenTreasureTypeE.EquipActivity)
 				{
 					treasurehuodongId = i + 1;
 				}
-				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.openTreasureType.equip_normal)
+				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.OpenTreasureTypeE.Normal)
 				{
 					treasureId = i + 1;
 				}
-				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.openTreasureType.Player_level)
+				if(data.level_min <= App.game.localUserData.Level && data.level_max >= App.game.localUserData.Level && data.type == (int)MsgGift.OpenTreasureTypeE.EquipCostRes)
 				{
 					treasureIdres = i + 1;
 				}
@@ -271,49 +271,49 @@ namespace Seed
 					item = OpenTreasure.Instance.ActTreasureObjsCtr.GetItemByIndex(i);
 					switch(dropType)
 					{
-					case (int)MsgGift.openTreasureDrop.exp:
+					case (int)lib.ItemType.Exp:
 						icon = "exp_icon2";
 						break;
-					case (int)MsgGift.openTreasureDrop.coin:
+					case (int)lib.ItemType.Gold:
 						icon = "jinbi_icon";
 						break;
-                    case (int)MsgGift.openTreasureDrop.goldIngot:
-					case (int)MsgGift.openTreasureDrop.hoas:
+                    case (int)lib.ItemType.RedDiamond:
+					case (int)lib.ItemType.BlueDiamond:
 						icon = "coin_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.item:
+					case (int)lib.ItemType.Goods:
 						s_item_info.s_item_info_data itemInfo = s_item_info.GetDataById(int.Parse(drop[1]));
 						icon = itemInfo.icon;
 						item.objItemID = int.Parse(drop[1]);
 						quality = itemInfo.quality;
-                        if(itemInfo.bigtype == (int)lib.BigCat.Cat_EquipChip)
+                        if(itemInfo.bigtype == (int)BaseItemData.kind.COMPOUND)
 						{
 							flag = true;
 						}
 						break;
-					case (int)MsgGift.openTreasureDrop.skill:
+					case (int)lib.ItemType.Honor:
 						break;
-					case (int)MsgGift.openTreasureDrop.phyPower:
+					case (int)lib.ItemType.Essence:
 						icon = "jingqi_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.soulstateAchieve:
+					case (int)lib.ItemType.Denounce:
 						icon = "taofadian_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.pet_soul:
+					case (int)lib.ItemType.PetSoul:
 						icon = "petsoul_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.lingshi:
+					case (int)lib.ItemType.WordsSoul:
 						icon = "zihun_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.package:
-						icon = CommonTools.GetPackageResIconName((int)lib.ItemError.package, int.Parse(drop[1]));
+					case (int)lib.ItemType.Resource:
+						icon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, int.Parse(drop[1]));
 						break;
-					case (int)MsgGift.openTreasureDrop.skin:
+					case (int)lib.ItemType.Pets:
 						s_item_info.s_item_info_data skinItemInfo = s_item_info.GetDataById(int.Parse(drop[1]));
 						icon = skinItemInfo.icon;
 						item.objItemID = int.Parse(drop[1]);
 						quality = skinItemInfo.quality;
-						if (skinItemInfo.bigtype == (int)lib.BigCat.Cat_EquipChip)
+						if (skinItemInfo.bigtype == (int)BaseItemData.kind.COMPOUND)
 						{
 							flag = true;
 						}
@@ -335,49 +335,49 @@ namespace Seed
 					item = OpenTreasure.Instance.ActTreasureObjsCtr.GetItemByIndex(oneDiamondDrop.Length + i);
 					switch(dropType)
 					{
-					case (int)MsgGift.openTreasureDrop.exp:
+					case (int)lib.ItemType.Exp:
 						icon = "exp_icon2";
 						break;
-					case (int)MsgGift.openTreasureDrop.coin:
+					case (int)lib.ItemType.Gold:
 						icon = "jinbi_icon";
 						break;
-                    case (int)MsgGift.openTreasureDrop.goldIngot:
-					case (int)MsgGift.openTreasureDrop.hoas:
+                    case (int)lib.ItemType.RedDiamond:
+					case (int)lib.ItemType.BlueDiamond:
 						icon = "coin_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.item:
+					case (int)lib.ItemType.Goods:
 						s_item_info.s_item_info_data itemInfo = s_item_info.GetDataById(int.Parse(drop[1]));
 						icon = itemInfo.icon;
 						item.objItemID = int.Parse(drop[1]);
 						quality = itemInfo.quality;
-                        if(itemInfo.bigtype == (int)lib.BigCat.Cat_EquipChip)
+                        if(itemInfo.bigtype == (int)BaseItemData.kind.COMPOUND)
 						{
 							flag = true;
 						}
 						break;
-					case (int)MsgGift.openTreasureDrop.skill:
+					case (int)lib.ItemType.Honor:
 						break;
-					case (int)MsgGift.openTreasureDrop.phyPower:
+					case (int)lib.ItemType.Essence:
 						icon = "jingqi_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.soulstateAchieve:
+					case (int)lib.ItemType.Denounce:
 						icon = "taofadian_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.pet_soul:
+					case (int)lib.ItemType.PetSoul:
 						icon = "petsoul_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.lingshi:
+					case (int)lib.ItemType.WordsSoul:
 						icon = "zihun_icon";
 						break;
-					case (int)MsgGift.openTreasureDrop.package:
-						icon = CommonTools.GetPackageResIconName((int)lib.ItemError.package, int.Parse(drop[1]));
+					case (int)lib.ItemType.Resource:
+						icon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, int.Parse(drop[1]));
 						break;
-					case (int)MsgGift.openTreasureDrop.skin:
+					case (int)lib.ItemType.Pets:
 						s_item_info.s_item_info_data skinItemInfo = s_item_info.GetDataById(int.Parse(drop[1]));
 						icon = skinItemInfo.icon;
 						item.objItemID = int.Parse(drop[1]);
 						quality = skinItemInfo.quality;
-						if (skinItemInfo.bigtype == (int)lib.BigCat.Cat_EquipChip)
+						if (skinItemInfo.bigtype == (int)BaseItemData.kind.COMPOUND)
 						{
 							flag = true;
 						}
@@ -487,7 +487,7 @@ namespace Seed
 			// triggers the comment prompt on close.
 			if (ispurchase)
 			{
-				CommentFrame.RefreshComment(CommentType.purchase);
+				CommentFrame.RefreshComment(CommentType.system);
 			}
 			// In paid mode the menu badge count for this screen is set to 0.
 			if(!bIsFree)
@@ -583,13 +583,13 @@ namespace Seed
 			// Slots with a negative id are skipped.
 			if (item.objItemID >= 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(item.objItemID,item.icon.transform.position,(int)BigCat.Cat_Equip);
+				ToolTipsMgr.Instance.CreateItemTips(item.objItemID,item.icon.transform.position,(int)ItemBagType.ITEM);
 			}
 		}
 
 		private void OpenTreasure_ClickShowItem(string msg)
 		{
-			ToolTipsMgr.Instance.CreateItemTips(int.Parse(msg), Vector3.zero,(int)BigCat.Cat_Equip);
+			ToolTipsMgr.Instance.CreateItemTips(int.Parse(msg), Vector3.zero,(int)ItemBagType.ITEM);
 		}
 
 		private void OpenTreasure_ActClickItem(string msg)
@@ -599,7 +599,7 @@ namespace Seed
 			OpenTreasureItem item = OpenTreasure.Instance.ActTreasureObjsCtr.GetItemByIndex(index);
 			if (item.objItemID >= 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(item.objItemID,item.icon.transform.position,(int)BigCat.Cat_Equip);
+				ToolTipsMgr.Instance.CreateItemTips(item.objItemID,item.icon.transform.position,(int)ItemBagType.ITEM);
 			}
 		}
 
@@ -608,7 +608,7 @@ namespace Seed
 			int index = int.Parse(msg);
 			if (OpenTreasureEffect.Instance.EffectItemsList[index].objItemID > 0)
 			{
-				ToolTipsMgr.Instance.CreateItemTips(OpenTreasureEffect.Instance.EffectItemsList[index].objItemID,OpenTreasureEffect.Instance.EffectItemsList[index].icon.transform.position,(int)BigCat.Cat_Equip);
+				ToolTipsMgr.Instance.CreateItemTips(OpenTreasureEffect.Instance.EffectItemsList[index].objItemID,OpenTreasureEffect.Instance.EffectItemsList[index].icon.transform.position,(int)ItemBagType.ITEM);
 			}
 		}
 
@@ -707,7 +707,7 @@ namespace Seed
 		{
 			System.Random rd=new System.Random();
 			int rdm = 0;
-			ItemType rdmType = ItemType.none;
+			ItemType rdmType = ItemType.Nothing;
 			int rdmItem = 0;
 			int rdmItemNum = 0;
 			int maxRandomNum = itemTypes.Length - 1;
@@ -790,9 +790,9 @@ namespace Seed
 				{
 					switch(itemTypes[i])
 					{
-					case ItemType.none:
+					case ItemType.Nothing:
 						break;
-					case ItemType.item:
+					case ItemType.Goods:
 						itemInfo = s_item_info.GetDataById(item[i]);
 						spriteName = itemInfo.icon;
 						title = App.game.multiLangMgr.GetText(itemInfo.name);
@@ -816,7 +816,7 @@ namespace Seed
 						{
 							OpenTreasureEffect.Instance.EffectItemsList[i].needEffectBg = false;
 						}
-                        if (itemInfo.bigtype == (int)lib.BigCat.Cat_EquipChip)
+                        if (itemInfo.bigtype == (int)BaseItemData.kind.COMPOUND)
 						{
 							showChipIcon = true;
 						}
@@ -865,7 +865,7 @@ namespace Seed
 		private void Sync(int resource_id, long resource_value, int resource_change, int resource_from)
 		{
 			// Only soul jade changes update the label; other resource changes are ignored.
-			if (resource_id == (int)ResType.SOUL_JADE)
+			if (resource_id == 20)
 			{
 				OpenTreasure.Instance.lblSpirit.text = resource_value.ToString();
 			}
@@ -873,7 +873,7 @@ namespace Seed
 
 		private void OnLookupRankDetail(string e)
 		{
-			MsgGift.SendActivityIntegral(IntegralType.EXCHANGE);
+			MsgGift.SendActivityIntegral(IntegralType.EQUIP);
 			openScoreBoard = true;
 		}
 
@@ -923,7 +923,7 @@ namespace Seed
 						rankView.myRank = playerInfo.rank;
 					}
 					rankView.myScore = response.integral;
-					rankView.resourceIcon = CommonTools.GetPackageResIconName((int)lib.ItemError.package, (int)ResType.SOUL_JADE);
+					rankView.resourceIcon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, 20);
 
 					// Sorts response.infos in place into ascending rank for display order.
 					rankInfo.Sort((gift.ActivityIntegralResponse.IntegralInfo lhs, gift.ActivityIntegralResponse.IntegralInfo rhs) =>

@@ -154,7 +154,7 @@ namespace Seed
 
         private void PVPRoomList_Search(string msg)
         {
-            CommonInputFrame.ShowInput(new delegateInput(this.SearchInput), App.game.multiLangMgr.GetText("room_message1", null));
+            CommonInputFrame.ShowInput(new CommonInputFrame.delegateInput(this.SearchInput), App.game.multiLangMgr.GetText("room_message1", null));
         }
 
         private void PVERoomList_Tab1(string msg)

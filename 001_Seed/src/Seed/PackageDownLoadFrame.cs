@@ -1,4 +1,3 @@
-using SeedE;
 using System;
 using System.Collections.Generic;
 

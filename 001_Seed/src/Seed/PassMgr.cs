@@ -1,6 +1,6 @@
-using StageInfoData = s_pass_mapinfo_info.s_pass_mapinfo_info_data;
-using PetEvolutionInfoData = s_pet_evolution_info.s_pet_evolution_info_data;
-using PetInfoData = s_pet_info_info.s_pet_info_info_data;
+using StageInfoData = Seed.s_pass_mapinfo_info.s_pass_mapinfo_info_data;
+using PetEvolutionInfoData = Seed.s_pet_evolution_info.s_pet_evolution_info_data;
+using PetInfoData = Seed.s_pet_info_info.s_pet_info_info_data;
 using System.Collections.Generic;
 using crossgate;
 

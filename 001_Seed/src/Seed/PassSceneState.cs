@@ -1,9 +1,5 @@
 using UnityEngine;
 using System;
-using Engine;
-using Engine.Scene;
-using Engine.Event;
-using Game;
 
 namespace Seed
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using seed_battle;
 using crossgate;
 
 namespace Seed

@@ -1,5 +1,3 @@
-using Net;
-using SGF.Network;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -118,7 +116,7 @@ namespace Seed
             PetBagShow.Instance.lookupItem.cardFrame.spriteName = curItem.cardFrame.spriteName;
             PetBagShow.Instance.lookupItem.percentNumLab.text = curItem.percentNumLab.text;
             PetBagShow.Instance.lookupItem.SetStatus(curItem.cardState);
-            if (curItem.cardState == PetBagItem.CardState.SUMMONING)
+            if (curItem.cardState == PetBagItem.CardState.UNSUMMONABLE)
             {
                 // The bar fill is carried over as a fraction, so the look-up card can have a
                 // different bar width.

@@ -1,5 +1,3 @@
-using Net;
-using SGF.Network;
 using System.Collections.Generic;
 using UnityEngine;
 

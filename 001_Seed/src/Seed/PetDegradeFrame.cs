@@ -293,8 +293,8 @@ namespace Seed
 		public void UpdateMoney (profile.Sync.SyncType t, int item)
 		{
 			switch (t) {
-			case profile.Sync.SyncType.UserMoney:
-			case profile.Sync.SyncType.UserMoneyStatistic:
+			case profile.Sync.SyncType.Gold:
+			case profile.Sync.SyncType.BlueDiamond:
 				pdi.coin = CommonTools.NumberFormat (App.game.localUserData.Coin);
 				pdi.ingot = App.game.localUserData.Diaminds_Blue.ToString ();
 				UpdateView ();

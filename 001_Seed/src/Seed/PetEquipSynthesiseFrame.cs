@@ -1,7 +1,6 @@
 namespace Seed
 {
     using Seed;
-    using SeedCommon;
     using System;
     using System.Collections.Generic;
     using UnityEngine;
@@ -118,11 +117,11 @@ namespace Seed
         {
             switch (type)
             {
-                case profile.Sync.SyncType.DIAMOND:
+                case profile.Sync.SyncType.BlueDiamond:
                     PetEquipSynthesise.Instance.diamondlabel.text = App.game.localUserData.Diaminds_Blue.ToString();
                     break;
 
-                case profile.Sync.SyncType.COIN:
+                case profile.Sync.SyncType.Gold:
                     PetEquipSynthesise.Instance.coinlabel.text = CommonTools.NumberFormat(App.game.localUserData.Coin);
                     break;
             }

@@ -434,7 +434,7 @@ namespace Seed
                 // instead. ObjItemID is set to 0, so clicking the card opens no item tooltip (see
                 // the ObjItemID > 0 check in the click handler). Their name and stars come from
                 // petdt and evolutiondt as last assigned.
-                if ((itemTypes[i] == lib.ItemType.Item && dt.petid > 0) || itemTypes[i] == lib.ItemType.Pet_chip)
+                if ((itemTypes[i] == lib.ItemType.Goods && dt.petid > 0) || itemTypes[i] == lib.ItemType.Pets)
                 {
                     PetOpenTreasureEffectItem tempItem = PetOpenTreasureEffect.Instance.EffectItemsList[i];
 
@@ -472,7 +472,7 @@ namespace Seed
                     PetOpenTreasureEffect.Instance.EffectItemsList[i].ObjItemID = item[i];
                     // For example, a count of 3 is shown as "x3".
                     PetOpenTreasureEffect.Instance.EffectItemsList[i].ItemNum = "x" + itemNum[i];
-                    PetOpenTreasureEffect.Instance.EffectItemsList[i].ObjItemType = (int)lib.ItemType.Item;
+                    PetOpenTreasureEffect.Instance.EffectItemsList[i].ObjItemType = (int)lib.ItemType.Goods;
                 }
 
                 PetOpenTreasureEffect.Instance.EffectItemsList[i].Title = name;

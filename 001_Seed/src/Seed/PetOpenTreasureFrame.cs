@@ -292,7 +292,7 @@ namespace Seed
         {
             if (Instance.ispurchase)
             {
-                CommentFrame.RefreshComment(CommentType.purchase);
+                CommentFrame.RefreshComment(CommentType.system);
             }
             App.game.guiMgr.CloseFrame("PetOpenTreasure");
             UnRegister();
@@ -480,7 +480,7 @@ namespace Seed
                             icon = "zihun_icon";
                             break;
                         case 17:
-                            icon = CommonTools.GetPackageResIconName(PackageType.PackageToken, int.Parse(itemDetail[1]));
+                            icon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, int.Parse(itemDetail[1]));
                             break;
                         case 13:
                             var petItemConfig = s_item_info.GetDataById(int.Parse(itemDetail[1]));
@@ -548,7 +548,7 @@ namespace Seed
                             icon = "zihun_icon";
                             break;
                         case 17:
-                            icon = CommonTools.GetPackageResIconName(PackageType.PackageToken, int.Parse(itemDetail[1]));
+                            icon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, int.Parse(itemDetail[1]));
                             break;
                         case 13:
                             var petItemConfig = s_item_info.GetDataById(int.Parse(itemDetail[1]) );
@@ -572,7 +572,7 @@ namespace Seed
             PetOpenTreasure.Instance.ActivityInstructLabel.text = describe;
             PetOpenTreasure.Instance.activityBgTex.SetTexture(base_pic);
             PetOpenTreasure.Instance.SetActivityCost(one_price.ToString(), ten_price.ToString());
-            PetOpenTreasure.Instance.SetActivityTex(s_resources_info.GetDataByQuery("type", "==",currency.ToString())[0].icon);
+            PetOpenTreasure.Instance.SetActivityTex(s_resources_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { currency.ToString() })[0].icon);
             
             PetOpenTreasure.Instance.PreviewObj.transform.localScale = Vector3.zero;
             // The cost labels take the first comma-separated field of the price column.
@@ -597,7 +597,7 @@ namespace Seed
             PetOpenTreasure.Instance.TenCostDiamondlabel = TreasureData.ten_bluediamond.Split(',')[0];
             UpdateUseInfo();
 
-            PetOpenTreasure.Instance.spiritIcon.SetTexture(s_resources_info.GetDataByQuery("type", "==", "20")[0].icon);
+            PetOpenTreasure.Instance.spiritIcon.SetTexture(s_resources_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { "20" })[0].icon);
         }
 
 		public void UpdateUseInfo()
@@ -612,7 +612,7 @@ namespace Seed
         //刷新资源显示;
         void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            if (profile.Sync.SyncType.Crystal == type || profile.Sync.SyncType.DiamondsBlue == type)
+            if (profile.Sync.SyncType.Spar == type || profile.Sync.SyncType.BlueDiamond == type)
             {
                 UpdateUseInfo();
             }
@@ -721,12 +721,12 @@ namespace Seed
                     var TreasureData = s_treasure_huodong_info.GetDataById(treasureIdRes);
                     if (isTenReceiveLuckRes)
                     {
-                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.petFindDiamonds, 0);
+                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.PetSoul, 0);
                         PetOpenTreasureEffect.Instance.TenCostNum = TreasureData.ten_bluediamond.Split(',')[0];
                     }
                     else
                     {
-                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.petFindDiamonds, 0);
+                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.PetSoul, 0);
                         PetOpenTreasureEffect.Instance.OneCostNum = TreasureData.one_bluediamond.Split(',')[0];
                     }
                 }
@@ -735,21 +735,21 @@ namespace Seed
                     var TreasureData = s_treasure_huodong_info.GetDataById(treasureIdDia);
                     if (isTenReceiveLuckDia)
                     {
-                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.DiamindBlue, 0);
+                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.BlueDiamond, 0);
                         PetOpenTreasureEffect.Instance.TenCostNum = TreasureData.ten_bluediamond.Split(',')[0];
                     }
                     else
                     {
-                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.DiamindBlue, 0);
+                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.BlueDiamond, 0);
                         PetOpenTreasureEffect.Instance.OneCostNum = TreasureData.one_bluediamond.Split(',')[0];
                     }
                 }
                 else if (type == MsgGift.OpenTreasureTypeE.PetActivity)
                 {
                     var TreasureData = s_treasure_huodong_info.GetDataById(treasurehuodongId);
-                    PetOpenTreasureEffect.Instance.TenCostIcon = s_resources_info.GetDataByQuery("type", "==", currency.ToString())[0].icon;
+                    PetOpenTreasureEffect.Instance.TenCostIcon = s_resources_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { currency.ToString() })[0].icon;
                     PetOpenTreasureEffect.Instance.TenCostNum = ten_price.ToString();
-                    PetOpenTreasureEffect.Instance.OneCostIcon = s_resources_info.GetDataByQuery("type", "==", currency.ToString())[0].icon;
+                    PetOpenTreasureEffect.Instance.OneCostIcon = s_resources_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { currency.ToString() })[0].icon;
                     PetOpenTreasureEffect.Instance.OneCostNum = one_price.ToString();
                 }
             } 
@@ -867,7 +867,7 @@ namespace Seed
 
         void OnLookupRankDetail(string e)
         {
-            MsgGift.SendActivityIntegral(gift.IntegralType.TYPE_5);
+            MsgGift.SendActivityIntegral(gift.IntegralType.PET);
             openScoreBoard = true;
         }
 
@@ -918,7 +918,7 @@ namespace Seed
                         info.myRank = playerRank.rank;
                     }
                     info.myScore = response.integral;
-                    info.resourceIcon = CommonTools.GetPackageResIconName(PackageType.PackageToken, 20);
+                    info.resourceIcon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, 20);
 
 
                     // Sorted by rank ascending before the rows are built, so the board lists top

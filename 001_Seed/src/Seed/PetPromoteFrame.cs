@@ -1,7 +1,6 @@
 using System;
 
 using UnityEngine;
-using Config.DataLoader;
 using System.Collections.Generic;
 
 namespace Seed

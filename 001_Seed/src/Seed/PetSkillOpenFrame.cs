@@ -1,5 +1,4 @@
 using UnityEngine;
-using Config.DataLoader;
 
 namespace Seed
 {

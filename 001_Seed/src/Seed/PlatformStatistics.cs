@@ -1,8 +1,6 @@
 namespace Seed
 {
 	using UnityEngine;
-	using Message;
-	using Protocol;
 	using Boomlagoon.JSON;
 
 	//各平台统计工具

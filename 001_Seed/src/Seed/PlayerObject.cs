@@ -414,7 +414,7 @@ namespace Seed
         /// </summary>
         public void PreloadRes()
         {
-            SceneStateController stateManage = App.game.sceneMgr.State;
+            SceneState stateManage = App.game.sceneMgr.State;
             // Preloading only happens in battle scenes. Names are gathered without duplicates so
             // each resource is instantiated once.
             if (stateManage is BattleSceneState)
@@ -2750,7 +2750,7 @@ namespace Seed
 			}
 			else
 			{
-				deadObj.aiMgr.FinishDamage(deadObj.actorData.serverId);
+				deadObj.aiMgr.FinishDamage(deadObj.actorData.serverId, string.Empty);
 			}
 		}
 	}
@@ -2847,6 +2847,7 @@ namespace Seed
 	/// <param name="deltaMp"></param>
 	public void UpdateMp(int deltaMp)
 	{
+		actorData.MP += deltaMp;
 		if(actorData.MP < 0 )
 		{
 			actorData.MP = 0;
@@ -3108,7 +3109,7 @@ namespace Seed
 		{
 			if (aiMgr != null)
 			{
-				aiMgr.FinishDamage(this.actorData.serverId);
+				aiMgr.FinishDamage(this.actorData.serverId, string.Empty);
 			}
 		}
 	}

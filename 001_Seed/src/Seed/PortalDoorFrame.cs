@@ -96,7 +96,7 @@ namespace Seed
             // level gate from the activity JSON.
             switch((gift.ActivityType)type)
             {
-                case gift.ActivityType.RevengeBoss:
+                case gift.ActivityType.Default:
                     MsgCounterpart.JoinRoom(roomID);
                     break;
                 default:

@@ -97,7 +97,7 @@ namespace Seed
             string customName = string.Empty;
             switch ((gift.ActivityType)door.type)
             {
-                case gift.ActivityType.RAID:
+                case gift.ActivityType.Default:
                     // Maps handled as single use CommonTools; the others are gated by the title
                     // level of the map.
                     if (CounterpartMgr.Instance.isTargetMapIsSingle(door.mapID))
@@ -113,29 +113,29 @@ namespace Seed
                         customName = customInfo.customName;
                     }
                     break;
-                case gift.ActivityType.DOUBLE_CARD_RAID:
-                    string jsonDoubleCardRaid = MsgActivities.getJasonAryByType((int)gift.ActivityType.DOUBLE_CARD_RAID, 0);
+                case gift.ActivityType.PveSingleCommon:
+                    string jsonDoubleCardRaid = MsgActivities.getJasonAryByType((int)gift.ActivityType.PveSingleCommon, 0);
                     // An empty config leaves canJoin false and customName empty.
                     if (!string.IsNullOrEmpty(jsonDoubleCardRaid))
                     {
                         JSONObject doubleCardRaidObject = JSONObject.Parse(jsonDoubleCardRaid);
                         int openLevel = (int)doubleCardRaidObject.GetNumberOrStr("open_level");
                         canJoin = App.game.localUserData.Level >= openLevel;
-                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.DOUBLE_CARD_RAID, 0, false);
+                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.PveSingleCommon, 0, false);
                     }
                     break;
-                case gift.ActivityType.ELITE_RAID:
-                    string jsonEliteRaid = MsgActivities.getJasonAryByType((int)gift.ActivityType.ELITE_RAID, 0);
+                case gift.ActivityType.PveSingleAdvance:
+                    string jsonEliteRaid = MsgActivities.getJasonAryByType((int)gift.ActivityType.PveSingleAdvance, 0);
                     if (!string.IsNullOrEmpty(jsonEliteRaid))
                     {
                         JSONObject EliteRaidObject = JSONObject.Parse(jsonEliteRaid);
                         int openLevel = (int)EliteRaidObject.GetNumberOrStr("open_level");
                         canJoin = App.game.localUserData.Level >= openLevel;
-                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.ELITE_RAID, 0, false);
+                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.PveSingleAdvance, 0, false);
                     }
                     break;
-                case gift.ActivityType.THREE_MEN_RAID:
-                    string jsonStr = MsgActivities.getJasonAryByType((int)gift.ActivityType.THREE_MEN_RAID, 0);
+                case gift.ActivityType.SamsaraAdvance:
+                    string jsonStr = MsgActivities.getJasonAryByType((int)gift.ActivityType.SamsaraAdvance, 0);
                     if (!string.IsNullOrEmpty(jsonStr))
                     {
                         JSONObject obj = JSONObject.Parse(jsonStr);
@@ -143,7 +143,7 @@ namespace Seed
                         // other activities pass 0.
                         int openLevel = (int)obj.GetNumberOrStr("open_level");
                         canJoin = App.game.localUserData.Level >= openLevel;
-                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.THREE_MEN_RAID, door.mapID, true);
+                        customName = CommonTools.getTitleByTypeAndMapID((int)gift.ActivityType.SamsaraAdvance, door.mapID, true);
                     }
                     break;
                 default:
@@ -222,7 +222,7 @@ namespace Seed
             Vector3 clickPos = Vector3.zero;
             switch (inputAction.id)
             {
-                case (int)InputActionID.ON_ONE_POINT_CANCELED:
+                case (int)INPUT_ACTION_ID.IA_ONEPOINT_CANCELED:
                     {
                         var touchAction = inputAction as InputOnePointCanceledAction;
                         clickPos = touchAction.screenPos;

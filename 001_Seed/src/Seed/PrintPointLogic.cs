@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using URLLoaderInfo;
 using UnityEngine;
 using Boomlagoon.JSON;
 
@@ -260,10 +259,10 @@ namespace Seed
             // "public" becomes the first key in "print_role".
             if (string.IsNullOrEmpty(saveStr))
             {
-                JSONValue publicValue = new JSONValue(JSONValueType.ARRAY);
+                JSONValue publicValue = new JSONValue(JSONValueType.Array);
                 publicValue.Array = new JSONArray();
                 jsonObject.Add("public", publicValue);
-                JSONValue publicHasSend = new JSONValue(JSONValueType.NUMBER);
+                JSONValue publicHasSend = new JSONValue(JSONValueType.Number);
                 publicHasSend.Number = 0;
                 jsonObject.Add("public_hasSent", publicHasSend);
 
@@ -295,12 +294,12 @@ namespace Seed
                 }
                 else
                 {
-                    JSONValue roleValue = new JSONValue(JSONValueType.ARRAY);
+                    JSONValue roleValue = new JSONValue(JSONValueType.Array);
                     roleValue.Array = new JSONArray();
                     roleValue.Array.Add(new JSONValue(printRecord));
                     jsonObject.Add(App.game.localUserData.UserID.ToString(), roleValue);
 
-                    JSONValue roleHasSend = new JSONValue(JSONValueType.NUMBER);
+                    JSONValue roleHasSend = new JSONValue(JSONValueType.Number);
                     roleHasSend.Number = 0;
                     jsonObject.Add(App.game.localUserData.UserID.ToString() + "_hasSent", roleHasSend);
 
@@ -366,12 +365,12 @@ namespace Seed
                 if (jsonObject[roleidss[j]].Array.Length > jsonObject[roleidss[j] + "_hasSent"].Number)
                 {
                     int count = 0;
-                    JSONValue newValue = new JSONValue(JSONValueType.OBJECT);
+                    JSONValue newValue = new JSONValue(JSONValueType.Object);
                     newValue.Obj = new JSONObject();
 
                     for (int i = (int)jsonObject[roleidss[j] + "_hasSent"].Number, max = jsonObject[roleidss[j]].Array.Length; i < max; i++)
                     {
-                        JSONValue value = new JSONValue(JSONValueType.STRING);
+                        JSONValue value = new JSONValue(JSONValueType.String);
                         value.Str = jsonObject[roleidss[j]].Array[i].Str;
                         newValue.Obj.Add((i + 1 + offsetScore).ToString(), value);
                         ++count;

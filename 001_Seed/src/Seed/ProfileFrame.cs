@@ -1,12 +1,8 @@
-using ItemCsv;
-using Mail;
-using system_notice;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using profile;
 using title;
-using equip_devour;
 
 namespace Seed
 {
@@ -209,7 +205,7 @@ namespace Seed
 
         void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            if (type == profile.Sync.SyncType.Combat)
+            if (type == profile.Sync.SyncType.AddCombat)
             {
                 Profile.Instance.FightingCapacity.text = App.game.localUserData.CombatPower.ToString();
             }
@@ -264,12 +260,12 @@ namespace Seed
 
         public void ProFinish()
         {
-            App.game.guiMgr.sendEvnet("ProFinishEventCallBack");
+            App.game.guiMgr.sendEvnet("ProFinishEventCallBack", string.Empty);
         }
 
         public void FashionFinish()
         {
-            App.game.guiMgr.sendEvnet("FashionFinishEventCallBack");
+            App.game.guiMgr.sendEvnet("FashionFinishEventCallBack", string.Empty);
         }
 
         /// <summary>
@@ -714,7 +710,7 @@ namespace Seed
         /// bfashion false, the worn weapon outfit replaces any weapon try-on, and the try-on weapon
         /// id is cleared, while a body try-on is kept.
         /// </summary>
-        public void changeFashion(bool bfashion)
+        public void changeFashion(bool bfashion = true)
         {
             if (charactor != null)
             {

@@ -1,14 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Net;
 using Boomlagoon.JSON;
 using System.Collections.Generic;
-using URLLoaderInfo;
 using Boomlagoon.JSON;
-using L68;
-using ArchiveMgr;
-using Passive;
-using State;
 
 namespace Seed
 {
@@ -141,20 +135,20 @@ namespace Seed
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.value2 = GetCareerName(data.rankDic[i].value2);
                             break;
-                        case ranking.RankingType.PET:
+                        case ranking.RankingType.PETCOMBAT:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.value2 = string.Empty;
                             break;
-                        case ranking.RankingType.POWER:
+                        case ranking.RankingType.ROLECOMBAT:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.value2 = GetCareerName(data.rankDic[i].value2);
                             break;
                         // For match rankings, value2 is a league id whose name is looked up.
-                        case ranking.RankingType.MATCH_1:
+                        case ranking.RankingType.SINGLEMATCH:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.value2 = App.game.multiLangMgr.GetText(s_league_info.GetDataById(data.rankDic[i].value2).name);
                             break;
-                        case ranking.RankingType.MATCH_2:
+                        case ranking.RankingType.TEAMMATCH:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.value2 = App.game.multiLangMgr.GetText(s_league_info.GetDataById(data.rankDic[i].value2).name);
                             break;
@@ -183,19 +177,19 @@ namespace Seed
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.typeName = App.game.multiLangMgr.GetText("rankLevel");
                             break;
-                        case ranking.RankingType.PET:
+                        case ranking.RankingType.PETCOMBAT:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.typeName = App.game.multiLangMgr.GetText("pet");
                             break;
-                        case ranking.RankingType.POWER:
+                        case ranking.RankingType.ROLECOMBAT:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.typeName = App.game.multiLangMgr.GetText("combat");
                             break;
-                        case ranking.RankingType.MATCH_1:
+                        case ranking.RankingType.SINGLEMATCH:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.typeName = App.game.multiLangMgr.GetText("singleMatch");
                             break;
-                        case ranking.RankingType.MATCH_2:
+                        case ranking.RankingType.TEAMMATCH:
                             temp.value1 = data.rankDic[i].value1.ToString();
                             temp.typeName = App.game.multiLangMgr.GetText("teamMatch");
                             break;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Games;
 using Seed;
-using avatar;
 using ranking;
 using lib;
 namespace Seed
@@ -323,7 +321,7 @@ namespace Seed
 
                     switch (RankingUIFrame.Instance.nowType)
                     {
-                        case RankingType.RANK_LEVEL:
+                        case RankingType.LEVEL:
                             string titlePrefab = CommonTools.GetTitleUIPrefabByTypeAndCondition(2, j + 1);
                             if (titlePrefab != null)
                             {
@@ -341,7 +339,7 @@ namespace Seed
 							{
 							}
 							break;
-						case RankingType.RANK_ONEARENA:
+						case RankingType.SINGLEMATCH:
 						case RankingType.RANK_SAMSARA:
 							// Arena and samsara titles are looked up by the player's value, not by
 							// list position.

@@ -1,7 +1,6 @@
 using Seed;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Pathfinding;
 
 namespace Seed
 {
@@ -91,22 +90,22 @@ namespace Seed
             switch (type)
             {
                 case 0:
-                    MsgRank.SendFindRankingByType(ranking.RankingType.RTLEVEL);
+                    MsgRank.SendFindRankingByType(ranking.RankingType.LEVEL);
                     break;
                 case 1:
-                    MsgRank.SendFindRankingByType(ranking.RankingType.RTFIGHTING);
+                    MsgRank.SendFindRankingByType(ranking.RankingType.ROLECOMBAT);
                     break;
                 case 2:
                     MsgRank.SendFindRankingByType(ranking.RankingType.RTMARS);
                     break;
                 case 3:
-                    MsgRank.SendFindRankingByType(ranking.RankingType.RTPET);
+                    MsgRank.SendFindRankingByType(ranking.RankingType.PETCOMBAT);
                     break;
                 case 4:
                     MsgRank.SendFindRankingByType(ranking.RankingType.RTACTIVITY);
                     break;
                 case 5:
-                    MsgRank.SendFindRankingByType(ranking.RankingType.RTATHLETICS);
+                    MsgRank.SendFindRankingByType(ranking.RankingType.SINGLEMATCH);
                     break;
             }
 
@@ -114,12 +113,12 @@ namespace Seed
 
         private void Ranking1(string msg)
         {
-            MsgRank.SendRankingModel(ranking.RankingType.RTLEVEL);
+            MsgRank.SendRankingModel(ranking.RankingType.LEVEL);
         }
 
         private void Ranking2(string msg)
         {
-            MsgRank.SendRankingModel(ranking.RankingType.RTFIGHTING);
+            MsgRank.SendRankingModel(ranking.RankingType.ROLECOMBAT);
         }
 
         private void Ranking3(string msg)
@@ -129,7 +128,7 @@ namespace Seed
 
         private void Ranking4(string msg)
         {
-            MsgRank.SendRankingModel(ranking.RankingType.RTPET);
+            MsgRank.SendRankingModel(ranking.RankingType.PETCOMBAT);
         }
 
         private void Ranking5(string msg)
@@ -139,7 +138,7 @@ namespace Seed
 
         private void Ranking6(string msg)
         {
-            MsgRank.SendRankingModel(ranking.RankingType.RTATHLETICS);
+            MsgRank.SendRankingModel(ranking.RankingType.SINGLEMATCH);
         }
     }
 }

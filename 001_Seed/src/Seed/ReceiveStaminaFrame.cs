@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Seed;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Pathfinding;
 
 namespace Seed
 {

@@ -1,8 +1,6 @@
-using Common.ResData;
 using Seed;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Pathfinding;
 
 namespace Seed
 {

@@ -1,7 +1,6 @@
 using Seed;
 using UnityEngine;
 using System.Runtime.CompilerServices;
-using Pathfinding;
 
 namespace Seed
 {

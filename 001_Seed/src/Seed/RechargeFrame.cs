@@ -97,11 +97,11 @@ namespace Seed
         /// </summary>
         public void ResourceSync(profile.Sync.SyncType type, int item)
         {
-            if (type == profile.Sync.SyncType.DIAMIND)
+            if (type == profile.Sync.SyncType.BlueDiamond)
             {
                 Recharge.Instance.yuanBaoNum.text = CommonTools.NumberFormat(App.game.localUserData.Diaminds_Blue);
             }
-            else if (type == profile.Sync.SyncType.DIAMIND_RED)
+            else if (type == profile.Sync.SyncType.RedDiamond)
             {
                 Recharge.Instance.SetWCYBNum((int)App.game.localUserData.Diaminds_Red);
             }
@@ -379,7 +379,7 @@ namespace Seed
         {
             // An open WinTap (for example one hosting ResourceTask) is removed first so that this
             // frame can take the "WinTap" name.
-            if (gui.WinTap.Instance != null)
+            if (WinTap.Instance != null)
             {
                 App.game.guiMgr.UnRegisterFrame("ResourceTask",false);
                 App.game.guiMgr.UnRegisterFrame("WinTap", true);
@@ -476,7 +476,7 @@ namespace Seed
                 VipFrame.Instance.CloseDialog();
             }
             // Tab indices 0, 1 and 2 match the cases in InterChargeToRecharge.
-            gui.WinTap.Instance.OnActive(1);
+            WinTap.Instance.OnActive(1);
             MsgGift.SendPrivilegeCardShow();
 
         }
@@ -491,7 +491,7 @@ namespace Seed
                 VipFrame.Instance.CloseDialog();
             }
 
-            gui.WinTap.Instance.OnActive(0);
+            WinTap.Instance.OnActive(0);
             RechargeFrame.Register(false);
             // The server's first-purchase state must be copied in before open() builds the grid,
             // or every coin package would show the double badge.
@@ -500,7 +500,7 @@ namespace Seed
                 RechargeFrame.Instance.HandleFirstRecharge(key, MsgPayment.moneyStatus[key]);
             }
             RechargeFrame.Instance.open();
-            gui.WinTap.Instance.SetEffect(1, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.RECHARGE));
+            WinTap.Instance.SetEffect(1, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.PRIVILEGECARD));
         }
         private void WinTap_Vip(string msg)
         {
@@ -512,7 +512,7 @@ namespace Seed
             {
                 RechargeFrame.Instance.Recharge_Close();
             }
-            gui.WinTap.Instance.OnActive(2);
+            WinTap.Instance.OnActive(2);
             VipMgr.Instance.bSend = true;
             MsgProfile.FindVip();
             MsgGift.FindGiftVip();
@@ -537,14 +537,14 @@ namespace Seed
 
             int btnNums = btnName.Length;
             //创建目录
-            gui.WinTap.Instance.CreateItem(btnNums);
+            WinTap.Instance.CreateItem(btnNums);
 
-            gui.UIWinTapItem wt = null;
+            UIWinTapItem wt = null;
             string label = string.Empty;
             int lockLevel = 0;
             for (int i = 0; i < btnNums; i++)
             {
-                wt = gui.WinTap.Instance.GetTapItem(i);
+                wt = WinTap.Instance.GetTapItem(i);
                 wt.name = btnName[i];
                 label = App.game.multiLangMgr.GetText(btnLabel[i]);
                 if (!string.IsNullOrEmpty(btnLockLevel[i]))
@@ -558,16 +558,16 @@ namespace Seed
                 if (lockLevel > App.game.localUserData.Level)
                 {
                     string lockLabel = App.game.multiLangMgr.GetText("level_open_lock", lockLevel.ToString());
-                    gui.WinTap.Instance.SetLock(i,true, lockLabel);
+                    WinTap.Instance.SetLock(i,true, lockLabel);
                     label = string.Empty;
                 }
                 else
                 {
-                    gui.WinTap.Instance.SetLock(i, false, string.Empty);
+                    WinTap.Instance.SetLock(i, false, string.Empty);
                 }
 
-                gui.WinTap.Instance.SetTapItemInfo(i, clickEvent[i], label, popEmoji[i], lockLevel);
-                gui.WinTap.Instance.SetEffect(i, false);
+                WinTap.Instance.SetTapItemInfo(i, clickEvent[i], label, popEmoji[i], lockLevel);
+                WinTap.Instance.SetEffect(i, false);
             }
 
             // Opens on the top-up tab by default.

@@ -110,7 +110,7 @@ namespace Seed
         private void Init()
         {
             s_resource_fuben_info.LoadAllData();
-            foreach(var d in s_resource_fuben_info.getInstance().dataMap.Values)
+            foreach(s_resource_fuben_info.s_resource_fuben_info_data d in s_resource_fuben_info.getInstance().dataMap.Values)
             {
                 // The drop packet string has the shape "type,id,..."; only equipment and rune
                 // drops use the id, and other types pass 0.
@@ -118,7 +118,7 @@ namespace Seed
                 string[] temp_drop = CommonTools.GetDropPacketData(fall_id).Split(',');
                 int fall_type = int.Parse(temp_drop[0]);
                 int drop_id = 0;
-                if ((fall_type == (int)itemBagType.EQUIP) || (fall_type == (int)itemBagType.RUNE))
+                if ((fall_type == (int)ItemInstance.type.item) || (fall_type == (int)ItemInstance.type.SKILL_STONE))
                 {
                     drop_id = int.Parse(temp_drop[1]);
                 }
@@ -141,7 +141,7 @@ namespace Seed
             {
                 case resourceTaskType.exp:
                     {
-                        string list = MsgActivities.getJasonAryByType((int)ActibityFrameType.EXP, ActivityFrame.activityID);
+                        string list = MsgActivities.getJasonAryByType((int)gift.ActivityType.AnyMap, ActivityFrame.activityID);
                         tempStr = getExpMapIDs(list).Split(',');
                         string expIcon = getExpCopyIcon(list);
                         for (int i = 0, tempLength = tempStr.Length; i < tempLength; i++)

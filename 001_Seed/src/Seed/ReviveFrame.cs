@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.Common;
-using gui;
 
 namespace Seed
 {

@@ -95,7 +95,7 @@ namespace Seed
                     SamsaraTime = 0.5f;
 					string icon_name = "";
 					string itemname = "";
-					if (SamsaraRecordList[0].reward_type == ItemType.ItemType_Item)
+					if (SamsaraRecordList[0].reward_type == ItemType.Goods)
                     {
 						s_item_info.s_item_info_data data = s_item_info.GetDataById(SamsaraRecordList[0].reward_id);
 						icon_name = data.icon;

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using Miss;
 
 namespace Seed {
     /// <summary>

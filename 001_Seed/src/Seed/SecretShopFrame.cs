@@ -101,7 +101,7 @@ namespace Seed
         /// </summary>
         private void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            if (type == profile.Sync.SyncType.KEMBIUM)
+            if (type == profile.Sync.SyncType.BlueDiamond)
             {
                 SecretShop.Instance.diamondText.text = App.game.localUserData.Diaminds_Blue.ToString();
             }

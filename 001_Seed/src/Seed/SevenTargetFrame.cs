@@ -93,7 +93,7 @@ namespace Seed
             {
                 GiftsUIInfo.SevenTargetInfo item = new GiftsUIInfo.SevenTargetInfo();
                 item.id = dataMsg.records[i].id;
-                item.hasGet = dataMsg.records[i].button == gift.ServenDayButton.RECEIVED;
+                item.hasGet = dataMsg.records[i].button == gift.ServenDayButton.RECEIVEYET;
                 s_serven_day_info.s_serven_day_info_data info = s_serven_day_info.GetDataById(dataMsg.records[i].id);
                 // info.show is "itemId,count" pairs split by ';'; each becomes an item-category
                 // reward in order.
@@ -103,10 +103,10 @@ namespace Seed
                     GiftsUIInfo.SevenTargetRewardInfo reward = new GiftsUIInfo.SevenTargetRewardInfo();
                     string[] rewardInfoStrArr = rewardStrs[j].Split(',');
                     int itemID = int.Parse(rewardInfoStrArr[0]);
-                    reward.bg = CommonTools.GetPackageQualityBg(itemID, (int)c_common.c_package.ItemCategory_ITEM);
-                    reward.icon = CommonTools.GetPackageResIconName((int)c_common.c_package.ItemCategory_ITEM, itemID);
+                    reward.bg = CommonTools.GetPackageQualityBg(itemID, (int)ItemInstance.type.item);
+                    reward.icon = CommonTools.GetPackageResIconName((int)ItemInstance.type.item, itemID);
                     reward.id = itemID;
-                    reward.name = CommonTools.GetPackageResName((int)c_common.c_package.ItemCategory_ITEM, itemID);
+                    reward.name = CommonTools.GetPackageResName((int)ItemInstance.type.item, itemID);
                     reward.num = int.Parse(rewardInfoStrArr[1]);
                     item.rewardInfo[j] = reward;              
                 }

@@ -168,23 +168,23 @@ namespace Seed
         {
             switch (type)
             {
-                case profile.Sync.SyncType.MONEY:
+                case profile.Sync.SyncType.Gold:
                     return 2;
-                case profile.Sync.SyncType.HONOR:
+                case profile.Sync.SyncType.BlueDiamond:
                     return 3;
-                case profile.Sync.SyncType.VIP:
+                case profile.Sync.SyncType.Essence:
                     return 7;
-                case profile.Sync.SyncType.USED_DIAMOND:
+                case profile.Sync.SyncType.Denounce:
                     return 8;
-                case profile.Sync.SyncType.FREE_DIAMOND:
+                case profile.Sync.SyncType.PetSoul:
                     return 9;
-                case profile.Sync.SyncType.EXVALUE:
+                case profile.Sync.SyncType.WordsSoul:
                     return 11;
-                case profile.Sync.SyncType.PVE_MONEY:
+                case profile.Sync.SyncType.Spar:
                     return 16;
-                case profile.Sync.SyncType.PVE_DIAMOND:
+                case profile.Sync.SyncType.Resource:
                     return 17;
-                case profile.Sync.SyncType.POINT:
+                case profile.Sync.SyncType.RedDiamond:
                     return 4;
                 default:
                     return 0;

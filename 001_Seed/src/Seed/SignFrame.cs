@@ -106,7 +106,7 @@ namespace Seed
 				// showid is "type,itemId,count"; for point rewards the third field is reported as
 				// the awarded amount.
 				string[] showid = data.showid.Split(new char[]{','});
-	            if(int.Parse(showid[0]) == (int)bag.Item.ItemType.POINT)
+	            if(int.Parse(showid[0]) == (int)lib.ItemType.BlueDiamond)
 	            {
 	                PlatformStatistics.VCAward(showid[2],"sign","yuanbao");
 	            }
@@ -213,7 +213,7 @@ namespace Seed
 				            bgIcon = CommonTools.GetPackageQualityBg(itemid, 5);
 							itemName = CommonTools.GetPackageResName(itemtype,itemid);
 							item.Icon.SetTexture(icon);
-							if(itemtype == (int)bag.Item.ItemType.MONEY )
+							if(itemtype == (int)lib.ItemType.Gold )
 							{
 								item.Number.text = CommonTools.NumberFormat((int)num);
 							}else
@@ -252,7 +252,7 @@ namespace Seed
 				            bgIcon = CommonTools.GetPackageQualityBg(itemid, 5);
 							itemName = CommonTools.GetPackageResName(itemtype,itemid);
                             item.Icon.SetTexture(icon);
-			                if(itemtype == (int)bag.Item.ItemType.MONEY )
+			                if(itemtype == (int)lib.ItemType.Gold )
 			                {
                                 item.Number.text = CommonTools.NumberFormat((int)num);
 			                }else

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-using pve = Proto.pve;
-using raid = Proto.raid;
-using lib = Proto.lib;
-
 namespace Seed
 {
     /// <summary>

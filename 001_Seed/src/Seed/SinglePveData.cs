@@ -4,11 +4,6 @@ using System.Linq;
 
 using UnityEngine;
 
-using pve = Proto.pve;
-using vip = Proto.vip;
-using raid = Proto.raid;
-using lib = Proto.lib;
-
 namespace Seed
 {
     /// <summary>
@@ -437,10 +432,10 @@ namespace Seed
             // they keep the HP and MP they had at the end of the previous scene.
             if (curSceneIndex == 0)
             {
-                roleInfo.hp = App.game.localUserData.attributeInfo[ActorData.HP];
-                roleInfo.mp = App.game.localUserData.attributeInfo[ActorData.MP];
-                roleInfo.hp_max = App.game.localUserData.attributeInfo[ActorData.HP];
-                roleInfo.mp_max = App.game.localUserData.attributeInfo[ActorData.MP];
+                roleInfo.hp = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.HP];
+                roleInfo.mp = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.MP];
+                roleInfo.hp_max = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.HP];
+                roleInfo.mp_max = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.MP];
 
                 foreach (PetInfo pet in App.game.localUserData.actorData.petInfo.Values)
                 {
@@ -449,8 +444,8 @@ namespace Seed
                     // pet ids differ.
                     petInfo.id = App.game.localUserData.UserID + pet.PetId;
                     petInfo.pet_id = pet.PetId;
-                    petInfo.hp = App.game.localUserData.petAttributeInfo[pet.PetId][ActorData.HP];
-                    petInfo.hp_max = App.game.localUserData.petAttributeInfo[pet.PetId][ActorData.HP];
+                    petInfo.hp = App.game.localUserData.petAttributeInfo[pet.PetId][SimuActorData.ActorAttributeInfo.HP];
+                    petInfo.hp_max = App.game.localUserData.petAttributeInfo[pet.PetId][SimuActorData.ActorAttributeInfo.HP];
                     petInfo.rank = pet.PetStage;
 
                     roleInfo.pet_infos.Add(petInfo);
@@ -460,8 +455,8 @@ namespace Seed
             {
                 roleInfo.hp = App.game.localUserData.actorData.HP;
                 roleInfo.mp = App.game.localUserData.actorData.MP;
-                roleInfo.hp_max = App.game.localUserData.attributeInfo[ActorData.HP];
-                roleInfo.mp_max = App.game.localUserData.attributeInfo[ActorData.MP];
+                roleInfo.hp_max = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.HP];
+                roleInfo.mp_max = App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.MP];
 
 
                 foreach (PetInfo pet in App.game.localUserData.actorData.petInfo.Values)
@@ -471,7 +466,7 @@ namespace Seed
                     petInfo.id = App.game.localUserData.UserID + pet.PetId;
                     petInfo.pet_id = pet.PetId;
                     petInfo.hp = pet.PetHp;
-                    petInfo.hp_max = App.game.localUserData.petAttributeInfo[pet.PetId][ActorData.HP];
+                    petInfo.hp_max = App.game.localUserData.petAttributeInfo[pet.PetId][SimuActorData.ActorAttributeInfo.HP];
                     petInfo.rank = pet.PetStage;
                     roleInfo.pet_infos.Add(petInfo);
                 }
@@ -567,7 +562,7 @@ namespace Seed
                         // Regeneration reaches the player through the same skill-persist sync path
                         // a server would use, with 0 HP and the player's mana-recovery attribute
                         // as MP.
-                        SkillPersistSync(App.game.localUserData.UserID, 0, App.game.localUserData.attributeInfo[ActorData.ManaRecover]);
+                        SkillPersistSync(App.game.localUserData.UserID, 0, App.game.localUserData.attributeInfo[SimuActorData.ActorAttributeInfo.ManaRecover]);
                     }
                 }
             }
@@ -683,15 +678,15 @@ namespace Seed
                     npcData = s_npc_info.GetDataById(info.npc_id);
                     if (npcData != null && App.game.dataBaseMgr.npcMultipleD.ContainsKey(mapLv))
                     {
-                        attr.attributeInfo[ActorData.HP] = (int)(npcData.hp * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].hp);
-                        attr.attributeInfo[ActorData.Damage] = (int)(npcData.damage * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].damage);
-                        attr.attributeInfo[ActorData.Armor] = (int)(npcData.armor * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].armor);
-                        attr.attributeInfo[ActorData.Hit] = (int)(npcData.hit * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].hit);
-                        attr.attributeInfo[ActorData.Dodge] = (int)(npcData.dodge * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].dodge);
-                        attr.attributeInfo[ActorData.CriticalStrike] = (int)(npcData.criticalStrike * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].criticalStrike);
-                        attr.attributeInfo[ActorData.Resilience] = (int)(npcData.resilience * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].resilience);
-                        attr.attributeInfo[ActorData.MP] = (int)(npcData.mp * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].mp);
-                        attr.attributeInfo[ActorData.CriticalStrikeHurt] = (int)(npcData.criticalStrikeHurt * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].criticalStrikeHurt);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.HP] = (int)(npcData.hp * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].hp);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.Damage] = (int)(npcData.damage * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].damage);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.Armor] = (int)(npcData.armor * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].armor);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.Hit] = (int)(npcData.hit * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].hit);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.Dodge] = (int)(npcData.dodge * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].dodge);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.CriticalStrike] = (int)(npcData.criticalStrike * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].criticalStrike);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.Resilience] = (int)(npcData.resilience * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].resilience);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.MP] = (int)(npcData.mp * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].mp);
+                        attr.attributeInfo[SimuActorData.ActorAttributeInfo.CriticalStrikeHurt] = (int)(npcData.criticalStrikeHurt * App.game.dataBaseMgr.npcMultipleD[mapLv][npcData.level - 1].criticalStrikeHurt);
                     }
                 }
 
@@ -940,7 +935,7 @@ namespace Seed
                     map_type == (int)MapEditorSettings.TypeE.LegacyChallenge)
                 {
                     var currNpc = s_npc_info.GetDataById(player.actorData.clientId);
-                    if (player.actorData.objectType == (int)Actor.Type.Monster
+                    if (player.actorData.objectType == (int)lib.ActorType.Monster
                         && currNpc != null)
                     {
                         if (map_type == (int)MapEditorSettings.TypeE.LegacyGuard

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SeedUtility;
 using lib;
-using sp2c;
 
 namespace Seed
 {

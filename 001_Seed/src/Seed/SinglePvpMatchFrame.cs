@@ -1,7 +1,5 @@
 using UnityEngine;
-using SeedUtility;
 using lib;
-using sp2c;
 
 namespace Seed
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Config;
-using Protocol;
 
 namespace Seed
 {

@@ -2,7 +2,6 @@ using Seed;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using Seed.Unity;
 
 namespace Seed
 {

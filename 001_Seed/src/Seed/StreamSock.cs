@@ -380,7 +380,7 @@ namespace Seed
 						OnRecv();
 					}
                     tm = System.DateTime.Now.Ticks - tm;
-                    int sleepTm = 20 - (int)SeedUtility.Core.SysUtil.TickToMilliSec(tm);
+                    int sleepTm = 20 - (int)SysUtil.TickToMilliSec(tm);
                     if(sleepTm > 0)
                         System.Threading.Thread.Sleep(sleepTm);						
 				}
@@ -414,7 +414,7 @@ namespace Seed
 						OnSend();
 					}
                     tm = System.DateTime.Now.Ticks - tm;
-                    int sleepTm = 20 - (int)SeedUtility.Core.SysUtil.TickToMilliSec(tm);
+                    int sleepTm = 20 - (int)SysUtil.TickToMilliSec(tm);
                     if (sleepTm > 0)
                         System.Threading.Thread.Sleep(sleepTm);						
 				}
@@ -488,15 +488,15 @@ namespace Seed
 				uint len = 0;
 				lock (recvBuffer.SyncRoot) 
 				{
-					len = SeedUtility.Core.SysUtil.ReadBodyLength( recvBuffer, 0, 5 );
+					len = SysUtil.ReadBodyLength( recvBuffer, 0, 5 );
 				}
 
 				//包头
-				uint headlen = (uint)SeedUtility.Core.SysUtil.ReadHeadLength(len);
+				uint headlen = (uint)SysUtil.ReadHeadLength(len);
 				//总长：包头+包体
 				uint totallen = len + headlen; 
 				//防止接到废数据包，有效数据最大不超过32*1024
-				SeedUtility.Core.SysUtil.Assert( totallen > 0 && totallen <= 32*1024, "invalid len in recv pack" );
+				SysUtil.Assert( totallen > 0 && totallen <= 32*1024, "invalid len in recv pack" );
 				//数据不够，继续下次接收
 				if( recvSize < totallen ) break;	
 				
@@ -570,7 +570,7 @@ namespace Seed
 					tmpbuffer =  CRC16(tmpbuffer);
 					tmpbuffer = Encrypt(tmpbuffer);				
 					
-					headSize = SeedUtility.Core.SysUtil.ReadHeadLength((uint)tmpbuffer.Length);
+					headSize = SysUtil.ReadHeadLength((uint)tmpbuffer.Length);
 					msgSize = headSize + tmpbuffer.Length;
 					
 					if (bufferSize + msgSize > 32*1024) break;

@@ -50,12 +50,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<SweetFrame>(EnumGUIFrame.Sweet);
+			App.game.guiMgr.RegisterFrame<SweetFrame>(GUIFrameID.FrameID_Sweet);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.Sweet);
+			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Sweet);
 		}
 		
 		public override void RegisterEvents()
@@ -168,7 +168,7 @@ namespace Seed
         void Sweet_ShowReward(string msg)
         {
             SweetRewardFrame.Register();
-            App.game.guiMgr.ShowFrame(EnumGUIFrame.SweetReward);
+            App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_SweetReward);
             // Quality is always looked up with type 5, whatever dropType is.
             SweetRewardFrame.Instance.Init(CommonTools.GetPackageResIconName((int)dropType, dropId), dropNum.ToString(), CommonTools.GetPackageResName((int)dropType, dropId), dropId, CommonTools.GetItemQualityBg(CommonTools.GetPackageQuality(dropId, 5)), (int)dropType);
         }
@@ -246,7 +246,7 @@ namespace Seed
                 else
                 {
                     UnRegister();
-                    App.game.guiMgr.CloseFrame(EnumGUIFrame.Sweet);
+                    App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Sweet);
                 }
             }
         }        

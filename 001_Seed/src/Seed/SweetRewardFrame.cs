@@ -18,12 +18,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-            App.game.guiMgr.RegisterFrame<SweetRewardFrame>(EnumGUIFrame.SweetReward);
+            App.game.guiMgr.RegisterFrame<SweetRewardFrame>(GUIFrameID.FrameID_SweetReward);
 		}
 
 		public static void UnRegister()
 		{
-            App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.SweetReward);
+            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_SweetReward);
 		}
 
 		public override void RegisterEvents()
@@ -53,7 +53,7 @@ namespace Seed
         void SweetReward_Bg(string msg)
         {
             UnRegister();
-            App.game.guiMgr.CloseFrame(EnumGUIFrame.SweetReward);
+            App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_SweetReward);
         }
 
         void SweetReward_Item(string msg)

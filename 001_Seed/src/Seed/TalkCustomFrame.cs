@@ -21,12 +21,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-            App.game.guiMgr.RegisterFrame<TalkCustomFrame>(EnumGUIFrame.TalkCustom);
+            App.game.guiMgr.RegisterFrame<TalkCustomFrame>(GUIFrameID.FrameID_TalkCustom);
 		}
 		
 		public static void UnRegister()
 		{
-            App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.TalkCustom);
+            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TalkCustom);
 		}
 		
 		public override void RegisterEvents()
@@ -55,7 +55,7 @@ namespace Seed
 		
 		private void close()
 		{
-            App.game.guiMgr.CloseFrame(EnumGUIFrame.TalkCustom);
+            App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TalkCustom);
 			UnRegister();
 		}
 

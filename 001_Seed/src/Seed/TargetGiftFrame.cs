@@ -17,12 +17,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<TargetGiftFrame>(EnumGUIFrame.TargetGift);
+			App.game.guiMgr.RegisterFrame<TargetGiftFrame>(GUIFrameID.FrameID_TargetGift);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.TargetGift);
+			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TargetGift);
 		}
 		
 		public override void RegisterEvents()
@@ -34,7 +34,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent(EnumTrigger.tg_Collect, tg_Collect);
 			App.game.guiMgr.RegisterEvent(EnumTrigger.tg_Tooltips, tg_Tooltips);
 			App.game.guiMgr.RegisterEvent(EnumTrigger.TargetGiftInitEnd, TargetGiftInitEnd);
-			App.game.guiMgr.RegisterCloseEvent(EnumGUIFrame.TargetGift, tg_close);
+			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_TargetGift, tg_close);
             // TargetGift calls initEnd when it finishes building, which is passed back out as the
             // TargetGiftInitEnd event.
             TargetGift.Instance.initEnd = InitEnd;
@@ -49,7 +49,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent(EnumTrigger.tg_Collect);
 			App.game.guiMgr.UnRegisterEvent(EnumTrigger.tg_Tooltips);
 			App.game.guiMgr.UnRegisterEvent(EnumTrigger.TargetGiftInitEnd);
-			App.game.guiMgr.UnRegisterCloseEvent(EnumGUIFrame.TargetGift);
+			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_TargetGift);
             TargetGift.Instance.initEnd = null;
 			// Leaving the frame also destroys the target gift manager, so reopening has to create
 			// it again.
@@ -68,7 +68,7 @@ namespace Seed
 		
 		void CloseDialog()
 		{
-			App.game.guiMgr.CloseFrame(EnumGUIFrame.TargetGift);
+			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TargetGift);
 			UnRegister();
 		}
 		

@@ -1,4 +1,3 @@
-using GFrameWork;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -18,12 +18,12 @@ namespace Seed
 
         public static void Register()
         {
-            App.game.guiMgr.RegisterFrame<TaskAwardFrame>(EnumGUIFrame.TaskAward);
+            App.game.guiMgr.RegisterFrame<TaskAwardFrame>(GUIFrameID.FrameID_TaskAward);
         }
 
         public static void UnRegister()
         {
-            App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.TaskAward);
+            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TaskAward);
         }
 
         public override void RegisterEvents()
@@ -42,7 +42,7 @@ namespace Seed
 
         void CloseDialog()
         {
-            App.game.guiMgr.CloseFrame(EnumGUIFrame.TaskAward);
+            App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TaskAward);
             UnRegister();
         }
 
@@ -146,8 +146,8 @@ namespace Seed
                             s_item_info.s_item_info_data itmedata = s_item_info.GetDataById(System.Convert.ToInt32(str2[0]));
                             if (itmedata != null)
                             {
-                                icon = CommonTools.GetPackageResIconName((int)lib.ItemType.ITEM_TYPE_ITEM, System.Convert.ToInt32(str2[0]));
-                                bg = CommonTools.GetPackageResName((int)lib.ItemType.ITEM_TYPE_ITEM, System.Convert.ToInt32(str2[0]));
+                                icon = CommonTools.GetPackageResIconName((int)lib.ItemType.Goods, System.Convert.ToInt32(str2[0]));
+                                bg = CommonTools.GetPackageResName((int)lib.ItemType.Goods, System.Convert.ToInt32(str2[0]));
 
                                 TaskAward.Instance.AddAwardItem(icon, bg, System.Convert.ToInt32(str2[1]), itmedata.quality, 0);
                             }
@@ -201,7 +201,7 @@ namespace Seed
             // Set before submitting the task; the frame then closes.
             TaskMgr.Instance.cooltime = 2;
             MsgTask.SendSubmitTask(TaskMgr.Instance.CurTaskID);
-            App.game.guiMgr.CloseFrame(EnumGUIFrame.TaskAward);
+            App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TaskAward);
 
             UnRegister();
         }

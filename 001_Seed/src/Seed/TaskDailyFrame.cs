@@ -18,12 +18,12 @@ namespace Seed
 
         public static void Register()
         {
-            App.game.guiMgr.RegisterFrame<TaskDailyFrame>(EnumGUIFrame.DailyTask);
+            App.game.guiMgr.RegisterFrame<TaskDailyFrame>(GUIFrameID.FrameID_DailyTask);
         }
 
         public static void UnRegister()
         {
-            App.game.guiMgr.UnRegisterFrame(EnumGUIFrame.DailyTask);
+            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_DailyTask);
         }
 
         public override void RegisterEvents()
@@ -57,7 +57,7 @@ namespace Seed
 
         public void DailyTask_Close()
         {
-            App.game.guiMgr.CloseFrame(EnumGUIFrame.DailyTask);
+            App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_DailyTask);
             UnRegister();
         }
 
@@ -167,7 +167,7 @@ namespace Seed
                     {
                         switch ((lib.ItemType)itemType)
                         {
-                            case lib.ItemType.ITEM_TYPE_ITEM:
+                            case lib.ItemType.Goods:
                                 {
                                     itemData = s_item_info.GetDataById(int.Parse(strDrops[1]));
                                     icon = itemData.icon;

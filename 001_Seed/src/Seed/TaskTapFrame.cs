@@ -161,7 +161,7 @@ namespace Seed
 			// that case.
 			if(WinTap.Instance.winTapItems.winTapItemList.Count == 4)
 			{
-				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.gift_target_hint));
+				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.SERVENDAY));
 			}
 			RefreshTabEffect(0);
 		}
@@ -205,7 +205,7 @@ namespace Seed
 		
 			if(WinTap.Instance.winTapItems.winTapItemList.Count == 4)
 			{
-				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.gift_target_hint));
+				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.SERVENDAY));
 			}
 			RefreshTabEffect(0);
 		}
@@ -242,7 +242,7 @@ namespace Seed
 
 			if(WinTap.Instance.winTapItems.winTapItemList.Count == 4)
 			{
-				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.gift_target_hint));
+				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.SERVENDAY));
 			}
 		}
 		//登录
@@ -285,7 +285,7 @@ namespace Seed
 
 			if(WinTap.Instance.winTapItems.winTapItemList.Count == 4)
 			{
-				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.gift_target_hint));
+				WinTap.Instance.SetEffect(3, App.game.localUserData.menuMgr.CheckHintByType(profile.HintType.SERVENDAY));
 			}
 			
 			RefreshTabEffect(0);
@@ -321,7 +321,7 @@ namespace Seed
 			MsgGift.SendSevenTargetDay(0);	
 
 			// Opening the seven-day tab clears its hint.
-			App.game.localUserData.menuMgr.SetHintInfoByType(profile.HintType.gift_target_hint, 0);
+			App.game.localUserData.menuMgr.SetHintInfoByType(profile.HintType.SERVENDAY, 0);
 		}
 
 		//经验
@@ -496,7 +496,7 @@ namespace Seed
 						App.game.guiMgr.ShowFrame("SevenTarget", false);
 						SevenTargetFrame.Instance.CreateTargetRewardByDay(dataMsg);
 					
-						App.game.localUserData.menuMgr.SetHintInfoByType(profile.HintType.gift_target_hint, 0);
+						App.game.localUserData.menuMgr.SetHintInfoByType(profile.HintType.SERVENDAY, 0);
 					}
 					else
 					{

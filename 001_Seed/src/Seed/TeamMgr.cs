@@ -1,5 +1,4 @@
 using UnityEngine;
-using Msg.Tagd;
 
 namespace Seed
 {

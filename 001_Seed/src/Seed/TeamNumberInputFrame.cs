@@ -79,7 +79,7 @@ namespace Seed
             // or long.Parse and throws before close runs.
             switch((ActivityType)TeamMgr.Instance.Type)
             {
-                case ActivityType.ACTIVITY_COUNTERPART:
+                case ActivityType.Default:
                     // Nine digits always fit in an int; ten could overflow int.Parse (for example
                     // 9999999999), so longer counterpart room numbers are refused with a tip.
                     if (msg.Length >= 10)

@@ -103,7 +103,7 @@ namespace Seed
                 string chatText = touchKeyBoard.text;
                 chatText = CommonTools.TextFilter(chatText);
                 chatText = CommonTools.RemoveStringColor(chatText);
-                MsgChat.SendMessage(MessageType.MT_CHAT_WORLD, chatText, 0);
+                MsgChat.SendMessage(chat.MessageType.WORLD, chatText, 0);
                 touchKeyBoard = null;
             }
 
@@ -143,7 +143,7 @@ namespace Seed
         {
             switch((ActivityType)TeamMgr.Instance.Type)
             {
-                case ActivityType.ACTIVITY_COUNTERPART:
+                case ActivityType.Default:
                     // Counterpart maps that are not single-player need at least two players in the
                     // room; single-player maps can start alone.
                     if (!CounterpartMgr.Instance.isTargetMapIsSingle(TeamMgr.Instance.MapID) && TeamRoom.Instance.getRoomRoleCount() < 2)
@@ -154,7 +154,7 @@ namespace Seed
                     MsgCounterpart.StartTeamMatch(false, TeamMgr.Instance.RoomID, true);
                     break;
 
-                case ActivityType.ACTIVITY_TEAM_PVE:
+                case ActivityType.PveSingleAdvance:
                 case ActivityType.ACTIVITY_STRATEGY:
                     // Team PvE and strategy always need two players; other activity types start
                     // with no count check.
@@ -233,7 +233,7 @@ namespace Seed
         {
             switch((ActivityType)TeamMgr.Instance.Type)
             {
-                case ActivityType.ACTIVITY_COUNTERPART:
+                case ActivityType.Default:
                     MsgCounterpart.LeaveRoom(App.game.localUserData.UserID, TeamMgr.Instance.RoomID);
                     break;
 

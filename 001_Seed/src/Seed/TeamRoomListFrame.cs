@@ -89,7 +89,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     // Stamina is checked only for single maps. Other PVE maps send the create
                     // request without a local stamina check.
                     bool isTargetSingle = CounterpartMgr.Instance.isTargetMapIsSingle(TeamMgr.Instance.MapID);
@@ -121,7 +121,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     MsgCounterpart.JoinRoom(roomID);
                     break;
                 default:
@@ -195,7 +195,7 @@ namespace Seed
             var type = (gift.ActivityType)activityType;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     MsgCounterpart.JoinRoom(roomId);
                     break;
                 default:
@@ -279,7 +279,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     //进入关卡pve时，如果是已开启孤岛则使用此Api
                     bool isTargetSingle = CounterpartMgr.Instance.isTargetMapIsSingle(TeamMgr.Instance.MapID);
                     MsgCounterpart.RequestRoomList(isTargetSingle);
@@ -303,7 +303,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     // Filters the PVE rooms to the current map first, so that selectRooms matches
                     // what the paging methods later index.
                     CounterpartMgr.Instance.selectRoom(TeamMgr.Instance.MapID);
@@ -377,7 +377,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     teamNum = CounterpartMgr.Instance.selectRooms.Count;
                     isPveOpen = true;
                     break;
@@ -438,7 +438,7 @@ namespace Seed
             var type = (gift.ActivityType)TeamMgr.Instance.Type;
             switch (type)
             {
-                case gift.ActivityType.ACTIVITY_PVE:
+                case gift.ActivityType.Default:
                     teamNum = CounterpartMgr.Instance.selectRooms.Count;
                     isPveOpen = true;
                     break;

@@ -44,7 +44,7 @@ namespace Seed
             string content = string.Empty;
             switch (TeamMgr.Instance.Type)
             {
-                case (int)gift.ActivityType.ACTIVITY_WORLDBOSS:
+                case (int)gift.ActivityType.WorldBoss:
                     content = App.game.multiLangMgr.GetText(21000366, cost.ToString(), stamina.ToString());
                     break;
                 case (int)gift.ActivityType.ACTIVITY_CAMPBOSS:

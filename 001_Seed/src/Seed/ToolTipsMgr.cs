@@ -1,5 +1,4 @@
 using UnityEngine;
-using SdkLib;
 
 namespace Seed
 {
@@ -10,6 +9,14 @@ namespace Seed
     /// </summary>
     internal class ToolTipsMgr
     {
+        /// <summary>
+        /// Sources of an item tip. None is no item type, so CreateItemTips shows nothing for it.
+        /// </summary>
+        public enum enum_item_source
+        {
+            None,
+        }
+
         private static ToolTipsMgr instance = null;
 
         public static ToolTipsMgr Instance
@@ -50,14 +57,14 @@ namespace Seed
 
             s_item_info.s_item_info_data infoData = s_item_info.GetDataById(itemId);
 
-            // Weapons and equipment use the equipment layout; compound items show the equipment
+            // Role and pet equipment use the equipment layout; compound items show the equipment
             // their recipe produces.
-            if (infoData.bigtype == (int)Item.ItemType.WEAPON || 
-                infoData.bigtype == (int)Item.ItemType.EQUIP)
+            if (infoData.bigtype == (int)BaseItemData.kind.EQUIPMENT || 
+                infoData.bigtype == (int)BaseItemData.kind.RELIC)
             {
                 CreateEquip(itemId, pos);
             }
-            else if (infoData.bigtype == (int)Item.ItemType.COMPOUND)
+            else if (infoData.bigtype == (int)BaseItemData.kind.COMPOUND)
             {
                 // GetCompoundItemId returns 0 when no recipe lists this id, and CreateEquip then
                 // looks up id 0.
@@ -164,29 +171,29 @@ namespace Seed
             ToolTipsUIInfo.EquipTipsInfo info = new ToolTipsUIInfo.EquipTipsInfo();
             info.name = App.game.multiLangMgr.GetText(infoData.name);
             info.titleName = GetItemQualityTitle(infoData.quality);
-            // Weapons show the required career. Career 1 is compared as a literal and the others
-            // through the enum; a value matching none leaves job unset. Equipment shows the "pet"
-            // text instead.
-            if (infoData.bigtype == (int)Item.ItemType.WEAPON)
+            // Role equipment shows the required career. Career 1 is compared as a literal and the
+            // others through PlayerCareer; a value matching none leaves job unset. Pet equipment
+            // shows the "pet" text instead.
+            if (infoData.bigtype == (int)BaseItemData.kind.EQUIPMENT)
             {
                 if (infoData.requireCareer == 1)
                 {
                     info.job = App.game.multiLangMgr.GetText("career_1");
                 }
-                else if (infoData.requireCareer == (int)Career.CareerLevel.YuNV)
+                else if (infoData.requireCareer == PlayerCareer.YUTU)
                 {
                     info.job = App.game.multiLangMgr.GetText("career_4");
                 }
-                else if (infoData.requireCareer == (int)Career.CareerLevel.ChuiZi)
+                else if (infoData.requireCareer == PlayerCareer.YAOHU)
                 {
                     info.job = App.game.multiLangMgr.GetText("career_2");
                 }
-                else if (infoData.requireCareer == (int)Career.CareerLevel.ShengHUI)
+                else if (infoData.requireCareer == PlayerCareer.KUANGNIU)
                 {
                     info.job = App.game.multiLangMgr.GetText("career_3");
                 }
             }
-            else if (infoData.bigtype == (int)Item.ItemType.EQUIP)
+            else if (infoData.bigtype == (int)BaseItemData.kind.RELIC)
             {
                 info.job = App.game.multiLangMgr.GetText("pet");
             }

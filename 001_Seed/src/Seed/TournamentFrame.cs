@@ -126,7 +126,7 @@ namespace Seed
 			Tournament.Instance.SetMatchingButton(isMatching);
 			if(isMatching)
 			{
-				Tournament.Instance.matchingNeedTimeLab.text = TimeMgr.SecondToHHMMSS(needTime);
+				Tournament.Instance.matchingNeedTimeLab.text = TimeMgr.SecondToHHMMSS(needTime, ":");
 				matchTime = 0;
 			}
 		}
@@ -168,12 +168,12 @@ namespace Seed
 			// 0 or below.
 			if(activityBeginTime <= 0)
 			{
-				Tournament.Instance.activityTimeLab.text = TimeMgr.SecondToHHMMSS((int)activityCountdownTime);
+				Tournament.Instance.activityTimeLab.text = TimeMgr.SecondToHHMMSS((int)activityCountdownTime, ":");
 				Tournament.Instance.activityLabel.text = App.game.multiLangMgr.GetText(5711);
 			}
 			else
 			{
-				Tournament.Instance.activityTimeLab.text = TimeMgr.SecondToHHMMSS((int)activityBeginTime);
+				Tournament.Instance.activityTimeLab.text = TimeMgr.SecondToHHMMSS((int)activityBeginTime, ":");
 				Tournament.Instance.activityLabel.text = App.game.multiLangMgr.GetText(21000073);
 			}
 			// Only the activity countdown is clamped at 0 here; the start countdown may go
@@ -188,7 +188,7 @@ namespace Seed
 			if(!isMatching)
 				return;
 			
-			Tournament.Instance.matchingUsedTimeLab.text = TimeMgr.SecondToHHMMSS((int)matchTime);
+			Tournament.Instance.matchingUsedTimeLab.text = TimeMgr.SecondToHHMMSS((int)matchTime, ":");
 			matchTime += Time.deltaTime;
 		}
 		

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Boomlagoon.JSON;
 
 using pvp;
-using commands;
 
 
 namespace Seed {

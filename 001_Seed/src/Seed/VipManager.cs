@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Boomlagoon.JSON;
-using activity;
 
 namespace Seed
 {

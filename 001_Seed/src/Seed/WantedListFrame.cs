@@ -90,7 +90,7 @@ namespace Seed
 		
 		private void UpdateResLab(profile.Sync.SyncType type, int item)
         {
-            if (type == profile.Sync.SyncType.DENOUNCE)
+            if (type == profile.Sync.SyncType.Denounce)
             {
                 WantedList.Instance.Denource.text = App.game.localUserData.Denounce.ToString();
             }
@@ -317,7 +317,7 @@ namespace Seed
 		
 		private void WantedList_Rank(string msg)
 		{
-			MsgRank.SendFindRankingByType(ranking.RankingType.RT_WANTED);
+			MsgRank.SendFindRankingByType(ranking.RankingType.WANTED);
 		}
 	
 		private void WantedList_Purchase(string msg)

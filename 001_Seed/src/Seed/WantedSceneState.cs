@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Seed;
-using GameMessageDef;
-using Def;
 
 namespace Seed
 {

@@ -504,7 +504,7 @@ namespace Seed
 
 		void UpdateResLab(profile.Sync.SyncType type,int item)
 		{
-			if(type == profile.Sync.SyncType.DiamindBlue || type == profile.Sync.SyncType.Denounce)
+			if(type == profile.Sync.SyncType.BlueDiamond || type == profile.Sync.SyncType.Denounce)
 			{
 				Weapon.Instance.coinlabel.text = GetResNumbString((int)App.game.localUserData.Diaminds_Blue);
 				Weapon.Instance.pointlabel.text = GetResNumbString(App.game.localUserData.Denounce);

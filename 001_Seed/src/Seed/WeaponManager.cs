@@ -1,7 +1,4 @@
 using Boomlagoon.JSON;
-using SdkLib;
-using Msg.Tagd;
-using activity;
 
 namespace Seed
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
-using SGJ_HttpClient.v4;
 using System.Text;
 using Boomlagoon.JSON;
-using cmd;
 
 namespace Seed
 {
@@ -363,7 +361,7 @@ namespace Seed
             ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(21000125));
         }
 
-        public void Init(cmd.battle.BossPageResponse dataMsg)
+        public void Init(battle.BossPageResponse dataMsg)
         {
             lastColor = WorldBoss.Instance.timeLabel.color;
             WorldBoss.Instance.staminaNum.text = dataMsg.stamina.ToString();

@@ -1,5 +1,4 @@
 using System;
-using Idevgame.Util;
 using ProtoBuf;
 using UnityEngine;
 namespace Seed

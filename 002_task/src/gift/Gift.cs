@@ -116,10 +116,26 @@ namespace gift
 		[global::ProtoBuf.ProtoEnum(Name = @"SynthesisStone", Value = 37)]
 		SynthesisStone = 37,		
 		/// <summary>
-		/// PrivilegeCard 38 is the highest number in use; 39 is the next free one.
+		/// Numbers after PrivilegeCard 38 run on from 39; 47 is the next free one.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"PrivilegeCard", Value = 38)]
-		PrivilegeCard = 38 	}
+		PrivilegeCard = 38,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ActivityDailyFund", Value = 39)]
+		ActivityDailyFund = 39,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ActivityInviteFriends", Value = 40)]
+		ActivityInviteFriends = 40,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ActivityFundField", Value = 41)]
+		ActivityFundField = 41,		
+		[global::ProtoBuf.ProtoEnum(Name = @"WEEKACTIVITY", Value = 42)]
+		WEEKACTIVITY = 42,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_CAMPBOSS", Value = 43)]
+		ACTIVITY_CAMPBOSS = 43,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_9_BOSS", Value = 44)]
+		ACTIVITY_9_BOSS = 44,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_TOWER_BOSS", Value = 45)]
+		ACTIVITY_TOWER_BOSS = 45,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_STRATEGY", Value = 46)]
+		ACTIVITY_STRATEGY = 46 	}
 	
 	/// <summary>
 	/// No member is 0 in CatType; default(CatType) matches neither CatGold nor CatPet.

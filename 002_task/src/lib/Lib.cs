@@ -78,10 +78,14 @@ namespace lib
 		Sprite = 18,		
 		[global::ProtoBuf.ProtoEnum(Name = @"Fashon", Value = 19)]
 		Fashon = 19,		
-		/// <summary>
-		/// Numbers run 0 to 20 without gaps; 21 is the next free code.
-		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"Ticket", Value = 20)]
-		Ticket = 20 	}
+		Ticket = 20,		
+		[global::ProtoBuf.ProtoEnum(Name = @"SaodangPackage", Value = 21)]
+		SaodangPackage = 21,		
+		/// <summary>
+		/// Numbers run 0 to 22 without gaps; 23 is the next free code.
+		/// </summary>
+		[global::ProtoBuf.ProtoEnum(Name = @"GuildContribute", Value = 22)]
+		GuildContribute = 22 	}
 	
 }

@@ -61,6 +61,9 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Account_Login_Somewhere_Else", Value=11001)]
         Account_Login_Somewhere_Else = 11001,
             
+        [global::ProtoBuf.ProtoEnum(Name=@"Account_Login_User_Freeze", Value=11002)]
+        Account_Login_User_Freeze = 11002,
+            
         [global::ProtoBuf.ProtoEnum(Name=@"Account_Logout_Group_Master", Value=11100)]
         Account_Logout_Group_Master = 11100,
             
@@ -94,6 +97,9 @@ namespace lib
             
         [global::ProtoBuf.ProtoEnum(Name=@"Role_Delete_Role_Not_Exists", Value=20200)]
         Role_Delete_Role_Not_Exists = 20200,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Role_Level_Not_Enough", Value=20300)]
+        Role_Level_Not_Enough = 20300,
             
         /// <summary>
         /// Values from 30000 belong to feature 3. Some reason numbers are skipped, for example
@@ -724,6 +730,12 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Invalid_Skill_Id", Value=50402)]
         Raid_AttackHurt_Invalid_Skill_Id = 50402,
             
+        [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Target_Dead", Value=50403)]
+        Raid_AttackHurt_Target_Dead = 50403,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Target_Not_Born", Value=50404)]
+        Raid_AttackHurt_Target_Not_Born = 50404,
+            
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_Revive_Alive_Yet", Value=50500)]
         Raid_Revive_Alive_Yet = 50500,
             
@@ -744,6 +756,9 @@ namespace lib
             
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_PropsItem_Actor_Not_Props", Value=50701)]
         Raid_PropsItem_Actor_Not_Props = 50701,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Raid_Summon_Times_Limit", Value=50800)]
+        Raid_Summon_Times_Limit = 50800,
             
         /// <summary>
         /// Feature 6 starts at 60000. Operation numbers run past 09 into 61000 and above, as the
@@ -1054,6 +1069,9 @@ namespace lib
             
         [global::ProtoBuf.ProtoEnum(Name=@"Chat_SendMessage_Interval_Limit", Value=90401)]
         Chat_SendMessage_Interval_Limit = 90401,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Chat_SendMessage_Coin_Not_Enough", Value=90402)]
+        Chat_SendMessage_Coin_Not_Enough = 90402,
             
         /// <summary>
         /// Six-digit values begin here. The feature takes two digits, so 100203 is feature 10,
@@ -1561,6 +1579,9 @@ namespace lib
             
         [global::ProtoBuf.ProtoEnum(Name=@"Task_ExpCancel_Not_Accept", Value=120402)]
         Task_ExpCancel_Not_Accept = 120402,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Task_SelectTask_Information_Error", Value=120500)]
+        Task_SelectTask_Information_Error = 120500,
             
         /// <summary>
         /// Feature 13 starts at 130000.
@@ -2524,6 +2545,9 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Group_EnterGroup_Not_In_Group", Value=290400)]
         Group_EnterGroup_Not_In_Group = 290400,
             
+        [global::ProtoBuf.ProtoEnum(Name=@"Group_EnterGroup_Next_Day", Value=290401)]
+        Group_EnterGroup_Next_Day = 290401,
+            
         [global::ProtoBuf.ProtoEnum(Name=@"Group_FindApply_Not_In_Group", Value=290500)]
         Group_FindApply_Not_In_Group = 290500,
             
@@ -2874,6 +2898,9 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyAttack_You_Are_Slave", Value=340007)]
         Homeland_HomeOccupyAttack_You_Are_Slave = 340007,
             
+        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyAttack_Team_Empty", Value=340008)]
+        Homeland_HomeOccupyAttack_Team_Empty = 340008,
+            
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyDefend_Pet_Number_Not_Enough", Value=340100)]
         Homeland_HomeOccupyDefend_Pet_Number_Not_Enough = 340100,
             
@@ -2891,6 +2918,18 @@ namespace lib
             
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Target_Isnt_Slave", Value=340201)]
         Homeland_HomeInteraction_Target_Isnt_Slave = 340201,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Target_Not_Online", Value=340202)]
+        Homeland_HomeInteraction_Target_Not_Online = 340202,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Mind_Not_Enough", Value=340203)]
+        Homeland_HomeInteraction_Mind_Not_Enough = 340203,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Chest_Not_Enough", Value=340204)]
+        Homeland_HomeInteraction_Chest_Not_Enough = 340204,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Self_Chest_Not_Full", Value=340205)]
+        Homeland_HomeInteraction_Self_Chest_Not_Full = 340205,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_FriendList_No_Group", Value=350000)]
         Homeland_FriendList_No_Group = 350000,
@@ -2938,11 +2977,16 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Pvp_ChaosReward_Chest_Times_Not_Enough", Value=380201)]
         Pvp_ChaosReward_Chest_Times_Not_Enough = 380201,
             
-        /// <summary>
-        /// This is the last member and has no trailing comma. Add a comma here before appending a
-        /// new entry below it.
-        /// </summary>
         [global::ProtoBuf.ProtoEnum(Name=@"Pvp_ChaosReward_Type_Error", Value=380202)]
-        Pvp_ChaosReward_Type_Error = 380202
+        Pvp_ChaosReward_Type_Error = 380202,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Yin_Not_Enough", Value=390000)]
+        City_Obj_Yin_Not_Enough = 390000,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Treasure_Error", Value=390001)]
+        City_Obj_Treasure_Error = 390001,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Yang_Not_Enough", Value=390002)]
+        City_Obj_Yang_Not_Enough = 390002
     }
 }

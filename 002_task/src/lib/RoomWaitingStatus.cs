@@ -11,6 +11,9 @@ namespace lib
     Prepare = 2,
     
     [ProtoBuf.ProtoEnum(Name = @"Waiting", Value = 3)]
-    Waiting = 3
+    Waiting = 3,
+    
+    [ProtoBuf.ProtoEnum(Name = @"Playing", Value = 4)]
+    Playing = 4
   }
 }

@@ -23,6 +23,21 @@ namespace ranking
     TEAMMATCH = 6,
     
     [ProtoBuf.ProtoEnum(Name = @"CHALLENGELIMIT", Value = 7)]
-    CHALLENGELIMIT = 7
+    CHALLENGELIMIT = 7,
+    
+    [ProtoBuf.ProtoEnum(Name = @"RTMARS", Value = 8)]
+    RTMARS = 8,
+    
+    [ProtoBuf.ProtoEnum(Name = @"RTACTIVITY", Value = 9)]
+    RTACTIVITY = 9,
+    
+    [ProtoBuf.ProtoEnum(Name = @"RANK_ACHIVE_POINT", Value = 10)]
+    RANK_ACHIVE_POINT = 10,
+    
+    [ProtoBuf.ProtoEnum(Name = @"RANK_GLORY", Value = 11)]
+    RANK_GLORY = 11,
+    
+    [ProtoBuf.ProtoEnum(Name = @"RANK_SAMSARA", Value = 12)]
+    RANK_SAMSARA = 12
   }
 }

@@ -1,0 +1,10 @@
+/// <summary>
+/// A counterpart chapter's state as CounterpartEnterFrame.getTitleState numbers it.
+/// </summary>
+public enum CounterpartState
+{
+    Lock,
+    Fight,
+    Reward,
+    Over,
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// The gear list of the gild tab.
+/// </summary>
+public class EquipmentGildItems : MonoBehaviour
+{
+	public static EquipmentGildItems Instance = null;
+
+	public GameObject copyItem;
+	public Vector3 offset = new Vector3(0, -110, 0);
+	public Transform clickEffect;
+	public UIPanelController uiPanelController;
+	public List<EquipmentGildItem> EquipmentGildItemsList = new List<EquipmentGildItem>();
+
+	void Awake()
+	{
+		Instance = this;
+		copyItem.transform.localScale = Vector3.zero;
+	}
+
+	/// <summary>
+	/// Rebuilds the list; item i sits offset * i from the template and has the Id i.
+	/// </summary>
+	public void CreateItems(int count)
+	{
+		for (int i = 0; i < EquipmentGildItemsList.Count; i++)
+		{
+			Destroy(EquipmentGildItemsList[i].gameObject);
+		}
+		EquipmentGildItemsList.Clear();
+		for (int i = 0; i < count; i++)
+		{
+			GameObject obj = Instantiate(copyItem) as GameObject;
+			obj.transform.parent = copyItem.transform.parent;
+			obj.transform.localScale = Vector3.one;
+			obj.transform.localPosition = copyItem.transform.localPosition + offset * i;
+			EquipmentGildItem item = obj.GetComponent<EquipmentGildItem>();
+			item.Id = i;
+			EquipmentGildItemsList.Add(item);
+		}
+		uiPanelController.SetBottomByObjsTotalLength(offset.magnitude * count);
+	}
+
+	public void SetClickItemEffectByIndex(int index)
+	{
+		clickEffect.position = EquipmentGildItemsList[index].transform.position;
+	}
+
+	public void OnDrag(Vector2 delta)
+	{
+		uiPanelController.OnDrag(delta);
+	}
+}

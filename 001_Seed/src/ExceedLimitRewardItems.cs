@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// One row per reward tier.
+/// </summary>
+public class ExceedLimitRewardItems : MonoBehaviour
+{
+	public GameObject copyItem;
+	public Vector3 offset = new Vector3(0, -60, 0);
+
+	private List<ExceedLimitRewardItem> itemList = new List<ExceedLimitRewardItem>();
+
+	/// <summary>
+	/// Rebuilds the rows; row i sits offset * i from the template.
+	/// </summary>
+	public void CreateItems(int count)
+	{
+		for (int i = 0; i < itemList.Count; i++)
+		{
+			Destroy(itemList[i].gameObject);
+		}
+		itemList.Clear();
+		for (int i = 0; i < count; i++)
+		{
+			GameObject obj = Instantiate(copyItem) as GameObject;
+			obj.transform.parent = copyItem.transform.parent;
+			obj.transform.localScale = Vector3.one;
+			obj.transform.localPosition = copyItem.transform.localPosition + offset * i;
+			itemList.Add(obj.GetComponent<ExceedLimitRewardItem>());
+		}
+		copyItem.transform.localScale = Vector3.zero;
+	}
+
+	public ExceedLimitRewardItem GetExceedLimitRewardItem(int index)
+	{
+		return itemList[index];
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Called by SinglePveMap when a slide ends, with the id of the map now shown.
+/// </summary>
+public delegate void MoveEndInitMap(int mapId);

@@ -1,0 +1,10 @@
+namespace Seed
+{
+    /// <summary>
+    /// Resource types of CommonTools.GetResNum.
+    /// </summary>
+    enum E_IDPacket
+    {
+        e_Res_Diamond = 3,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Seed
+{
+    /// <summary>
+    /// The gift package id, for SysUtil.MsgIdSplice.
+    /// </summary>
+    enum GiftModule
+    {
+        Id = Packages.Gift,
+    }
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+namespace Seed
+{
+	/// <summary>
+	/// The members' battle records of the guild battle, filled into GuildStatusView by the record
+	/// reply.
+	/// </summary>
+	class GuildStatusFrame : GUIFrame
+	{
+		public static GuildStatusFrame Instance = null;
+		
+		public static void Register(bool isShow = false)
+		{
+			App.game.guiMgr.RegisterFrame<GuildStatusFrame>(GUIFrameID.FrameID_GuildStatus);
+			if (isShow)
+			{
+				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_GuildStatus, false);
+			}
+		}
+		
+		public static void UnRegister()
+		{
+			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_GuildStatus);
+			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_GuildStatus, false);
+		}
+		
+		public override void RegisterEvents()
+		{
+			Instance = this;
+			App.game.guiMgr.RegisterEvent("GuildStatus_Close", GuildStatus_Close);
+			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_GuildStatus, GuildStatus_Close);
+		}
+		
+		public override void UnRegisteEvents()
+		{
+			Instance = null;
+			App.game.guiMgr.UnRegisterEvent("GuildStatus_Close");
+			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_GuildStatus);
+		}
+		
+		private void GuildStatus_Close(string msg)
+		{
+			UnRegister();
+		}
+	}
+}

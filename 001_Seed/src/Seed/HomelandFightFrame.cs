@@ -1,0 +1,131 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Seed
+{
+	/// <summary>
+	/// Replay of a homeland occupation fight. The reply fills the names, both lineups of three pets
+	/// (the HomelandFightItem slots under the root, own pets first) and the list of hits, which the
+	/// HomelandFight view then plays in order.
+	/// </summary>
+	class HomelandFightFrame : GUIFrame
+	{
+		public class FightInfo
+		{
+			public int attackId;
+			public int attackBlood;
+			public int defenseId;
+			public int defenseBlood;
+			public int hurt;
+			public bool isCritical;
+			public bool isDodge;
+			public int round;
+			public bool isSelf;		//the attacker is one of the player's pets
+		}
+		
+		public static HomelandFightFrame Instance = null;
+		
+		public List<FightInfo> fightInfos = new List<FightInfo>();
+		public long firstId = 0;
+		public long winnerId = 0;
+		
+		public static void Register()
+		{
+			App.game.guiMgr.RegisterFrame<HomelandFightFrame>(GUIFrameID.FrameID_HomelandFight);
+		}
+		
+		public static void UnRegister()
+		{
+			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_HomelandFight);
+			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_HomelandFight, false);
+		}
+		
+		public override void RegisterEvents()
+		{
+			Instance = this;
+			App.game.guiMgr.RegisterEvent("HomelandFight_Close", HomelandFight_Close);
+		}
+		
+		public override void UnRegisteEvents()
+		{
+			Instance = null;
+			App.game.guiMgr.UnRegisterEvent("HomelandFight_Close");
+		}
+		
+		private void HomelandFight_Close(string msg)
+		{
+			UnRegister();
+		}
+		
+		private UILabel GetLabel(string name)
+		{
+			return Root.transform.FindChild("Camera/Panel/" + name).GetComponent<UILabel>();
+		}
+		
+		public void setMyName()
+		{
+			GetLabel("myName").text = App.game.localUserData.Nickname;
+		}
+		
+		public void setEnemyName(string name)
+		{
+			GetLabel("enemyName").text = name;
+		}
+		
+		public void setFirst(long id)
+		{
+			firstId = id;
+		}
+		
+		public void setWinner(long id)
+		{
+			winnerId = id;
+		}
+		
+		/// <summary>
+		/// Puts pet petId in slot index of its side.
+		/// </summary>
+		public void setPetInfo(bool isMine, int index, int petId, int quality)
+		{
+			List<HomelandFightItem> side = new List<HomelandFightItem>();
+			foreach (HomelandFightItem slot in Root.GetComponentsInChildren<HomelandFightItem>(true))
+			{
+				if (slot.isMyPet == isMine)
+				{
+					side.Add(slot);
+				}
+			}
+			HomelandFightItem item = side[index];
+			item.setMyPetItemInfo(petId, CommonTools.getPetIcon(petId), CommonTools.getPetQuality(petId, quality), CommonTools.getPetName(petId, quality));
+			
+			// The first hit on either pet tells its full health.
+			foreach (FightInfo info in fightInfos)
+			{
+				if (info.isSelf == isMine && info.attackId == petId)
+				{
+					item.setMaxBlood(info.attackBlood);
+				}
+				if (info.isSelf != isMine && info.defenseId == petId)
+				{
+					item.setMaxBlood(info.defenseBlood);
+				}
+			}
+		}
+		
+		public void addFightInfo(int attackId, int attackBlood, int defenseId, int defenseBlood, int hurt, bool isDouble, bool isLose, int round, bool isSelf)
+		{
+			FightInfo info = new FightInfo();
+			info.attackId = attackId;
+			info.attackBlood = attackBlood;
+			info.defenseId = defenseId;
+			info.defenseBlood = defenseBlood;
+			info.hurt = hurt;
+			info.isCritical = isDouble;
+			info.isDodge = isLose;
+			info.round = round;
+			info.isSelf = isSelf;
+			fightInfos.Add(info);
+		}
+
+	}
+}

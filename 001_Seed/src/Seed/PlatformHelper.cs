@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Boomlagoon.JSON;
+using UnityEngine;
+
+namespace Seed
+{
+    /// <summary>
+    /// The answers the native SDK sends back, one registered handler each.
+    /// </summary>
+    enum PLATFORM_CALLBACK_FUN
+    {
+        INITFINISHED,
+        OBSIDIAN_LOGIN,
+        LOGIN,
+        LOGINFAILED,
+        ANTIADDICTION,
+        LOGOUT,
+        GAMEPAUSE,
+        OBSIDIAN_QUICKJOINCALLBACK,
+        SYSTEMINFO,
+        ASSETS,
+        ALTERVIEW,
+        DEVICETOKEN,
+    }
+
+    /// <summary>
+    /// Bridge to the native SDK, on the object "platform". The game calls into the SDK by function
+    /// name with JSON parameters; the SDK answers by sending OnPlatformCallBack a JSON text whose
+    /// "fun" names a PLATFORM_CALLBACK_FUN. A build without the SDK (PlatformDefine.IsSDK() false)
+    /// has nothing native behind the bridge: calls into it go nowhere and no answer comes back.
+    /// </summary>
+    class PlatformHelper : MonoBehaviour
+    {
+        public enum PlatformFunName
+        {
+            assets,
+        }
+
+        private static Dictionary<PLATFORM_CALLBACK_FUN, Action<JSONObject>> callBacks = new Dictionary<PLATFORM_CALLBACK_FUN, Action<JSONObject>>();
+
+        /// <summary>
+        /// A later registration replaces the earlier handler of the same answer.
+        /// </summary>
+        public static void RegisterFunc(PLATFORM_CALLBACK_FUN fun, Action<JSONObject> callBack)
+        {
+            callBacks[fun] = callBack;
+        }
+
+        void OnPlatformCallBack(string json)
+        {
+            JSONObject obj = SeedJsonTool.ReaderJsonData(json);
+            Action<JSONObject> callBack;
+            if (obj != null && callBacks.TryGetValue((PLATFORM_CALLBACK_FUN)Enum.Parse(typeof(PLATFORM_CALLBACK_FUN), obj.GetString("fun")), out callBack))
+            {
+                callBack(obj);
+            }
+        }
+
+        public static void call(string fun, JSONObject param = null)
+        {
+            // No native SDK in this build.
+        }
+
+        public static void Log(string msg)
+        {
+            call("log");
+        }
+
+        public static void SetExtData(string type)
+        {
+            call("setextdata");
+        }
+
+        public static void EnterServer()
+        {
+            call("enterserver");
+        }
+
+        public static void SelectPlatformLogin(int type)
+        {
+            call("selectplatformlogin");
+        }
+
+        public static void SendTJPlacement(string placement)
+        {
+            call("sendtjplacement");
+        }
+
+        public static void SendTapjoyEvent(string category, string name, string parameter1, string parameter2, Dictionary<string, long> values = null)
+        {
+            call("sendtapjoyevent");
+        }
+
+        public static void SetCohortVariable(int index, string value)
+        {
+            call("setcohortvariable");
+        }
+
+        public static void DisplayAchieve()
+        {
+            call("displayachieve");
+        }
+
+        public static void DisplayLeaderBoard()
+        {
+            call("displayleaderboard");
+        }
+
+        public static void RequestInfoFromChannel()
+        {
+            call("requestinfofromchannel");
+        }
+
+        public static void PayByID(string orderId, int buyId, int vcamount, string sign)
+        {
+            call("paybyid");
+        }
+
+        public static void PayByRechargeInfo(string orderId, s_recharge_info.s_recharge_info_data info, int vcamount, string sign)
+        {
+            call("paybyrechargeinfo");
+        }
+
+        public static void ApplePayResponse(string orderId, bool result)
+        {
+            call("applepayresponse");
+        }
+
+        public static void KoreaPayResponse(string orderId, bool result)
+        {
+            call("koreapayresponse");
+        }
+
+        /// <summary>
+        /// The app upgrade's state as JSON {status, progress, max}; empty while nothing upgrades.
+        /// </summary>
+        public static string CheckAppUpgradeStatus()
+        {
+            return string.Empty;
+        }
+
+        public static string Getdeviceinfo()
+        {
+            return SystemInfo.deviceUniqueIdentifier;
+        }
+
+        /// <summary>
+        /// The address to connect to and its family. A host name is resolved to its first address.
+        /// </summary>
+        public static void getIPType(string ip, string port, out string newIp, out AddressFamily family)
+        {
+            IPAddress address;
+            if (!IPAddress.TryParse(ip, out address))
+            {
+                address = Dns.GetHostAddresses(ip)[0];
+            }
+            newIp = address.ToString();
+            family = address.AddressFamily;
+        }
+
+        /// <summary>
+        /// A file shipped in StreamingAssets.
+        /// </summary>
+        public static byte[] ReadFile(string name)
+        {
+            return File.ReadAllBytes(PlatformDefine.StreamingAssets() + name);
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using UnityEngine;
+
+namespace Seed
+{
+	/// <summary>
+	/// The partners that protect the player: each PartnerItem slot under the root shows one partner
+	/// in use; clicking a slot opens the partner bag to swap it.
+	/// </summary>
+	class ProtectPartnerFrame : GUIFrame
+	{
+		public static ProtectPartnerFrame Instance = null;
+		
+		public static void Register()
+		{
+			App.game.guiMgr.RegisterFrame<ProtectPartnerFrame>(GUIFrameID.FrameID_ProtectPartner);
+		}
+		
+		public static void UnRegister()
+		{
+			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ProtectPartner);
+			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ProtectPartner, false);
+		}
+		
+		public override void RegisterEvents()
+		{
+			Instance = this;
+			App.game.guiMgr.RegisterEvent("ProtectPartner_Close", ProtectPartner_Close);
+			App.game.guiMgr.RegisterEvent("ProtectPartner_ClickItem", ProtectPartner_ClickItem);
+			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_ProtectPartner, ProtectPartner_Close);
+		}
+		
+		public override void UnRegisteEvents()
+		{
+			Instance = null;
+			App.game.guiMgr.UnRegisterEvent("ProtectPartner_Close");
+			App.game.guiMgr.UnRegisterEvent("ProtectPartner_ClickItem");
+			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_ProtectPartner);
+		}
+		
+		private void ProtectPartner_Close(string msg)
+		{
+			UnRegister();
+		}
+		
+		/// <summary>
+		/// msg is the slot index.
+		/// </summary>
+		private void ProtectPartner_ClickItem(string msg)
+		{
+			int index = int.Parse(msg);
+			CardMgr.Instance.CurProtectIndex = index;
+			CardMgr.Instance.CurPartnerID = Root.GetComponentsInChildren<PartnerItem>(true)[index].id;
+			PartnerBagFrame.Register();
+			App.game.guiMgr.ShowFrame("PartnerBag", false);
+		}
+		
+		/// <summary>
+		/// Fills the slots with the partners in use, in list order; slots left over are emptied.
+		/// </summary>
+		public void UpdatePartners()
+		{
+			PartnerItem[] slots = Root.GetComponentsInChildren<PartnerItem>(true);
+			int slot = 0;
+			for (int i = 0; i < CardMgr.Instance.GetPartnerCount() && slot < slots.Length; i++)
+			{
+				PartnerInfo info = CardMgr.Instance.GetPartnerInfoByIndex(i);
+				s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
+				if (!info.is_use || data == null)
+				{
+					continue;
+				}
+				PartnerItem item = slots[slot++];
+				item.ItemID = slot - 1;
+				item.id = info.severid;
+				item.SetIcon(data.cardModel);
+				item.SetBgIcon(data.cardBackground);
+				item.SetStar(data.starNum, data.starIcon);
+				item.Setlvl(info.level);
+				item.SetName(App.game.multiLangMgr.GetText(data.wordName));
+				item.propText.text = App.game.multiLangMgr.GetText(data.wordShow);
+			}
+			for (; slot < slots.Length; slot++)
+			{
+				slots[slot].id = 0;
+				slots[slot].SetIcon(string.Empty);
+				slots[slot].SetBgIcon(CommonTools.GetItemEmptyBg());
+			}
+		}
+		
+		/// <summary>
+		/// A partner was swapped in.
+		/// </summary>
+		public void UpdateState()
+		{
+			UpdatePartners();
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Called by TweenUIObjectColorA once its fade is over.
+/// </summary>
+public delegate void TweenEnd();

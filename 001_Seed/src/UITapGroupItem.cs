@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// One tab of a UITapGroup. A press checks it, unchecks the others and sends EventName with
+/// ItemId as the message.
+/// </summary>
+public class UITapGroupItem : MonoBehaviour
+{
+	public string EventName = string.Empty;
+	public string ItemId = string.Empty;
+	public string OpenLv = string.Empty;	//level that opens the tab
+	public Transform ActiveTap;			//shown while checked
+	public Transform DisActiveTap;		//shown while unchecked
+	public UILabel activeLab;
+	public UILabel disActiveLab;
+	public UISprite Effect;
+
+	internal UITapGroup group;
+	private bool mChecked = false;
+
+	public bool isChecked
+	{
+		get { return mChecked; }
+		set
+		{
+			mChecked = value;
+			ActiveTap.localScale = value ? Vector3.one : Vector3.zero;
+			DisActiveTap.localScale = value ? Vector3.zero : Vector3.one;
+		}
+	}
+
+	public void OnActive(bool active)
+	{
+		isChecked = active;
+	}
+
+	public void DoPress()
+	{
+		OnActive(true);
+		if (group != null)
+		{
+			group.OnSwitchLab(this);
+		}
+		Seed.App.game.guiMgr.sendEvnet(EventName, ItemId);
+	}
+
+	/// <summary>
+	/// A disabled tab ignores touches.
+	/// </summary>
+	public void Enable(bool enable)
+	{
+		GetComponent<BoxCollider>().enabled = enable;
+	}
+
+	void OnClick()
+	{
+		DoPress();
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine (UnityEngine): LightType, the kind of a Light.
+namespace UnityEngine
+{
+	public enum LightType
+	{
+		Directional = 1,
+		Point = 2
+	}
+}

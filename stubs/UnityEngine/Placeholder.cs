@@ -1,0 +1,232 @@
+// Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
+// (prefabs, textures, sounds, bundles) is absent, so:
+// - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
+//   one class name a line; any other file is a TextAsset), and otherwise gets a blank placeholder named after it;
+// - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
+//   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
+//   type, before Awake, as the prefab's wiring would have given; its null strings become "";
+// - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
+//   adds a missing component and Transform.Find creates a missing child (see GameObject, Transform).
+// Instantiate copies the serialized fields (as above, plus auto-property state) the way Unity's clone does.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	static class Placeholder
+	{
+		const int MaxFillDepth = 8;
+		static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
+
+		internal static Type FindComponentType(string className)
+		{
+			lock (componentTypes)
+			{
+				Type found;
+				if (componentTypes.TryGetValue(className, out found))
+					return found;
+				foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					Type[] types;
+					try { types = asm.GetTypes(); }
+					catch (ReflectionTypeLoadException e) { types = e.Types; }
+					foreach (Type t in types)
+						if (t != null && (t.Name == className || t.FullName == className) && typeof(Component).IsAssignableFrom(t) && !t.IsAbstract)
+							found = t;
+				}
+				return componentTypes[className] = found;
+			}
+		}
+
+		// Finds `name` in `dir` as a plain file (exactly, or with an extension added), else makes a blank asset.
+		internal static Object LoadAsset(string dir, string name, Type want)
+		{
+			if (want == typeof(Object))
+				want = null;
+			string file = FindFile(dir, name);
+			string bare = Path.GetFileNameWithoutExtension(name);
+			if (want == null && file == null)
+				want = BlankType(Path.GetExtension(name).ToLowerInvariant());
+			if (want == typeof(GameObject) || want == null && Path.GetExtension(file) == ".prefab")
+				return Prefab(bare, file != null ? File.ReadAllLines(file) : new string[0]);
+			if (file != null && (want == null || want == typeof(TextAsset)))
+				return new TextAsset(File.ReadAllBytes(file)) { name = bare };
+			return Blank(want, bare);
+		}
+
+		// What a missing asset is taken for when the caller names no type: by its extension, else a prefab.
+		static Type BlankType(string extension)
+		{
+			switch (extension)
+			{
+				case ".png": case ".jpg": case ".tga": return typeof(Texture2D);
+				case ".mp3": case ".ogg": case ".wav": return typeof(AudioClip);
+				case ".txt": case ".xml": case ".bytes": case ".json": return typeof(TextAsset);
+				default: return typeof(GameObject);
+			}
+		}
+
+		static string FindFile(string dir, string name)
+		{
+			if (dir == null)
+				return null;
+			string path = Path.Combine(dir, name);
+			if (File.Exists(path))
+				return path;
+			string folder = Path.GetDirectoryName(path);
+			if (!Directory.Exists(folder))
+				return null;
+			string[] matches = Directory.GetFiles(folder, Path.GetFileName(path) + ".*");
+			Array.Sort(matches, StringComparer.Ordinal);
+			return matches.Length > 0 ? matches[0] : null;
+		}
+
+		// A prefab (out of the scene) carrying the named components on its root.
+		static GameObject Prefab(string name, string[] componentNames)
+		{
+			GameObject prefab = new GameObject(name, null, true);
+			prefab.placeholder = true;
+			foreach (string line in componentNames)
+			{
+				string className = line.Trim();
+				if (className.Length == 0)
+					continue;
+				Type type = FindComponentType(className);
+				if (type == null)
+					Debug.LogWarning("Prefab " + name + ": no component class " + className);
+				else
+					prefab.AddComponent(type);
+			}
+			return prefab;
+		}
+
+		static Object Blank(Type type, string name)
+		{
+			if (type == null || type.IsAbstract || !typeof(Object).IsAssignableFrom(type) || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
+				return null;
+			Object blank = (Object)Activator.CreateInstance(type, true);
+			blank.name = name;
+			return blank;
+		}
+
+		// The fields Unity would serialize (public or [SerializeField]); with `state`, also the hidden fields
+		// behind auto-properties.
+		static IEnumerable<FieldInfo> Fields(Type type, bool state)
+		{
+			for (Type t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+						&& (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || state && f.Name.EndsWith("k__BackingField")))
+						yield return f;
+		}
+
+		static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t); }
+
+		static Type ListItem(Type t) { return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null; }
+
+		internal static void Fill(Component c)
+		{
+			foreach (FieldInfo f in Fields(c.GetType(), false))
+			{
+				Type ft = f.FieldType;
+				object value = f.GetValue(c);
+				Type item = ft.IsArray ? ft.GetElementType() : ListItem(ft);
+				if (ft == typeof(string) && value == null)
+					f.SetValue(c, "");
+				else if (IsObject(ft) && value == null)
+					f.SetValue(c, Make(ft, f.Name, c));
+				else if (value == null && item == null && ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && ft.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(c, Activator.CreateInstance(ft));
+				else if (item != null && IsObject(item))
+				{
+					IList list = (IList)value ?? (ft.IsArray ? Array.CreateInstance(item, 0) : (IList)Activator.CreateInstance(ft));
+					for (int i = 0; i < list.Count; i++)
+						if (list[i] == null)
+							list[i] = Make(item, f.Name + i, c);
+					f.SetValue(c, list);
+				}
+			}
+		}
+
+		static Object Make(Type type, string name, Component owner)
+		{
+			if (type != typeof(GameObject) && type != typeof(Transform) && (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract))
+				return Blank(type, name);
+			// The wiring stops where it would repeat itself (a type below one of its own) or runs too deep.
+			int depth = 0;
+			for (Transform t = owner.transform; t != null && t.gameObject.placeholder; t = t.parent)
+				if (++depth > MaxFillDepth || t.gameObject.GetComponent(type) != null)
+					return null;
+			GameObject child = new GameObject(name, owner.transform, false);
+			child.placeholder = true;
+			if (type == typeof(GameObject))
+				return child;
+			return type == typeof(Transform) ? child.transform : child.AddComponent(type);
+		}
+
+		// Instantiate's field copy; references into the copied tree point at the copy.
+		internal static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+		{
+			foreach (FieldInfo f in Fields(from.GetType(), true))
+			{
+				bool copied;
+				object value = Copy(f.GetValue(from), map, 0, out copied);
+				if (copied)
+					f.SetValue(to, value);
+			}
+			Behaviour b = from as Behaviour;
+			if (b != null)
+				((Behaviour)to).enabled = b.enabled;
+		}
+
+		// Unity's serialized copy: objects remapped, arrays and lists and [Serializable] classes copied deep;
+		// other classes (dictionaries and the like) are not serialized and keep what the new instance has.
+		static object Copy(object value, Dictionary<Object, Object> map, int depth, out bool copied)
+		{
+			copied = true;
+			Object obj = value as Object;
+			Type t = value == null ? null : value.GetType();
+			if (value == null || t.IsPrimitive || t.IsEnum || t.IsValueType || value is string)
+				return value;
+			if (obj != null)
+			{
+				Object mapped;
+				return map.TryGetValue(obj, out mapped) ? mapped : obj;
+			}
+			copied = depth < 7;
+			if (!copied)
+				return null;
+			if (t.IsArray || ListItem(t) != null)
+			{
+				IList source = (IList)value;
+				IList list = t.IsArray ? Array.CreateInstance(t.GetElementType(), source.Count) : (IList)Activator.CreateInstance(t);
+				for (int i = 0; i < source.Count; i++)
+				{
+					bool ok;
+					object item = Copy(source[i], map, depth + 1, out ok);
+					if (t.IsArray)
+						list[i] = item;
+					else
+						list.Add(item);
+				}
+				return list;
+			}
+			copied = t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null;
+			if (!copied)
+				return null;
+			object copy = Activator.CreateInstance(t);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+				if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
+				{
+					bool ok;
+					object v = Copy(f.GetValue(value), map, depth + 1, out ok);
+					if (ok)
+						f.SetValue(copy, v);
+				}
+			return copy;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for the Unity engine (UnityEngine): SkinnedMeshRenderer, a Renderer for a skinned mesh (draws
+// nothing here); it keeps its mesh and bones.
+namespace UnityEngine
+{
+	public class SkinnedMeshRenderer : Renderer
+	{
+		public Mesh sharedMesh { get; set; }
+		public Transform[] bones { get; set; } = new Transform[0];
+		public bool updateWhenOffscreen { get; set; }
+	}
+}

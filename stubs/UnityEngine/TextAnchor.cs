@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine (UnityEngine): TextAnchor, where text sits in its box.
+namespace UnityEngine
+{
+	public enum TextAnchor
+	{
+		UpperLeft = 0,
+		UpperCenter = 1
+	}
+}
