@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
-//   one class name a line; any other file is a TextAsset), and otherwise gets a blank placeholder named after it;
+//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
+//   file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
 //   type, before Awake, as the prefab's wiring would have given; its null strings become "";
@@ -85,22 +86,48 @@ namespace UnityEngine
 		}
 
 		// A prefab (out of the scene) carrying the named components on its root.
-		static GameObject Prefab(string name, string[] componentNames)
+		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
+		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
+		// from a path in the prefab.
+		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
 			prefab.placeholder = true;
-			foreach (string line in componentNames)
+			foreach (string line in lines)
 			{
-				string className = line.Trim();
-				if (className.Length == 0)
+				int colon = line.IndexOf(':');
+				string[] words = line.Substring(colon + 1).Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 0)
 					continue;
-				Type type = FindComponentType(className);
+				GameObject target = colon < 0 ? prefab : prefab.transform.Search(line.Substring(0, colon).Trim(), true).gameObject;
+				Type type = FindComponentType(words[0]);
 				if (type == null)
-					Debug.LogWarning("Prefab " + name + ": no component class " + className);
-				else
-					prefab.AddComponent(type);
+				{
+					Debug.LogWarning("Prefab " + name + ": no component class " + words[0]);
+					continue;
+				}
+				Component component = target.GetComponent(type) ?? target.AddComponent(type);
+				for (int i = 1; i < words.Length; i++)
+				{
+					string[] pair = words[i].Split(new char[] { '=' }, 2);
+					FieldInfo field = type.GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					if (field == null || pair.Length < 2)
+						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
+					else if (IsObject(field.FieldType))
+						field.SetValue(component, Wire(prefab.transform.Search(pair[1], true).gameObject, field.FieldType));
+					else
+						field.SetValue(component, Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+				}
 			}
 			return prefab;
+		}
+
+		// An object field set in a prefab file names a path in it: the object there, or its component of the field's type.
+		static Object Wire(GameObject go, Type type)
+		{
+			if (type == typeof(GameObject))
+				return go;
+			return type == typeof(Transform) ? go.transform : go.GetComponent(type) ?? go.AddComponent(type);
 		}
 
 		static Object Blank(Type type, string name)
@@ -158,7 +185,7 @@ namespace UnityEngine
 			// The wiring stops where it would repeat itself (a type below one of its own) or runs too deep.
 			int depth = 0;
 			for (Transform t = owner.transform; t != null && t.gameObject.placeholder; t = t.parent)
-				if (++depth > MaxFillDepth || t.gameObject.GetComponent(type) != null)
+				if (++depth > MaxFillDepth || type != typeof(Transform) && t.gameObject.GetComponent(type) != null)
 					return null;
 			GameObject child = new GameObject(name, owner.transform, false);
 			child.placeholder = true;
