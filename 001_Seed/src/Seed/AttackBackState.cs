@@ -15,7 +15,7 @@ namespace Seed
 		{
 			base.aniController.CrossfadeAnimation(base.tag, 0f, false, true, true);
 			this.timeEvent = new StateTimeEvent();
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			// The finish event fires after exactly one play of the tagged clip, so a longer clip
 			// delays the handler.
 			timeEvent.triggerTime = base.aniController.GetAniTimeLength(base.tag);

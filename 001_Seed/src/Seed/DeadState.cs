@@ -13,7 +13,7 @@ namespace Seed
 		public override void EnterState()
 		{
 			this.timeEvent = new StateTimeEvent();
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.triggerTime = base.aniController.GetAniTimeLength(base.tag);
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.DeadFinsh);

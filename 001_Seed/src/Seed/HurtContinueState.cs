@@ -40,7 +40,7 @@ namespace Seed
 			}
 			SSkillInfo sKillInfo = SkillInfoManager.GetSKillInfo(this.skillId);
 			this.aniName = sKillInfo.hurtContinueAnimation.animationName;
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtContinueFinish);
 			this.timeEvent.AddEvents(timeEvent);
@@ -122,7 +122,7 @@ namespace Seed
 				SEffectInfo effectInfo2 = sKillInfo.hurtContinueAnimation.effectInfo2;
 				if (effectInfo != null && effectInfo.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent2 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent2 = new StateTimeEvent.TimeEvent();
 					timeEvent2.triggerTime = sKillInfo.hurtContinueAnimation.castEffectTime1;
 					timeEvent2.parm = 1;
 					timeEvent2.eventHandler = new StateTimeEvent.EventHandler(this.PlayEffect);
@@ -130,7 +130,7 @@ namespace Seed
 				}
 				if (effectInfo2 != null && effectInfo2.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent3 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent3 = new StateTimeEvent.TimeEvent();
 					timeEvent3.triggerTime = sKillInfo.hurtContinueAnimation.castEffectTime2;
 					timeEvent3.parm = 2;
 					timeEvent3.eventHandler = new StateTimeEvent.EventHandler(this.PlayEffect);
@@ -139,7 +139,7 @@ namespace Seed
 			}
 			if (!string.IsNullOrEmpty(sKillInfo.hurtContinueAnimation.soundName))
 			{
-				StateTimeEvent.TimeEvent timeEvent4 = default(StateTimeEvent.TimeEvent);
+				StateTimeEvent.TimeEvent timeEvent4 = new StateTimeEvent.TimeEvent();
 				timeEvent4.triggerTime = sKillInfo.hurtContinueAnimation.startSoundTime;
 				timeEvent4.parm = 0;
 				timeEvent4.eventHandler = new StateTimeEvent.EventHandler(this.PlaySound);

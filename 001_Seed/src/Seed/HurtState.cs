@@ -20,7 +20,7 @@ namespace Seed
 		public override void ContinueState()
 		{
 			this.timeEvent.Clear();
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtFinish);
 			// The struct is copied into the list here, so the triggerTime set below does not reach
@@ -119,7 +119,7 @@ namespace Seed
 				SEffectInfo effectInfo2 = sKillInfo2.hurtAnimation.effectInfo2;
 				if (effectInfo != null && effectInfo.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent2 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent2 = new StateTimeEvent.TimeEvent();
 					timeEvent2.triggerTime = sKillInfo2.hurtAnimation.castEffectTime1;
 					// parm 1 and 2 tell PlayEffect which of the two effect infos to spawn.
 					timeEvent2.parm = 1;
@@ -128,7 +128,7 @@ namespace Seed
 				}
 				if (effectInfo2 != null && effectInfo2.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent3 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent3 = new StateTimeEvent.TimeEvent();
 					timeEvent3.triggerTime = sKillInfo2.hurtAnimation.castEffectTime2;
 					timeEvent3.parm = 2;
 					timeEvent3.eventHandler = new StateTimeEvent.EventHandler(this.PlayEffect);
@@ -137,7 +137,7 @@ namespace Seed
 			}
 			if (!string.IsNullOrEmpty(sKillInfo2.hurtAnimation.soundName))
 			{
-				StateTimeEvent.TimeEvent timeEvent4 = default(StateTimeEvent.TimeEvent);
+				StateTimeEvent.TimeEvent timeEvent4 = new StateTimeEvent.TimeEvent();
 				timeEvent4.triggerTime = sKillInfo2.hurtAnimation.startSoundTime;
 				timeEvent4.parm = 0;
 				timeEvent4.eventHandler = new StateTimeEvent.EventHandler(this.PlaySound);
@@ -155,7 +155,7 @@ namespace Seed
 			}
 			if (sKillInfo2.hurtAnimation.cameraShakeTime > 0f)
 			{
-				StateTimeEvent.TimeEvent timeEvent5 = default(StateTimeEvent.TimeEvent);
+				StateTimeEvent.TimeEvent timeEvent5 = new StateTimeEvent.TimeEvent();
 				timeEvent5.triggerTime = sKillInfo2.hurtAnimation.cameraShakeStartTime;
 				timeEvent5.parm = 0;
 				timeEvent5.eventHandler = new StateTimeEvent.EventHandler(this.CameraShake);
@@ -165,7 +165,7 @@ namespace Seed
 		public override void EnterState()
 		{
 			this.timeEvent = new StateTimeEvent();
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtFinish);
 			// Same copy issue as in ContinueState: the stored finish event keeps the triggerTime
@@ -272,7 +272,7 @@ namespace Seed
 				SEffectInfo effectInfo2 = sKillInfo.hurtAnimation.effectInfo2;
 				if (effectInfo != null && effectInfo.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent2 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent2 = new StateTimeEvent.TimeEvent();
 					timeEvent2.triggerTime = sKillInfo.hurtAnimation.castEffectTime1;
 					timeEvent2.parm = 1;
 					timeEvent2.eventHandler = new StateTimeEvent.EventHandler(this.PlayEffect);
@@ -280,7 +280,7 @@ namespace Seed
 				}
 				if (effectInfo2 != null && effectInfo2.resName != null)
 				{
-					StateTimeEvent.TimeEvent timeEvent3 = default(StateTimeEvent.TimeEvent);
+					StateTimeEvent.TimeEvent timeEvent3 = new StateTimeEvent.TimeEvent();
 					timeEvent3.triggerTime = sKillInfo.hurtAnimation.castEffectTime2;
 					timeEvent3.parm = 2;
 					timeEvent3.eventHandler = new StateTimeEvent.EventHandler(this.PlayEffect);
@@ -289,7 +289,7 @@ namespace Seed
 			}
 			if (!string.IsNullOrEmpty(sKillInfo.hurtAnimation.soundName))
 			{
-				StateTimeEvent.TimeEvent timeEvent4 = default(StateTimeEvent.TimeEvent);
+				StateTimeEvent.TimeEvent timeEvent4 = new StateTimeEvent.TimeEvent();
 				timeEvent4.triggerTime = sKillInfo.hurtAnimation.startSoundTime;
 				timeEvent4.parm = 0;
 				timeEvent4.eventHandler = new StateTimeEvent.EventHandler(this.PlaySound);
@@ -305,7 +305,7 @@ namespace Seed
 			}
 			if (sKillInfo.hurtAnimation.cameraShakeTime > 0f)
 			{
-				StateTimeEvent.TimeEvent timeEvent5 = default(StateTimeEvent.TimeEvent);
+				StateTimeEvent.TimeEvent timeEvent5 = new StateTimeEvent.TimeEvent();
 				timeEvent5.triggerTime = sKillInfo.hurtAnimation.cameraShakeStartTime;
 				timeEvent5.parm = 0;
 				timeEvent5.eventHandler = new StateTimeEvent.EventHandler(this.CameraShake);

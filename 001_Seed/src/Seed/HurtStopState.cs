@@ -18,7 +18,7 @@ namespace Seed
 		public override void EnterState()
 		{
 			this.timeEvent = new StateTimeEvent();
-			StateTimeEvent.TimeEvent timeEvent = default(StateTimeEvent.TimeEvent);
+			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtStopFinish);
 			this.timeEvent.AddEvents(timeEvent);
