@@ -144,3 +144,27 @@ CREATE TABLE s_word_soul_info (id INTEGER PRIMARY KEY, "type" INTEGER NOT NULL D
 
 -- Rows the start needs.
 INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'createcharactersound', 'string', 'createcharacter_bgm');
+
+-- Rows the way into the city needs (values plain, texts left out).
+INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '30,0,0');
+INSERT INTO s_config_info (id, name, type, number) VALUES (3, 'camera_fieldOfView_city', 'float', '45');
+INSERT INTO s_config_info (id, name, type, number) VALUES (4, 'fasion_start_level', 'int', '20');
+INSERT INTO s_config_info (id, name, type, number) VALUES (5, 'role_wing_open_level', 'int', '25');
+INSERT INTO s_config_info (id, name, type, number) VALUES (6, 'counterpart_open_level', 'int', '15');
+INSERT INTO s_config_info (id, name, type, number) VALUES (7, 'homeland_level', 'int', '30');
+INSERT INTO s_config_info (id, name, type, number) VALUES (8, 'profile_stamina_max', 'int', '100');
+INSERT INTO s_config_info (id, name, type, number) VALUES (9, 'role_i_powerful', 'int', '20');
+INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow', 'int', '10');
+INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
+INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
+INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm');
+INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
+INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, shoes, necklace, skill1, skill2, skill3, skill4) VALUES (1, 1, 105, 103, 101, 102, 104, 106, 1, 2, 3, 4);
+INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
+INSERT INTO s_item_info (id, mesh) VALUES (101, 'starter_head'), (102, 'starter_chest'), (103, 'starter_ring'), (104, 'starter_shoes'), (105, 'starter_weapon'), (106, 'starter_necklace');
+INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
+INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
+INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
+INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
+INSERT INTO s_talk_info (id, talk_id) VALUES (1, 1);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
 // game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"),
-// points Application's paths at the run folder, steps frames on a fixed clock and reads typed commands from
+// points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
+// the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera)
 //   type <object path> <text>  sets the UIInput there
@@ -48,7 +49,10 @@ public static class Player
 	public static void Run(float seconds)
 	{
 		for (float t = 0f; t < seconds && !PlayerLoop.QuitRequested; t += FrameTime)
+		{
 			PlayerLoop.Step(FrameTime);
+			System.Threading.Thread.Sleep((int)(FrameTime * 1000f));
+		}
 	}
 
 	public static string Command(string line)

@@ -1,0 +1,120 @@
+// Stand-in for the account web server (SysDef's HTTP_* addresses): login, register, quick join and debug login
+// give {"id","token"}; the partition list names the one game server; announcements, print points and billing
+// get plain answers (billing always unpaid). Accounts live in memory while the server runs; a name logs in the
+// first time it is seen, a wrong password gets 403, which the client shows as a failed login.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+static class AccountWeb
+{
+	class Account
+	{
+		public int id;
+		public string password;
+	}
+
+	static readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+	static readonly Dictionary<string, int> tokens = new Dictionary<string, int>();
+	static string gameAddress;
+
+	public static void Start(string host, int port, int gamePort)
+	{
+		gameAddress = host + ":" + gamePort;
+		HttpListener listener = new HttpListener();
+		listener.Prefixes.Add("http://" + host + ":" + port + "/");
+		listener.Start();
+		new Thread(() =>
+		{
+			while (true)
+			{
+				HttpListenerContext context = listener.GetContext();
+				ThreadPool.QueueUserWorkItem(_ => Answer(context));
+			}
+		}) { IsBackground = true }.Start();
+	}
+
+	// The account id a token was given to; 0 for an unknown token.
+	public static int AccountOf(string token)
+	{
+		lock (accounts)
+		{
+			int id;
+			return tokens.TryGetValue(token ?? string.Empty, out id) ? id : 0;
+		}
+	}
+
+	static void Answer(HttpListenerContext context)
+	{
+		string path = context.Request.Url.AbsolutePath.Trim('/');
+		NameValueCollection query = context.Request.QueryString;
+		int status = 200;
+		string reply;
+		Console.WriteLine("http " + context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery);
+		switch (path)
+		{
+			case "login":
+				reply = Login(query["username"], query["password"], false);
+				break;
+			case "register":
+				reply = Login(query["username"], query["password"], true);
+				break;
+			case "quickjoin":
+				reply = Login("guest" + query["duid"], string.Empty, false);
+				break;
+			case "debuglogin":
+				reply = Login(query["username"], "obsidian", false);
+				break;
+			case "partitions":
+				reply = "{\"history\":[],\"all\":[{\"id\":1,\"ip\":\"" + gameAddress + "\",\"name\":\"Local\",\"status\":1,\"maintain\":0,\"content\":\"\"}]}";
+				break;
+			case "announcement":
+				reply = "{\"queryList\":[]}";
+				break;
+			case "printpoint":
+				reply = "{}";
+				break;
+			default:
+				status = path.StartsWith("billing/") ? 200 : 404;
+				reply = status == 200 ? "{\"result\":false}" : string.Empty;
+				break;
+		}
+		if (reply == null)
+		{
+			status = 403;
+			reply = string.Empty;
+		}
+		byte[] body = Encoding.UTF8.GetBytes(reply);
+		context.Response.StatusCode = status;
+		context.Response.ContentType = "application/json";
+		context.Response.OutputStream.Write(body, 0, body.Length);
+		context.Response.Close();
+	}
+
+	// {"id","token"}, or null (refused) for a wrong password or a name registered twice.
+	static string Login(string name, string password, bool register)
+	{
+		if (string.IsNullOrEmpty(name))
+			return null;
+		lock (accounts)
+		{
+			Account account;
+			if (accounts.TryGetValue(name, out account))
+			{
+				if (register || account.password != password)
+					return null;
+			}
+			else
+			{
+				account = new Account { id = accounts.Count + 1, password = password };
+				accounts.Add(name, account);
+			}
+			string token = Guid.NewGuid().ToString("N");
+			tokens[token] = account.id;
+			return "{\"id\":" + account.id + ",\"token\":\"" + token + "\"}";
+		}
+	}
+}

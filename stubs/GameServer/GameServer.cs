@@ -1,0 +1,25 @@
+// Stand-in for the game's servers (the account web server and the game server; not rebuilt, only what lets the
+// client run). Started alone it reads "host:port" from cdnurl.txt (the setting the client reads too), answers
+// the web services on that port and the game on the next one, and logs each request to the console.
+using System;
+using System.IO;
+using System.Threading;
+
+public static class GameServer
+{
+	public static void Main(string[] args)
+	{
+		string[] address = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cdnurl.txt")).Trim().Split(':');
+		int port = int.Parse(address[1]);
+		Start(address[0], port, port + 1);
+		Thread.Sleep(Timeout.Infinite);
+	}
+
+	// Listens on background threads and returns.
+	public static void Start(string host, int webPort, int gamePort)
+	{
+		AccountWeb.Start(host, webPort, gamePort);
+		GameSession.Listen(host, gamePort);
+		Console.WriteLine("web on http://" + host + ":" + webPort + "/, game on " + host + ":" + gamePort);
+	}
+}
