@@ -162,7 +162,7 @@ INSERT INTO s_city_info (id, iscitymap, level, scene, sound) VALUES (1, 1, 1, 'o
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
 INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, shoes, necklace, skill1, skill2, skill3, skill4) VALUES (1, 1, 105, 103, 101, 102, 104, 106, 1, 2, 3, 4);
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
-INSERT INTO s_item_info (id, mesh) VALUES (101, 'starter_head'), (102, 'starter_chest'), (103, 'starter_ring'), (104, 'starter_shoes'), (105, 'starter_weapon'), (106, 'starter_necklace');
+INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);
 INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
 INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
@@ -217,3 +217,5 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4006, 'skil
 INSERT OR IGNORE INTO s_skill_open_info (id, career, type, skillId1, skillLevel1, skillId2, skillLevel2) VALUES (1, 1, 1, 1, 1, 1, 1), (2, 1, 2, 1, 1, 1, 1), (3, 1, 3, 1, 1, 1, 1), (4, 1, 4, 1, 1, 1, 1), (5, 1, 5, 1, 1, 1, 1), (6, 2, 1, 2, 1, 2, 1), (7, 2, 2, 2, 1, 2, 1), (8, 2, 3, 2, 1, 2, 1), (9, 2, 4, 2, 1, 2, 1), (10, 2, 5, 2, 1, 2, 1), (11, 3, 1, 3, 1, 3, 1), (12, 3, 2, 3, 1, 3, 1), (13, 3, 3, 3, 1, 3, 1), (14, 3, 4, 3, 1, 3, 1), (15, 3, 5, 3, 1, 3, 1), (16, 4, 1, 4, 1, 4, 1), (17, 4, 2, 4, 1, 4, 1), (18, 4, 3, 4, 1, 4, 1), (19, 4, 4, 4, 1, 4, 1), (20, 4, 5, 4, 1, 4, 1);
 INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 30, 30), (3002, 1, 90, 90), (3003, 1, 365, 365);
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
+INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
+INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);

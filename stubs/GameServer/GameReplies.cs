@@ -1,9 +1,12 @@
 // Stand-in for the game server's logic: the answers to the requests of the client's start (handshake, login,
 // roles, entering the game and its city) and to the requests right after it, built from the game's own message
-// classes with plausible values. Roles live in memory while the server runs, per account.
+// classes with plausible values. Roles live in memory while the server runs, per account. Any other request
+// whose <Package><Name>Response stands in Messages gets that answer (<package>.<Name>Response), carrying the
+// request's values where it has a field of the same name.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Seed;
 
 static class GameReplies
@@ -11,7 +14,7 @@ static class GameReplies
 	// The city the client enters after the game (s_city_info).
 	const int CityMapId = 1;
 
-	static readonly Dictionary<int, List<role.RoleListResponse.RoleInfo>> roles = new Dictionary<int, List<role.RoleListResponse.RoleInfo>>();
+	static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
 	static long lastRoleId = 10000;
 
 	static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
@@ -24,31 +27,71 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: a new role's profile, and empty tasks, skills, bag and equipment
+		// What the client asks for right after entering: the role's profile, bag and equipment, and empty tasks and skills
 		// (the client gives a new role its starter skills itself).
-		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = s.role.level, coin = 1000 }) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Task, Messages.TaskFindRoleTask), (s, b) => s.Send(Packages.Task, Messages.TaskFindRoleTaskResponse, new task.FindRoleTaskResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
-		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), (s, b) => s.Send(Packages.Pkg, Messages.PkgFindMainPackageResponse, new pkg.FindMainPackageResponse()) },
-		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), (s, b) => s.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, new equip.FindRoleEquipResponse()) },
+		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
 		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
 		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
-		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = 100, recover_time = 300 }) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExtraDataList), (s, b) => s.Send(Packages.Gift, Messages.GiftExtraDataListResponse, new gift.ExtraDataListResponse { type = SysUtil.DeserializeProtobuf<gift.ExtraDataList>(b).type }) },
 	};
 
+	// The answers written by hand: the start's above, then each job's own.
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies };
+
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
 	{
-		Action<GameSession, byte[]> reply;
-		if (!replies.TryGetValue(id, out reply))
-			return false;
-		reply(session, body);
-		return true;
+		foreach (Dictionary<int, Action<GameSession, byte[]>> table in handWritten)
+		{
+			Action<GameSession, byte[]> reply;
+			if (table.TryGetValue(id, out reply))
+			{
+				reply(session, body);
+				return true;
+			}
+		}
+		return AnswerByName(session, id, body);
+	}
+
+	// <package>.<Name>Response for the request <package>.<Name>, with the request's values copied into the fields
+	// of the same name and type.
+	static bool AnswerByName(GameSession session, int id, byte[] body)
+	{
+		foreach (FieldInfo package in typeof(Packages).GetFields())
+			foreach (FieldInfo message in typeof(Messages).GetFields())
+			{
+				if (!message.Name.StartsWith(package.Name) || SysUtil.MsgIdSplice((int)package.GetValue(null), (int)message.GetValue(null)) != id)
+					continue;
+				FieldInfo response = typeof(Messages).GetField(message.Name + "Response");
+				string name = package.Name.ToLowerInvariant() + "." + message.Name.Substring(package.Name.Length);
+				Type answerType = typeof(Packages).Assembly.GetType(name + "Response");
+				if (response == null || answerType == null)
+					continue;
+				object answer = Activator.CreateInstance(answerType);
+				Type requestType = typeof(Packages).Assembly.GetType(name);
+				if (requestType != null)
+				{
+					object request = ProtoBuf.Serializer.NonGeneric.Deserialize(requestType, new System.IO.MemoryStream(body));
+					foreach (PropertyInfo to in answerType.GetProperties())
+					{
+						PropertyInfo from = requestType.GetProperty(to.Name);
+						if (from != null && to.CanWrite && from.PropertyType == to.PropertyType)
+							to.SetValue(answer, from.GetValue(request));
+					}
+				}
+				session.Send((int)package.GetValue(null), (int)response.GetValue(null), answer);
+				return true;
+			}
+		return false;
 	}
 
 	static void OnStart(GameSession session, byte[] body)
@@ -63,16 +106,16 @@ static class GameReplies
 	{
 		session.accountId = AccountWeb.AccountOf(SysUtil.DeserializeProtobuf<account.Login>(body).token);
 		if (session.accountId == 0)
-			session.Send(Packages.Shared, Messages.SharedLogicError, new shared.LogicError { id = (int)lib.LogicError.Account_Login_Not_Exists });
+			session.Refuse(lib.LogicError.Account_Login_Not_Exists);
 		else
 			session.Send(Packages.Account, Messages.AccountLoginResponse, new account.LoginResponse { account_id = session.accountId });
 	}
 
-	static List<role.RoleListResponse.RoleInfo> RolesOf(GameSession session)
+	static List<Role> RolesOf(GameSession session)
 	{
-		List<role.RoleListResponse.RoleInfo> list;
+		List<Role> list;
 		if (!roles.TryGetValue(session.accountId, out list))
-			roles[session.accountId] = list = new List<role.RoleListResponse.RoleInfo>();
+			roles[session.accountId] = list = new List<Role>();
 		return list;
 	}
 
@@ -81,21 +124,27 @@ static class GameReplies
 		role.RoleListResponse reply = new role.RoleListResponse();
 		lock (roles)
 		{
-			reply.list.AddRange(RolesOf(session));
+			reply.list.AddRange(RolesOf(session).Select(r => r.info));
 		}
 		session.Send(Packages.Role, Messages.RoleRoleListResponse, reply);
 	}
 
+	// A name any role holds already is refused.
 	static void CreateRole(GameSession session, byte[] body)
 	{
 		role.CreateRole request = SysUtil.DeserializeProtobuf<role.CreateRole>(body);
-		role.RoleListResponse.RoleInfo made = new role.RoleListResponse.RoleInfo { name = request.name, career = request.career, level = 1, equipment = StarterEquipment() };
+		Role made;
 		lock (roles)
 		{
-			made.role_id = ++lastRoleId;
+			if (roles.Values.Any(list => list.Any(r => r.info.name == request.name)))
+			{
+				session.Refuse(lib.LogicError.Role_CreateRole_Nickname_Unique);
+				return;
+			}
+			made = new Role(++lastRoleId, request.name, request.career);
 			RolesOf(session).Add(made);
 		}
-		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.role_id });
+		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
 	// Entering the game also puts the role in its city.
@@ -104,18 +153,32 @@ static class GameReplies
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
 		lock (roles)
 		{
-			session.role = RolesOf(session).FirstOrDefault(r => r.role_id == id);
+			session.role = RolesOf(session).FirstOrDefault(r => r.Id == id);
 		}
 		if (session.role == null)
 			return;
-		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.career, name = session.role.name });
+		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
 	}
 
-	// A new role's gear (s_equip_xinshou_info, s_item_info).
-	static lib.EquipmentSummary StarterEquipment()
+	static void SendUserInfo(GameSession session, byte[] body)
 	{
-		return new lib.EquipmentSummary { head = 101, chest = 102, ring = 103, shoes = 104, weapon = 105, necklace = 106 };
+		Role role = session.role;
+		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
+	}
+
+	static void SendBag(GameSession session, byte[] body)
+	{
+		pkg.FindMainPackageResponse reply = new pkg.FindMainPackageResponse();
+		reply.list.AddRange(session.role.bag.Select(item => new pkg.ItemInfo { item_id = item.Key, item_num = item.Value }));
+		session.Send(Packages.Pkg, Messages.PkgFindMainPackageResponse, reply);
+	}
+
+	static void SendEquipment(GameSession session, byte[] body)
+	{
+		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
+		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
+		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
 
 	static void CityLoaded(GameSession session, byte[] body)
@@ -123,9 +186,9 @@ static class GameReplies
 		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
 		reply.list.Add(new raid.NewRoleInitialize.RoleInfo
 		{
-			role_id = session.role.role_id, career = session.role.career, name = session.role.name, level = session.role.level,
+			role_id = session.role.Id, career = session.role.info.career, name = session.role.info.name, level = session.role.info.level,
 			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
-			position = new lib.Position(), rotation = new lib.Rotation(), equipment = session.role.equipment,
+			position = new lib.Position(), rotation = new lib.Rotation(), equipment = session.role.info.equipment,
 		});
 		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
 	}

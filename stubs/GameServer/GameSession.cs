@@ -20,7 +20,7 @@ class GameSession
 	readonly NetworkStream stream;
 	byte[] privateKey;
 	public int accountId;
-	public role.RoleListResponse.RoleInfo role;
+	public Role role;
 
 	GameSession(TcpClient client)
 	{
@@ -94,6 +94,13 @@ class GameSession
 			stream.Write(frame, 0, frame.Length);
 		}
 		Console.WriteLine("game -> " + Name(id) + " " + message.GetType().Name);
+	}
+
+	// The refusal the client's NetMsgHandlerFact.ErrorMsgHandlers reads: shared.LogicError with a lib.LogicError id.
+	public void Refuse(lib.LogicError error)
+	{
+		Send(Packages.Shared, Messages.SharedLogicError, new shared.LogicError { id = (int)error });
+		Console.WriteLine("  refused: " + error);
 	}
 
 	// From here on both sides use the session's own key.

@@ -5,6 +5,8 @@
 // standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera)
 //   type <object path> <text>  sets the UIInput there
+//   show <object path>         prints each active label and input under it (a frame's name stands for its root):
+//                              its path there and its text
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   quit                       ends the game
@@ -72,6 +74,15 @@ public static class Player
 					return "no input " + (word.Length > 1 ? word[1] : string.Empty);
 				input.value = word.Length > 2 ? word[2] : string.Empty;
 				return "typed into " + word[1];
+			case "show":
+				GameObject screen = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				Seed.GUIFrame frame;
+				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
+					screen = frame.Root;
+				if (screen == null)
+					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
+				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
+					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value)));
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
 			case "wait":
@@ -86,5 +97,14 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	// "a/b/c" from the object down to the component's object.
+	static string PathUnder(GameObject top, Component part)
+	{
+		string path = part.name;
+		for (Transform t = part.transform.parent; t != null && t != top.transform; t = t.parent)
+			path = t.name + "/" + path;
+		return path;
 	}
 }

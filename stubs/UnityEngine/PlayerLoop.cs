@@ -8,7 +8,8 @@
 //                           is gone, with the level's name (or null) and index (or -1): the host lays it out.
 //   PlayerLoop.Pause(bool)  sends OnApplicationPause to the scripts.
 //   PlayerLoop.Quit()       sends OnApplicationQuit, then destroys every object (OnDisable, OnDestroy).
-//   PlayerLoop.Reset()      destroys every object, drops all pending work and sets the clock back to 0.
+//   PlayerLoop.Reset()      destroys every object, drops all pending work and sets the game clock back to 0
+//                           (the real time since the start goes on, as it does in one process).
 //   Application.Quit() only sets PlayerLoop.QuitRequested; the host then calls Quit() and stops.
 // Exceptions in messages are logged (Debug.LogException) and the frame goes on, as in Unity.
 using System;
@@ -90,7 +91,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			DestroyAll(true);
-			Time.time = Time.deltaTime = Time.realtimeSinceStartup = Time.fixedTime = 0f;
+			Time.time = Time.deltaTime = Time.fixedTime = 0f;
 			Time.timeScale = 1f;
 			frameCount = 0;
 			QuitRequested = false;

@@ -1,7 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
-using UnityEngine;
 using Xunit;
 
 namespace Seed.Tests
@@ -28,82 +25,66 @@ namespace Seed.Tests
             }
             finally
             {
-                Stop();
+                Play.Stop();
             }
         }
 
         // The way in: the account login over the web, the server list, the socket handshake and account login,
-        // an empty role list, role creation and entering the game, which ends in the city.
+        // an empty role list, role creation and entering the game, which ends in the city, whose screen shows
+        // the role's level and coin from the server's answer.
         [Fact]
         public void LoginMakesARoleAndEntersTheCity()
         {
             try
             {
-                int webPort = FreePort(), gamePort = FreePort();
-                GameServer.Start("127.0.0.1", webPort, gamePort);
-                global::Player.Start(AppContext.BaseDirectory);
-                global::Player.Run(0.5f);
-                SysDef.InitServerUrl("127.0.0.1", webPort.ToString());
+                Play.Start();
+                string name = Play.LogInToCity();
 
-                Do("type Login_Name hero");
-                Do("type Login_Password secret");
-                Do("click LoginAndRegisterDialog_Login");
-                global::Player.Run(2f);
-                Assert.True(Shown("DynamicAnnouncement"));
-                Do("click DynamicAnnouncement_Close");
-                Do("click LoginMain_GameStart");
-                Assert.True(RunUntil(() => Shown("CreateCharacter")));
-                Do("click CreateCharacter_Tap1");
-                Do("type NickName Hero");
-                Do("click CreateCharacter_Create");
-                Assert.True(RunUntil(() => Shown("ChangeCharacter")));
-                Do("click ChangeCharacter_GameStart");
-
-                Assert.True(RunUntil(() => Shown("MainCityFunc")));
-                Assert.Equal("Hero", App.game.localUserData.Nickname);
+                Assert.Equal(name, App.game.localUserData.Nickname);
+                string shown = Play.Do("show MainPlayerInfo");
+                Assert.Contains("LevelLab: 1", shown);
+                Assert.Contains("MoneyLab: 1000", shown);
             }
             finally
             {
-                Stop();
+                Play.Stop();
             }
         }
 
-        // A typed command, then the half second of frames the player runs after each.
-        static void Do(string command)
+        // A second role under a name that is taken is refused with the server's error, which the client's error
+        // handler shows from the error table; the role screen stays.
+        [Fact]
+        public void ATakenRoleNameIsRefused()
         {
-            global::Player.Command(command);
-            global::Player.Run(0.5f);
-        }
+            try
+            {
+                Play.Start();
+                Play.Do("type Login_Name taker");
+                Play.Do("type Login_Password secret");
+                Play.Do("click LoginAndRegisterDialog_Login");
+                Play.RunUntil(() => Play.Shown("DynamicAnnouncement"));
+                Play.Do("click DynamicAnnouncement_Close");
+                Play.Do("click LoginMain_GameStart");
+                Play.RunUntil(() => Play.Shown("CreateCharacter"));
+                Play.Do("click CreateCharacter_Tap1");
+                Play.Do("type NickName Taken");
+                Play.Do("click CreateCharacter_Create");
+                Assert.True(Play.RunUntil(() => Play.Shown("ChangeCharacter")));
+                Play.Do("click ChangeCharacter_NewActor");
+                Assert.True(Play.RunUntil(() => Play.Shown("CreateCharacter")));
+                Play.Do("click CreateCharacter_Tap1");
 
-        static bool Shown(string frame)
-        {
-            GUIFrame shown;
-            return App.game.guiMgr.FrameDic.TryGetValue(frame, out shown) && shown.Active;
-        }
+                Play.Do("type NickName Taken");
+                Play.Do("click CreateCharacter_Create");
 
-        static bool RunUntil(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-                global::Player.Run(global::Player.FrameTime);
-            return done();
-        }
-
-        static int FreePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        static void Stop()
-        {
-            PlayerLoop.Quit();
-            PlayerLoop.Reset();
-            Main.UnDestoryedObjects.Clear();
-            App.game = null;
-            App.Instance = null;
+                Assert.Contains("That name is taken", Play.Do("show ObtainTips"));
+                Assert.True(Play.Shown("CreateCharacter"));
+                Assert.False(Play.Shown("ChangeCharacter"));
+            }
+            finally
+            {
+                Play.Stop();
+            }
         }
     }
 }

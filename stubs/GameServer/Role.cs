@@ -1,0 +1,86 @@
+// Stand-in for the game server: one role's own state in memory, the one place the answers read it from and
+// the requests change it (level, exp, coin, diamonds, stamina, the bag and the equipment worn). The changes
+// reach the client as the server's pushes do: profile.Sync for a value, pkg.SyncItemChange for an item.
+using System.Collections.Generic;
+using Seed;
+
+class Role
+{
+	public role.RoleListResponse.RoleInfo info;
+	public int exp;
+	public long coin = 1000;
+	public long diamondsRed;
+	public long diamondsBlue = 100;
+	public int stamina = 100;
+	// item id -> count
+	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
+
+	public long Id { get { return info.role_id; } }
+
+	// A new role: level 1, the starter gear of its career (s_equip_xinshou_info) worn, and two items in the bag.
+	public Role(long id, string name, int career)
+	{
+		info = new role.RoleListResponse.RoleInfo { role_id = id, name = name, career = career, level = 1, equipment = new lib.EquipmentSummary() };
+		foreach (Dictionary<string, object> gear in Tables.Rows("SELECT * FROM s_equip_xinshou_info WHERE profession = @p", career))
+		{
+			info.equipment.head = Tables.Int(gear["head"]);
+			info.equipment.chest = Tables.Int(gear["chest"]);
+			info.equipment.ring = Tables.Int(gear["ring"]);
+			info.equipment.shoes = Tables.Int(gear["shoes"]);
+			info.equipment.weapon = Tables.Int(gear["weapon"]);
+			info.equipment.necklace = Tables.Int(gear["necklace"]);
+		}
+		bag[4001] = 2;
+		bag[4002] = 1;
+	}
+
+	public IEnumerable<int> Worn
+	{
+		get
+		{
+			lib.EquipmentSummary e = info.equipment;
+			foreach (int id in new int[] { e.weapon, e.ring, e.head, e.chest, e.shoes, e.necklace })
+				if (id != 0)
+					yield return id;
+		}
+	}
+
+	// Coin goes up or down by change and the client is told; false, and nothing changes, when there is too little.
+	public bool AddCoin(GameSession session, long change, int from = 0)
+	{
+		if (coin + change < 0)
+			return false;
+		coin += change;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Gold, value = coin, change = (int)change, from = from });
+		return true;
+	}
+
+	public bool AddDiamonds(GameSession session, long change, int from = 0)
+	{
+		if (diamondsBlue + change < 0)
+			return false;
+		diamondsBlue += change;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.BlueDiamond, value = diamondsBlue, change = (int)change, from = from });
+		return true;
+	}
+
+	public int Count(int itemId)
+	{
+		int count;
+		return bag.TryGetValue(itemId, out count) ? count : 0;
+	}
+
+	// Adds (or with a negative number takes) items and tells the client; false, and nothing changes, when too few are held.
+	public bool AddItem(GameSession session, int itemId, int number, int from = 0)
+	{
+		int count = Count(itemId) + number;
+		if (count < 0)
+			return false;
+		if (count == 0)
+			bag.Remove(itemId);
+		else
+			bag[itemId] = count;
+		session.Send(Packages.Pkg, Messages.PkgSyncItemChange, new pkg.SyncItemChange { item_id = itemId, number = number, from = from });
+		return true;
+	}
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+
+namespace Seed.Tests
+{
+    /// <summary>
+    /// The player's typed commands against the servers' stand-in, as the README runs them.
+    /// </summary>
+    static class Play
+    {
+        static int accounts;
+
+        /// <summary>
+        /// Starts the servers' stand-in on free ports and the game in the player, up to the login dialog.
+        /// </summary>
+        public static void Start()
+        {
+            int webPort = FreePort(), gamePort = FreePort();
+            GameServer.Start("127.0.0.1", webPort, gamePort);
+            global::Player.Start(AppContext.BaseDirectory);
+            global::Player.Run(0.5f);
+            SysDef.InitServerUrl("127.0.0.1", webPort.ToString());
+        }
+
+        /// <summary>
+        /// From the login dialog into the city, with a new account and a new role; returns the role's name.
+        /// </summary>
+        public static string LogInToCity()
+        {
+            string name = "Hero" + Interlocked.Increment(ref accounts) + "x" + Environment.TickCount % 100000;
+            Do("type Login_Name " + name);
+            Do("type Login_Password secret");
+            Do("click LoginAndRegisterDialog_Login");
+            RunUntil(() => Shown("DynamicAnnouncement"));
+            Do("click DynamicAnnouncement_Close");
+            Do("click LoginMain_GameStart");
+            RunUntil(() => Shown("CreateCharacter"));
+            Do("click CreateCharacter_Tap1");
+            Do("type NickName " + name);
+            Do("click CreateCharacter_Create");
+            RunUntil(() => Shown("ChangeCharacter"));
+            Do("click ChangeCharacter_GameStart");
+            if (!RunUntil(() => Shown("MainCityFunc")))
+                throw new InvalidOperationException("the city did not show");
+            global::Player.Run(1f);
+            return name;
+        }
+
+        /// <summary>
+        /// A typed command, then the half second of frames the player runs after each; returns what it printed.
+        /// </summary>
+        public static string Do(string command)
+        {
+            string printed = global::Player.Command(command);
+            global::Player.Run(0.5f);
+            return printed;
+        }
+
+        public static bool Shown(string frame)
+        {
+            GUIFrame shown;
+            return App.game.guiMgr.FrameDic.TryGetValue(frame, out shown) && shown.Active;
+        }
+
+        public static bool RunUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 300 && !done(); i++)
+                global::Player.Run(global::Player.FrameTime);
+            return done();
+        }
+
+        static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public static void Stop()
+        {
+            PlayerLoop.Quit();
+            PlayerLoop.Reset();
+            Main.UnDestoryedObjects.Clear();
+            ObjectContainer.playerObjects.Clear();
+            App.game = null;
+            App.Instance = null;
+        }
+    }
+
+    /// <summary>
+    /// A test class's fixture: the game logged in to the city once, for all its tests.
+    /// </summary>
+    public sealed class City : IDisposable
+    {
+        public readonly string RoleName;
+
+        public City()
+        {
+            Play.Start();
+            RoleName = Play.LogInToCity();
+        }
+
+        public void Dispose()
+        {
+            Play.Stop();
+        }
+    }
+}
