@@ -6,24 +6,24 @@ using UnityEngine;
 /// </summary>
 public class ActorBlood : MonoBehaviour
 {
-	public static ActorBlood Instance = null;
+    public static ActorBlood Instance = null;
 
-	public GameObject CopyItem;
-	public GameObject NameItem;
-	public GameObject VipItem;
-	public GameObject MapGuide;
-	public Transform MapGuide_Arrow;
-	public GameObject Navigate;
-	public ChatBubble chatBubbleOriginalCopy;
+    public GameObject CopyItem;
+    public GameObject NameItem;
+    public GameObject VipItem;
+    public GameObject MapGuide;
+    public Transform MapGuide_Arrow;
+    public GameObject Navigate;
+    public ChatBubble chatBubbleOriginalCopy;
 
-	public Transform Inforamtion;
-	public GameObject Information_Cancel;
-	public GameObject Information_Check;
-	public GameObject[] Information_Details = new GameObject[4];
-	public bool Information_Running = false;
+    public Transform Inforamtion;
+    public GameObject Information_Cancel;
+    public GameObject Information_Check;
+    public GameObject[] Information_Details = new GameObject[4];
+    public bool Information_Running = false;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

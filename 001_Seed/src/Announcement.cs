@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class Announcement : MonoBehaviour
 {
-	public static Announcement Instance = null;
+    public static Announcement Instance = null;
 
-	public GameObject WebObj;
-	public UIWidget widget;
+    public GameObject WebObj;
+    public UIWidget widget;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

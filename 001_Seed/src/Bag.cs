@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class Bag : MonoBehaviour
 {
-	public static Bag Instance = null;
+    public static Bag Instance = null;
 
-	public BagObjsController bagObjsController;
-	public BagTip bagTip;
-	public UITapGroup tapGroup;
+    public BagObjsController bagObjsController;
+    public BagTip bagTip;
+    public UITapGroup tapGroup;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

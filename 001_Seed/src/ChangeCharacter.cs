@@ -7,35 +7,35 @@ using Seed;
 /// </summary>
 public class ChangeCharacter : MonoBehaviour
 {
-	public static ChangeCharacter Instance = null;
+    public static ChangeCharacter Instance = null;
 
-	public UITapGroup uitapGroup;
-	public UISprite[] Heads = new UISprite[4];
-	public UILabel[] Names = new UILabel[4];
-	public UILabel[] Levels = new UILabel[4];
-	public GameObject[] CreateButtons = new GameObject[4];
+    public UITapGroup uitapGroup;
+    public UISprite[] Heads = new UISprite[4];
+    public UILabel[] Names = new UILabel[4];
+    public UILabel[] Levels = new UILabel[4];
+    public GameObject[] CreateButtons = new GameObject[4];
 
-	private int count = 0;
+    private int count = 0;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void AddCharacter(int career, string name, int level)
-	{
-		Heads[count].spriteName = CommonTools.GetHeadIcon(career);
-		Names[count].text = name;
-		Levels[count].text = level.ToString();
-		CreateButtons[count].SetActive(false);
-		count++;
-	}
+    public void AddCharacter(int career, string name, int level)
+    {
+        Heads[count].spriteName = CommonTools.GetHeadIcon(career);
+        Names[count].text = name;
+        Levels[count].text = level.ToString();
+        CreateButtons[count].SetActive(false);
+        count++;
+    }
 
-	public void AutoAddCreateButton()
-	{
-		for (int i = count; i < CreateButtons.Length; i++)
-		{
-			CreateButtons[i].SetActive(true);
-		}
-	}
+    public void AutoAddCreateButton()
+    {
+        for (int i = count; i < CreateButtons.Length; i++)
+        {
+            CreateButtons[i].SetActive(true);
+        }
+    }
 }

@@ -5,25 +5,25 @@ using UnityEngine;
 /// </summary>
 public class EffectOpenSkillLock : MonoBehaviour
 {
-	public delegate void DestoryEffectOpen();
+    public delegate void DestoryEffectOpen();
 
-	public static EffectOpenSkillLock Instance = null;
+    public static EffectOpenSkillLock Instance = null;
 
-	public DestoryEffectOpen destoryEffectOpen;
-	public float time = 2;
+    public DestoryEffectOpen destoryEffectOpen;
+    public float time = 2;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	void Update()
-	{
-		time -= Time.deltaTime;
-		if (time <= 0 && destoryEffectOpen != null)
-		{
-			destoryEffectOpen();
-			destoryEffectOpen = null;
-		}
-	}
+    void Update()
+    {
+        time -= Time.deltaTime;
+        if (time <= 0 && destoryEffectOpen != null)
+        {
+            destoryEffectOpen();
+            destoryEffectOpen = null;
+        }
+    }
 }

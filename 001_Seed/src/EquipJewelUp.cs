@@ -6,20 +6,20 @@ using Seed;
 /// </summary>
 public class EquipJewelUp : MonoBehaviour
 {
-	public static EquipJewelUp Instance = null;
+    public static EquipJewelUp Instance = null;
 
-	public DynamicTexture Icon;
-	public UISprite bg;
-	public UILabel Namelabel;
-	public UILabel CostNumLab;
+    public DynamicTexture Icon;
+    public UISprite bg;
+    public UILabel Namelabel;
+    public UILabel CostNumLab;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void SetQuality(int quality)
-	{
-		bg.spriteName = CommonTools.GetItemQualityBg(quality);
-	}
+    public void SetQuality(int quality)
+    {
+        bg.spriteName = CommonTools.GetItemQualityBg(quality);
+    }
 }

@@ -5,16 +5,16 @@ using UnityEngine;
 /// </summary>
 public class EquipOneKeyStrength : MonoBehaviour
 {
-	public static EquipOneKeyStrength Instance = null;
+    public static EquipOneKeyStrength Instance = null;
 
-	public UILabel CoinLab;
-	public UILabel ResLab;
-	public UILabel Res1Lab;
-	public UILabel CurRankLab;
-	public UILabel NextRankLab;
+    public UILabel CoinLab;
+    public UILabel ResLab;
+    public UILabel Res1Lab;
+    public UILabel CurRankLab;
+    public UILabel NextRankLab;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class ExceedLimitHint : MonoBehaviour
 {
-	public static ExceedLimitHint Instance = null;
+    public static ExceedLimitHint Instance = null;
 
-	public UILabel label1;
+    public UILabel label1;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class ExceedLimitReward : MonoBehaviour
 {
-	public static ExceedLimitReward Instance = null;
+    public static ExceedLimitReward Instance = null;
 
-	public ExceedLimitRewardItems exceedLimitRewardItems;
+    public ExceedLimitRewardItems exceedLimitRewardItems;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

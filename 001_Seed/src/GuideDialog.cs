@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class GuideDialog : MonoBehaviour
 {
-	public static GuideDialog Instance = null;
+    public static GuideDialog Instance = null;
 
-	public UILabel Text;
-	public GUIModel guimodel;
-	public BoxCollider boxCollider;
+    public UILabel Text;
+    public GUIModel guimodel;
+    public BoxCollider boxCollider;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class GuildOnlineCalling : MonoBehaviour
 {
-	public static GuildOnlineCalling Instance = null;
+    public static GuildOnlineCalling Instance = null;
 
-	public UILabel Label_Notice;
-	public UILabel Label_Countdown;
-	public UISprite Sprite_Countdown;
+    public UILabel Label_Notice;
+    public UILabel Label_Countdown;
+    public UISprite Sprite_Countdown;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -7,55 +7,55 @@ using System.Collections.Generic;
 /// </summary>
 public class Illustration : MonoBehaviour
 {
-	public static Illustration Instance = null;
+    public static Illustration Instance = null;
 
-	public DynamicTexture image;
-	public UILabel text;
-	public AudioSource audioSource;
+    public DynamicTexture image;
+    public UILabel text;
+    public AudioSource audioSource;
 
-	private Dictionary<int, IllustrationUIInfo.IllustrationInfo> infos;
-	private int index;
-	private float time;
+    private Dictionary<int, IllustrationUIInfo.IllustrationInfo> infos;
+    private int index;
+    private float time;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void Init(Dictionary<int, IllustrationUIInfo.IllustrationInfo> infos)
-	{
-		this.infos = infos;
-		index = -1;
-		Next();
-	}
+    public void Init(Dictionary<int, IllustrationUIInfo.IllustrationInfo> infos)
+    {
+        this.infos = infos;
+        index = -1;
+        Next();
+    }
 
-	void Update()
-	{
-		if (infos == null)
-		{
-			return;
-		}
-		time -= Time.deltaTime;
-		if (time <= 0)
-		{
-			Next();
-		}
-	}
+    void Update()
+    {
+        if (infos == null)
+        {
+            return;
+        }
+        time -= Time.deltaTime;
+        if (time <= 0)
+        {
+            Next();
+        }
+    }
 
-	private void Next()
-	{
-		index++;
-		if (!infos.ContainsKey(index))
-		{
-			infos = null;
-			Seed.App.game.guiMgr.sendEvnet("illustration_close", string.Empty);
-			return;
-		}
-		IllustrationUIInfo.IllustrationInfo info = infos[index];
-		image.SetTexture(info.imageName);
-		text.text = info.text;
-		audioSource.clip = info.audClip;
-		audioSource.Play();
-		time = info.timeMS / 1000f;
-	}
+    private void Next()
+    {
+        index++;
+        if (!infos.ContainsKey(index))
+        {
+            infos = null;
+            Seed.App.game.guiMgr.sendEvnet("illustration_close", string.Empty);
+            return;
+        }
+        IllustrationUIInfo.IllustrationInfo info = infos[index];
+        image.SetTexture(info.imageName);
+        text.text = info.text;
+        audioSource.clip = info.audClip;
+        audioSource.Play();
+        time = info.timeMS / 1000f;
+    }
 }

@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class LevelUpAndEvolve : MonoBehaviour
 {
-	public static LevelUpAndEvolve Instance = null;
+    public static LevelUpAndEvolve Instance = null;
 
-	public GameObject levelup;
-	public GameObject evolve;
+    public GameObject levelup;
+    public GameObject evolve;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,21 +5,21 @@ using UnityEngine;
 /// </summary>
 public class MyGuild : MonoBehaviour
 {
-	public static MyGuild Instance = null;
+    public static MyGuild Instance = null;
 
-	public NGUIButtonEvent tipEvent;
-	public MyGuildTag[] tag = new MyGuildTag[5];
+    public NGUIButtonEvent tipEvent;
+    public MyGuildTag[] tag = new MyGuildTag[5];
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void SetTag(int tagId)
-	{
-		for (int i = 0; i < tag.Length; i++)
-		{
-			tag[i].IsActive(tagId);
-		}
-	}
+    public void SetTag(int tagId)
+    {
+        for (int i = 0; i < tag.Length; i++)
+        {
+            tag[i].IsActive(tagId);
+        }
+    }
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class PartnerBag : MonoBehaviour
 {
-	public static PartnerBag Instance = null;
+    public static PartnerBag Instance = null;
 
-	public PartnerObjsController PartnerObjsController;
+    public PartnerObjsController PartnerObjsController;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,12 +5,12 @@ using UnityEngine;
 /// </summary>
 public class RankingUI : MonoBehaviour
 {
-	public static RankingUI Instance = null;
+    public static RankingUI Instance = null;
 
-	public UITapGroup uiTapGroup;
+    public UITapGroup uiTapGroup;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -5,14 +5,14 @@ using UnityEngine;
 /// </summary>
 public class ResetMedicine : MonoBehaviour
 {
-	public static ResetMedicine Instance = null;
+    public static ResetMedicine Instance = null;
 
-	public UILabel Title1;
-	public UILabel Title2;
-	public CheckBtnEvent Check;
+    public UILabel Title1;
+    public UILabel Title2;
+    public CheckBtnEvent Check;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

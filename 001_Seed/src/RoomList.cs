@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class RoomList : MonoBehaviour
 {
-	public static RoomList Instance = null;
+    public static RoomList Instance = null;
 
-	public UILabel Coin;
-	public UILabel Diamind;
+    public UILabel Coin;
+    public UILabel Diamind;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

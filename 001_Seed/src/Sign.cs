@@ -6,59 +6,59 @@ using UnityEngine;
 /// </summary>
 public class Sign : MonoBehaviour
 {
-	public static Sign Instance = null;
+    public static Sign Instance = null;
 
-	public Transform Model;
-	public UILabel title;
-	public UILabel petName;
-	public UILabel tipsText;
-	public NGUIButtonEvent signButton;
-	public Transform focus;
-	public SignItem[] items = new SignItem[31];
+    public Transform Model;
+    public UILabel title;
+    public UILabel petName;
+    public UILabel tipsText;
+    public NGUIButtonEvent signButton;
+    public Transform focus;
+    public SignItem[] items = new SignItem[31];
 
-	void Awake()
-	{
-		Instance = this;
-		for (int i = 0; i < items.Length; i++)
-		{
-			items[i].id = i;
-		}
-	}
+    void Awake()
+    {
+        Instance = this;
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i].id = i;
+        }
+    }
 
-	public SignItem GetItemByIndex(int index)
-	{
-		return index < items.Length ? items[index] : null;
-	}
+    public SignItem GetItemByIndex(int index)
+    {
+        return index < items.Length ? items[index] : null;
+    }
 
-	public void setTitle(string text)
-	{
-		title.text = text;
-	}
+    public void setTitle(string text)
+    {
+        title.text = text;
+    }
 
-	public void setPetName(string name)
-	{
-		petName.text = name;
-	}
+    public void setPetName(string name)
+    {
+        petName.text = name;
+    }
 
-	public void setTipsText(string text)
-	{
-		tipsText.text = text;
-	}
+    public void setTipsText(string text)
+    {
+        tipsText.text = text;
+    }
 
-	public void setSignTag(string tag)
-	{
-		signButton.Tag = tag;
-	}
+    public void setSignTag(string tag)
+    {
+        signButton.Tag = tag;
+    }
 
-	/// <summary>
-	/// Marks the day index; nothing before the first day.
-	/// </summary>
-	public void UpdateFocusSign(int index)
-	{
-		focus.gameObject.SetActive(index >= 0);
-		if (index >= 0)
-		{
-			focus.position = items[index].transform.position;
-		}
-	}
+    /// <summary>
+    /// Marks the day index; nothing before the first day.
+    /// </summary>
+    public void UpdateFocusSign(int index)
+    {
+        focus.gameObject.SetActive(index >= 0);
+        if (index >= 0)
+        {
+            focus.position = items[index].transform.position;
+        }
+    }
 }

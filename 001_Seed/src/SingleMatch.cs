@@ -6,18 +6,18 @@ using UnityEngine;
 /// </summary>
 public class SingleMatch : MonoBehaviour
 {
-	public static SingleMatch Instance = null;
+    public static SingleMatch Instance = null;
 
-	public UILabel MatchTitle;
-	public UILabel MatchTime;
-	public UILabel LeagueLevel;
-	public UILabel LeagueScore;
-	public UISprite LeagueProcess;
-	public Transform League1;
-	public Transform League2;
+    public UILabel MatchTitle;
+    public UILabel MatchTime;
+    public UILabel LeagueLevel;
+    public UILabel LeagueScore;
+    public UISprite LeagueProcess;
+    public Transform League1;
+    public Transform League2;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 }

@@ -6,37 +6,37 @@ using UnityEngine;
 /// </summary>
 public class SinglePVEEnter : MonoBehaviour
 {
-	public static SinglePVEEnter Instance = null;
+    public static SinglePVEEnter Instance = null;
 
-	public UILabel customName;
-	public UILabel staminaNum;
-	public GameObject matchButton;
-	public GameObject matching;
-	public UILabel matchTime;
+    public UILabel customName;
+    public UILabel staminaNum;
+    public GameObject matchButton;
+    public GameObject matching;
+    public UILabel matchTime;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void setCustomName(string name)
-	{
-		customName.text = name;
-	}
+    public void setCustomName(string name)
+    {
+        customName.text = name;
+    }
 
-	public void setStaminaNum(string num)
-	{
-		staminaNum.text = num;
-	}
+    public void setStaminaNum(string num)
+    {
+        staminaNum.text = num;
+    }
 
-	public void setMatchState(bool match)
-	{
-		matchButton.SetActive(!match);
-		matching.SetActive(match);
-	}
+    public void setMatchState(bool match)
+    {
+        matchButton.SetActive(!match);
+        matching.SetActive(match);
+    }
 
-	public void setMatchTime(string time)
-	{
-		matchTime.text = time;
-	}
+    public void setMatchTime(string time)
+    {
+        matchTime.text = time;
+    }
 }

@@ -5,23 +5,23 @@ using UnityEngine;
 /// </summary>
 public class SkillRuneActivate : MonoBehaviour
 {
-	public static SkillRuneActivate Instance = null;
+    public static SkillRuneActivate Instance = null;
 
-	public UISprite[] Icon = new UISprite[2];
-	public UISprite[] IconBg = new UISprite[2];
-	public string[] iconBgs;		//by career, 0 for none
-	public DynamicTexture runeItemIcon;
-	public UISprite runeItemIconBg;
-	public UILabel itemNum;
-	public UILabel odds;
+    public UISprite[] Icon = new UISprite[2];
+    public UISprite[] IconBg = new UISprite[2];
+    public string[] iconBgs;		//by career, 0 for none
+    public DynamicTexture runeItemIcon;
+    public UISprite runeItemIconBg;
+    public UILabel itemNum;
+    public UILabel odds;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void SetItemIconBg(int index, int career)
-	{
-		IconBg[index].spriteName = iconBgs[career];
-	}
+    public void SetItemIconBg(int index, int career)
+    {
+        IconBg[index].spriteName = iconBgs[career];
+    }
 }

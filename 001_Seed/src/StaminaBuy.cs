@@ -5,29 +5,29 @@ using UnityEngine;
 /// </summary>
 public class StaminaBuy : MonoBehaviour
 {
-	public static StaminaBuy Instance = null;
+    public static StaminaBuy Instance = null;
 
-	public GameObject buyObj;
-	public GameObject vipObj;
-	public UILabel coinLab;
-	public UILabel staminaLab;
-	public UILabel num;
-	public UILabel desc;
-	public UILabel desc2;
-	public UILabel instruction;
-	public UILabel limitLab;
-	public GameObject VipAddObj;
-	public UILabel nextVipLab;
-	public UILabel nextLimitLab;
+    public GameObject buyObj;
+    public GameObject vipObj;
+    public UILabel coinLab;
+    public UILabel staminaLab;
+    public UILabel num;
+    public UILabel desc;
+    public UILabel desc2;
+    public UILabel instruction;
+    public UILabel limitLab;
+    public GameObject VipAddObj;
+    public UILabel nextVipLab;
+    public UILabel nextLimitLab;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void ShowVip(bool show)
-	{
-		vipObj.SetActive(show);
-		buyObj.SetActive(!show);
-	}
+    public void ShowVip(bool show)
+    {
+        vipObj.SetActive(show);
+        buyObj.SetActive(!show);
+    }
 }

@@ -5,17 +5,17 @@ using UnityEngine;
 /// </summary>
 public class TeamStaminaBuy : MonoBehaviour
 {
-	public static TeamStaminaBuy Instance = null;
+    public static TeamStaminaBuy Instance = null;
 
-	public UILabel describeLabel;
+    public UILabel describeLabel;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void SetDescribeLabel(string text)
-	{
-		describeLabel.text = text;
-	}
+    public void SetDescribeLabel(string text)
+    {
+        describeLabel.text = text;
+    }
 }

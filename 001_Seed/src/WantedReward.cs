@@ -5,21 +5,21 @@ using UnityEngine;
 /// </summary>
 public class WantedReward : MonoBehaviour
 {
-	public static WantedReward Instance = null;
+    public static WantedReward Instance = null;
 
-	public UILabel label1;
-	public Transform OffsetTrans;
-	public Transform RewardTrans;
-	public UIPanelController uiPanelController;
-	public WantedRewardGroup[] groups = new WantedRewardGroup[11];
+    public UILabel label1;
+    public Transform OffsetTrans;
+    public Transform RewardTrans;
+    public UIPanelController uiPanelController;
+    public WantedRewardGroup[] groups = new WantedRewardGroup[11];
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public WantedRewardGroup GetItemByIndex(int index)
-	{
-		return index < groups.Length ? groups[index] : null;
-	}
+    public WantedRewardGroup GetItemByIndex(int index)
+    {
+        return index < groups.Length ? groups[index] : null;
+    }
 }

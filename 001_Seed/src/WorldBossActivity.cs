@@ -5,17 +5,17 @@ using UnityEngine;
 /// </summary>
 public class WorldBossActivity : MonoBehaviour
 {
-	public static WorldBossActivity Instance = null;
+    public static WorldBossActivity Instance = null;
 
-	public UILabel desc;
+    public UILabel desc;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	public void SetDesc(string text)
-	{
-		desc.text = text;
-	}
+    public void SetDesc(string text)
+    {
+        desc.text = text;
+    }
 }

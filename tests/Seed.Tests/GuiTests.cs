@@ -42,6 +42,7 @@ namespace Seed.Tests
                 Assert.True(frame.Active && root.activeSelf);
                 Assert.Same(gui.default_panle.transform, root.transform.parent);
 
+                gui.CloseFrame(GUIFrameID.FrameID_Protocol);
                 ProtocolFrame.UnRegister();
                 Assert.False(frame.Active || root.activeSelf);
                 Assert.Same(frame, gui.getFrame(GUIFrameID.FrameID_Protocol));

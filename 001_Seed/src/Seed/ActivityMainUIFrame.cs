@@ -13,17 +13,16 @@ namespace Seed
 		
 		public static void Register(bool isShow = false)
 		{
-			App.game.guiMgr.RegisterFrame<ActivityMainUIFrame>(GUIFrameID.FrameID_ActivityMainUI);
+			App.game.guiMgr.RegisterFrame<ActivityMainUIFrame>("ActivityMainUI");
 			if (isShow)
 			{
-				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_ActivityMainUI, false);
+				App.game.guiMgr.ShowFrame("ActivityMainUI", false);
 			}
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ActivityMainUI);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ActivityMainUI, false);
+			App.game.guiMgr.UnRegisterFrame("ActivityMainUI", false);
 		}
 		
 		// Courage boosts bought so far.

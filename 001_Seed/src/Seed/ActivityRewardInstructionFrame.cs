@@ -16,28 +16,27 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<ActivityRewardInstructionFrame>(GUIFrameID.FrameID_ActivityRewardInstruction);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_ActivityRewardInstruction, false);
+			App.game.guiMgr.RegisterFrame<ActivityRewardInstructionFrame>("ActivityRewardInstruction");
+			App.game.guiMgr.ShowFrame("ActivityRewardInstruction", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ActivityRewardInstruction);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ActivityRewardInstruction, false);
+			App.game.guiMgr.UnRegisterFrame("ActivityRewardInstruction", false);
 		}
 		
 		public override void RegisterEvents()
 		{
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("ActivityRewardInstruction_Close", ActivityRewardInstruction_Close);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_ActivityRewardInstruction, ActivityRewardInstruction_Close);
+			App.game.guiMgr.RegisterCloseEvent("ActivityRewardInstruction", ActivityRewardInstruction_Close);
 		}
 		
 		public override void UnRegisteEvents()
 		{
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("ActivityRewardInstruction_Close");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_ActivityRewardInstruction);
+			App.game.guiMgr.UnRegisterCloseEvent("ActivityRewardInstruction");
 		}
 		
 		public override void Start()
@@ -90,6 +89,7 @@ namespace Seed
 		
 		private void ActivityRewardInstruction_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("ActivityRewardInstruction");
 			UnRegister();
 		}
 	}

@@ -16,17 +16,16 @@ namespace Seed
 		
 		public static void Register(bool isShow = false)
 		{
-			App.game.guiMgr.RegisterFrame<BossReviveFrame>(GUIFrameID.FrameID_BossRevive);
+			App.game.guiMgr.RegisterFrame<BossReviveFrame>("BossRevive");
 			if (isShow)
 			{
-				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_BossRevive, false);
+				App.game.guiMgr.ShowFrame("BossRevive", false);
 			}
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_BossRevive);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_BossRevive, false);
+			App.game.guiMgr.UnRegisterFrame("BossRevive", false);
 		}
 		
 		public override void RegisterEvents()

@@ -14,10 +14,10 @@ namespace Seed
 		
 		public static void Register(bool isShow = false)
 		{
-			App.game.guiMgr.RegisterFrame<BossShoutFrame>(GUIFrameID.FrameID_BossShout);
+			App.game.guiMgr.RegisterFrame<BossShoutFrame>("BossShout");
 			if (isShow)
 			{
-				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_BossShout, false);
+				App.game.guiMgr.ShowFrame("BossShout", false);
 			}
 		}
 		
@@ -39,7 +39,7 @@ namespace Seed
 				remainTime -= Time.deltaTime;
 				if (remainTime <= 0)
 				{
-					App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_BossShout);
+					App.game.guiMgr.CloseFrame("BossShout");
 				}
 			}
 		}

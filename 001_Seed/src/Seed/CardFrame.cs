@@ -16,13 +16,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<CardFrame>(GUIFrameID.FrameID_Card);
+			App.game.guiMgr.RegisterFrame<CardFrame>("Card");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Card);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Card, false);
+			App.game.guiMgr.UnRegisterFrame("Card", false);
 		}
 		
 		public override void RegisterEvents()
@@ -33,7 +32,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("Card_Treat", Card_Treat);
 			App.game.guiMgr.RegisterEvent("Card_TreatTen", Card_TreatTen);
 			App.game.guiMgr.RegisterEvent("CardFinishEvent", CardFinishEvent);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_Card, Card_Close);
+			App.game.guiMgr.RegisterCloseEvent("Card", Card_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -44,11 +43,12 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("Card_Treat");
 			App.game.guiMgr.UnRegisterEvent("Card_TreatTen");
 			App.game.guiMgr.UnRegisterEvent("CardFinishEvent");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_Card);
+			App.game.guiMgr.UnRegisterCloseEvent("Card");
 		}
 		
 		private void Card_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("Card");
 			UnRegister();
 		}
 		

@@ -14,13 +14,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<ExpTaskRefreshFrame>(GUIFrameID.FrameID_ExpTaskRefresh);
+			App.game.guiMgr.RegisterFrame<ExpTaskRefreshFrame>("ExpTaskRefresh");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ExpTaskRefresh);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ExpTaskRefresh, false);
+			App.game.guiMgr.UnRegisterFrame("ExpTaskRefresh", false);
 		}
 		
 		public override void RegisterEvents()
@@ -39,6 +38,7 @@ namespace Seed
 		
 		private void ExpTaskRefresh_Cancel(string msg)
 		{
+			App.game.guiMgr.CloseFrame("ExpTaskRefresh");
 			UnRegister();
 		}
 		
@@ -47,6 +47,7 @@ namespace Seed
 		/// </summary>
 		private void ExpTaskRefresh_Confirm(string msg)
 		{
+			App.game.guiMgr.CloseFrame("ExpTaskRefresh");
 			UnRegister();
 			if (CostDiamond > App.game.localUserData.Diaminds_Blue + App.game.localUserData.Diaminds_Red)
 			{

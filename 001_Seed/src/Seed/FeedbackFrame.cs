@@ -13,14 +13,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<FeedbackFrame>(GUIFrameID.FrameID_Feedback);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_Feedback, false);
+			App.game.guiMgr.RegisterFrame<FeedbackFrame>("Feedback");
+			App.game.guiMgr.ShowFrame("Feedback", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Feedback);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Feedback, false);
+			App.game.guiMgr.UnRegisterFrame("Feedback", false);
 		}
 		
 		public override void RegisterEvents()
@@ -29,7 +28,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("Feedback_Close", Feedback_Close);
 			App.game.guiMgr.RegisterEvent("Feedback_Type", Feedback_Type);
 			App.game.guiMgr.RegisterEvent("Feedback_Send", Feedback_Send);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_Feedback, Feedback_Close);
+			App.game.guiMgr.RegisterCloseEvent("Feedback", Feedback_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -38,7 +37,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("Feedback_Close");
 			App.game.guiMgr.UnRegisterEvent("Feedback_Type");
 			App.game.guiMgr.UnRegisterEvent("Feedback_Send");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_Feedback);
+			App.game.guiMgr.UnRegisterCloseEvent("Feedback");
 		}
 		
 		private UIInput Content
@@ -48,6 +47,7 @@ namespace Seed
 		
 		private void Feedback_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("Feedback");
 			UnRegister();
 		}
 		

@@ -15,13 +15,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<FightChatFrame>(GUIFrameID.FrameID_FightChat);
+			App.game.guiMgr.RegisterFrame<FightChatFrame>("FightChat");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_FightChat);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_FightChat, false);
+			App.game.guiMgr.UnRegisterFrame("FightChat", false);
 		}
 		
 		public override void RegisterEvents()

@@ -15,17 +15,16 @@ namespace Seed
 		
 		public static void Register(bool isShow = false)
 		{
-			App.game.guiMgr.RegisterFrame<FightTipFrame>(GUIFrameID.FrameID_FightTip);
+			App.game.guiMgr.RegisterFrame<FightTipFrame>("FightTip");
 			if (isShow)
 			{
-				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_FightTip, false);
+				App.game.guiMgr.ShowFrame("FightTip", false);
 			}
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_FightTip);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_FightTip, false);
+			App.game.guiMgr.UnRegisterFrame("FightTip", false);
 		}
 		
 		public override void RegisterEvents()
@@ -46,6 +45,7 @@ namespace Seed
 				remainTime -= Time.deltaTime;
 				if (remainTime <= 0)
 				{
+					App.game.guiMgr.CloseFrame("FightTip");
 					UnRegister();
 				}
 			}

@@ -12,8 +12,7 @@ namespace Seed
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_FlyStar);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_FlyStar, false);
+			App.game.guiMgr.UnRegisterFrame("FlyStar", false);
 		}
 		
 		public override void RegisterEvents()

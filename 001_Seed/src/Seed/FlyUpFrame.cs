@@ -2,180 +2,180 @@ using UnityEngine;
 
 namespace Seed
 {
-	/// <summary>
-	/// Raises the quality of the current partner by feeding it other partners. The fed partners are
-	/// the cards of the FlyUp page; their quality experience is previewed on the experience bar.
-	/// </summary>
-	class FlyUpFrame : GUIFrame
-	{
-		public static FlyUpFrame Instance = null;
-		
-		private const int pageSize = 18;
-		
-		public static void Register()
-		{
-			App.game.guiMgr.RegisterFrame<FlyUpFrame>(GUIFrameID.FrameID_FlyUp);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_FlyUp, false);
-		}
-		
-		public static void UnRegister()
-		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_FlyUp);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_FlyUp, false);
-		}
-		
-		public override void RegisterEvents()
-		{
-			Instance = this;
-			App.game.guiMgr.RegisterEvent("FlyUp_Close", FlyUp_Close);
-			App.game.guiMgr.RegisterEvent("FlyUp_ClickItem", FlyUp_ClickItem);
-			App.game.guiMgr.RegisterEvent("FlyUp_Sure", FlyUp_Sure);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_FlyUp, FlyUp_Close);
-		}
-		
-		public override void UnRegisteEvents()
-		{
-			Instance = null;
-			App.game.guiMgr.UnRegisterEvent("FlyUp_Close");
-			App.game.guiMgr.UnRegisterEvent("FlyUp_ClickItem");
-			App.game.guiMgr.UnRegisterEvent("FlyUp_Sure");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_FlyUp);
-		}
-		
-		public override void Start()
-		{
-			base.Start();
-			CardMgr.Instance.ResetPartnerState();
-			SetPartnerPage();
-			UpdateParnters(true);
-			UpdateProps();
-			UpdateCurPartnerItem();
-			UpdateAfterPartnerItem();
-		}
-		
-		private void FlyUp_Close(string msg)
-		{
-			CardMgr.Instance.ResetPartnerState();
-			UnRegister();
-		}
-		
-		/// <summary>
-		/// msg is the server id of the partner card clicked: it is fed, or taken back.
-		/// </summary>
-		private void FlyUp_ClickItem(string msg)
-		{
-			PartnerInfo info = CardMgr.Instance.GetPartnerInfoById(long.Parse(msg));
-			if (info == null || info.is_use || info.state == -1)
-			{
-				return;
-			}
-			info.state = info.state == 1 ? 0 : 1;
-			UpdateTempExp(s_card_partner_info.GetDataById(info.id).qualityExp, 0, info.state == 1);
-			FlyUp.Instance.GetPartnerItemBySeverId(info.severid).mask.gameObject.SetActive(info.state == 1);
-		}
-		
-		private void FlyUp_Sure(string msg)
-		{
-			if (!CardMgr.Instance.IsCanPower())
-			{
-				return;
-			}
-			MsgCard.SendPowerUp(CardMgr.Instance.CurPartnerID);
-		}
-		
-		private PartnerInfo CurPartner()
-		{
-			return CardMgr.Instance.GetPartnerInfoById(CardMgr.Instance.CurPartnerID);
-		}
-		
-		/// <summary>
-		/// Adds or takes back exp of a fed partner in the preview.
-		/// </summary>
-		public void UpdateTempExp(int exp, int count, bool bAdd)
-		{
-			PartnerInfo info = CurPartner();
-			if (info == null)
-			{
-				return;
-			}
-			info.power_tempexp += bAdd ? exp : -exp;
-			FlyUp.Instance.SetExp(info.power_exp, info.power_tempexp - info.power_exp, s_card_partner_info.GetDataById(info.id).Exp);
-		}
-		
-		public void UpdateProps()
-		{
-			PartnerInfo info = CurPartner();
-			if (info == null)
-			{
-				return;
-			}
-			s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-			string[] props = data.properties.Split(',');
-			int att = int.Parse(props[0]);
-			int protect = int.Parse(props[1]);
-			FlyUp.Instance.UpdateProps(info.power.ToString(), info.temppower.ToString(), info.level.ToString(), info.levellimit.ToString(),
-				att, att, protect, protect, info.power_exp, info.power_tempexp - info.power_exp, data.Exp);
-		}
-		
-		public void UpdateCurPartnerItem()
-		{
-			PartnerInfo info = CurPartner();
-			FlyUp.Instance.curNone.SetActive(info == null);
-			if (info == null)
-			{
-				return;
-			}
-			s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-			FlyUp.Instance.UpdateCurPartner(data.cardModel, data.cardBackground, App.game.multiLangMgr.GetText(data.wordName), data.starIcon, data.starNum, info.level, data.fighting);
-		}
-		
-		public void UpdateAfterPartnerItem()
-		{
-			PartnerInfo info = CurPartner();
-			FlyUp.Instance.afterNone.SetActive(info == null);
-			if (info == null)
-			{
-				return;
-			}
-			s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-			FlyUp.Instance.UpdateAfterPartner(data.cardModel, data.cardBackground, App.game.multiLangMgr.GetText(data.wordName), data.starIcon, data.starNum, info.templevel, data.fighting);
-		}
-		
-		/// <summary>
-		/// Adds enough pages for every partner.
-		/// </summary>
-		public void SetPartnerPage()
-		{
-			int count = CardMgr.Instance.GetPartnerCount();
-			FlyUp.Instance.PartnerObjsController.AddPages((count + pageSize - 1) / pageSize);
-		}
-		
-		/// <summary>
-		/// Rebuilds the cards of the partners that can be fed, or with rebuild off only refreshes the
-		/// marks of the cards already there.
-		/// </summary>
-		public void UpdateParnters(bool rebuild)
-		{
-			for (int i = 0; i < CardMgr.Instance.GetPartnerCount(); i++)
-			{
-				PartnerInfo info = CardMgr.Instance.GetPartnerInfoByIndex(i);
-				if (info.severid == CardMgr.Instance.CurPartnerID || info.is_use)
-				{
-					continue;
-				}
-				PartnerItem item = FlyUp.Instance.GetPartnerItemBySeverId(info.severid);
-				if (item == null && rebuild && info.state != -1)
-				{
-					s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-					FlyUp.Instance.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
-						data.starNum, info.level, data.fighting, info.severid);
-				}
-				else if (item != null)
-				{
-					item.gameObject.SetActive(info.state != -1);
-					item.mask.gameObject.SetActive(info.state == 1);
-				}
-			}
-		}
-	}
+    /// <summary>
+    /// Raises the quality of the current partner by feeding it other partners. The fed partners are
+    /// the cards of the FlyUp page; their quality experience is previewed on the experience bar.
+    /// </summary>
+    class FlyUpFrame : GUIFrame
+    {
+        public static FlyUpFrame Instance = null;
+        
+        private const int pageSize = 18;
+        
+        public static void Register()
+        {
+            App.game.guiMgr.RegisterFrame<FlyUpFrame>("FlyUp");
+            App.game.guiMgr.ShowFrame("FlyUp", false);
+        }
+        
+        public static void UnRegister()
+        {
+            App.game.guiMgr.UnRegisterFrame("FlyUp", false);
+        }
+        
+        public override void RegisterEvents()
+        {
+            Instance = this;
+            App.game.guiMgr.RegisterEvent("FlyUp_Close", FlyUp_Close);
+            App.game.guiMgr.RegisterEvent("FlyUp_ClickItem", FlyUp_ClickItem);
+            App.game.guiMgr.RegisterEvent("FlyUp_Sure", FlyUp_Sure);
+            App.game.guiMgr.RegisterCloseEvent("FlyUp", FlyUp_Close);
+        }
+        
+        public override void UnRegisteEvents()
+        {
+            Instance = null;
+            App.game.guiMgr.UnRegisterEvent("FlyUp_Close");
+            App.game.guiMgr.UnRegisterEvent("FlyUp_ClickItem");
+            App.game.guiMgr.UnRegisterEvent("FlyUp_Sure");
+            App.game.guiMgr.UnRegisterCloseEvent("FlyUp");
+        }
+        
+        public override void Start()
+        {
+            base.Start();
+            CardMgr.Instance.ResetPartnerState();
+            SetPartnerPage();
+            UpdateParnters(true);
+            UpdateProps();
+            UpdateCurPartnerItem();
+            UpdateAfterPartnerItem();
+        }
+        
+        private void FlyUp_Close(string msg)
+        {
+            CardMgr.Instance.ResetPartnerState();
+            App.game.guiMgr.CloseFrame("FlyUp");
+            UnRegister();
+        }
+        
+        /// <summary>
+        /// msg is the server id of the partner card clicked: it is fed, or taken back.
+        /// </summary>
+        private void FlyUp_ClickItem(string msg)
+        {
+            PartnerInfo info = CardMgr.Instance.GetPartnerInfoById(long.Parse(msg));
+            if (info == null || info.is_use || info.state == -1)
+            {
+                return;
+            }
+            info.state = info.state == 1 ? 0 : 1;
+            UpdateTempExp(s_card_partner_info.GetDataById(info.id).qualityExp, 0, info.state == 1);
+            FlyUp.Instance.GetPartnerItemBySeverId(info.severid).mask.gameObject.SetActive(info.state == 1);
+        }
+        
+        private void FlyUp_Sure(string msg)
+        {
+            if (!CardMgr.Instance.IsCanPower())
+            {
+                return;
+            }
+            MsgCard.SendPowerUp(CardMgr.Instance.CurPartnerID);
+        }
+        
+        private PartnerInfo CurPartner()
+        {
+            return CardMgr.Instance.GetPartnerInfoById(CardMgr.Instance.CurPartnerID);
+        }
+        
+        /// <summary>
+        /// Adds or takes back exp of a fed partner in the preview.
+        /// </summary>
+        public void UpdateTempExp(int exp, int count, bool bAdd)
+        {
+            PartnerInfo info = CurPartner();
+            if (info == null)
+            {
+                return;
+            }
+            info.power_tempexp += bAdd ? exp : -exp;
+            FlyUp.Instance.SetExp(info.power_exp, info.power_tempexp - info.power_exp, s_card_partner_info.GetDataById(info.id).Exp);
+        }
+        
+        public void UpdateProps()
+        {
+            PartnerInfo info = CurPartner();
+            if (info == null)
+            {
+                return;
+            }
+            s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
+            string[] props = data.properties.Split(',');
+            int att = int.Parse(props[0]);
+            int protect = int.Parse(props[1]);
+            FlyUp.Instance.UpdateProps(info.power.ToString(), info.temppower.ToString(), info.level.ToString(), info.levellimit.ToString(),
+                att, att, protect, protect, info.power_exp, info.power_tempexp - info.power_exp, data.Exp);
+        }
+        
+        public void UpdateCurPartnerItem()
+        {
+            PartnerInfo info = CurPartner();
+            FlyUp.Instance.curNone.SetActive(info == null);
+            if (info == null)
+            {
+                return;
+            }
+            s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
+            FlyUp.Instance.UpdateCurPartner(data.cardModel, data.cardBackground, App.game.multiLangMgr.GetText(data.wordName), data.starIcon, data.starNum, info.level, data.fighting);
+        }
+        
+        public void UpdateAfterPartnerItem()
+        {
+            PartnerInfo info = CurPartner();
+            FlyUp.Instance.afterNone.SetActive(info == null);
+            if (info == null)
+            {
+                return;
+            }
+            s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
+            FlyUp.Instance.UpdateAfterPartner(data.cardModel, data.cardBackground, App.game.multiLangMgr.GetText(data.wordName), data.starIcon, data.starNum, info.templevel, data.fighting);
+        }
+        
+        /// <summary>
+        /// Adds enough pages for every partner.
+        /// </summary>
+        public void SetPartnerPage()
+        {
+            int count = CardMgr.Instance.GetPartnerCount();
+            FlyUp.Instance.PartnerObjsController.AddPages((count + pageSize - 1) / pageSize);
+        }
+        
+        /// <summary>
+        /// Rebuilds the cards of the partners that can be fed, or with rebuild off only refreshes the
+        /// marks of the cards already there.
+        /// </summary>
+        public void UpdateParnters(bool rebuild)
+        {
+            for (int i = 0; i < CardMgr.Instance.GetPartnerCount(); i++)
+            {
+                PartnerInfo info = CardMgr.Instance.GetPartnerInfoByIndex(i);
+                if (info.severid == CardMgr.Instance.CurPartnerID || info.is_use)
+                {
+                    continue;
+                }
+                PartnerItem item = FlyUp.Instance.GetPartnerItemBySeverId(info.severid);
+                if (item == null && rebuild && info.state != -1)
+                {
+                    s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
+                    FlyUp.Instance.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
+                        data.starNum, info.level, data.fighting, info.severid);
+                }
+                else if (item != null)
+                {
+                    item.gameObject.SetActive(info.state != -1);
+                    item.mask.gameObject.SetActive(info.state == 1);
+                }
+            }
+        }
+    }
 }

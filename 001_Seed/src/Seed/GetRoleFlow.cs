@@ -81,10 +81,10 @@ namespace Seed
         {
             changeRole = false;
             roleState = State.isInRoleSelectScene;
-            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_CreateCharacter, true);
-            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ChangeCharacter, true);
-            App.game.guiMgr.RegisterFrame<ChangeCharacterFrame>(GUIFrameID.FrameID_ChangeCharacter);
-            ChangeCharacterFrame frame = (ChangeCharacterFrame)App.game.guiMgr.getFrame(GUIFrameID.FrameID_ChangeCharacter);
+            App.game.guiMgr.UnRegisterFrame("CreateCharacter", true);
+            App.game.guiMgr.UnRegisterFrame("ChangeCharacter", true);
+            App.game.guiMgr.RegisterFrame<ChangeCharacterFrame>("ChangeCharacter");
+            ChangeCharacterFrame frame = (ChangeCharacterFrame)App.game.guiMgr.getFrame("ChangeCharacter");
             frame.startGame = StartGame;
             frame.enterCreateScene = EnterCreateScene;
             frame.selectAccount = CommonTools.BackToGameLogin;
@@ -95,7 +95,7 @@ namespace Seed
                 frame.AddCharacter(role.caree, role.name, role.level);
             }
             frame.AutoAddCreateButtons();
-            App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_ChangeCharacter);
+            App.game.guiMgr.ShowFrame("ChangeCharacter");
             if (camaraTracker.Instance != null)
             {
                 camaraTracker.Instance.InitScene(0);
@@ -111,14 +111,14 @@ namespace Seed
         {
             roleState = State.isInRoleCreateScene;
             createCareer = 0;
-            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ChangeCharacter, true);
-            App.game.guiMgr.RegisterFrame<CreateCharacterFrame>(GUIFrameID.FrameID_CreateCharacter);
-            CreateCharacterFrame frame = (CreateCharacterFrame)App.game.guiMgr.getFrame(GUIFrameID.FrameID_CreateCharacter);
+            App.game.guiMgr.UnRegisterFrame("ChangeCharacter", true);
+            App.game.guiMgr.RegisterFrame<CreateCharacterFrame>("CreateCharacter");
+            CreateCharacterFrame frame = (CreateCharacterFrame)App.game.guiMgr.getFrame("CreateCharacter");
             frame.createAccout = CommonTools.BackToGameLogin;
             frame.selectCharacterCallBack = SelectCareer;
             frame.createCharacterCallBack = CreateRole;
             frame.backCallBack = BackToSelect;
-            App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_CreateCharacter);
+            App.game.guiMgr.ShowFrame("CreateCharacter");
             frame.SetBack(roleInfoList.Count > 0);
             if (camaraTracker.Instance != null)
             {
@@ -147,7 +147,7 @@ namespace Seed
         private void StartGame()
         {
             SysDef.Role_Id = roleInfoList[selectIndex].roleId;
-            App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ChangeCharacter);
+            App.game.guiMgr.UnRegisterFrame("ChangeCharacter");
             isStartGame = true;
         }
 

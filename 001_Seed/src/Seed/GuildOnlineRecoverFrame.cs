@@ -24,8 +24,8 @@ namespace Seed
 		
 		private void GuildOnlineRecover_Leave(string msg)
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_GuildOnlineRecover);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_GuildOnlineRecover, false);
+			App.game.guiMgr.CloseFrame("GuildOnlineRecover");
+			App.game.guiMgr.UnRegisterFrame("GuildOnlineRecover", false);
 			MsgGuildBattle.SendBattleLeave();
 		}
 	}

@@ -23,8 +23,8 @@ namespace Seed
 		
 		private void GuildOnlineReward_Close(string msg)
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_GuildOnlineReward);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_GuildOnlineReward, false);
+			App.game.guiMgr.CloseFrame("GuildOnlineReward");
+			App.game.guiMgr.UnRegisterFrame("GuildOnlineReward", false);
 			MsgGuildBattle.SendBattleLeave();
 		}
 	}

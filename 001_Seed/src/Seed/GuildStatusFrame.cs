@@ -12,35 +12,35 @@ namespace Seed
 		
 		public static void Register(bool isShow = false)
 		{
-			App.game.guiMgr.RegisterFrame<GuildStatusFrame>(GUIFrameID.FrameID_GuildStatus);
+			App.game.guiMgr.RegisterFrame<GuildStatusFrame>("GuildStatus");
 			if (isShow)
 			{
-				App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_GuildStatus, false);
+				App.game.guiMgr.ShowFrame("GuildStatus", false);
 			}
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_GuildStatus);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_GuildStatus, false);
+			App.game.guiMgr.UnRegisterFrame("GuildStatus", false);
 		}
 		
 		public override void RegisterEvents()
 		{
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("GuildStatus_Close", GuildStatus_Close);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_GuildStatus, GuildStatus_Close);
+			App.game.guiMgr.RegisterCloseEvent("GuildStatus", GuildStatus_Close);
 		}
 		
 		public override void UnRegisteEvents()
 		{
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("GuildStatus_Close");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_GuildStatus);
+			App.game.guiMgr.UnRegisterCloseEvent("GuildStatus");
 		}
 		
 		private void GuildStatus_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("GuildStatus");
 			UnRegister();
 		}
 	}

@@ -53,8 +53,8 @@ namespace Seed
 		
 		private void GuildTotem_Close(string msg)
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_GuildTotem);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_GuildTotem, false);
+			App.game.guiMgr.CloseFrame("GuildTotem");
+			App.game.guiMgr.UnRegisterFrame("GuildTotem", false);
 		}
 	}
 }

@@ -16,14 +16,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<HelpListFrame>(GUIFrameID.FrameID_HelpList);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_HelpList, false);
+			App.game.guiMgr.RegisterFrame<HelpListFrame>("HelpList");
+			App.game.guiMgr.ShowFrame("HelpList", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_HelpList);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_HelpList, false);
+			App.game.guiMgr.UnRegisterFrame("HelpList", false);
 		}
 		
 		public override void RegisterEvents()
@@ -31,7 +30,7 @@ namespace Seed
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("HelpList_Join", HelpList_Join);
 			App.game.guiMgr.RegisterEvent("HelpList_Close", HelpList_Close);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_HelpList, HelpList_Close);
+			App.game.guiMgr.RegisterCloseEvent("HelpList", HelpList_Close);
 			Root.transform.FindChild("Camera/Panel/List/Item").localScale = Vector3.zero;
 		}
 		
@@ -40,11 +39,12 @@ namespace Seed
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("HelpList_Join");
 			App.game.guiMgr.UnRegisterEvent("HelpList_Close");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_HelpList);
+			App.game.guiMgr.UnRegisterCloseEvent("HelpList");
 		}
 		
 		private void HelpList_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("HelpList");
 			UnRegister();
 		}
 		
@@ -65,6 +65,7 @@ namespace Seed
 			{
 				MsgTeam.JoinRoom(roomId, (gift.ActivityType)type, mapId);
 			}
+			App.game.guiMgr.CloseFrame("HelpList");
 			UnRegister();
 		}
 		

@@ -31,13 +31,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<HomelandFightFrame>(GUIFrameID.FrameID_HomelandFight);
+			App.game.guiMgr.RegisterFrame<HomelandFightFrame>("HomelandFight");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_HomelandFight);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_HomelandFight, false);
+			App.game.guiMgr.UnRegisterFrame("HomelandFight", false);
 		}
 		
 		public override void RegisterEvents()
@@ -54,6 +53,7 @@ namespace Seed
 		
 		private void HomelandFight_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("HomelandFight");
 			UnRegister();
 		}
 		

@@ -6,19 +6,15 @@ namespace Seed
     /// </summary>
     internal class MsgGodTree
     {
-        static void Send(ProtoBuf.IExtensible body, int index)
-        {
-            ConnectingFrame.StartConnect(string.Empty);
-            NetMsg netMsg = new NetMsg(SysUtil.MsgIdSplice(Packages.Homeland, index), SysUtil.GetByteFromProtoBuf(body));
-            App.game.netMgr.SendMsg(netMsg);
-        }
-
         public static void SendTreePage(long roleId)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("SendTreePage " + roleId);
             homeland.TreePage request = new homeland.TreePage();
             request.role_id = roleId;
-            Send(request, Messages.HomelandTreePage);
-            Debuger.Log("SendTreePage " + roleId);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(38, 7), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void ResponseTreePage(NetMsg msg)
         {
@@ -38,10 +34,13 @@ namespace Seed
         /// </summary>
         public static void SendBless(long roleId)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("SendBless " + roleId);
             homeland.TreeBless request = new homeland.TreeBless();
             request.role_id = roleId;
-            Send(request, Messages.HomelandTreeBless);
-            Debuger.Log("SendBless " + roleId);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(38, 9), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void ResponseBless(NetMsg msg)
         {
@@ -56,8 +55,11 @@ namespace Seed
 
         public static void SendAcquire()
         {
-            Send(new homeland.TreeAcquire(), Messages.HomelandTreeAcquire);
+            ConnectingFrame.StartConnect(string.Empty);
             Debuger.Log("SendAcquire");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new homeland.TreeAcquire());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(38, 11), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void ResponseAcquire(NetMsg msg)
         {

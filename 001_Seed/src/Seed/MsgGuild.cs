@@ -13,13 +13,6 @@ namespace Seed
         /// </summary>
         static bool isRanking = false;
 
-        static void Send(ProtoBuf.IExtensible body, int index)
-        {
-            ConnectingFrame.StartConnect(string.Empty);
-            NetMsg netMsg = new NetMsg(SysUtil.MsgIdSplice(Packages.Group, index), SysUtil.GetByteFromProtoBuf(body));
-            App.game.netMgr.SendMsg(netMsg);
-        }
-
         static GuildInfo ToGuildInfo(group.GroupView view)
         {
             GuildInfo info = new GuildInfo();
@@ -35,12 +28,15 @@ namespace Seed
 
         public static void FindGroupAll(int start, int lengh, bool ranking = false)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("FindGroupAll " + start + " , " + lengh);
             isRanking = ranking;
             group.FindGroupAll request = new group.FindGroupAll();
             request.opera_start = start;
             request.opera_lengh = lengh;
-            Send(request, Messages.GroupFindGroupAll);
-            Debuger.Log("FindGroupAll " + start + " , " + lengh);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(34, 15), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void FindGroupAllResponse(NetMsg msg)
         {
@@ -70,10 +66,13 @@ namespace Seed
 
         public static void FindGroupByName(string name)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("FindGroupByName " + name);
             group.FindGroupByName request = new group.FindGroupByName();
             request.name = name;
-            Send(request, Messages.GroupFindGroupByName);
-            Debuger.Log("FindGroupByName " + name);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(34, 17), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void FindGroupByNameResponse(NetMsg msg)
         {
@@ -89,11 +88,14 @@ namespace Seed
 
         public static void CreateGroup(string name, int icon)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("CreateGroup " + name);
             group.CreateGroup request = new group.CreateGroup();
             request.name = name;
             request.icon = icon;
-            Send(request, Messages.GroupCreateGroup);
-            Debuger.Log("CreateGroup " + name);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(34, 0), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         /// <summary>
         /// The creator becomes the guild's master, and the guild screen gives way to the player's
@@ -118,10 +120,13 @@ namespace Seed
 
         public static void SendApplyGroup(long id)
         {
+            ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("SendApplyGroup " + id);
             group.ApplyGroup request = new group.ApplyGroup();
             request.group_id = id;
-            Send(request, Messages.GroupApplyGroup);
-            Debuger.Log("SendApplyGroup " + id);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(34, 4), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         /// <summary>
         /// Marks the guild in GuildMgr.CurGuildID as applied to, in the list and in the search

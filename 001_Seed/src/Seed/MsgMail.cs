@@ -6,17 +6,13 @@ namespace Seed
     /// </summary>
     internal class MsgMail
     {
-        static void Send(ProtoBuf.IExtensible body, int index)
-        {
-            NetMsg netMsg = new NetMsg(SysUtil.MsgIdSplice(Packages.Mail, index), SysUtil.GetByteFromProtoBuf(body));
-            App.game.netMgr.SendMsg(netMsg);
-        }
-
         public static void FindMail()
         {
             ConnectingFrame.StartConnect(string.Empty);
-            Send(new mail.FindMail(), Messages.MailFindMail);
             Debuger.Log("FindMail");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new mail.FindMail());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 1), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void FindMailResponse(NetMsg msg)
         {
@@ -62,10 +58,12 @@ namespace Seed
         public static void ReadMail(long id)
         {
             ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("ReadMail " + id);
             mail.ReadMail request = new mail.ReadMail();
             request.id = id;
-            Send(request, Messages.MailReadMail);
-            Debuger.Log("ReadMail " + id);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 3), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void ReadMailResponse(NetMsg msg)
         {
@@ -90,10 +88,12 @@ namespace Seed
         public static void ReceiveAttachment(long id)
         {
             ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("ReceiveAttachment " + id);
             mail.ReceiveAttachment request = new mail.ReceiveAttachment();
             request.id = id;
-            Send(request, Messages.MailReceiveAttachment);
-            Debuger.Log("ReceiveAttachment " + id);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 5), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void ReceiveAttachmentResponse(NetMsg msg)
         {
@@ -120,10 +120,12 @@ namespace Seed
         public static void DelMail(long id)
         {
             ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("DelMail " + id);
             mail.DelMail request = new mail.DelMail();
             request.id = id;
-            Send(request, Messages.MailDelMail);
-            Debuger.Log("DelMail " + id);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 7), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void DelMailResponse(NetMsg msg)
         {
@@ -139,8 +141,10 @@ namespace Seed
         public static void DelOpenMail()
         {
             ConnectingFrame.StartConnect(string.Empty);
-            Send(new mail.DelOpenMail(), Messages.MailDelOpenMail);
             Debuger.Log("DelOpenMail");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new mail.DelOpenMail());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 9), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void DelOpenMailResponse(NetMsg msg)
         {
@@ -158,8 +162,10 @@ namespace Seed
         /// </summary>
         public static void FindCloseMail()
         {
-            Send(new mail.FindCloseMail(), Messages.MailFindCloseMail);
             Debuger.Log("FindCloseMail");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new mail.FindCloseMail());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(26, 11), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
         public static void FindCloseMailResponse(NetMsg msg)
         {

@@ -7,16 +7,12 @@ namespace Seed
     /// </summary>
     internal class MsgMedicine
     {
-        static void Send(ProtoBuf.IExtensible body, int index)
-        {
-            NetMsg netMsg = new NetMsg(SysUtil.MsgIdSplice(Packages.Potion, index), SysUtil.GetByteFromProtoBuf(body));
-            App.game.netMgr.SendMsg(netMsg);
-        }
-
         public static void SendUseMedicine()
         {
-            Send(new potion.UsePotion(), Messages.PotionUsePotion);
             Debuger.Log("SendUseMedicine");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new potion.UsePotion());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(20, 0), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
 
         /// <summary>
@@ -37,8 +33,10 @@ namespace Seed
         public static void SendResetCooldown()
         {
             ConnectingFrame.StartConnect(string.Empty);
-            Send(new potion.ResetCooldown(), Messages.PotionResetCooldown);
             Debuger.Log("SendResetCooldown");
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(new potion.ResetCooldown());
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(20, 4), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
 
         /// <summary>
@@ -63,10 +61,12 @@ namespace Seed
         public static void SendAutoDiamond(bool check)
         {
             ConnectingFrame.StartConnect(string.Empty);
+            Debuger.Log("SendAutoDiamond " + check);
             potion.AutoDiamond request = new potion.AutoDiamond();
             request.check = check;
-            Send(request, Messages.PotionAutoDiamond);
-            Debuger.Log("SendAutoDiamond " + check);
+            byte[] bytes = SysUtil.GetByteFromProtoBuf(request);
+            NetMsg msg = new NetMsg(SysUtil.MsgIdSplice(20, 2), bytes);
+            App.game.netMgr.SendMsg(msg);
         }
 
         public static void ResponseAutoDiamond(NetMsg msg)

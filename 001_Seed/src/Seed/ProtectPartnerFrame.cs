@@ -12,13 +12,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<ProtectPartnerFrame>(GUIFrameID.FrameID_ProtectPartner);
+			App.game.guiMgr.RegisterFrame<ProtectPartnerFrame>("ProtectPartner");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ProtectPartner);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ProtectPartner, false);
+			App.game.guiMgr.UnRegisterFrame("ProtectPartner", false);
 		}
 		
 		public override void RegisterEvents()
@@ -26,7 +25,7 @@ namespace Seed
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("ProtectPartner_Close", ProtectPartner_Close);
 			App.game.guiMgr.RegisterEvent("ProtectPartner_ClickItem", ProtectPartner_ClickItem);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_ProtectPartner, ProtectPartner_Close);
+			App.game.guiMgr.RegisterCloseEvent("ProtectPartner", ProtectPartner_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -34,11 +33,12 @@ namespace Seed
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("ProtectPartner_Close");
 			App.game.guiMgr.UnRegisterEvent("ProtectPartner_ClickItem");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_ProtectPartner);
+			App.game.guiMgr.UnRegisterCloseEvent("ProtectPartner");
 		}
 		
 		private void ProtectPartner_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("ProtectPartner");
 			UnRegister();
 		}
 		

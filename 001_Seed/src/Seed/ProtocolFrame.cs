@@ -16,14 +16,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<ProtocolFrame>(GUIFrameID.FrameID_Protocol);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_Protocol, false);
+			App.game.guiMgr.RegisterFrame<ProtocolFrame>("Protocol");
+			App.game.guiMgr.ShowFrame("Protocol", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Protocol);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Protocol, false);
+			App.game.guiMgr.UnRegisterFrame("Protocol", false);
 		}
 		
 		public override void RegisterEvents()
@@ -41,6 +40,7 @@ namespace Seed
 		private void Protocol_Agree(string msg)
 		{
 			ProtocolCallBack();
+			App.game.guiMgr.CloseFrame("Protocol");
 			UnRegister();
 		}
 	}

@@ -12,32 +12,32 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<ProtocolInfoFrame>(GUIFrameID.FrameID_ProtocolInfo);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_ProtocolInfo, true);
+			App.game.guiMgr.RegisterFrame<ProtocolInfoFrame>("ProtocolInfo");
+			App.game.guiMgr.ShowFrame("ProtocolInfo", true);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_ProtocolInfo);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_ProtocolInfo, false);
+			App.game.guiMgr.UnRegisterFrame("ProtocolInfo", false);
 		}
 		
 		public override void RegisterEvents()
 		{
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("ProtocolInfo_Close", ProtocolInfo_Close);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_ProtocolInfo, ProtocolInfo_Close);
+			App.game.guiMgr.RegisterCloseEvent("ProtocolInfo", ProtocolInfo_Close);
 		}
 		
 		public override void UnRegisteEvents()
 		{
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("ProtocolInfo_Close");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_ProtocolInfo);
+			App.game.guiMgr.UnRegisterCloseEvent("ProtocolInfo");
 		}
 		
 		private void ProtocolInfo_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("ProtocolInfo");
 			UnRegister();
 		}
 		

@@ -14,13 +14,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<PurchaseDialogFrame>(GUIFrameID.FrameID_PurchaseDialog);
+			App.game.guiMgr.RegisterFrame<PurchaseDialogFrame>("PurchaseDialog");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_PurchaseDialog);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_PurchaseDialog, false);
+			App.game.guiMgr.UnRegisterFrame("PurchaseDialog", false);
 		}
 		
 		public override void RegisterEvents()
@@ -28,7 +27,7 @@ namespace Seed
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("PurchaseDialog_Sure", PurchaseDialog_Sure);
 			App.game.guiMgr.RegisterEvent("PurchaseDialog_Cancel", PurchaseDialog_Cancel);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_PurchaseDialog, PurchaseDialog_Cancel);
+			App.game.guiMgr.RegisterCloseEvent("PurchaseDialog", PurchaseDialog_Cancel);
 		}
 		
 		public override void UnRegisteEvents()
@@ -36,7 +35,7 @@ namespace Seed
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("PurchaseDialog_Sure");
 			App.game.guiMgr.UnRegisterEvent("PurchaseDialog_Cancel");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_PurchaseDialog);
+			App.game.guiMgr.UnRegisterCloseEvent("PurchaseDialog");
 		}
 		
 		private void PurchaseDialog_Sure(string msg)
@@ -46,6 +45,7 @@ namespace Seed
 		
 		private void PurchaseDialog_Cancel(string msg)
 		{
+			App.game.guiMgr.CloseFrame("PurchaseDialog");
 			UnRegister();
 		}
 		
@@ -59,7 +59,7 @@ namespace Seed
 			{
 				Register();
 			}
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_PurchaseDialog, true);
+			App.game.guiMgr.ShowFrame("PurchaseDialog", true);
 			Instance.callBack = callBack;
 			
 			Transform panel = Instance.Root.transform.FindChild("Camera/Panel/Center");

@@ -38,13 +38,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<RoomInsideFrame>(GUIFrameID.FrameID_RoomInside);
+			App.game.guiMgr.RegisterFrame<RoomInsideFrame>("RoomInside");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_RoomInside);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_RoomInside, false);
+			App.game.guiMgr.UnRegisterFrame("RoomInside", false);
 		}
 		
 		public override void RegisterEvents()
@@ -53,7 +52,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("RoomInside_Close", RoomInside_Close);
 			App.game.guiMgr.RegisterEvent("RoomInside_Ready", RoomInside_Ready);
 			App.game.guiMgr.RegisterEvent("RoomInside_ClickUser", RoomInside_ClickUser);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_RoomInside, RoomInside_Close);
+			App.game.guiMgr.RegisterCloseEvent("RoomInside", RoomInside_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -62,7 +61,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("RoomInside_Close");
 			App.game.guiMgr.UnRegisterEvent("RoomInside_Ready");
 			App.game.guiMgr.UnRegisterEvent("RoomInside_ClickUser");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_RoomInside);
+			App.game.guiMgr.UnRegisterCloseEvent("RoomInside");
 		}
 		
 		/// <summary>

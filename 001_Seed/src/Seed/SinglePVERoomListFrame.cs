@@ -15,14 +15,14 @@ namespace Seed
 		{
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("SinglePVERoomList_Close", SinglePVERoomList_Close);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_SinglePVERoomList, SinglePVERoomList_Close);
+			App.game.guiMgr.RegisterCloseEvent("SinglePVERoomList", SinglePVERoomList_Close);
 		}
 		
 		public override void UnRegisteEvents()
 		{
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("SinglePVERoomList_Close");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_SinglePVERoomList);
+			App.game.guiMgr.UnRegisterCloseEvent("SinglePVERoomList");
 		}
 		
 		public override void Start()
@@ -33,8 +33,8 @@ namespace Seed
 		
 		private void SinglePVERoomList_Close(string msg)
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_SinglePVERoomList);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_SinglePVERoomList, false);
+			App.game.guiMgr.CloseFrame("SinglePVERoomList");
+			App.game.guiMgr.UnRegisterFrame("SinglePVERoomList", false);
 		}
 	}
 }

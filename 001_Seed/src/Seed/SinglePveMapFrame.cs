@@ -14,14 +14,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<SinglePveMapFrame>(GUIFrameID.FrameID_SinglePveMap);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_SinglePveMap, false);
+			App.game.guiMgr.RegisterFrame<SinglePveMapFrame>("SinglePveMap");
+			App.game.guiMgr.ShowFrame("SinglePveMap", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_SinglePveMap);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_SinglePveMap, false);
+			App.game.guiMgr.UnRegisterFrame("SinglePveMap", false);
 		}
 		
 		public override void RegisterEvents()
@@ -37,7 +36,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("SinglePveMap_CloseStarBox", SinglePveMap_CloseStarBox);
 			App.game.guiMgr.RegisterEvent("SinglePveMap_ReceiveStarBox", SinglePveMap_ReceiveStarBox);
 			App.game.guiMgr.RegisterEvent("SinglePveMapInitFinish", SinglePveMapInitFinish);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_SinglePveMap, SinglePveMap_Close);
+			App.game.guiMgr.RegisterCloseEvent("SinglePveMap", SinglePveMap_Close);
 			SinglePveMap.Instance.initEnd = InitEnd;
 			SinglePveMap.Instance.moveEndInitMap = MoveEnd;
 		}
@@ -55,7 +54,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("SinglePveMap_CloseStarBox");
 			App.game.guiMgr.UnRegisterEvent("SinglePveMap_ReceiveStarBox");
 			App.game.guiMgr.UnRegisterEvent("SinglePveMapInitFinish");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_SinglePveMap);
+			App.game.guiMgr.UnRegisterCloseEvent("SinglePveMap");
 		}
 		
 		/// <summary>
@@ -81,6 +80,7 @@ namespace Seed
 		
 		private void SinglePveMap_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("SinglePveMap");
 			UnRegister();
 		}
 		

@@ -20,13 +20,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<SkillFrame>(GUIFrameID.FrameID_Skill);
+			App.game.guiMgr.RegisterFrame<SkillFrame>("Skill");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Skill);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Skill, false);
+			App.game.guiMgr.UnRegisterFrame("Skill", false);
 		}
 		
 		public override void RegisterEvents()
@@ -39,7 +38,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("Skill_Upgrade", Skill_Upgrade);
 			App.game.guiMgr.RegisterEvent("Skill_Switch", Skill_Switch);
 			App.game.guiMgr.RegisterEvent("Skill_SwitchRune", Skill_SwitchRune);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_Skill, Skill_Close);
+			App.game.guiMgr.RegisterCloseEvent("Skill", Skill_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -52,7 +51,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("Skill_Upgrade");
 			App.game.guiMgr.UnRegisterEvent("Skill_Switch");
 			App.game.guiMgr.UnRegisterEvent("Skill_SwitchRune");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_Skill);
+			App.game.guiMgr.UnRegisterCloseEvent("Skill");
 		}
 		
 		private SkillMgr.SkillGroupInfo CurGroup
@@ -76,6 +75,7 @@ namespace Seed
 		private void Skill_Close(string msg)
 		{
 			ConfirmNew();
+			App.game.guiMgr.CloseFrame("Skill");
 			UnRegister();
 		}
 		

@@ -12,14 +12,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<SwallowFrame>(GUIFrameID.FrameID_Swallow);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_Swallow, false);
+			App.game.guiMgr.RegisterFrame<SwallowFrame>("Swallow");
+			App.game.guiMgr.ShowFrame("Swallow", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_Swallow);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_Swallow, false);
+			App.game.guiMgr.UnRegisterFrame("Swallow", false);
 		}
 		
 		public override void RegisterEvents()
@@ -29,7 +28,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("Swallow_Add", Swallow_Add);
 			App.game.guiMgr.RegisterEvent("Swallow_Sub", Swallow_Sub);
 			App.game.guiMgr.RegisterEvent("Swallow_Sure", Swallow_Sure);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_Swallow, Swallow_Close);
+			App.game.guiMgr.RegisterCloseEvent("Swallow", Swallow_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -39,7 +38,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("Swallow_Add");
 			App.game.guiMgr.UnRegisterEvent("Swallow_Sub");
 			App.game.guiMgr.UnRegisterEvent("Swallow_Sure");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_Swallow);
+			App.game.guiMgr.UnRegisterCloseEvent("Swallow");
 		}
 		
 		public override void Start()
@@ -53,6 +52,7 @@ namespace Seed
 		private void Swallow_Close(string msg)
 		{
 			CardMgr.Instance.ReSetPowerMatItem();
+			App.game.guiMgr.CloseFrame("Swallow");
 			UnRegister();
 		}
 		

@@ -18,13 +18,12 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<TeamCustomListFrame>(GUIFrameID.FrameID_TeamCustomList);
+			App.game.guiMgr.RegisterFrame<TeamCustomListFrame>("TeamCustomList");
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TeamCustomList);
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TeamCustomList, false);
+			App.game.guiMgr.UnRegisterFrame("TeamCustomList", false);
 		}
 		
 		public override void RegisterEvents()
@@ -33,7 +32,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("TeamCustomList_Close", TeamCustomList_Close);
 			App.game.guiMgr.RegisterEvent("TeamCustomList_Enter", TeamCustomList_Enter);
 			App.game.guiMgr.RegisterEvent("TeamCustomList_Buy", TeamCustomList_Buy);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_TeamCustomList, TeamCustomList_Close);
+			App.game.guiMgr.RegisterCloseEvent("TeamCustomList", TeamCustomList_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -42,7 +41,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("TeamCustomList_Close");
 			App.game.guiMgr.UnRegisterEvent("TeamCustomList_Enter");
 			App.game.guiMgr.UnRegisterEvent("TeamCustomList_Buy");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_TeamCustomList);
+			App.game.guiMgr.UnRegisterCloseEvent("TeamCustomList");
 		}
 		
 		private int ActivityType
@@ -58,6 +57,7 @@ namespace Seed
 		
 		private void TeamCustomList_Close(string msg)
 		{
+			App.game.guiMgr.CloseFrame("TeamCustomList");
 			UnRegister();
 		}
 		

@@ -16,13 +16,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<TeamMemberInviteFrame>(GUIFrameID.FrameID_TeamMemberInvite);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_TeamMemberInvite, false);
+			App.game.guiMgr.RegisterFrame<TeamMemberInviteFrame>("TeamMemberInvite");
+			App.game.guiMgr.ShowFrame("TeamMemberInvite", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TeamMemberInvite, false);
+			App.game.guiMgr.UnRegisterFrame("TeamMemberInvite", false);
 		}
 		
 		public override void RegisterEvents()
@@ -33,7 +33,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("TeamMemberInvite_Guild", TeamMemberInvite_Guild);
 			App.game.guiMgr.RegisterEvent("TeamMemberInvite_Arround", TeamMemberInvite_Arround);
 			App.game.guiMgr.RegisterEvent("TeamMemberInvite_Invite", TeamMemberInvite_Invite);
-			App.game.guiMgr.RegisterCloseEvent(GUIFrameID.FrameID_TeamMemberInvite, TeamMemberInvite_Close);
+			App.game.guiMgr.RegisterCloseEvent("TeamMemberInvite", TeamMemberInvite_Close);
 		}
 		
 		public override void UnRegisteEvents()
@@ -44,7 +44,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("TeamMemberInvite_Guild");
 			App.game.guiMgr.UnRegisterEvent("TeamMemberInvite_Arround");
 			App.game.guiMgr.UnRegisterEvent("TeamMemberInvite_Invite");
-			App.game.guiMgr.UnRegisterCloseEvent(GUIFrameID.FrameID_TeamMemberInvite);
+			App.game.guiMgr.UnRegisterCloseEvent("TeamMemberInvite");
 		}
 		
 		/// <summary>
@@ -86,7 +86,7 @@ namespace Seed
 		
 		public void close()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TeamMemberInvite);
+			App.game.guiMgr.CloseFrame("TeamMemberInvite");
 			UnRegister();
 		}
 		

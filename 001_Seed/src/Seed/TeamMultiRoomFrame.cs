@@ -18,13 +18,13 @@ namespace Seed
 		
 		public static void Register()
 		{
-			App.game.guiMgr.RegisterFrame<TeamMultiRoomFrame>(GUIFrameID.FrameID_TeamMultiRoom);
-			App.game.guiMgr.ShowFrame(GUIFrameID.FrameID_TeamMultiRoom, false);
+			App.game.guiMgr.RegisterFrame<TeamMultiRoomFrame>("TeamMultiRoom");
+			App.game.guiMgr.ShowFrame("TeamMultiRoom", false);
 		}
 		
 		public static void UnRegister()
 		{
-			App.game.guiMgr.UnRegisterFrame(GUIFrameID.FrameID_TeamMultiRoom, false);
+			App.game.guiMgr.UnRegisterFrame("TeamMultiRoom", false);
 		}
 		
 		public override void RegisterEvents()
@@ -122,7 +122,7 @@ namespace Seed
 		
 		public void close()
 		{
-			App.game.guiMgr.CloseFrame(GUIFrameID.FrameID_TeamMultiRoom);
+			App.game.guiMgr.CloseFrame("TeamMultiRoom");
 			UnRegister();
 		}
 		
