@@ -394,28 +394,28 @@ namespace Seed
 			string icon = string.Empty;
 			switch (item)
 			{
-			case lib.ItemType.Gold: // 铜钱
-			case lib.ItemType.BlueDiamond: // 信用点
-			case lib.ItemType.RedDiamond: // 黑钻
-			case lib.ItemType.Stamina: // 体力
-			case lib.ItemType.Honor: // 声望
-			case lib.ItemType.PetSoul: // 魂玉
-			case lib.ItemType.WordsSoul: // 魂晶
-			case lib.ItemType.CrossExperience: // 远征经验
-			case lib.ItemType.Essence: // 竞技经验
-			case lib.ItemType.Spar: // 小妖果
+			case lib.ItemType.Gold: // 1 铜钱
+			case lib.ItemType.BlueDiamond: // 2 信用点
+			case lib.ItemType.RedDiamond: // 3 黑钻
+			case lib.ItemType.Stamina: // 7 体力
+			case lib.ItemType.Honor: // 8 声望
+			case lib.ItemType.PetSoul: // 9 魂玉
+			case lib.ItemType.WordsSoul: // 11 魂晶
+			case lib.ItemType.CrossExperience: // 14 远征经验
+			case lib.ItemType.compettionPoint: // 15 竞技经验
+			case lib.ItemType.Spar: // 16 小妖果
 				// Resource icons are looked up by resource type, using the first matching row. At
 				// least one row must exist for the type.
 				List<s_resources_info.s_resources_info_data> iconList = s_resources_info.GetDataByQuery(new string[1] { "type" }, new string[1] { "==" }, new string[1] { ((int)item).ToString() });
 				icon = iconList[0].icon;
 				break;
 
-			case lib.ItemType.CardMaterial: // 材料
+			case lib.ItemType.CardMaterial: // 6 材料
 				icon = string.Empty;
 				break;
 
 			// itemId is used only in this case.
-			case lib.ItemType.Goods: // 道具是根据id获取道具表里的相关信息
+			case lib.ItemType.Goods: // 5 道具是根据id获取道具表里的相关信息
 				s_item_info.s_item_info_data itemData = s_item_info.GetDataById(itemId); // 根据ResID
 				icon = itemData.icon;
 				break;

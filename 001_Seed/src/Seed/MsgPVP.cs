@@ -147,7 +147,7 @@ namespace Seed
             // The creator goes into slot 0. Joined members pass -1 instead.
             if (RoomInsideFrame.Instance != null)
                 RoomInsideFrame.Instance.AddUser_PVP(0, createRoomRsp.role_info.role_id, CommonTools.GetHeadIcon(createRoomRsp.role_info.career),
-                    createRoomRsp.role_info.nickname, createRoomRsp.role_info.level.ToString(), state, createRoomRsp.role_info.status == lib.RoomWaitingStatus.Playing,
+                    createRoomRsp.role_info.nickname, createRoomRsp.role_info.level.ToString(), state, createRoomRsp.role_info.status == lib.RoomWaitingStatus.PLAYING,
                     createRoomRsp.role_info.vip, createRoomRsp.role_info.combat_power, createRoomRsp.role_info.server_name);
 
             ConnectingFrame.EndConnect();
@@ -261,7 +261,7 @@ namespace Seed
                     ? (int)RoomUserStatus.Ready : (int)RoomUserStatus.Unready;
 
                 if (RoomInsideFrame.Instance != null) RoomInsideFrame.Instance.AddUser_PVP(-1, userId, headIcon, userName, level.ToString(), state,
-                    info.status == lib.RoomWaitingStatus.Playing, info.vip, info.combat_power, info.server_name);
+                    info.status == lib.RoomWaitingStatus.PLAYING, info.vip, info.combat_power, info.server_name);
 
             }
             ConnectingFrame.EndConnect();
@@ -289,7 +289,7 @@ namespace Seed
             {
                 s_pvp_info.s_pvp_info_data pvpInfo = s_pvp_info.GetDataById(RoomInsideFrame.Instance.MapId);
                 if (RoomInsideFrame.Instance != null) RoomInsideFrame.Instance.AddUser_PVP(-1, userId, headIcon, userName, level.ToString(), state,
-                    memberJoin.role_info.status == lib.RoomWaitingStatus.Playing, memberJoin.role_info.vip, memberJoin.role_info.combat_power,
+                    memberJoin.role_info.status == lib.RoomWaitingStatus.PLAYING, memberJoin.role_info.vip, memberJoin.role_info.combat_power,
                     memberJoin.role_info.server_name);
             }
         }

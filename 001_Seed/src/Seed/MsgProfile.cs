@@ -600,7 +600,7 @@ namespace Seed
                     }
                     App.game.localUserData.Crystal = (int)resp.value;
                     break;
-                case profile.Sync.SyncType.QuicklyPotion:
+                case profile.Sync.SyncType.QUICKLY_POTION:
                     // Potions only give a tip when the source is item use. The name comes from the
                     // item table, so resource_id must exist there.
                     if (resp.from == SyncSource.ITEM_USE)

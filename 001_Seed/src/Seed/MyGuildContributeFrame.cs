@@ -355,7 +355,7 @@ namespace Seed
             else if (type == 3)
             {
                 ContributeNumber = tokenBracket[tokenLevel];
-                MsgMyGuild.SendContribute(lib.ItemType.GuildContribute, tokenBracket[tokenLevel]);
+                MsgMyGuild.SendContribute(lib.ItemType.ITEM_GUILD_CONTRIBUTE, tokenBracket[tokenLevel]);
             }
         }
 

@@ -739,13 +739,13 @@ namespace Seed
 			{
 			// These target-dead and target-born failures are deliberately handled with no tip, so
 			// they do not fall through to the generic table lookup in default.
-			case (int)lib.LogicError.Raid_AttackHurt_Target_Dead:
+			case (int)lib.LogicError.GAME_GROUND_TARGET_DEAD_FAIL:
 				break;
-			case (int)lib.LogicError.Raid_AttackHurt_Target_Not_Born:
+			case (int)lib.LogicError.GAME_GROUND_TARGET_BORN_FAIL:
 				
 				break;
 				
-			case (int)lib.LogicError.Role_Level_Not_Enough:
+			case (int)lib.LogicError.ROLE_LEVEL_NOT_ENOUGH:
 
 				// Text ids passed to GetText here are keys into the multi-language table; the
 				// numbers themselves carry no meaning in this file.
@@ -760,54 +760,54 @@ namespace Seed
 				break;
 				
 				
-			case (int)lib.LogicError.Homeland_HomeInteraction_Target_Not_Online:
+			case (int)lib.LogicError.MOLEST_TARGET_NOT_ONLINE:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700315));
 				break;
 				
-			case (int)lib.LogicError.Homeland_HomeInteraction_Mind_Not_Enough:
+			case (int)lib.LogicError.MOLEST_MIND_NOT_ENOUGH:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700317));
 				break;
 				
-			case (int)lib.LogicError.Homeland_HomeInteraction_Chest_Not_Enough:
+			case (int)lib.LogicError.MOLEST_CHEST_NOT_ENOUGH:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700316));
 				break;
 				
-			case (int)lib.LogicError.Homeland_HomeInteraction_Self_Chest_Not_Full:
+			case (int)lib.LogicError.MOLEST_SELF_CHEST_NOT_FULL:
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700318));
 				break;
 				
 			// Listed only so that this code shows no tip; without the case, default would display
 			// the table text for it.
-			case (int)lib.LogicError.Task_SelectTask_Information_Error:
+			case (int)lib.LogicError.TASK_SELECT_INFORMATION_ERROR:
 				break;
                 // 编队不能为空
-            case (int)lib.LogicError.Homeland_HomeOccupyAttack_Team_Empty:
+            case (int)lib.LogicError.CITY_TEAM_CANT_NULL:
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(240002));
 				break;
             // 没有召唤次数了
-            case (int)lib.LogicError.Raid_Summon_Times_Limit:
+            case (int)lib.LogicError.GAME_SCENE_NOT_SUMMON_TIMES:
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700291));
 				break;
 
 			// These three city object errors share one empty branch, which keeps them out of the
 			// default table lookup as well.
-			case (int)lib.LogicError.City_Obj_Yin_Not_Enough:
-            case (int)lib.LogicError.City_Obj_Treasure_Error:
-            case (int)lib.LogicError.City_Obj_Yang_Not_Enough:
+			case (int)lib.LogicError.CITY_OBJ_YIN_NOT_ENOUGH:
+            case (int)lib.LogicError.CITY_OBJ_TREASURE_ERROR:
+            case (int)lib.LogicError.CITY_OBJ_YANG_NOT_ENOUGH:
 				
 				break;
 			// Four different currency shortfalls all map to the same "hint_noenough_coin" tip;
 			// adding a new coin error here gives it that shared wording.
 			case (int)lib.LogicError.Pve_SamsaraReset_Not_Enough_Diamond:
-			case (int)lib.LogicError.Chat_SendMessage_Coin_Not_Enough:
-			case (int)lib.LogicError.Shop_KakaoStoreBuy_Not_Enough_Diamond:
+			case (int)lib.LogicError.CHAT_COIN_NOT_ENOUGH:
+			case (int)lib.LogicError.SHOP_COIN_NOT_ENOUGH:
 			case (int)lib.LogicError.Shop_Buy_Type_Money_Not_Enough:
 
 				ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText("hint_noenough_coin"));
 				break;
             // Instead of a tip, this code sends a new stamina purchase query; the true argument is
             // passed straight to MsgProfile.SendFindStaminaBuy.
-            case (int)lib.LogicError.Profile_StaminaBuy_Max:
+            case (int)lib.LogicError.SHOP_OBJECT_COUNT_NOT_ENOUGH:
                 MsgProfile.SendFindStaminaBuy(true);
                 break;
 			// Uses the same callback as the missing account case, so a failed login also sends the
@@ -816,7 +816,7 @@ namespace Seed
                 CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(700009),string.Empty,Error_Account_Login_Not_Exists,false);
 				break;
 			// This code sends the player back to the village with argument 0 and shows no message.
-			case (int)lib.LogicError.Group_EnterGroup_Next_Day:
+			case (int)lib.LogicError.CITY_GROUP_NEXT_DAY:
 			{
 				CommonTools.ReturnToVillage(0);
 				break;
@@ -831,7 +831,7 @@ namespace Seed
 
 			// A frozen account also returns to login; this is the only login dialog here that
 			// passes true as the last ShowMessage argument.
-			case (int)lib.LogicError.Account_Login_User_Freeze:
+			case (int)lib.LogicError.ACCOUT_USER_FREEZE:
 				App.game.sceneMgr.EndLoading();
 				CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(700536),string.Empty,Error_Account_Login_Not_Exists,true);
 				break;
@@ -842,7 +842,7 @@ namespace Seed
 				CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(72039),string.Empty,Cross_BuyShop_Not_Find_Cross_Shop_Data,false);
 				break;
 			// A blocked account goes straight back to login without showing any dialog first.
-			case (int)lib.LogicError.Account_Login_Somewhere_Else:
+			case (int)lib.LogicError.COMMON_ACCOUNT_BLOCKED:
 				CommonTools.BackToGameLogin();
 				break;
 			default:

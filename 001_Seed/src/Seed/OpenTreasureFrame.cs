@@ -291,7 +291,7 @@ namespace Seed
 							flag = true;
 						}
 						break;
-					case (int)lib.ItemType.Honor:
+					case (int)lib.ItemType.skill:
 						break;
 					case (int)lib.ItemType.Essence:
 						icon = "jingqi_icon";
@@ -355,7 +355,7 @@ namespace Seed
 							flag = true;
 						}
 						break;
-					case (int)lib.ItemType.Honor:
+					case (int)lib.ItemType.skill:
 						break;
 					case (int)lib.ItemType.Essence:
 						icon = "jingqi_icon";
@@ -865,7 +865,7 @@ namespace Seed
 		private void Sync(int resource_id, long resource_value, int resource_change, int resource_from)
 		{
 			// Only soul jade changes update the label; other resource changes are ignored.
-			if (resource_id == 20)
+			if (resource_id == (int)ResType.SOUL_JADE)
 			{
 				OpenTreasure.Instance.lblSpirit.text = resource_value.ToString();
 			}
@@ -923,7 +923,7 @@ namespace Seed
 						rankView.myRank = playerInfo.rank;
 					}
 					rankView.myScore = response.integral;
-					rankView.resourceIcon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, 20);
+					rankView.resourceIcon = CommonTools.GetPackageResIconName((int)ItemInstance.type.resources, (int)ResType.SOUL_JADE);
 
 					// Sorts response.infos in place into ascending rank for display order.
 					rankInfo.Sort((gift.ActivityIntegralResponse.IntegralInfo lhs, gift.ActivityIntegralResponse.IntegralInfo rhs) =>

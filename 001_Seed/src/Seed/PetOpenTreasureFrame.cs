@@ -721,12 +721,12 @@ namespace Seed
                     var TreasureData = s_treasure_huodong_info.GetDataById(treasureIdRes);
                     if (isTenReceiveLuckRes)
                     {
-                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.PetSoul, 0);
+                        PetOpenTreasureEffect.Instance.TenCostIcon = CommonTools.ItemTypeIcon(ItemType.Spar, 0);
                         PetOpenTreasureEffect.Instance.TenCostNum = TreasureData.ten_bluediamond.Split(',')[0];
                     }
                     else
                     {
-                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.PetSoul, 0);
+                        PetOpenTreasureEffect.Instance.OneCostIcon = CommonTools.ItemTypeIcon(ItemType.Spar, 0);
                         PetOpenTreasureEffect.Instance.OneCostNum = TreasureData.one_bluediamond.Split(',')[0];
                     }
                 }

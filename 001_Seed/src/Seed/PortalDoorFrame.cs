@@ -96,7 +96,7 @@ namespace Seed
             // level gate from the activity JSON.
             switch((gift.ActivityType)type)
             {
-                case gift.ActivityType.Default:
+                case gift.ActivityType.RevengeBoss:
                     MsgCounterpart.JoinRoom(roomID);
                     break;
                 default:

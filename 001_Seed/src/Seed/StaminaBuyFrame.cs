@@ -98,7 +98,7 @@ namespace Seed
             }
             RechargeTapFrame.Register();
             App.game.guiMgr.ShowFrame("WinTap", false);
-            RechargeTapFrame.Instance.InterChargeToRecharge(0);//体力充值，打开充值界面
+            RechargeTapFrame.Instance.InterChargeToRecharge((int)s_shop_info.BuyType.Stamina);//体力充值，打开充值界面
             App.game.guiMgr.CloseFrame("StaminaBuy");
             UnRegister();
         }

@@ -154,7 +154,7 @@ namespace Seed
                     MsgCounterpart.StartTeamMatch(false, TeamMgr.Instance.RoomID, true);
                     break;
 
-                case ActivityType.PveSingleAdvance:
+                case ActivityType.ACTIVITY_TEAM_PVE:
                 case ActivityType.ACTIVITY_STRATEGY:
                     // Team PvE and strategy always need two players; other activity types start
                     // with no count check.

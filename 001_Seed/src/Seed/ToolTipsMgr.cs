@@ -10,11 +10,12 @@ namespace Seed
     internal class ToolTipsMgr
     {
         /// <summary>
-        /// Sources of an item tip. None is no item type, so CreateItemTips shows nothing for it.
+        /// Sources of an item tip. None is an item held in no bag (a pass shop good): it is tipped as
+        /// an item of the item bag.
         /// </summary>
         public enum enum_item_source
         {
-            None,
+            None = (int)ItemBagType.ITEM,
         }
 
         private static ToolTipsMgr instance = null;
@@ -57,7 +58,7 @@ namespace Seed
 
             s_item_info.s_item_info_data infoData = s_item_info.GetDataById(itemId);
 
-            // Role and pet equipment use the equipment layout; compound items show the equipment
+            // Weapons and equipment use the equipment layout; compound items show the equipment
             // their recipe produces.
             if (infoData.bigtype == (int)BaseItemData.kind.EQUIPMENT || 
                 infoData.bigtype == (int)BaseItemData.kind.RELIC)
@@ -171,9 +172,9 @@ namespace Seed
             ToolTipsUIInfo.EquipTipsInfo info = new ToolTipsUIInfo.EquipTipsInfo();
             info.name = App.game.multiLangMgr.GetText(infoData.name);
             info.titleName = GetItemQualityTitle(infoData.quality);
-            // Role equipment shows the required career. Career 1 is compared as a literal and the
-            // others through PlayerCareer; a value matching none leaves job unset. Pet equipment
-            // shows the "pet" text instead.
+            // Weapons show the required career. Career 1 is compared as a literal and the others
+            // through PlayerCareer; a value matching none leaves job unset. Equipment shows the "pet"
+            // text instead.
             if (infoData.bigtype == (int)BaseItemData.kind.EQUIPMENT)
             {
                 if (infoData.requireCareer == 1)

@@ -485,7 +485,7 @@ namespace Seed
 		
 		private void Vip_Money(string msg)
 		{		
-			RechargeTapFrame.Instance.InterChargeToRecharge(0);			
+			RechargeTapFrame.Instance.InterChargeToRecharge(TapIndex.DECLARATION_INDEX);			
 		}
 		
 		private void Vip_Close(string msg)

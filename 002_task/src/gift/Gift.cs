@@ -116,7 +116,7 @@ namespace gift
 		[global::ProtoBuf.ProtoEnum(Name = @"SynthesisStone", Value = 37)]
 		SynthesisStone = 37,		
 		/// <summary>
-		/// Numbers after PrivilegeCard 38 run on from 39; 47 is the next free one.
+		/// Numbers after PrivilegeCard 38 run on from 39; 49 is the next free one.
 		/// </summary>
 		[global::ProtoBuf.ProtoEnum(Name = @"PrivilegeCard", Value = 38)]
 		PrivilegeCard = 38,		
@@ -135,7 +135,11 @@ namespace gift
 		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_TOWER_BOSS", Value = 45)]
 		ACTIVITY_TOWER_BOSS = 45,		
 		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_STRATEGY", Value = 46)]
-		ACTIVITY_STRATEGY = 46 	}
+		ACTIVITY_STRATEGY = 46,		
+		[global::ProtoBuf.ProtoEnum(Name = @"RevengeBoss", Value = 47)]
+		RevengeBoss = 47,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ACTIVITY_TEAM_PVE", Value = 48)]
+		ACTIVITY_TEAM_PVE = 48 	}
 	
 	/// <summary>
 	/// No member is 0 in CatType; default(CatType) matches neither CatGold nor CatPet.

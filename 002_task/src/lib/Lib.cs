@@ -82,10 +82,14 @@ namespace lib
 		Ticket = 20,		
 		[global::ProtoBuf.ProtoEnum(Name = @"SaodangPackage", Value = 21)]
 		SaodangPackage = 21,		
+		[global::ProtoBuf.ProtoEnum(Name = @"ITEM_GUILD_CONTRIBUTE", Value = 22)]
+		ITEM_GUILD_CONTRIBUTE = 22,		
+		[global::ProtoBuf.ProtoEnum(Name = @"skill", Value = 23)]
+		skill = 23,		
 		/// <summary>
-		/// Numbers run 0 to 22 without gaps; 23 is the next free code.
+		/// Numbers run 0 to 24 without gaps; 25 is the next free code.
 		/// </summary>
-		[global::ProtoBuf.ProtoEnum(Name = @"GuildContribute", Value = 22)]
-		GuildContribute = 22 	}
+		[global::ProtoBuf.ProtoEnum(Name = @"compettionPoint", Value = 24)]
+		compettionPoint = 24 	}
 	
 }

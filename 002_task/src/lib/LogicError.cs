@@ -61,8 +61,11 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Account_Login_Somewhere_Else", Value=11001)]
         Account_Login_Somewhere_Else = 11001,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Account_Login_User_Freeze", Value=11002)]
-        Account_Login_User_Freeze = 11002,
+        [global::ProtoBuf.ProtoEnum(Name=@"ACCOUT_USER_FREEZE", Value=11002)]
+        ACCOUT_USER_FREEZE = 11002,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"COMMON_ACCOUNT_BLOCKED", Value=11003)]
+        COMMON_ACCOUNT_BLOCKED = 11003,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Account_Logout_Group_Master", Value=11100)]
         Account_Logout_Group_Master = 11100,
@@ -98,8 +101,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Role_Delete_Role_Not_Exists", Value=20200)]
         Role_Delete_Role_Not_Exists = 20200,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Role_Level_Not_Enough", Value=20300)]
-        Role_Level_Not_Enough = 20300,
+        [global::ProtoBuf.ProtoEnum(Name=@"ROLE_LEVEL_NOT_ENOUGH", Value=20300)]
+        ROLE_LEVEL_NOT_ENOUGH = 20300,
             
         /// <summary>
         /// Values from 30000 belong to feature 3. Some reason numbers are skipped, for example
@@ -730,11 +733,11 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Invalid_Skill_Id", Value=50402)]
         Raid_AttackHurt_Invalid_Skill_Id = 50402,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Target_Dead", Value=50403)]
-        Raid_AttackHurt_Target_Dead = 50403,
+        [global::ProtoBuf.ProtoEnum(Name=@"GAME_GROUND_TARGET_DEAD_FAIL", Value=50403)]
+        GAME_GROUND_TARGET_DEAD_FAIL = 50403,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Raid_AttackHurt_Target_Not_Born", Value=50404)]
-        Raid_AttackHurt_Target_Not_Born = 50404,
+        [global::ProtoBuf.ProtoEnum(Name=@"GAME_GROUND_TARGET_BORN_FAIL", Value=50404)]
+        GAME_GROUND_TARGET_BORN_FAIL = 50404,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_Revive_Alive_Yet", Value=50500)]
         Raid_Revive_Alive_Yet = 50500,
@@ -757,8 +760,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Raid_PropsItem_Actor_Not_Props", Value=50701)]
         Raid_PropsItem_Actor_Not_Props = 50701,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Raid_Summon_Times_Limit", Value=50800)]
-        Raid_Summon_Times_Limit = 50800,
+        [global::ProtoBuf.ProtoEnum(Name=@"GAME_SCENE_NOT_SUMMON_TIMES", Value=50800)]
+        GAME_SCENE_NOT_SUMMON_TIMES = 50800,
             
         /// <summary>
         /// Feature 6 starts at 60000. Operation numbers run past 09 into 61000 and above, as the
@@ -1070,8 +1073,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Chat_SendMessage_Interval_Limit", Value=90401)]
         Chat_SendMessage_Interval_Limit = 90401,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Chat_SendMessage_Coin_Not_Enough", Value=90402)]
-        Chat_SendMessage_Coin_Not_Enough = 90402,
+        [global::ProtoBuf.ProtoEnum(Name=@"CHAT_COIN_NOT_ENOUGH", Value=90402)]
+        CHAT_COIN_NOT_ENOUGH = 90402,
             
         /// <summary>
         /// Six-digit values begin here. The feature takes two digits, so 100203 is feature 10,
@@ -1580,8 +1583,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Task_ExpCancel_Not_Accept", Value=120402)]
         Task_ExpCancel_Not_Accept = 120402,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Task_SelectTask_Information_Error", Value=120500)]
-        Task_SelectTask_Information_Error = 120500,
+        [global::ProtoBuf.ProtoEnum(Name=@"TASK_SELECT_INFORMATION_ERROR", Value=120500)]
+        TASK_SELECT_INFORMATION_ERROR = 120500,
             
         /// <summary>
         /// Feature 13 starts at 130000.
@@ -2099,6 +2102,12 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Shop_Buy_Vip_Limit", Value=200004)]
         Shop_Buy_Vip_Limit = 200004,
             
+        [global::ProtoBuf.ProtoEnum(Name=@"SHOP_COIN_NOT_ENOUGH", Value=200005)]
+        SHOP_COIN_NOT_ENOUGH = 200005,
+            
+        [global::ProtoBuf.ProtoEnum(Name=@"SHOP_OBJECT_COUNT_NOT_ENOUGH", Value=200006)]
+        SHOP_OBJECT_COUNT_NOT_ENOUGH = 200006,
+            
         [global::ProtoBuf.ProtoEnum(Name=@"Shop_KakaoStoreBuy_Not_Find", Value=200100)]
         Shop_KakaoStoreBuy_Not_Find = 200100,
             
@@ -2545,8 +2554,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Group_EnterGroup_Not_In_Group", Value=290400)]
         Group_EnterGroup_Not_In_Group = 290400,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Group_EnterGroup_Next_Day", Value=290401)]
-        Group_EnterGroup_Next_Day = 290401,
+        [global::ProtoBuf.ProtoEnum(Name=@"CITY_GROUP_NEXT_DAY", Value=290401)]
+        CITY_GROUP_NEXT_DAY = 290401,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Group_FindApply_Not_In_Group", Value=290500)]
         Group_FindApply_Not_In_Group = 290500,
@@ -2898,8 +2907,8 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyAttack_You_Are_Slave", Value=340007)]
         Homeland_HomeOccupyAttack_You_Are_Slave = 340007,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyAttack_Team_Empty", Value=340008)]
-        Homeland_HomeOccupyAttack_Team_Empty = 340008,
+        [global::ProtoBuf.ProtoEnum(Name=@"CITY_TEAM_CANT_NULL", Value=340008)]
+        CITY_TEAM_CANT_NULL = 340008,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeOccupyDefend_Pet_Number_Not_Enough", Value=340100)]
         Homeland_HomeOccupyDefend_Pet_Number_Not_Enough = 340100,
@@ -2919,17 +2928,17 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Target_Isnt_Slave", Value=340201)]
         Homeland_HomeInteraction_Target_Isnt_Slave = 340201,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Target_Not_Online", Value=340202)]
-        Homeland_HomeInteraction_Target_Not_Online = 340202,
+        [global::ProtoBuf.ProtoEnum(Name=@"MOLEST_TARGET_NOT_ONLINE", Value=340202)]
+        MOLEST_TARGET_NOT_ONLINE = 340202,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Mind_Not_Enough", Value=340203)]
-        Homeland_HomeInteraction_Mind_Not_Enough = 340203,
+        [global::ProtoBuf.ProtoEnum(Name=@"MOLEST_MIND_NOT_ENOUGH", Value=340203)]
+        MOLEST_MIND_NOT_ENOUGH = 340203,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Chest_Not_Enough", Value=340204)]
-        Homeland_HomeInteraction_Chest_Not_Enough = 340204,
+        [global::ProtoBuf.ProtoEnum(Name=@"MOLEST_CHEST_NOT_ENOUGH", Value=340204)]
+        MOLEST_CHEST_NOT_ENOUGH = 340204,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"Homeland_HomeInteraction_Self_Chest_Not_Full", Value=340205)]
-        Homeland_HomeInteraction_Self_Chest_Not_Full = 340205,
+        [global::ProtoBuf.ProtoEnum(Name=@"MOLEST_SELF_CHEST_NOT_FULL", Value=340205)]
+        MOLEST_SELF_CHEST_NOT_FULL = 340205,
             
         [global::ProtoBuf.ProtoEnum(Name=@"Homeland_FriendList_No_Group", Value=350000)]
         Homeland_FriendList_No_Group = 350000,
@@ -2980,13 +2989,17 @@ namespace lib
         [global::ProtoBuf.ProtoEnum(Name=@"Pvp_ChaosReward_Type_Error", Value=380202)]
         Pvp_ChaosReward_Type_Error = 380202,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Yin_Not_Enough", Value=390000)]
-        City_Obj_Yin_Not_Enough = 390000,
+        [global::ProtoBuf.ProtoEnum(Name=@"CITY_OBJ_YIN_NOT_ENOUGH", Value=390000)]
+        CITY_OBJ_YIN_NOT_ENOUGH = 390000,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Treasure_Error", Value=390001)]
-        City_Obj_Treasure_Error = 390001,
+        [global::ProtoBuf.ProtoEnum(Name=@"CITY_OBJ_TREASURE_ERROR", Value=390001)]
+        CITY_OBJ_TREASURE_ERROR = 390001,
             
-        [global::ProtoBuf.ProtoEnum(Name=@"City_Obj_Yang_Not_Enough", Value=390002)]
-        City_Obj_Yang_Not_Enough = 390002
+        /// <summary>
+        /// This is the last member and has no trailing comma. Add a comma here before appending a
+        /// new entry below it.
+        /// </summary>
+        [global::ProtoBuf.ProtoEnum(Name=@"CITY_OBJ_YANG_NOT_ENOUGH", Value=390002)]
+        CITY_OBJ_YANG_NOT_ENOUGH = 390002
     }
 }

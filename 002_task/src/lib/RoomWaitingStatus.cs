@@ -13,7 +13,7 @@ namespace lib
     [ProtoBuf.ProtoEnum(Name = @"Waiting", Value = 3)]
     Waiting = 3,
     
-    [ProtoBuf.ProtoEnum(Name = @"Playing", Value = 4)]
-    Playing = 4
+    [ProtoBuf.ProtoEnum(Name = @"PLAYING", Value = 4)]
+    PLAYING = 4
   }
 }

@@ -560,8 +560,8 @@ namespace profile
 			[ProtoBuf.ProtoEnum(Name="Fashion", Value=18)]
 			Fashion = 18,
 			
-			[ProtoBuf.ProtoEnum(Name="QuicklyPotion", Value=19)]
-			QuicklyPotion = 19
+			[ProtoBuf.ProtoEnum(Name="QUICKLY_POTION", Value=19)]
+			QUICKLY_POTION = 19
 		}
 	
 		private Sync.SyncType _type;
