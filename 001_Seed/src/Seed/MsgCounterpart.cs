@@ -5,7 +5,9 @@ using Seed;
 using pve;
 using raid;
 using role;
+using guild;
 using pet;
+using battle;
 using contact;
 using equip;
 using profile;
@@ -162,7 +164,7 @@ namespace Seed
         }
         public static void ResponseCreateRoom(NetMsg msg)
         {
-            CreateRoomResponse data = SysUtil.DeserializeProtobuf<CreateRoomResponse>(msg.Value);
+            pve.CreateRoomResponse data = SysUtil.DeserializeProtobuf<pve.CreateRoomResponse>(msg.Value);
 
             if (data == null)
             {
@@ -238,7 +240,7 @@ namespace Seed
             CounterpartMgr.Instance.setMapID(data.map_id);
             TeamRoomFrame.Instance.clearRoles();
             TeamRoomFrame.Instance.Init(0, data.label, data.map_id);
-            foreach (RoleInfo role in data.list)
+            foreach (pve.RoleInfo role in data.list)
             {
                 string spriteName = CommonTools.GetHeadIcon(role.career);
                 TeamRoomFrame.Instance.addRole(role.role_id, spriteName, role.nickname, role.level.ToString(), role.combat_power.ToString(), role.master, false);
