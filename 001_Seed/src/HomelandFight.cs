@@ -35,6 +35,7 @@ public class HomelandFight : MonoBehaviour
 		if (index >= HomelandFightFrame.Instance.fightInfos.Count)
 		{
 			isFighting = false;
+			HomelandFightFrame.Instance.ShowWinner();
 			return;
 		}
 		HomelandFightFrame.FightInfo info = HomelandFightFrame.Instance.fightInfos[index++];

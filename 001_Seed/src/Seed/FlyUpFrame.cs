@@ -111,10 +111,15 @@ namespace Seed
             }
             s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
             string[] props = data.properties.Split(',');
+            string[] ups = data.strengthenPropertiesUp.Split(',');
             int att = int.Parse(props[0]);
             int protect = int.Parse(props[1]);
+            int attUp = int.Parse(ups[0]);
+            int protectUp = int.Parse(ups[1]);
             FlyUp.Instance.UpdateProps(info.power.ToString(), info.temppower.ToString(), info.level.ToString(), info.levellimit.ToString(),
-                att, att, protect, protect, info.power_exp, info.power_tempexp - info.power_exp, data.Exp);
+                att + attUp * (info.level - 1), att + attUp * (info.templevel - 1),
+                protect + protectUp * (info.level - 1), protect + protectUp * (info.templevel - 1),
+                info.power_exp, info.power_tempexp - info.power_exp, data.Exp);
         }
         
         public void UpdateCurPartnerItem()

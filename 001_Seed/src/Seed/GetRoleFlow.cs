@@ -182,7 +182,14 @@ namespace Seed
 
         private void Logout()
         {
-            PlatformHelper.call("logout");
+            if (!PlatformDefine.IsSDK())
+            {
+                CommonTools.BackToGameLogin();
+            }
+            else
+            {
+                PlatformHelper.call("logout");
+            }
         }
     }
 }

@@ -6,7 +6,8 @@ namespace Seed
 	/// <summary>
 	/// Replay of a homeland occupation fight. The reply fills the names, both lineups of three pets
 	/// (the HomelandFightItem slots under the root, own pets first) and the list of hits, which the
-	/// HomelandFight view then plays in order.
+	/// HomelandFight view then plays in order, and the name of who attacks first; the winner's name
+	/// shows once the last hit is played.
 	/// </summary>
 	class HomelandFightFrame : GUIFrame
 	{
@@ -19,15 +20,13 @@ namespace Seed
 			public int hurt;
 			public bool isCritical;
 			public bool isDodge;
-			public int round;
 			public bool isSelf;		//the attacker is one of the player's pets
 		}
 		
 		public static HomelandFightFrame Instance = null;
 		
 		public List<FightInfo> fightInfos = new List<FightInfo>();
-		public long firstId = 0;
-		public long winnerId = 0;
+		private long winnerId = 0;
 		
 		public static void Register()
 		{
@@ -72,14 +71,25 @@ namespace Seed
 			GetLabel("enemyName").text = name;
 		}
 		
+		// id is a role id: the player's own or the enemy's.
+		private string NameOf(long id)
+		{
+			return id == App.game.localUserData.UserID ? App.game.localUserData.Nickname : GetLabel("enemyName").text;
+		}
+		
 		public void setFirst(long id)
 		{
-			firstId = id;
+			GetLabel("first").text = NameOf(id);
 		}
 		
 		public void setWinner(long id)
 		{
 			winnerId = id;
+		}
+		
+		public void ShowWinner()
+		{
+			GetLabel("winner").text = NameOf(winnerId);
 		}
 		
 		/// <summary>
@@ -122,7 +132,6 @@ namespace Seed
 			info.hurt = hurt;
 			info.isCritical = isDouble;
 			info.isDodge = isLose;
-			info.round = round;
 			info.isSelf = isSelf;
 			fightInfos.Add(info);
 		}

@@ -318,7 +318,7 @@ namespace Seed
             }
         }
 
-        private PassUIInfo.PassInfo GetPassInfoUIInfo()
+        public PassUIInfo.PassInfo GetPassInfoUIInfo()
         {
             PassUIInfo.PassInfo passInfoUI = new PassUIInfo.PassInfo();
             passInfoUI.enemyPlayer.hp = this.enemyPlayer.hp;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Seed
@@ -41,7 +40,7 @@ namespace Seed
         }
         
         /// <summary>
-        /// Shows the player's health and mana left after the won fight.
+        /// Shows the player's health and mana left after the won fight, and the stage's pets.
         /// </summary>
         public void ShowFrame(crossgate.FinishGateAttackResponse response)
         {
@@ -55,7 +54,7 @@ namespace Seed
                 mine.hp = (float)player.actorData.HP / player.actorData.HPMAX;
                 mine.mp = (float)player.actorData.MP / player.actorData.MPMAX;
             }
-            PassWin.Instance.SetInfo(mine, new List<PassUIInfo.Soldier>());
+            PassWin.Instance.SetInfo(mine, PassMgr.Instance.GetPassInfoUIInfo().minePet);
         }
     }
 }

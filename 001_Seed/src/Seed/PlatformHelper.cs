@@ -67,12 +67,16 @@ namespace Seed
 
         public static void Log(string msg)
         {
-            call("log");
+            JSONObject param = new JSONObject();
+            param.Add("msg", new JSONValue(msg));
+            call("log", param);
         }
 
         public static void SetExtData(string type)
         {
-            call("setextdata");
+            JSONObject param = new JSONObject();
+            param.Add("type", new JSONValue(type));
+            call("setextdata", param);
         }
 
         public static void EnterServer()
@@ -82,22 +86,43 @@ namespace Seed
 
         public static void SelectPlatformLogin(int type)
         {
-            call("selectplatformlogin");
+            JSONObject param = new JSONObject();
+            param.Add("type", new JSONValue(type));
+            call("selectplatformlogin", param);
         }
 
         public static void SendTJPlacement(string placement)
         {
-            call("sendtjplacement");
+            JSONObject param = new JSONObject();
+            param.Add("placement", new JSONValue(placement));
+            call("sendtjplacement", param);
         }
 
         public static void SendTapjoyEvent(string category, string name, string parameter1, string parameter2, Dictionary<string, long> values = null)
         {
-            call("sendtapjoyevent");
+            JSONObject param = new JSONObject();
+            param.Add("category", new JSONValue(category));
+            param.Add("name", new JSONValue(name));
+            param.Add("parameter1", new JSONValue(parameter1));
+            param.Add("parameter2", new JSONValue(parameter2));
+            if (values != null)
+            {
+                JSONObject counts = new JSONObject();
+                foreach (KeyValuePair<string, long> value in values)
+                {
+                    counts.Add(value.Key, new JSONValue(value.Value));
+                }
+                param.Add("values", new JSONValue(counts));
+            }
+            call("sendtapjoyevent", param);
         }
 
         public static void SetCohortVariable(int index, string value)
         {
-            call("setcohortvariable");
+            JSONObject param = new JSONObject();
+            param.Add("index", new JSONValue(index));
+            param.Add("value", new JSONValue(value));
+            call("setcohortvariable", param);
         }
 
         public static void DisplayAchieve()
@@ -117,22 +142,38 @@ namespace Seed
 
         public static void PayByID(string orderId, int buyId, int vcamount, string sign)
         {
-            call("paybyid");
+            JSONObject param = new JSONObject();
+            param.Add("orderId", new JSONValue(orderId));
+            param.Add("buyId", new JSONValue(buyId));
+            param.Add("vcamount", new JSONValue(vcamount));
+            param.Add("sign", new JSONValue(sign));
+            call("paybyid", param);
         }
 
         public static void PayByRechargeInfo(string orderId, s_recharge_info.s_recharge_info_data info, int vcamount, string sign)
         {
-            call("paybyrechargeinfo");
+            JSONObject param = new JSONObject();
+            param.Add("orderId", new JSONValue(orderId));
+            param.Add("id", new JSONValue(info.id));
+            param.Add("vcamount", new JSONValue(vcamount));
+            param.Add("sign", new JSONValue(sign));
+            call("paybyrechargeinfo", param);
         }
 
         public static void ApplePayResponse(string orderId, bool result)
         {
-            call("applepayresponse");
+            JSONObject param = new JSONObject();
+            param.Add("orderId", new JSONValue(orderId));
+            param.Add("result", new JSONValue(result));
+            call("applepayresponse", param);
         }
 
         public static void KoreaPayResponse(string orderId, bool result)
         {
-            call("koreapayresponse");
+            JSONObject param = new JSONObject();
+            param.Add("orderId", new JSONValue(orderId));
+            param.Add("result", new JSONValue(result));
+            call("koreapayresponse", param);
         }
 
         /// <summary>
