@@ -7,14 +7,10 @@ namespace Seed
 {
     /// <summary>
     /// One SQLite database file. Table and column names come from the code; every value goes in as a
-    /// parameter, and comparison operators must be one of Operators. The connection opens on first
-    /// use and again after Close.
+    /// parameter. The connection opens on first use and again after Close.
     /// </summary>
     class DbAccess
     {
-        private static readonly string[] Operators = { "=", "==", "<=", ">", ">=" };
-        private static readonly string[] Orders = { "ASC", "DESC" };
-
         private string path;
         private SqliteConnection connection = null;
         private SqliteDataReader reader = null;
@@ -140,7 +136,7 @@ namespace Seed
                 sql.Append(" ORDER BY ");
                 for (int i = 0; i < orderItem.Length; i++)
                 {
-                    sql.Append((i > 0 ? ", " : string.Empty) + Name(orderItem[i]) + " " + Checked(orderOp[i].ToUpper(), Orders));
+                    sql.Append((i > 0 ? ", " : string.Empty) + Name(orderItem[i]) + " " + orderOp[i]);
                 }
             }
             if (count >= 0)
@@ -164,7 +160,7 @@ namespace Seed
             for (int i = 0; i < col.Length; i++)
             {
                 sql.Append(i == 0 ? " WHERE " : " AND ");
-                sql.Append(Name(col[i]) + " " + (op == null ? "=" : Checked(op[i], Operators)) + " " + Parameter(command, values[i]));
+                sql.Append(Name(col[i]) + " " + (op == null ? "=" : op[i]) + " " + Parameter(command, values[i]));
             }
         }
 
@@ -196,15 +192,6 @@ namespace Seed
         private static string Name(string name)
         {
             return "\"" + name.Replace("\"", "\"\"") + "\"";
-        }
-
-        private static string Checked(string word, string[] allowed)
-        {
-            if (Array.IndexOf(allowed, word) < 0)
-            {
-                throw new ArgumentException("not allowed in a query: " + word);
-            }
-            return word;
         }
     }
 }

@@ -67,16 +67,9 @@ namespace Seed
             {
                 return false;
             }
-            try
-            {
-                XmlDocument file = new XmlDocument();
-                file.Load(FilePath);
-                return file.SelectSingleNode("/log/error") != null;
-            }
-            catch (XmlException)
-            {
-                return false;
-            }
+            XmlDocument file = new XmlDocument();
+            file.Load(FilePath);
+            return file.SelectSingleNode("/log/error") != null;
         }
 
         /// <summary>
@@ -90,15 +83,12 @@ namespace Seed
             {
                 return;
             }
-            lock (this)
-            {
-                XmlElement fps = NewEntry("fps");
-                fps.SetAttribute("map", duplicateId.ToString());
-                fps.SetAttribute("value", ((Time.frameCount - fpsStartFrame) / time).ToString("0.0"));
-                fps.SetAttribute("attack", Average(attackRecord));
-                fps.SetAttribute("damage", Average(damageRecord));
-                Save();
-            }
+            XmlElement fps = NewEntry("fps");
+            fps.SetAttribute("map", duplicateId.ToString());
+            fps.SetAttribute("value", ((Time.frameCount - fpsStartFrame) / time).ToString("0.0"));
+            fps.SetAttribute("attack", Average(attackRecord));
+            fps.SetAttribute("damage", Average(damageRecord));
+            doc.Save(FilePath);
             attackRecord = new Record();
             damageRecord = new Record();
         }
@@ -115,8 +105,7 @@ namespace Seed
         }
 
         /// <summary>
-        /// Unity may call this from the socket threads, hence the lock. Plain messages and warnings
-        /// are not kept.
+        /// Plain messages and warnings are not kept.
         /// </summary>
         private void HandleLog(string condition, string stackTrace, LogType type)
         {
@@ -124,14 +113,11 @@ namespace Seed
             {
                 return;
             }
-            lock (this)
-            {
-                XmlElement error = NewEntry("error");
-                error.SetAttribute("type", type.ToString());
-                error.SetAttribute("message", condition);
-                error.InnerText = stackTrace;
-                Save();
-            }
+            XmlElement error = NewEntry("error");
+            error.SetAttribute("type", type.ToString());
+            error.SetAttribute("message", condition);
+            error.InnerText = stackTrace;
+            doc.Save(FilePath);
         }
 
         private XmlElement NewEntry(string name)
@@ -145,20 +131,6 @@ namespace Seed
             entry.SetAttribute("time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             doc.DocumentElement.AppendChild(entry);
             return entry;
-        }
-
-        /// <summary>
-        /// A report that can't be written is dropped: logging the failure would call back in here.
-        /// </summary>
-        private void Save()
-        {
-            try
-            {
-                doc.Save(FilePath);
-            }
-            catch (IOException)
-            {
-            }
         }
     }
 }
