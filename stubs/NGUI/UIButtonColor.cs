@@ -3,14 +3,12 @@ using UnityEngine;
 
 public class UIButtonColor : MonoBehaviour
 {
-	const float FadeTime = 0.15f;
-
 	/// <summary>
 	/// Object whose widget is tinted; the button's own object when left empty.
 	/// </summary>
 	public GameObject tweenTarget;
-	public Color hover = new Color(0.6f, 1f, 0.2f, 1f);
-	public Color pressed = Color.grey;
+	public Color hover = Color.white;
+	public Color pressed = Color.white;
 
 	protected Color mColor = Color.white;
 	protected bool mStarted;
@@ -22,7 +20,6 @@ public class UIButtonColor : MonoBehaviour
 	public Color defaultColor
 	{
 		get { Start(); return mColor; }
-		set { mColor = value; }
 	}
 
 	void Start ()
@@ -48,7 +45,7 @@ public class UIButtonColor : MonoBehaviour
 	{
 		if (!enabled) return;
 		Start();
-		TweenColor.Begin(tweenTarget, FadeTime, isOver ? hover : mColor);
+		TweenColor.Begin(tweenTarget, 0.15f, isOver ? hover : mColor);
 		mHighlighted = isOver;
 	}
 
@@ -56,6 +53,6 @@ public class UIButtonColor : MonoBehaviour
 	{
 		if (!enabled) return;
 		Start();
-		TweenColor.Begin(tweenTarget, FadeTime, isPressed ? pressed : (mHighlighted ? hover : mColor));
+		TweenColor.Begin(tweenTarget, 0.15f, isPressed ? pressed : (mHighlighted ? hover : mColor));
 	}
 }

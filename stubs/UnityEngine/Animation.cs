@@ -9,7 +9,7 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public WrapMode wrapMode { get; set; }
-		public bool playAutomatically { get; set; } = true;
+		public bool playAutomatically { get; set; }
 		public bool isPlaying { get { return false; } }
 
 		public AnimationState this[string name]
@@ -23,11 +23,9 @@ namespace UnityEngine
 			}
 		}
 
-		public bool Play() { return false; }
 		public bool Play(string animation) { return false; }
 		public void CrossFade(string animation) { }
 		public void CrossFade(string animation, float fadeLength) { }
 		public void Stop() { }
-		public bool IsPlaying(string name) { return false; }
 	}
 }

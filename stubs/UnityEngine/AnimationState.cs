@@ -5,7 +5,7 @@ namespace UnityEngine
 	{
 		public WrapMode wrapMode { get; set; }
 		public bool enabled { get; set; }
-		public float speed { get; set; } = 1f;
+		public float speed { get; set; }
 		public float length { get { return 0f; } }
 	}
 }

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum CameraClearFlags
 	{
-		Skybox = 1,
-		Depth = 3
+		Depth
 	}
 }

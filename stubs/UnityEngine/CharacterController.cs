@@ -7,7 +7,7 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
 		public Vector3 center { get; set; }
-		public float slopeLimit { get; set; } = 45f;
+		public float slopeLimit { get; set; }
 
 		public bool SimpleMove(Vector3 speed)
 		{

@@ -8,7 +8,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 
 		public Animation animation { get { return go.animation; } }
 		public Renderer renderer { get { return go.renderer; } }
@@ -20,7 +19,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
 
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, null, options); }
 
 		// Messages from the object: it became active / inactive in the hierarchy, or is being destroyed.
@@ -34,7 +32,7 @@ namespace UnityEngine
 				return;
 			if (this is Transform)
 			{
-				Debug.LogError("Can't destroy Transform component of '" + name + "'");
+				Debug.LogError("a Transform is not destroyed: " + name);
 				return;
 			}
 			TearDown();

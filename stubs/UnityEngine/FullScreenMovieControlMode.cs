@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum FullScreenMovieControlMode
 	{
-		CancelOnInput = 2
+		CancelOnInput
 	}
 }

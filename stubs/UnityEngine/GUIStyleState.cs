@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public class GUIStyleState
 	{
-		public Color textColor { get; set; } = Color.black;
+		public Color textColor { get; set; }
 		public Texture2D background { get; set; }
 	}
 }

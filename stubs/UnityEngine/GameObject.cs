@@ -48,7 +48,6 @@ namespace UnityEngine
 		public bool activeInHierarchy { get { return !isAsset && activeFlag && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
 
 		// Unity 4's old flag: reads activeInHierarchy, writes like SetActive.
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
@@ -189,7 +188,7 @@ namespace UnityEngine
 					received |= mb.Message(methodName, value, true);
 			}
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
+				Debug.LogError("no receiver for " + methodName + " on " + name);
 		}
 
 		// Active scene objects by name, or by path ("a/b") from a root.

@@ -3,18 +3,18 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		Escape = 27,
-		A = 97,
-		D = 100,
-		E = 101,
-		G = 103,
-		H = 104,
-		J = 106,
-		K = 107,
-		L = 108,
-		Q = 113,
-		R = 114,
-		S = 115,
-		W = 119
+		Escape,
+		A,
+		D,
+		E,
+		G,
+		H,
+		J,
+		K,
+		L,
+		Q,
+		R,
+		S,
+		W
 	}
 }

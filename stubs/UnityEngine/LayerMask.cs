@@ -11,11 +11,6 @@ namespace UnityEngine
 			"GUI", "GUIModel", "Player", "NPC", "Monster", "Weapon", "Effect", "Runable", "ThroughPlayer"
 		};
 
-		public int value;
-
-		public static implicit operator int(LayerMask mask) { return mask.value; }
-		public static implicit operator LayerMask(int value) { return new LayerMask { value = value }; }
-
 		public static int NameToLayer(string layerName) { return string.IsNullOrEmpty(layerName) ? -1 : Array.IndexOf(names, layerName); }
 	}
 }

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum LightShadows
 	{
-		None = 0,
-		Soft = 2
+		Soft
 	}
 }

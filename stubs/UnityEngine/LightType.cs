@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum LightType
 	{
-		Directional = 1,
-		Point = 2
+		Directional
 	}
 }

@@ -3,10 +3,9 @@ namespace UnityEngine
 {
 	public enum LogType
 	{
-		Error = 0,
-		Assert = 1,
-		Warning = 2,
-		Log = 3,
-		Exception = 4
+		Error,
+		Warning,
+		Log,
+		Exception
 	}
 }

@@ -9,14 +9,6 @@ namespace UnityEngine
 
 		public Material(Shader shader) { this.shader = shader; }
 
-		public Material(Material source)
-		{
-			shader = source.shader;
-			renderQueue = source.renderQueue;
-			properties = new Dictionary<string, object>(source.properties);
-			name = source.name;
-		}
-
 		public Shader shader { get; set; }
 		public int renderQueue { get; set; } = 2000;
 

@@ -71,7 +71,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool HasMessage(string name) { return Methods(GetType(), name).Length > 0; }
 
 		// Calls the message method `name` (with `value` when it takes a parameter). An exception is logged, as
 		// Unity does; a method that returns IEnumerator runs as a coroutine. False when there is no such method.
@@ -119,7 +118,7 @@ namespace UnityEngine
 		{
 			if (!gameObject.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+				Debug.LogError("no coroutine on the inactive " + name);
 				return null;
 			}
 			Coroutine c = new Coroutine(this, routine);
@@ -133,7 +132,7 @@ namespace UnityEngine
 			foreach (MethodInfo m in Methods(GetType(), methodName))
 				if (m.GetParameters().Length == 0 && typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
 					return StartCoroutine((IEnumerator)m.Invoke(this, null));
-			Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+			Debug.LogError("no coroutine " + methodName + " on " + name);
 			return null;
 		}
 

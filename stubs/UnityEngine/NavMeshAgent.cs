@@ -3,12 +3,12 @@ namespace UnityEngine
 {
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed { get; set; } = 3.5f;
+		public float speed { get; set; }
 		public Vector3 destination { get; set; }
-		public float radius { get; set; } = 0.5f;
+		public float radius { get; set; }
 		public float baseOffset { get; set; }
-		public float acceleration { get; set; } = 8f;
-		public float angularSpeed { get; set; } = 120f;
+		public float acceleration { get; set; }
+		public float angularSpeed { get; set; }
 
 		public void Stop() { destination = transform.position; }
 	}

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
 	public class NavMeshObstacle : Behaviour
 	{
-		public float radius { get; set; } = 0.5f;
-		public float height { get; set; } = 2f;
+		public float radius { get; set; }
+		public float height { get; set; }
 		public bool carving { get; set; }
 		public float carvingMoveThreshold { get; set; }
 	}

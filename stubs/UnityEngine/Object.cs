@@ -40,7 +40,7 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (Dead(original))
-				throw new ArgumentException("The Object you want to instantiate is null.");
+				throw new ArgumentException("Instantiate of nothing");
 			GameObject go = original as GameObject;
 			Component component = original as Component;
 			if (go == null && component == null)

@@ -4,7 +4,7 @@ namespace UnityEngine
 {
 	public class ParticleEmitter : Component
 	{
-		public bool emit { get; set; } = true;
+		public bool emit { get; set; }
 		public float minEmission { get; set; }
 		public float maxEmission { get; set; }
 		public float minSize { get; set; }

@@ -9,7 +9,7 @@ namespace UnityEngine
 		public int maxParticles { get; set; } = 1000;
 		public float emissionRate { get; set; } = 10f;
 		public float gravityModifier { get; set; }
-		public Color startColor { get; set; } = Color.white;
+		public Color startColor { get; set; }
 
 		public void Play() { }
 		public void Stop() { }

@@ -6,7 +6,6 @@
 //                           Destroy()ed for this frame go, and a level asked for by Application.LoadLevel loads.
 //   PlayerLoop.LevelLoader  is called when a level loads, after the old scene (less DontDestroyOnLoad objects)
 //                           is gone, with the level's name (or null) and index (or -1): the host lays it out.
-//   PlayerLoop.Pause(bool)  sends OnApplicationPause to the scripts.
 //   PlayerLoop.Quit()       sends OnApplicationQuit, then destroys every object (OnDisable, OnDestroy).
 //   PlayerLoop.Reset()      destroys every object, drops all pending work and sets the game clock back to 0
 //                           (the real time since the start goes on, as it does in one process).
@@ -71,13 +70,6 @@ namespace UnityEngine
 			if (levelPending)
 				LoadLevel();
 			scripts.RemoveAll(s => s.destroyed);
-		}
-
-		public static void Pause(bool paused)
-		{
-			foreach (MonoBehaviour mb in scripts.ToArray())
-				if (mb.awoken && !mb.destroyed && mb.gameObject.activeInHierarchy)
-					mb.Message("OnApplicationPause", paused, true);
 		}
 
 		public static void Quit()

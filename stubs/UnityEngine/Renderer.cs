@@ -5,7 +5,7 @@ namespace UnityEngine
 	{
 		Material[] mats;
 
-		public bool enabled { get; set; } = true;
+		public bool enabled { get; set; }
 		public Bounds bounds { get; set; }
 
 		public Material material

@@ -4,6 +4,6 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
+		public bool useGravity { get; set; }
 	}
 }

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform
 	{
-		IPhonePlayer = 8,
-		Android = 11,
-		LinuxPlayer = 13
+		IPhonePlayer,
+		Android,
+		LinuxPlayer
 	}
 }

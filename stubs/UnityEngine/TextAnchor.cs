@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public enum TextAnchor
 	{
-		UpperLeft = 0,
-		UpperCenter = 1
+		UpperCenter
 	}
 }

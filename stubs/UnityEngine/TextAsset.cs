@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (UnityEngine): TextAsset, a text or binary file loaded as an asset.
-using System.Text;
 
 namespace UnityEngine
 {
@@ -12,6 +11,5 @@ namespace UnityEngine
 		internal TextAsset(byte[] data) { this.data = data; }
 
 		public byte[] bytes { get { return data; } }
-		public string text { get { return Encoding.UTF8.GetString(data).TrimStart('\uFEFF'); } }
 	}
 }

@@ -3,9 +3,9 @@ namespace UnityEngine
 {
 	public class TextMesh : Component
 	{
-		public string text { get; set; } = "";
-		public float characterSize { get; set; } = 1f;
+		public string text { get; set; }
+		public float characterSize { get; set; }
 		public int fontSize { get; set; }
-		public Color color { get; set; } = Color.white;
+		public Color color { get; set; }
 	}
 }

@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum TextureFormat
 	{
-		RGBA32 = 4
+		RGBA32
 	}
 }

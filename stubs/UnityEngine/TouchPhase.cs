@@ -3,10 +3,8 @@ namespace UnityEngine
 {
 	public enum TouchPhase
 	{
-		Began = 0,
-		Moved = 1,
-		Stationary = 2,
-		Ended = 3,
-		Canceled = 4
+		Began,
+		Moved,
+		Canceled
 	}
 }

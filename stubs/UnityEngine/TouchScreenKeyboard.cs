@@ -5,7 +5,7 @@ namespace UnityEngine
 	public class TouchScreenKeyboard
 	{
 		public string text { get; set; } = "";
-		public bool active { get; set; } = true;
+		public bool active { get; set; }
 		public bool done { get; set; }
 
 		public static Rect area { get { return new Rect(0f, 0f, 0f, 0f); } }

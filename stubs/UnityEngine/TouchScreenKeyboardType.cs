@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum TouchScreenKeyboardType
 	{
-		Default = 0
+		Default
 	}
 }
