@@ -1,7 +1,8 @@
 // Stand-in for the account web server (SysDef's HTTP_* addresses): login, register, quick join and debug login
-// give {"id","token"}; the partition list names the one game server; announcements, print points and billing
-// get plain answers (billing always unpaid). Accounts live in memory while the server runs; a name logs in the
-// first time it is seen, a wrong password gets 403, which the client shows as a failed login.
+// give {"id","token"}; the partition list names two game servers (both this machine's game port) and the first
+// as played before; two announcements; print points and billing get plain answers (billing always unpaid).
+// Accounts live in memory while the server runs; a name logs in the first time it is seen, a wrong password or
+// a name registered twice gets 403, which the client shows as a failed login.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -15,11 +16,17 @@ static class AccountWeb
 	{
 		public int id;
 		public string password;
+		public long made = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 	}
 
 	static readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
 	static readonly Dictionary<string, int> tokens = new Dictionary<string, int>();
 	static string gameAddress;
+
+	// The announcements, as the web service and the game server's announcement package give them.
+	public const string Announcements = "{\"queryList\":["
+		+ "{\"id\":1,\"title\":\"Welcome\",\"begin_time\":1700000000,\"ui_show\":1,\"type\":0,\"icon\":\"welcome\",\"text\":\"The servers are open.\"},"
+		+ "{\"id\":2,\"title\":\"Weekend event\",\"begin_time\":1700600000,\"ui_show\":1,\"type\":1,\"icon\":\"event\",\"text\":\"Double coin$$$all weekend.\"}]}";
 
 	public static void Start(string host, int port, int gamePort)
 	{
@@ -47,6 +54,18 @@ static class AccountWeb
 		}
 	}
 
+	// When the account was made (seconds since 1970).
+	public static long MadeAt(int id)
+	{
+		lock (accounts)
+		{
+			foreach (Account account in accounts.Values)
+				if (account.id == id)
+					return account.made;
+			return 0;
+		}
+	}
+
 	static void Answer(HttpListenerContext context)
 	{
 		string path = context.Request.Url.AbsolutePath.Trim('/');
@@ -69,10 +88,11 @@ static class AccountWeb
 				reply = Login(query["username"], "obsidian", false);
 				break;
 			case "partitions":
-				reply = "{\"history\":[],\"all\":[{\"id\":1,\"ip\":\"" + gameAddress + "\",\"name\":\"Local\",\"status\":1,\"maintain\":0,\"content\":\"\"}]}";
+				string local = "{\"id\":1,\"ip\":\"" + gameAddress + "\",\"name\":\"Local\",\"status\":1,\"maintain\":0,\"content\":\"\"}";
+				reply = "{\"history\":[" + local + "],\"all\":[" + local + ",{\"id\":2,\"ip\":\"" + gameAddress + "\",\"name\":\"Second\",\"status\":3,\"maintain\":0,\"content\":\"\"}]}";
 				break;
 			case "announcement":
-				reply = "{\"queryList\":[]}";
+				reply = Announcements;
 				break;
 			case "printpoint":
 				reply = "{}";

@@ -14,7 +14,7 @@ static class GameReplies
 	// The city the client enters after the game (s_city_info).
 	const int CityMapId = 1;
 
-	static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
+	public static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
 	static long lastRoleId = 10000;
 
 	static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
@@ -45,7 +45,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -96,6 +96,7 @@ static class GameReplies
 
 	static void OnStart(GameSession session, byte[] body)
 	{
+		Console.WriteLine("  server " + SysUtil.DeserializeProtobuf<shared.OnStart>(body).server_id);
 		string key = new string(Enumerable.Range(0, 8).Select(i => (char)('a' + Random.Shared.Next(26))).ToArray());
 		session.Send(Packages.Shared, Messages.SharedOnStartResponse, new shared.OnStartResponse { server_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), private_key = key, support = true });
 		session.SetPrivateKey(key);
@@ -111,7 +112,7 @@ static class GameReplies
 			session.Send(Packages.Account, Messages.AccountLoginResponse, new account.LoginResponse { account_id = session.accountId });
 	}
 
-	static List<Role> RolesOf(GameSession session)
+	public static List<Role> RolesOf(GameSession session)
 	{
 		List<Role> list;
 		if (!roles.TryGetValue(session.accountId, out list))

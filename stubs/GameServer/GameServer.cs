@@ -22,4 +22,10 @@ public static class GameServer
 		GameSession.Listen(host, gamePort);
 		Console.WriteLine("web on http://" + host + ":" + webPort + "/, game on " + host + ":" + gamePort);
 	}
+
+	// Drops the game's connections (the listener stays): the clients see the server go away.
+	public static void DropSessions()
+	{
+		GameSession.DropAll();
+	}
 }

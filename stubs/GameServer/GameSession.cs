@@ -4,6 +4,7 @@
 // the client only, a CRC16 of the body. Requests get answers built from the game's own message classes
 // (GameReplies); the others are logged and ignored.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -16,6 +17,8 @@ using Seed;
 class GameSession
 {
 	const string PublicKey = "obsidian";
+
+	static readonly List<GameSession> open = new List<GameSession>();
 
 	readonly NetworkStream stream;
 	byte[] privateKey;
@@ -36,6 +39,8 @@ class GameSession
 			while (true)
 			{
 				GameSession session = new GameSession(listener.AcceptTcpClient());
+				lock (open)
+					open.Add(session);
 				new Thread(session.Run) { IsBackground = true }.Start();
 			}
 		}) { IsBackground = true }.Start();
@@ -61,6 +66,16 @@ class GameSession
 		{
 			Console.WriteLine("game: client left (" + e.Message + ")");
 		}
+		lock (open)
+			open.Remove(this);
+	}
+
+	// Closes every client's connection, as a server that goes away does.
+	public static void DropAll()
+	{
+		lock (open)
+			foreach (GameSession session in open)
+				session.stream.Close();
 	}
 
 	byte[] ReadFrame()

@@ -3,7 +3,8 @@
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
-//   click <object path>        the press and click a touch would send (NGUI's UICamera)
+//   click <object path>        the press and click a touch would send (NGUI's UICamera); the path may start at a
+//                              shown frame's name
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
@@ -63,7 +64,7 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject button = word.Length > 1 ? GameObject.Find(word[1]) ?? UnderFrame(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
@@ -97,6 +98,19 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	// "Frame/a/b": the first active object of each name on the path down from a shown frame's root.
+	static GameObject UnderFrame(string path)
+	{
+		string[] part = path.Split('/');
+		Seed.GUIFrame frame;
+		if (!Seed.App.game.guiMgr.FrameDic.TryGetValue(part[0], out frame) || !frame.Active)
+			return null;
+		Transform at = frame.Root.transform;
+		for (int i = 1; i < part.Length && at != null; i++)
+			at = at.Cast<Transform>().FirstOrDefault(child => child.name == part[i] && child.gameObject.activeSelf);
+		return at != null ? at.gameObject : null;
 	}
 
 	// "a/b/c" from the object down to the component's object.

@@ -124,7 +124,7 @@ namespace UnityEngine
 						field.SetValue(component, items);
 					}
 					else
-						field.SetValue(component, Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+						field.SetValue(component, field.FieldType == typeof(string[]) ? pair[1].Split(',') : Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 			return prefab;

@@ -401,7 +401,7 @@ namespace Seed
 
         public void SetAllServerCallBack()
         {
-            ServerUIFrame.Register();
+            ServerUIFrame.Register(true);
             ServerUIFrame.Instance.clickTabCallBack = ClickTabCallBack;
             ServerUIFrame.Instance.enterGameCallBack = ServerEnterGameCallBack;
 
