@@ -7,6 +7,9 @@
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
+//   hold <object path> <x> <y> <seconds>
+//                              a touch held on the object, dragged by (x, y), for that long, then let go (a joystick:
+//                              its OnPress and OnDrag)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   quit                       ends the game
@@ -83,6 +86,19 @@ public static class Player
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
 					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value)));
+			case "hold":
+				string[] hold = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) : null;
+				float x, y, held;
+				if (stick == null || !float.TryParse(hold[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+					|| !float.TryParse(hold[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y)
+					|| !float.TryParse(hold[4], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out held))
+					return "hold needs an object, x, y and seconds";
+				stick.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				stick.SendMessage("OnDrag", new Vector2(x, y), SendMessageOptions.DontRequireReceiver);
+				Run(held);
+				stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				return "held " + hold[1] + " at (" + hold[2] + ", " + hold[3] + ") for " + hold[4] + "s";
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
 			case "wait":
