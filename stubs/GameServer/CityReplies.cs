@@ -1,15 +1,56 @@
-// Stand-in for the game server's city: it takes the role's moves and stops (and logs where the role went).
+// Stand-in for the game server's city: the roles in it once the client has loaded it (the player's own and two
+// stand-in roles, one of which walks a few steps and stops, as another player's moves would come), the city's
+// members list, and the role's own moves and stops (taken and logged: no other live player sees them).
 using System;
 using System.Collections.Generic;
 using Seed;
 
 static class CityReplies
 {
+	// The two other roles in the city, where they stand (hundredths, as the client sends positions).
+	static readonly Role[] others = { new Role(1, "Rowan", 1), new Role(2, "Iris", 1) };
+	static readonly lib.Position[] standing = { new lib.Position { x = 300, z = 500 }, new lib.Position { x = -400, z = 600 } };
+	static readonly lib.Position walkedTo = new lib.Position { x = 300, z = 800 };
+
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
+		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
+		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidCityMapMembers), Members },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidMove), (s, b) => Console.WriteLine("  moves to " + At(SysUtil.DeserializeProtobuf<raid.Move>(b).current_position)) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidStop), (s, b) => Console.WriteLine("  stops at " + At(SysUtil.DeserializeProtobuf<raid.Stop>(b).position)) },
 	};
+
+	// The player's own role first (the client reads the first as its own), then the others; the first other
+	// walks to walkedTo and stops there a second later.
+	static void CityLoaded(GameSession session, byte[] body)
+	{
+		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
+		reply.list.Add(InCity(session.role, new lib.Position()));
+		for (int i = 0; i < others.Length; i++)
+			reply.list.Add(InCity(others[i], standing[i]));
+		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
+		lib.Actor walker = new lib.Actor { id = others[0].Id };
+		session.Send(Packages.Raid, Messages.RaidMove, new raid.Move { actor = walker, current_position = walkedTo });
+		System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => session.Send(Packages.Raid, Messages.RaidStop, new raid.Stop { actor = walker, position = walkedTo, rotation = new lib.Rotation() }));
+	}
+
+	static raid.NewRoleInitialize.RoleInfo InCity(Role role, lib.Position position)
+	{
+		return new raid.NewRoleInitialize.RoleInfo
+		{
+			role_id = role.Id, career = role.info.career, name = role.info.name, level = role.info.level,
+			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
+			position = position, rotation = new lib.Rotation(), equipment = role.info.equipment,
+		};
+	}
+
+	static void Members(GameSession session, byte[] body)
+	{
+		raid.CityMapMembersResponse reply = new raid.CityMapMembersResponse();
+		foreach (Role role in others)
+			reply.roles.Add(new raid.CityMapMembersResponse.RoleInfo { role_id = role.Id, role_name = role.info.name, career = role.info.career, level = role.info.level });
+		session.Send(Packages.Raid, Messages.RaidCityMapMembersResponse, reply);
+	}
 
 	// A position as the client sends it (hundredths), in the city's units.
 	static string At(lib.Position position)

@@ -34,9 +34,8 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
-		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
+		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
 		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
@@ -179,17 +178,5 @@ static class GameReplies
 		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
 		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
 		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
-	}
-
-	static void CityLoaded(GameSession session, byte[] body)
-	{
-		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
-		reply.list.Add(new raid.NewRoleInitialize.RoleInfo
-		{
-			role_id = session.role.Id, career = session.role.info.career, name = session.role.info.name, level = session.role.info.level,
-			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
-			position = new lib.Position(), rotation = new lib.Rotation(), equipment = session.role.info.equipment,
-		});
-		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
 	}
 }

@@ -5,8 +5,8 @@
 // standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera)
 //   type <object path> <text>  sets the UIInput there
-//   show <object path>         prints each active label and input under it (a frame's name stands for its root):
-//                              its path there and its text
+//   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
+//                              name stands for its root): its path there and its text
 //   hold <object path> <x> <y> <seconds>
 //                              a touch held on the object, dragged by (x, y), for that long, then let go (a joystick:
 //                              its OnPress and OnDrag)
@@ -85,7 +85,8 @@ public static class Player
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
-					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value)));
+					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value))
+					.Concat(screen.GetComponentsInChildren<TextMesh>().Select(text => PathUnder(screen, text) + ": " + text.text)));
 			case "hold":
 				string[] hold = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) : null;

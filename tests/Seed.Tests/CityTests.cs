@@ -21,5 +21,18 @@ namespace Seed.Tests
             Assert.True(to.z - from.z > to.x - from.x);
             Assert.True((role.Position - to).magnitude < 0.2f);
         }
+    
+
+        // The city's roles from the server: the two others are made as the client makes roles, their names and levels
+        // over them (the ActorItem text meshes the player's show reads), and the one the server walks stops where
+        // the server's stop puts it.
+        [Fact]
+        public void OtherRolesShowWithTheirNamesAndWalk()
+        {
+            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show ActorItem#2"));
+            Assert.Contains("playerName: Iris", Play.Do("show ActorItem#3"));
+            PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
+            Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
+        }
     }
 }
