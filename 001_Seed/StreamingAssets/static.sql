@@ -158,8 +158,11 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow',
 INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10002, 'fx_npc_men_chuansong', 6, 0, 0, 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10003, 'fx_npc_men_chuansong', -6, 0, 0, 1, 1, 1);
 INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, shoes, necklace, skill1, skill2, skill3, skill4) VALUES (1, 1, 105, 103, 101, 102, 104, 106, 1, 2, 3, 4);
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
 INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);

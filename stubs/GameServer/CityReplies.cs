@@ -1,6 +1,7 @@
-// Stand-in for the game server's city: the roles in it once the client has loaded it (the player's own and two
-// stand-in roles, one of which walks a few steps and stops, as another player's moves would come), the city's
-// members list, and the role's own moves and stops (taken and logged: no other live player sees them).
+// Stand-in for the game server's cities: entering another city (the role's city is kept), the roles in a city once
+// the client has loaded it (the player's own, and in the first city two stand-in roles, one of which walks a few
+// steps and stops, as another player's moves would come), the city's members list, and the role's own moves and
+// stops (taken and logged: no other live player sees them).
 using System;
 using System.Collections.Generic;
 using Seed;
@@ -11,27 +12,57 @@ static class CityReplies
 	static readonly Role[] others = { new Role(1, "Rowan", 1), new Role(2, "Iris", 1) };
 	static readonly lib.Position[] standing = { new lib.Position { x = 300, z = 500 }, new lib.Position { x = -400, z = 600 } };
 	static readonly lib.Position walkedTo = new lib.Position { x = 300, z = 800 };
+	// The first city (s_city_info), where a new role enters and the others stand, and each role's city when it
+	// has gone to another: role id -> s_city_info id.
+	const int FirstCity = 1;
+	static readonly Dictionary<long, int> cityOf = new Dictionary<long, int>();
 
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
+		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidMapEnter), EnterCity },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidCityMapMembers), Members },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidMove), (s, b) => Console.WriteLine("  moves to " + At(SysUtil.DeserializeProtobuf<raid.Move>(b).current_position)) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidStop), (s, b) => Console.WriteLine("  stops at " + At(SysUtil.DeserializeProtobuf<raid.Stop>(b).position)) },
 	};
 
-	// The player's own role first (the client reads the first as its own), then the others; the first other
-	// walks to walkedTo and stops there a second later.
+	static void EnterCity(GameSession session, byte[] body)
+	{
+		int city = SysUtil.DeserializeProtobuf<raid.MapEnter>(body).map_id;
+		lock (cityOf)
+		{
+			cityOf[session.role.Id] = city;
+		}
+		Console.WriteLine("  enters city " + city);
+		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = city });
+	}
+
+	// The player's own role first (the client reads the first as its own), then the others where they are; the
+	// first other walks to walkedTo and stops there a second later.
 	static void CityLoaded(GameSession session, byte[] body)
 	{
 		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
 		reply.list.Add(InCity(session.role, new lib.Position()));
+		if (CityOf(session.role) != FirstCity)
+		{
+			session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
+			return;
+		}
 		for (int i = 0; i < others.Length; i++)
 			reply.list.Add(InCity(others[i], standing[i]));
 		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
 		lib.Actor walker = new lib.Actor { id = others[0].Id };
 		session.Send(Packages.Raid, Messages.RaidMove, new raid.Move { actor = walker, current_position = walkedTo });
 		System.Threading.Tasks.Task.Delay(1000).ContinueWith(t => session.Send(Packages.Raid, Messages.RaidStop, new raid.Stop { actor = walker, position = walkedTo, rotation = new lib.Rotation() }));
+	}
+
+	public static int CityOf(Role role)
+	{
+		int city;
+		lock (cityOf)
+		{
+			return cityOf.TryGetValue(role.Id, out city) ? city : FirstCity;
+		}
 	}
 
 	static raid.NewRoleInitialize.RoleInfo InCity(Role role, lib.Position position)

@@ -11,9 +11,6 @@ using Seed;
 
 static class GameReplies
 {
-	// The city the client enters after the game (s_city_info).
-	const int CityMapId = 1;
-
 	static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
 	static long lastRoleId = 10000;
 
@@ -146,7 +143,7 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
-	// Entering the game also puts the role in its city.
+	// Entering the game also puts the role in its city (the first, or the one it went to).
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -157,7 +154,7 @@ static class GameReplies
 		if (session.role == null)
 			return;
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
-		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
+		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)

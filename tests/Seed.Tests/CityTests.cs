@@ -29,10 +29,26 @@ namespace Seed.Tests
         [Fact]
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
-            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show ActorItem#2"));
-            Assert.Contains("playerName: Iris", Play.Do("show ActorItem#3"));
             PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
+            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show " + rowan.actorItem.name));
+            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(2).actorItem.name));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
+        }
+    
+
+        // Walking into the city's portal (s_city_info's portal 6 units east) asks for the other city; the server's
+        // answer loads it, with the city's screens and no other roles; its own portal, west, leads back.
+        [Fact]
+        public void WalkingIntoAPortalEntersTheOtherCity()
+        {
+            global::Player.Command("hold joystick 40 -28 2");
+            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 2 && Play.Shown("MainCityFunc")));
+            Assert.Equal("obsidian_yingdi", App.game.sceneMgr.State.GetSceneName());
+            Assert.True(Play.RunUntil(() => ObjectContainer.GetPlayerObject(App.game.localUserData.UserID) != null));
+            Assert.Null(ObjectContainer.GetPlayerObject(1));
+
+            global::Player.Command("hold joystick -40 28 2");
+            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(1) != null));
         }
     }
 }
