@@ -11,9 +11,6 @@ using Seed;
 
 static class GameReplies
 {
-	// The city the client enters after the game (s_city_info).
-	const int CityMapId = 1;
-
 	public static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
 	static long lastRoleId = 10000;
 
@@ -34,9 +31,8 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
-		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
+		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
 		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
@@ -45,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -148,7 +144,7 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
-	// Entering the game also puts the role in its city.
+	// Entering the game also puts the role in its city (the first, or the one it went to).
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -159,7 +155,7 @@ static class GameReplies
 		if (session.role == null)
 			return;
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
-		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
+		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
@@ -180,17 +176,5 @@ static class GameReplies
 		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
 		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
 		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
-	}
-
-	static void CityLoaded(GameSession session, byte[] body)
-	{
-		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
-		reply.list.Add(new raid.NewRoleInitialize.RoleInfo
-		{
-			role_id = session.role.Id, career = session.role.info.career, name = session.role.info.name, level = session.role.info.level,
-			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
-			position = new lib.Position(), rotation = new lib.Rotation(), equipment = session.role.info.equipment,
-		});
-		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
 	}
 }
