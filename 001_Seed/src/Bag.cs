@@ -15,4 +15,10 @@ public class Bag : MonoBehaviour
 	{
 		Instance = this;
 	}
+
+	// The bag opens on its first tab (all items), as pressing it does.
+	void Start()
+	{
+		tapGroup.Items[0].DoPress();
+	}
 }

@@ -37,15 +37,15 @@ static class GameReplies
 		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
-		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
+		// The city's screens ask for stamina (full), the menu (every button of s_menu_info), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
-		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExtraDataList), (s, b) => s.Send(Packages.Gift, Messages.GiftExtraDataListResponse, new gift.ExtraDataListResponse { type = SysUtil.DeserializeProtobuf<gift.ExtraDataList>(b).type }) },
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BagReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -165,6 +165,13 @@ static class GameReplies
 	{
 		Role role = session.role;
 		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
+	}
+
+	static void SendMenu(GameSession session, byte[] body)
+	{
+		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
+		reply.list.AddRange(Tables.Rows("SELECT id FROM s_menu_info").Select(row => new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(row["id"]) }));
+		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendBag(GameSession session, byte[] body)

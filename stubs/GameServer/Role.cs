@@ -17,7 +17,7 @@ class Role
 
 	public long Id { get { return info.role_id; } }
 
-	// A new role: level 1, the starter gear of its career (s_equip_xinshou_info) worn, and two items in the bag.
+	// A new role: level 1, the starter gear of its career (s_equip_xinshou_info) worn, and items in the bag.
 	public Role(long id, string name, int career)
 	{
 		info = new role.RoleListResponse.RoleInfo { role_id = id, name = name, career = career, level = 1, equipment = new lib.EquipmentSummary() };
@@ -32,6 +32,12 @@ class Role
 		}
 		bag[4001] = 2;
 		bag[4002] = 1;
+		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces.
+		bag[16001] = 2;
+		bag[16002] = 5;
+		bag[16004] = 4;
+		bag[16005] = 1;
+		bag[16006] = 2;
 	}
 
 	public IEnumerable<int> Worn
