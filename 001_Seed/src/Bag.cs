@@ -5,20 +5,20 @@ using UnityEngine;
 /// </summary>
 public class Bag : MonoBehaviour
 {
-	public static Bag Instance = null;
+    public static Bag Instance = null;
 
-	public BagObjsController bagObjsController;
-	public BagTip bagTip;
-	public UITapGroup tapGroup;
+    public BagObjsController bagObjsController;
+    public BagTip bagTip;
+    public UITapGroup tapGroup;
 
-	void Awake()
-	{
-		Instance = this;
-	}
+    void Awake()
+    {
+        Instance = this;
+    }
 
-	// The bag opens on its first tab (all items), as pressing it does.
-	void Start()
-	{
-		tapGroup.Items[0].DoPress();
-	}
+    // The bag opens on its first tab (all items), as pressing it does.
+    void Start()
+    {
+        tapGroup.Items[0].DoPress();
+    }
 }
