@@ -219,3 +219,30 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
+
+-- Rows the tasks need: two main tasks, a branch task and two daily tasks, the two NPCs of the first main task with its
+-- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1700, 'maincity_map_portal', 'int', '2999'), (1701, 'open_dailytask_lv', 'int', '1'), (1702, 'open_sign_lv', 'int', '1'), (1703, 'open_target_lv', 'int', '1');
+INSERT INTO s_npc_info (id, name, citymap, model, shadowId) VALUES (2001, 17000001, 1, 'npc_elder', 10001), (2002, 17000002, 1, 'npc_smith', 10001);
+INSERT INTO s_task_info (id, name, type, describe1, describe2, startNpcId, startDialogueId, pendingDialogueConditions1, pendingDialogueId1, endNpcId, endDialogueId, nextTaskId, completeConditions, rewardExp, rewardGold, rewardItem) VALUES
+ (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1002', '9|2002|1', 100, 500, '4001|2'),
+ (1002, 17000201, 1, 17000202, 17000203, 0, '', '', '', 0, '', '', '8|10|0', 200, 800, '');
+INSERT INTO s_task_info (id, name, type, describe1, describe2, completeConditions, rewardExp, rewardGold) VALUES (1101, 17000301, 2, 17000302, 17000303, '8|5|0', 50, 300);
+INSERT INTO s_task_info (id, name, type, describe2, completeConditions, droppacketid, rewardGold, rewardItem) VALUES (3001, 17000401, 3, 17000403, '8|1|0', '1701', 200, '4001|1'), (3002, 17000501, 3, 17000503, '8|10|0', '1702', 300, '4002|1');
+INSERT INTO s_drop_packet_info (id, packet) VALUES (1701, '5,4001,0,1'), (1702, '5,4002,0,1');
+INSERT INTO s_task_dialogue_info (id, npcIcon, dialogueId) VALUES (1, '2001', 17000011), (2, '0', 17000012), (3, '2002', 17000013), (4, '2001', 17000014);
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000001, 'task_text_17000001', 'Elder', 'Elder'), (17000002, 'task_text_17000002', 'Smith', 'Smith'),
+ (17000011, 'task_text_17000011', 'Welcome, #. The smith has been asking for you.', 'Welcome, #. The smith has been asking for you.'),
+ (17000012, 'task_text_17000012', 'I will go and see him.', 'I will go and see him.'),
+ (17000013, 'task_text_17000013', 'So the elder sent you. Tell him the blade is ready.', 'So the elder sent you. Tell him the blade is ready.'),
+ (17000014, 'task_text_17000014', 'Well done. Take this for your trouble.', 'Well done. Take this for your trouble.'),
+ (17000101, 'task_text_17000101', 'Meet the smith', 'Meet the smith'), (17000102, 'task_text_17000102', 'The elder wants you to meet the smith.', 'The elder wants you to meet the smith.'), (17000103, 'task_text_17000103', 'Talk to the smith', 'Talk to the smith'),
+ (17000201, 'task_text_17000201', 'Grow stronger', 'Grow stronger'), (17000202, 'task_text_17000202', 'Train until level 10.', 'Train until level 10.'), (17000203, 'task_text_17000203', 'Level #/10', 'Level #/10'),
+ (17000301, 'task_text_17000301', 'First steps', 'First steps'), (17000302, 'task_text_17000302', 'Reach level 5.', 'Reach level 5.'), (17000303, 'task_text_17000303', 'Level #/5', 'Level #/5'),
+ (17000401, 'task_text_17000401', 'Daily: show up', 'Daily: show up'), (17000403, 'task_text_17000403', 'Level #/1', 'Level #/1'),
+ (17000501, 'task_text_17000501', 'Daily: train hard', 'Daily: train hard'), (17000503, 'task_text_17000503', 'Level #/10', 'Level #/10'),
+ (17000601, 'task_main', '[Main] ', '[Main] '), (17000602, 'task_branch', '[Branch] ', '[Branch] '),
+ (17000603, 'task_accept', 'Accept', 'Accept'), (17000604, 'task_go', 'Go', 'Go'), (17000605, 'task_gain', 'Claim', 'Claim'),
+ (17000606, 'task_completeconditions8', 'Reach level #', 'Reach level #'), (17000607, 'task_completeconditions9', 'Talk to #', 'Talk to #');
+INSERT INTO s_errorcode_info (id, error) VALUES (120201, 'The task is not done yet');

@@ -27,10 +27,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty tasks and skills
-		// (the client gives a new role its starter skills itself).
+		// What the client asks for right after entering: the role's profile, bag and equipment, and empty skills (the
+		// client gives a new role its starter skills itself); the tasks are TaskReplies'.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
-		{ SysUtil.MsgIdSplice(Packages.Task, Messages.TaskFindRoleTask), (s, b) => s.Send(Packages.Task, Messages.TaskFindRoleTaskResponse, new task.FindRoleTaskResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
@@ -45,7 +44,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, TaskReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)

@@ -1,9 +1,12 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"),
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera") and each
+// level it loads later from its plain file (LayOutLevel),
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
-//   click <object path>        the press and click a touch would send (NGUI's UICamera)
+//   click <object path>        the press and click a touch would send (NGUI's UICamera); an object is named by
+//                              its name or a path ending in it, "#n" after it for the n-th of that name
+//                              (objects scaled to nothing, as a list's hidden template, can't be touched)
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
@@ -46,6 +49,19 @@ public static class Player
 		main.AddComponent<AudioSource>();
 		main.AddComponent<AudioListener>();
 		main.AddComponent<Main>();
+		PlayerLoop.LevelLoader = LayOutLevel;
+	}
+
+	// A level the game loads from its bundle (Application.LoadLevel): its plain file StreamingAssets/<level>.prefab, when
+	// there is one, holds the objects the game finds in the scene by name; each top object there becomes a root.
+	static void LayOutLevel(string name, int index)
+	{
+		if (!File.Exists(Path.Combine(Application.streamingAssetsPath, name + ".prefab")))
+			return;
+		AssetBundle bundle = AssetBundle.CreateFromFile(Path.Combine(Application.streamingAssetsPath, name + ".unity3d"));
+		foreach (Transform top in ((GameObject)bundle.Load(name)).transform)
+			UnityEngine.Object.Instantiate(top.gameObject).name = top.name;
+		bundle.Unload(true);
 	}
 
 	public static void Run(float seconds)
@@ -63,19 +79,19 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject button = word.Length > 1 ? Find(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
-				GameObject field = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject field = word.Length > 1 ? Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)
 					return "no input " + (word.Length > 1 ? word[1] : string.Empty);
 				input.value = word.Length > 2 ? word[2] : string.Empty;
 				return "typed into " + word[1];
 			case "show":
-				GameObject screen = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject screen = word.Length > 1 ? Find(word[1]) : null;
 				Seed.GUIFrame frame;
 				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
 					screen = frame.Root;
@@ -97,6 +113,30 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
+	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
+	static GameObject Find(string path)
+	{
+		int n, hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+			path = path.Substring(0, hash);
+		else
+			n = 1;
+		string[] parts = path.Split('/');
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+		{
+			bool found = true;
+			Transform t = go.transform;
+			for (int i = parts.Length - 1; found && i >= 0; i--, t = t.parent)
+				found = t != null && t.name == parts[i];
+			for (t = go.transform; found && t != null; t = t.parent)
+				found = t.localScale != Vector3.zero;
+			if (found && --n == 0)
+				return go;
+		}
+		return null;
 	}
 
 	// "a/b/c" from the object down to the component's object.
