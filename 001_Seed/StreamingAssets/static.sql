@@ -246,3 +246,12 @@ INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000603, 'task_accept', 'Accept', 'Accept'), (17000604, 'task_go', 'Go', 'Go'), (17000605, 'task_gain', 'Claim', 'Claim'),
  (17000606, 'task_completeconditions8', 'Reach level #', 'Reach level #'), (17000607, 'task_completeconditions9', 'Talk to #', 'Talk to #');
 INSERT INTO s_errorcode_info (id, error) VALUES (120201, 'The task is not done yet');
+
+-- Rows the guide needs: its first two steps, in the task screen (the branch tasks' tab, then the button that takes
+-- the task; both are saved, or skipped, at the end), with the texts of their dialogs.
+INSERT INTO s_guide_info (id, condition, condition_id, dialog, active_GUI, active_buttons, finish_condition, finish_condition_tag, is_save, skip) VALUES
+ (1, 2, 'Task,1', '17000701', 'Task', 'Task_ChooseBranch', 1, 'Task_ChooseBranch', '', '1,2'),
+ (2, 0, '', '17000702', 'Task', 'Task_Ok', 1, 'Task_Ok', '1,2', '1,2');
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
+ (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');

@@ -44,7 +44,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, TaskReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, TaskReplies.replies, GuideReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -146,7 +146,7 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
-	// Entering the game also puts the role in its city.
+	// Entering the game also puts the role in its city and tells it the guide steps it has done.
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -158,6 +158,7 @@ static class GameReplies
 			return;
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
+		GuideReplies.SendKept(session);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
