@@ -24,10 +24,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty tasks and skills
-		// (the client gives a new role its starter skills itself).
+		// What the client asks for right after entering: the role's profile, bag and equipment, and empty skills (the
+		// client gives a new role its starter skills itself); the tasks are TaskReplies'.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
-		{ SysUtil.MsgIdSplice(Packages.Task, Messages.TaskFindRoleTask), (s, b) => s.Send(Packages.Task, Messages.TaskFindRoleTaskResponse, new task.FindRoleTaskResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
@@ -41,7 +40,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -144,7 +143,8 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
-	// Entering the game also puts the role in its city (the first, or the one it went to).
+	// Entering the game also puts the role in its city (the first, or the one it went to) and tells it the guide steps
+	// it has done.
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -156,6 +156,7 @@ static class GameReplies
 			return;
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
+		GuideReplies.SendKept(session);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
