@@ -6,7 +6,7 @@
 //   click <object path>        the press and click a touch would send (NGUI's UICamera)
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
-//                              its path there and its text
+//                              its path there and its text; those under a scale of zero (NGUI's way to hide) are not drawn
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   quit                       ends the game
@@ -81,7 +81,7 @@ public static class Player
 					screen = frame.Root;
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
-				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
+				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled && Drawn(label.transform)).Select(label => PathUnder(screen, label) + ": " + label.text)
 					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value)));
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
@@ -97,6 +97,14 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	static bool Drawn(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (t.localScale == Vector3.zero)
+				return false;
+		return true;
 	}
 
 	// "a/b/c" from the object down to the component's object.
