@@ -269,3 +269,6 @@ INSERT INTO s_guide_info (id, condition, condition_id, dialog, active_GUI, activ
 INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
  (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
+
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');

@@ -10,7 +10,8 @@
 //                              path may also start at a shown frame's name
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
-//                              name stands for its root): its path there and its text
+//                              name stands for its root): its path there and its text; those under a scale of zero
+//                              (NGUI's way to hide) are not drawn
 //   hold <object path> <x> <y> <seconds>
 //                              a touch held on the object, dragged by (x, y), for that long, then let go (a joystick:
 //                              its OnPress and OnDrag)
@@ -101,9 +102,9 @@ public static class Player
 					screen = frame.Root;
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
-				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
+				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled && Drawn(label.transform)).Select(label => PathUnder(screen, label) + ": " + label.text)
 					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value))
-					.Concat(screen.GetComponentsInChildren<TextMesh>().Select(text => PathUnder(screen, text) + ": " + text.text)));
+					.Concat(screen.GetComponentsInChildren<TextMesh>().Where(text => Drawn(text.transform)).Select(text => PathUnder(screen, text) + ": " + text.text)));
 			case "hold":
 				string[] hold = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) : null;
@@ -168,6 +169,14 @@ public static class Player
 				return go;
 		}
 		return null;
+	}
+
+	static bool Drawn(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (t.localScale == Vector3.zero)
+				return false;
+		return true;
 	}
 
 	// "a/b/c" from the object down to the component's object.
