@@ -3,7 +3,8 @@
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
-//   click <object path>        the press and click a touch would send (NGUI's UICamera)
+//   click <object path>        the press and click a touch would send (NGUI's UICamera); a path may begin with a
+//                              shown frame's name, which stands for its root
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
@@ -63,7 +64,7 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject button = word.Length > 1 ? Find(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
@@ -75,10 +76,7 @@ public static class Player
 				input.value = word.Length > 2 ? word[2] : string.Empty;
 				return "typed into " + word[1];
 			case "show":
-				GameObject screen = word.Length > 1 ? GameObject.Find(word[1]) : null;
-				Seed.GUIFrame frame;
-				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
-					screen = frame.Root;
+				GameObject screen = word.Length > 1 ? Find(word[1]) : null;
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
@@ -97,6 +95,28 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	// An object by name or path; a path may also begin with a shown frame's name, which stands for its root.
+	static GameObject Find(string path)
+	{
+		GameObject found = GameObject.Find(path);
+		string[] part = path.Split(new char[] { '/' }, 2);
+		Seed.GUIFrame frame;
+		if (found != null || !Seed.App.game.guiMgr.FrameDic.TryGetValue(part[0], out frame) || !frame.Active)
+			return found;
+		Transform under = frame.Root.transform;
+		foreach (string name in part.Length > 1 ? part[1].Split('/') : new string[0])
+		{
+			Transform next = null;
+			for (int i = 0; i < under.childCount && next == null; i++)
+				if (under.GetChild(i).name == name)
+					next = under.GetChild(i);
+			if (next == null)
+				return null;
+			under = next;
+		}
+		return under.gameObject;
 	}
 
 	// "a/b/c" from the object down to the component's object.

@@ -88,7 +88,7 @@ namespace UnityEngine
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array of objects, paths separated by commas).
+		// from a path in the prefab (for an array or list of objects, paths separated by commas).
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -115,12 +115,19 @@ namespace UnityEngine
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
 						field.SetValue(component, Wire(prefab.transform.Search(pair[1], true).gameObject, field.FieldType));
-					else if (field.FieldType.IsArray && IsObject(field.FieldType.GetElementType()))
+					else if (IsObject(field.FieldType.IsArray ? field.FieldType.GetElementType() : ListItem(field.FieldType) ?? typeof(string)))
 					{
 						string[] paths = pair[1].Split(',');
-						Array items = Array.CreateInstance(field.FieldType.GetElementType(), paths.Length);
+						Type item = field.FieldType.IsArray ? field.FieldType.GetElementType() : ListItem(field.FieldType);
+						IList items = field.FieldType.IsArray ? Array.CreateInstance(item, paths.Length) : (IList)Activator.CreateInstance(field.FieldType);
 						for (int j = 0; j < paths.Length; j++)
-							items.SetValue(Wire(prefab.transform.Search(paths[j], true).gameObject, items.GetType().GetElementType()), j);
+						{
+							Object wired = Wire(prefab.transform.Search(paths[j], true).gameObject, item);
+							if (field.FieldType.IsArray)
+								items[j] = wired;
+							else
+								items.Add(wired);
+						}
 						field.SetValue(component, items);
 					}
 					else
