@@ -219,3 +219,11 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
+INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');

@@ -54,7 +54,7 @@ public class Recharge : MonoBehaviour
 		obj.transform.localScale = Vector3.one;
 		obj.transform.localPosition = copyItem.transform.localPosition + pos;
 		Transform item = obj.transform;
-		item.GetComponentInChildren<NGUIButtonEvent>().Tag = id.ToString();
+		item.GetComponent<NGUIButtonEvent>().Tag = id.ToString();
 		item.GetComponentInChildren<DynamicTexture>().SetTexture(icon);
 		item.FindChild("Name").GetComponent<UILabel>().text = name;
 		item.FindChild("Price").GetComponent<UILabel>().text = price;

@@ -78,7 +78,7 @@ static class AccountWeb
 				reply = "{}";
 				break;
 			default:
-				status = path.StartsWith("billing/") ? 200 : 404;
+				status = path.StartsWith("billing") ? 200 : 404;
 				reply = status == 200 ? "{\"result\":false}" : string.Empty;
 				break;
 		}

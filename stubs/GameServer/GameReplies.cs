@@ -37,15 +37,16 @@ static class GameReplies
 		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
-		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
+		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
+		// countdown), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
-		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExtraDataList), (s, b) => s.Send(Packages.Gift, Messages.GiftExtraDataListResponse, new gift.ExtraDataListResponse { type = SysUtil.DeserializeProtobuf<gift.ExtraDataList>(b).type }) },
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, ShopReplies.replies, PaymentReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -159,6 +160,14 @@ static class GameReplies
 			return;
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
+	}
+
+	static void SendMenu(GameSession session, byte[] body)
+	{
+		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)

@@ -25,6 +25,7 @@ namespace Seed
         ASSETS,
         ALTERVIEW,
         DEVICETOKEN,
+        PAY,
     }
 
     /// <summary>
@@ -118,11 +119,26 @@ namespace Seed
         public static void PayByID(string orderId, int buyId, int vcamount, string sign)
         {
             call("paybyid");
+            PayWithoutSDK(orderId, sign);
         }
 
         public static void PayByRechargeInfo(string orderId, s_recharge_info.s_recharge_info_data info, int vcamount, string sign)
         {
             call("paybyrechargeinfo");
+            PayWithoutSDK(orderId, sign);
+        }
+
+        /// <summary>
+        /// Without the SDK the order goes to the billing service itself (MsgPayment.RequestGooglePlayBilling), and
+        /// the SDK's PAY answer follows once it has answered; the server's pay result comes only for a paid order.
+        /// </summary>
+        static void PayWithoutSDK(string orderId, string sign)
+        {
+            if (!PlatformDefine.IsSDK())
+            {
+                PlatformHelper platform = GameObject.Find("platform").GetComponent<PlatformHelper>();
+                platform.StartCoroutine(MsgPayment.RequestGooglePlayBilling(orderId + "|" + sign, answer => platform.OnPlatformCallBack("{\"fun\":\"PAY\",\"order_id\":\"" + orderId + "\"}")));
+            }
         }
 
         public static void ApplePayResponse(string orderId, bool result)

@@ -43,6 +43,7 @@ namespace Seed
             // Closing the frame from outside only dismisses the purchase prompt, not the whole
             // frame.
             App.game.guiMgr.RegisterCloseEvent("Privileged", Privileged_Hint_Close);
+            PlatformHelper.RegisterFunc(PLATFORM_CALLBACK_FUN.PAY, PlatformRechargeCallBack);
         }
 
         public struct PrivilegedInfoS

@@ -40,6 +40,7 @@ namespace Seed
             // Balance changes reach the labels through this sync hook, so it must be removed in
             // UnRegisteEvents along with the events.
             App.game.localUserData.RegisterSyncLab(ResourceSync);
+            PlatformHelper.RegisterFunc(PLATFORM_CALLBACK_FUN.PAY, PlatformRechargeCallBack);
         }
 
         public override void UnRegisteEvents()
