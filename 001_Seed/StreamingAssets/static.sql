@@ -272,3 +272,11 @@ INSERT INTO s_multi_language (id, name, English, Korean) VALUES
 
 -- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
+INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');

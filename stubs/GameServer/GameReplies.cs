@@ -32,7 +32,8 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
 		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		// The city's screens ask for stamina (full), the menu (every button of s_menu_info), the open rooms and the banners (none).
+		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
+		// countdown), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
@@ -40,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -159,17 +160,18 @@ static class GameReplies
 		GuideReplies.SendKept(session);
 	}
 
+	static void SendMenu(GameSession session, byte[] body)
+	{
+		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
+	}
+
 	static void SendUserInfo(GameSession session, byte[] body)
 	{
 		Role role = session.role;
 		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
-	}
-
-	static void SendMenu(GameSession session, byte[] body)
-	{
-		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
-		reply.list.AddRange(Tables.Rows("SELECT id FROM s_menu_info").Select(row => new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(row["id"]) }));
-		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendBag(GameSession session, byte[] body)
