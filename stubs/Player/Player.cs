@@ -148,14 +148,19 @@ public static class Player
 	}
 
 	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
-	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
+	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them (unless an object
+	// bears the whole name: pooled objects are named "name#count").
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
-		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
-			path = path.Substring(0, hash);
-		else
-			n = 1;
+		GameObject found = Nth(path, 1);
+		if (found == null && hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+			found = Nth(path.Substring(0, hash), n);
+		return found;
+	}
+
+	static GameObject Nth(string path, int n)
+	{
 		string[] parts = path.Split('/');
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,11 +31,17 @@ namespace Seed.Tests
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
             PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
-            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show " + rowan.actorItem.name));
-            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(2).actorItem.name));
+            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Texts(rowan.actorItem));
+            Assert.Contains("playerName: Iris", Texts(ObjectContainer.GetPlayerObject(2).actorItem));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
         }
     
+
+        // The text meshes over an actor, as the player's show prints them (the pooled items' names are not unique).
+        static string Texts(ActorItem item)
+        {
+            return string.Join("\n", item.GetComponentsInChildren<TextMesh>().Select(text => text.name + ": " + text.text));
+        }
 
         // Walking into the city's portal (s_city_info's portal 6 units east) asks for the other city; the server's
         // answer loads it, with the city's screens and no other roles; its own portal, west, leads back.
