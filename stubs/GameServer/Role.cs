@@ -11,7 +11,7 @@ class Role
 	public long coin = 1000;
 	public long diamondsRed;
 	public long diamondsBlue = 100;
-	public int stamina = 100;
+	public int stamina = 60;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 

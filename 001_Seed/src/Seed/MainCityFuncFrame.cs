@@ -867,7 +867,7 @@ namespace Seed
 				DynamicAnnouncementFrame.Register();
 				break;
 			case "activeCode":
-				ActiveCodeFrame.Register();
+				ActiveCodeFrame.Register(true);
 				break;
 			case "sign":
 				MsgActivities.SendFindSign();

@@ -132,7 +132,7 @@ namespace Seed
         public static void SendSign()
         {
             ConnectingFrame.StartConnect(string.Empty);
-            Sign sign = new Sign();
+            gift.Sign sign = new gift.Sign();
             byte[] buffer = SysUtil.GetByteFromProtoBuf(sign);
             NetMsg netMsg = new NetMsg(SysUtil.MsgIdSplice(25, 19), buffer);
             App.game.netMgr.SendMsg(netMsg);
