@@ -1,13 +1,20 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"),
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera") and each
+// level it loads later from its plain file (LayOutLevel),
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
-//   click <object path>        the press and click a touch would send (NGUI's UICamera); a path may begin with a
-//                              shown frame's name, which stands for its root
+//   click <object path>        the press and click a touch would send (NGUI's UICamera); an object is named by
+//                              its name or a path ending in it, "#n" after it for the n-th of that name
+//                              (objects scaled to nothing, as a list's hidden template, can't be touched); the
+//                              path may also start at a shown frame's name
 //   type <object path> <text>  sets the UIInput there
-//   show <object path>         prints each active label and input under it (a frame's name stands for its root):
-//                              its path there and its text
+//   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
+//                              name stands for its root): its path there and its text; those under a scale of zero
+//                              (NGUI's way to hide) are not drawn
+//   hold <object path> <x> <y> <seconds>
+//                              a touch held on the object, dragged by (x, y), for that long, then let go (a joystick:
+//                              its OnPress and OnDrag)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   quit                       ends the game
@@ -47,6 +54,19 @@ public static class Player
 		main.AddComponent<AudioSource>();
 		main.AddComponent<AudioListener>();
 		main.AddComponent<Main>();
+		PlayerLoop.LevelLoader = LayOutLevel;
+	}
+
+	// A level the game loads from its bundle (Application.LoadLevel): its plain file StreamingAssets/<level>.prefab, when
+	// there is one, holds the objects the game finds in the scene by name; each top object there becomes a root.
+	static void LayOutLevel(string name, int index)
+	{
+		if (!File.Exists(Path.Combine(Application.streamingAssetsPath, name + ".prefab")))
+			return;
+		AssetBundle bundle = AssetBundle.CreateFromFile(Path.Combine(Application.streamingAssetsPath, name + ".unity3d"));
+		foreach (Transform top in ((GameObject)bundle.Load(name)).transform)
+			UnityEngine.Object.Instantiate(top.gameObject).name = top.name;
+		bundle.Unload(true);
 	}
 
 	public static void Run(float seconds)
@@ -64,12 +84,12 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? Find(word[1]) : null;
+				GameObject button = word.Length > 1 ? Find(word[1]) ?? UnderFrame(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
-				GameObject field = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject field = word.Length > 1 ? Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)
 					return "no input " + (word.Length > 1 ? word[1] : string.Empty);
@@ -77,10 +97,27 @@ public static class Player
 				return "typed into " + word[1];
 			case "show":
 				GameObject screen = word.Length > 1 ? Find(word[1]) : null;
+				Seed.GUIFrame frame;
+				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
+					screen = frame.Root;
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
-				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled).Select(label => PathUnder(screen, label) + ": " + label.text)
-					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value)));
+				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled && Drawn(label.transform)).Select(label => PathUnder(screen, label) + ": " + label.text)
+					.Concat(screen.GetComponentsInChildren<UIInput>().Select(input => PathUnder(screen, input) + ": " + input.value))
+					.Concat(screen.GetComponentsInChildren<TextMesh>().Where(text => Drawn(text.transform)).Select(text => PathUnder(screen, text) + ": " + text.text)));
+			case "hold":
+				string[] hold = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) : null;
+				float x, y, held;
+				if (stick == null || !float.TryParse(hold[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
+					|| !float.TryParse(hold[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y)
+					|| !float.TryParse(hold[4], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out held))
+					return "hold needs an object, x, y and seconds";
+				stick.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+				stick.SendMessage("OnDrag", new Vector2(x, y), SendMessageOptions.DontRequireReceiver);
+				Run(held);
+				stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				return "held " + hold[1] + " at (" + hold[2] + ", " + hold[3] + ") for " + hold[4] + "s";
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
 			case "wait":
@@ -97,26 +134,49 @@ public static class Player
 		}
 	}
 
-	// An object by name or path; a path may also begin with a shown frame's name, which stands for its root.
+	// "Frame/a/b": the first active object of each name on the path down from a shown frame's root.
+	static GameObject UnderFrame(string path)
+	{
+		string[] part = path.Split('/');
+		Seed.GUIFrame frame;
+		if (!Seed.App.game.guiMgr.FrameDic.TryGetValue(part[0], out frame) || !frame.Active)
+			return null;
+		Transform at = frame.Root.transform;
+		for (int i = 1; i < part.Length && at != null; i++)
+			at = at.Cast<Transform>().FirstOrDefault(child => child.name == part[i] && child.gameObject.activeSelf);
+		return at != null ? at.gameObject : null;
+	}
+
+	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
+	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
 	static GameObject Find(string path)
 	{
-		GameObject found = GameObject.Find(path);
-		string[] part = path.Split(new char[] { '/' }, 2);
-		Seed.GUIFrame frame;
-		if (found != null || !Seed.App.game.guiMgr.FrameDic.TryGetValue(part[0], out frame) || !frame.Active)
-			return found;
-		Transform under = frame.Root.transform;
-		foreach (string name in part.Length > 1 ? part[1].Split('/') : new string[0])
+		int n, hash = path.LastIndexOf('#');
+		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+			path = path.Substring(0, hash);
+		else
+			n = 1;
+		string[] parts = path.Split('/');
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{
-			Transform next = null;
-			for (int i = 0; i < under.childCount && next == null; i++)
-				if (under.GetChild(i).name == name)
-					next = under.GetChild(i);
-			if (next == null)
-				return null;
-			under = next;
+			bool found = true;
+			Transform t = go.transform;
+			for (int i = parts.Length - 1; found && i >= 0; i--, t = t.parent)
+				found = t != null && t.name == parts[i];
+			for (t = go.transform; found && t != null; t = t.parent)
+				found = t.localScale != Vector3.zero;
+			if (found && --n == 0)
+				return go;
 		}
-		return under.gameObject;
+		return null;
+	}
+
+	static bool Drawn(Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (t.localScale == Vector3.zero)
+				return false;
+		return true;
 	}
 
 	// "a/b/c" from the object down to the component's object.
