@@ -178,10 +178,10 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2000, 'equi
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2001, 'equip_pet_position_rate', 'string', '1,1,1,1,1,1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2002, 'equip_attribute_rate', 'float', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2003, 'equip_open_promote', 'int', '20');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '25');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '30');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '35');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '40');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2008, 'boss_oneplayer_cishu', 'int', '3');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2009, 'boss_oneplayer_pet_xishu', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2010, 'boss_oneplayer_ui_paihang_renshu', 'int', '10');
@@ -226,6 +226,26 @@ INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (160
 INSERT OR IGNORE INTO s_bag_table_info (id, text, levemin) VALUES (1, 16101, ''), (2, 16102, '1,2,3'), (3, 16103, '4,5,6,8');
 INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, giftSum, decomposition, goldSale) VALUES (16001, 16001, 2, 4, 0, 0, 1, '', '', 0, '16001', '', 0), (16002, 16002, 1, 5, 0, 0, 1, '', '', 0, '', '', 50), (16003, 16003, 2, 1, 1, 1, 1, '1', '12', 30, '', '16002', 0), (16004, 16004, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16005, 16005, 3, 1, 1, 1, 10, '1', '30', 80, '', '', 0), (16006, 16006, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16007, 16007, 2, 1, 2, 1, 1, '1', '5', 10, '', '', 0);
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16001, '2,0,100,200;5,16002,100,1'), (16002, '5,16002,100,3');
-INSERT OR IGNORE INTO s_compound_info (id, type, frontid, quantity, queenid) VALUES (16001, 1, '16004', '3', 16003), (16002, 1, '16006', '3', 16007);
+INSERT OR IGNORE INTO s_compound_info (id, type, typetext, icon, listtext, frontid, quantity, queenid) VALUES (1, 101, 0, '', 0, '16004', '3', 16003), (2, 101, 0, '', 0, '16006', '3', 16007), (3, 6, 16220, 'gem_red', 16221, '16011', '3', 16012);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16001, 'bag_open_shop', 'int', '1'), (16002, 'equip_open_strength', 'int', '1'), (16003, 'pet_init_equip', 'int', '1'), (16004, 'pet_equip_compound_level', 'int', '1'), (16005, 'bag_guide_items', 'string', '16001');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16001, '', 'Gift box'), (16002, '', 'Iron ore'), (16003, '', 'Iron sword'), (16004, '', 'Sword piece'), (16005, '', 'Great sword'), (16006, '', 'Ring piece'), (16007, '', 'Iron ring'), (16101, '', 'All'), (16102, '', 'Equipment'), (16103, '', 'Items'), (16110, 'sell', 'Sell'), (16111, 'use', 'Use'), (16112, 'decompose', 'Decompose'), (16113, 'wear', 'Wear'), (16114, 'compose', 'Compose'), (16115, 'sell_get_item', 'Sells for'), (16116, 'decompose_get_item', 'Decomposes into'), (16117, 'noenoughlv', 'Your level is too low'), (700349, '', 'Not enough #');
+-- Issue 16, equipment: the starter gear's stats, the strengthen tiers of career 1 and the costs of level 2, their texts.
+UPDATE s_item_info SET properties = '1', propertiesValue = '10' WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, iconColor, iconGrey, additionProperties, additionValues) VALUES (16001, 1, 1, 1, 1, 'star', 'star_grey', '1', '5'), (16002, 1, 1, 1, 11, 'star', 'star_grey', '1', '10'), (16003, 1, 1, 1, 21, 'star', 'star_grey', '1', '15'), (16004, 1, 1, 2, 1, 'star', 'star_grey', '1', '5'), (16005, 1, 1, 2, 11, 'star', 'star_grey', '1', '10'), (16006, 1, 1, 2, 21, 'star', 'star_grey', '1', '15'), (16007, 1, 1, 3, 1, 'star', 'star_grey', '1', '5'), (16008, 1, 1, 3, 11, 'star', 'star_grey', '1', '10'), (16009, 1, 1, 3, 21, 'star', 'star_grey', '1', '15'), (16010, 1, 1, 4, 1, 'star', 'star_grey', '1', '5'), (16011, 1, 1, 4, 11, 'star', 'star_grey', '1', '10'), (16012, 1, 1, 4, 21, 'star', 'star_grey', '1', '15'), (16013, 1, 1, 5, 1, 'star', 'star_grey', '1', '5'), (16014, 1, 1, 5, 11, 'star', 'star_grey', '1', '10'), (16015, 1, 1, 5, 21, 'star', 'star_grey', '1', '15'), (16016, 1, 1, 6, 1, 'star', 'star_grey', '1', '5'), (16017, 1, 1, 6, 11, 'star', 'star_grey', '1', '10'), (16018, 1, 1, 6, 21, 'star', 'star_grey', '1', '15');
+INSERT OR IGNORE INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (16001, 2, 1, 1, 200, 4001, 1), (16002, 2, 1, 2, 200, 4001, 1), (16003, 2, 1, 3, 200, 4001, 1), (16004, 2, 1, 4, 200, 4001, 1), (16005, 2, 1, 5, 200, 4001, 1), (16006, 2, 1, 6, 200, 4001, 1);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (15);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16201, 'weapon', 'Weapon'), (16202, 'ring', 'Ring'), (16203, 'head', 'Head'), (16204, 'chest', 'Chest'), (16205, 'shoes', 'Shoes'), (16206, 'necklace', 'Necklace'), (16207, 'bag_requiredleveltint', 'Needs level #'), (16208, 'level_open_func', 'Opens at level #'), (21000257, '', 'Not enough coin'), (21000258, '', 'Not enough strengthening stones'), (21000268, '', 'Go and buy');
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, additionProperties, additionValues) VALUES (16031, 1, 3, 0, 11, '1,2', '20,10'), (16032, 1, 3, 0, 21, '1,2', '40,20'), (16033, 1, 4, 0, 11, '1,2', '20,10'), (16034, 1, 4, 0, 21, '1,2', '40,20');
+INSERT OR IGNORE INTO s_common_properties_info (id, factor, name) VALUES (2, 1, 16210);
+UPDATE s_common_properties_info SET name = 16209 WHERE id = 1;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16209, '', 'Attack'), (16210, '', 'Defense');
+-- Issue 16, equipment: two tiers of red gems for the sockets (two on each starter piece), the gem recipe above; the
+-- synthesis, gem, devour and gild tabs open at level 1 (promotion stays at 20).
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireLevel, properties, propertiesValue, fighting, icon) VALUES (16011, 16011, 2, 11, 1, 1, '1', '5', 5, 'gem_red'), (16012, 16012, 3, 11, 1, 1, '1', '12', 12, 'gem_red');
+UPDATE s_item_info SET GemstoneType = '1,1' WHERE id BETWEEN 101 AND 106;
+UPDATE s_item_info SET mesh = 'iron_ring', GemstoneType = '1,1' WHERE id = 16007;
+INSERT OR IGNORE INTO s_equip_baoshi_info (id, type, weizhi, open_level) VALUES (16001, 1, 1, 1), (16002, 1, 2, 1), (16003, 2, 1, 1), (16004, 2, 2, 1), (16005, 3, 1, 1), (16006, 3, 2, 1), (16007, 4, 1, 1), (16008, 4, 2, 1), (16009, 5, 1, 1), (16010, 5, 2, 1), (16011, 6, 1, 1), (16012, 6, 2, 1);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16006, 'item_equip_drawing', 'string', 'gem_bg_red,gem_bg_blue'), (30005, 'item_equip_gemstone_up_level', 'int', '1');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16011, '', 'Red gem I'), (16012, '', 'Red gem II'), (16220, '', 'Gems'), (16221, '', 'Red gems');
+UPDATE s_item_info SET name = id + 16200 WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16301, '', 'Starter helmet'), (16302, '', 'Starter armour'), (16303, '', 'Starter ring'), (16304, '', 'Starter boots'), (16305, '', 'Starter sword'), (16306, '', 'Starter necklace');

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One tab of a UITapGroup. A press checks it, unchecks the others and sends EventName with
-/// ItemId as the message.
+/// ItemId as the message; a locked tab (OpenLv set) only sends OpenLv.
 /// </summary>
 public class UITapGroupItem : MonoBehaviour
 {
@@ -36,6 +36,12 @@ public class UITapGroupItem : MonoBehaviour
 
 	public void DoPress()
 	{
+		// A locked tab stays as it is and sends the level that opens it instead.
+		if (!string.IsNullOrEmpty(OpenLv))
+		{
+			Seed.App.game.guiMgr.sendEvnet(EventName, OpenLv);
+			return;
+		}
 		OnActive(true);
 		if (group != null)
 		{

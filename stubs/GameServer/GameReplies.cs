@@ -27,13 +27,12 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty tasks and skills
+		// What the client asks for right after entering: the role's profile and bag (the equipment: EquipReplies), and empty tasks and skills
 		// (the client gives a new role its starter skills itself).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Task, Messages.TaskFindRoleTask), (s, b) => s.Send(Packages.Task, Messages.TaskFindRoleTaskResponse, new task.FindRoleTaskResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
 		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
@@ -45,7 +44,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BagReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BagReplies.replies, EquipReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -179,13 +178,6 @@ static class GameReplies
 		pkg.FindMainPackageResponse reply = new pkg.FindMainPackageResponse();
 		reply.list.AddRange(session.role.bag.Select(item => new pkg.ItemInfo { item_id = item.Key, item_num = item.Value }));
 		session.Send(Packages.Pkg, Messages.PkgFindMainPackageResponse, reply);
-	}
-
-	static void SendEquipment(GameSession session, byte[] body)
-	{
-		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
-		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
-		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
 
 	static void CityLoaded(GameSession session, byte[] body)

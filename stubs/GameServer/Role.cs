@@ -32,12 +32,15 @@ class Role
 		}
 		bag[4001] = 2;
 		bag[4002] = 1;
-		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces.
+		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces, a ring to wear,
+		// red gems.
 		bag[16001] = 2;
 		bag[16002] = 5;
 		bag[16004] = 4;
 		bag[16005] = 1;
 		bag[16006] = 2;
+		bag[16007] = 1;
+		bag[16011] = 7;
 	}
 
 	public IEnumerable<int> Worn

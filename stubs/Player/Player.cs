@@ -3,7 +3,8 @@
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
-//   click <object path>        the press and click a touch would send (NGUI's UICamera)
+//   click <object path>        the press and click a touch would send (NGUI's UICamera); an object is named by its
+//                              name or path, or as path#n, the n-th active object whose path ends so (a list's clones)
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
@@ -63,19 +64,19 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject button = word.Length > 1 ? Find(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
-				GameObject field = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject field = word.Length > 1 ? Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)
 					return "no input " + (word.Length > 1 ? word[1] : string.Empty);
 				input.value = word.Length > 2 ? word[2] : string.Empty;
 				return "typed into " + word[1];
 			case "show":
-				GameObject screen = word.Length > 1 ? GameObject.Find(word[1]) : null;
+				GameObject screen = word.Length > 1 ? Find(word[1]) : null;
 				Seed.GUIFrame frame;
 				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
 					screen = frame.Root;
@@ -97,6 +98,25 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	// An object by name or path; "path#n" is the n-th active object (from 1) whose path ends so, for a list of
+	// like-named clones (e.g. items/copyItem(Clone)#2).
+	static GameObject Find(string path)
+	{
+		int hash = path.LastIndexOf('#');
+		int n;
+		if (hash < 0 || !int.TryParse(path.Substring(hash + 1), out n))
+			return GameObject.Find(path);
+		string[] names = path.Substring(0, hash).Split('/');
+		return UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Where(go =>
+		{
+			Transform t = go.transform;
+			for (int i = names.Length - 1; i >= 0; i--, t = t.parent)
+				if (t == null || t.name != names[i])
+					return false;
+			return true;
+		}).Skip(n - 1).FirstOrDefault();
 	}
 
 	// "a/b/c" from the object down to the component's object.

@@ -55,12 +55,13 @@ namespace Seed.Tests
             Play.Do("click Bag_Close");
         }
 
-        // What the bag itself refuses: wearing a sword above the role's level, composing from too few pieces; each
-        // shows its message.
+        // What the bag itself refuses (on the equipment tab): wearing a sword above the role's level, composing from
+        // too few pieces; each shows its message.
         [Fact]
         public void TooHighALevelAndTooFewPiecesAreRefused()
         {
             OpenBag();
+            Play.Do("click Tap2");
             Select(16005);
             Play.Do("click Bag_Compose");
             Assert.Contains("Your level is too low", Play.Do("show ObtainTips"));

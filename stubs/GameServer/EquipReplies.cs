@@ -1,0 +1,202 @@
+// Stand-in for the game server's equipment: the gear worn with each piece's strengthen level and gems, wearing a
+// piece from the bag (the piece worn in its slot goes back to the bag), strengthening one level or as many as the
+// coin and material allow (never above the role's level), setting, removing and upgrading a piece's gems (the
+// stone package). Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a gem's next tier);
+// each piece's level and gems are kept per role.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Seed;
+
+static class EquipReplies
+{
+	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
+	{
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
+		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgWear), Wear },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipPowerEquip), Strengthen },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipOneKeyPower), StrengthenAll },
+		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneSetStone), SetStone },
+		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneRemoveStone), RemoveStone },
+		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneSynthesisStone), UpgradeStone },
+	};
+
+	// role id -> item id -> the piece's strengthen level and gems
+	static readonly Dictionary<long, Dictionary<int, equip.EquipInfo>> gear = new Dictionary<long, Dictionary<int, equip.EquipInfo>>();
+
+	static equip.EquipInfo Piece(Role role, int itemId)
+	{
+		lock (gear)
+		{
+			Dictionary<int, equip.EquipInfo> of;
+			if (!gear.TryGetValue(role.Id, out of))
+				gear[role.Id] = of = new Dictionary<int, equip.EquipInfo>();
+			equip.EquipInfo piece;
+			if (!of.TryGetValue(itemId, out piece))
+				of[itemId] = piece = new equip.EquipInfo { item_id = itemId };
+			return piece;
+		}
+	}
+
+	static int Level(Role role, int itemId)
+	{
+		return Piece(role, itemId).power_lv;
+	}
+
+	static void SendEquipment(GameSession session, byte[] body)
+	{
+		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
+		reply.list.AddRange(session.role.Worn.Select(item => Piece(session.role, item)));
+		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
+	}
+
+	// The slot is the piece's smalltype (equip.PositionType): 1 weapon, 2 ring, 3 head, 4 chest, 5 shoes, 6 necklace.
+	static int Worn(Role role, int slot)
+	{
+		lib.EquipmentSummary worn = role.info.equipment;
+		return new int[] { 0, worn.weapon, worn.ring, worn.head, worn.chest, worn.shoes, worn.necklace }[slot];
+	}
+
+	static void Wear(GameSession session, byte[] body)
+	{
+		pkg.Wear request = SysUtil.DeserializeProtobuf<pkg.Wear>(body);
+		Dictionary<string, object> item = BagReplies.Item(request.item_id);
+		if (item == null || Tables.Int(item["bigtype"]) != 1)
+		{
+			session.Refuse(lib.LogicError.Pkg_Wear_Not_Role_Or_Pet_Equip);
+			return;
+		}
+		if (Tables.Int(item["requireLevel"]) > session.role.info.level)
+		{
+			session.Refuse(lib.LogicError.Pkg_Wear_Requir_Level_Not_Enough);
+			return;
+		}
+		if (!session.role.AddItem(session, request.item_id, -1))
+		{
+			session.Refuse(lib.LogicError.Pkg_Wear_Equip_Not_Find);
+			return;
+		}
+		lib.EquipmentSummary worn = session.role.info.equipment;
+		int old = 0;
+		switch (Tables.Int(item["smalltype"]))
+		{
+			case 1: old = worn.weapon; worn.weapon = request.item_id; break;
+			case 2: old = worn.ring; worn.ring = request.item_id; break;
+			case 3: old = worn.head; worn.head = request.item_id; break;
+			case 4: old = worn.chest; worn.chest = request.item_id; break;
+			case 5: old = worn.shoes; worn.shoes = request.item_id; break;
+			case 6: old = worn.necklace; worn.necklace = request.item_id; break;
+		}
+		if (old != 0)
+			session.role.AddItem(session, old, 1);
+		session.Send(Packages.Pkg, Messages.PkgWearResponse, new pkg.WearResponse { state = true });
+	}
+
+	// The next level's cost row, null when the table has none; refuses when the role can't take the step.
+	static Dictionary<string, object> NextStep(GameSession session, int itemId, bool refuse)
+	{
+		Dictionary<string, object> item = BagReplies.Item(itemId);
+		int next = Level(session.role, itemId) + 1;
+		Dictionary<string, object> cost = item == null ? null : Tables.Rows("SELECT * FROM s_equip_strengthen_info WHERE level = @p AND bigtype = @p1 AND smalltype = @p2", next, item["bigtype"], item["smalltype"]).FirstOrDefault();
+		lib.LogicError error = 0;
+		if (!session.role.Worn.Contains(itemId) || cost == null)
+			error = lib.LogicError.Equip_PowerEquip_Item_Not_Exist;
+		else if (next > session.role.info.level)
+			error = lib.LogicError.Equip_PowerEquip_Item_Cant_Exceed_Role_Level;
+		else if (session.role.Count(Tables.Int(cost["item"])) < Tables.Int(cost["itemquantity"]))
+			error = lib.LogicError.Equip_PowerEquip_Need_Item_Number_Not_Enough;
+		else if (session.role.coin < Tables.Int(cost["gold"]))
+			error = lib.LogicError.Equip_PowerEquip_Money_Not_Enough;
+		if (error == 0)
+			return cost;
+		if (refuse)
+			session.Refuse(error);
+		return null;
+	}
+
+	static void Step(GameSession session, int itemId, Dictionary<string, object> cost)
+	{
+		session.role.AddItem(session, Tables.Int(cost["item"]), -Tables.Int(cost["itemquantity"]));
+		session.role.AddCoin(session, -Tables.Int(cost["gold"]));
+		Piece(session.role, itemId).power_lv++;
+	}
+
+	static void Strengthen(GameSession session, byte[] body)
+	{
+		equip.PowerEquip request = SysUtil.DeserializeProtobuf<equip.PowerEquip>(body);
+		Dictionary<string, object> cost = NextStep(session, request.item_id, true);
+		if (cost == null)
+			return;
+		Step(session, request.item_id, cost);
+		session.Send(Packages.Equip, Messages.EquipPowerEquipResponse, new equip.PowerEquipResponse { state = true });
+	}
+
+	static void StrengthenAll(GameSession session, byte[] body)
+	{
+		equip.OneKeyPower request = SysUtil.DeserializeProtobuf<equip.OneKeyPower>(body);
+		Dictionary<string, object> cost = NextStep(session, request.item_id, true);
+		if (cost == null)
+			return;
+		for (; cost != null; cost = NextStep(session, request.item_id, false))
+			Step(session, request.item_id, cost);
+		session.Send(Packages.Equip, Messages.EquipOneKeyPowerResponse, new equip.OneKeyPowerResponse { power_lv = Level(session.role, request.item_id) });
+	}
+
+	// A gem from the bag into a socket of the piece in that slot; a gem already there goes back to the bag.
+	static void SetStone(GameSession session, byte[] body)
+	{
+		stone.SetStone request = SysUtil.DeserializeProtobuf<stone.SetStone>(body);
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		Dictionary<string, object> gem = BagReplies.Item(request.item_id);
+		if (gem == null || Tables.Int(gem["bigtype"]) != 11)
+			session.Refuse(lib.LogicError.Stone_SetStone_Stone_Type_Error);
+		else if (Tables.Int(gem["requireLevel"]) > session.role.info.level)
+			session.Refuse(lib.LogicError.Stone_SetStone_Level_Not_Enough);
+		else if (!session.role.AddItem(session, request.item_id, -1))
+			session.Refuse(lib.LogicError.Stone_SetStone_Item_Not_Enough);
+		else
+		{
+			equip.StoneInfo set = piece.stones.FirstOrDefault(stone => stone.position_index == request.position_index);
+			if (set != null)
+				session.role.AddItem(session, set.item_id, 1);
+			else
+				piece.stones.Add(set = new equip.StoneInfo { position_index = request.position_index });
+			set.item_id = request.item_id;
+			session.Send(Packages.Stone, Messages.StoneSetStoneResponse, new stone.SetStoneResponse { state = true });
+		}
+	}
+
+	static void RemoveStone(GameSession session, byte[] body)
+	{
+		stone.RemoveStone request = SysUtil.DeserializeProtobuf<stone.RemoveStone>(body);
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		equip.StoneInfo set = piece.stones.FirstOrDefault(stone => stone.position_index == request.position_index);
+		if (set == null)
+		{
+			session.Refuse(lib.LogicError.Stone_RemoveStone_Not_Find_Stone);
+			return;
+		}
+		piece.stones.Remove(set);
+		session.role.AddItem(session, set.item_id, 1);
+		session.Send(Packages.Stone, Messages.StoneRemoveStoneResponse, new stone.RemoveStoneResponse { state = true });
+	}
+
+	// The socket's gem becomes its next tier; the socketed gem counts as one of the recipe's quantity, the rest
+	// come from the bag.
+	static void UpgradeStone(GameSession session, byte[] body)
+	{
+		stone.SynthesisStone request = SysUtil.DeserializeProtobuf<stone.SynthesisStone>(body);
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		equip.StoneInfo set = piece.stones.FirstOrDefault(stone => stone.position_index == request.position_index);
+		Dictionary<string, object> recipe = set == null ? null : Tables.Rows("SELECT * FROM s_compound_info WHERE frontid = @p AND queenid = @p1", set.item_id.ToString(), request.to_id).FirstOrDefault();
+		if (recipe == null)
+			session.Refuse(lib.LogicError.Stone_SynthesisStone_Data_Not_Find);
+		else if (!session.role.AddItem(session, set.item_id, 1 - int.Parse((string)recipe["quantity"])))
+			session.Refuse(lib.LogicError.Stone_SynthesisStone_Material_Not_Enough);
+		else
+		{
+			set.item_id = request.to_id;
+			session.Send(Packages.Stone, Messages.StoneSynthesisStoneResponse, new stone.SynthesisStoneResponse { state = true });
+		}
+	}
+}

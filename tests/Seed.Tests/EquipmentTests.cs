@@ -1,0 +1,75 @@
+using Xunit;
+
+namespace Seed.Tests
+{
+    public class EquipmentTests : IClassFixture<City>
+    {
+        // The iron ring worn from the bag's equipment tab takes the starter ring's place; on the equipment screen the
+        // weapon strengthens to level 1 for its coin and stone, a red gem goes into the ring's first socket and is
+        // upgraded there, and three red gems synthesise into the next tier.
+        [Fact]
+        public void WearStrengthenSetAGemAndSynthesise()
+        {
+            Play.Do("click MainCityFunc_Bag");
+            Assert.True(Play.RunUntil(() => Play.Shown("Bag") && ModulBagMgr.Instance.GetAllBagItemsCount() > 0));
+            Play.Do("click Tap2");
+            for (int i = 0; i < 12 && Bag.Instance.bagTip.nameLabel.text != "Iron ring"; i++)
+                Play.Do("click item_" + i);
+            Play.Do("click Bag_Compose");
+            Play.Do("click Bag_Close");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.ring == 16007));
+
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+            Play.Do("click Equipment_Strength");
+            Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "1"));
+            Assert.Equal("200", Equipment.Instance.strength.CostGoldLab.text);
+            Assert.Contains("MoneyLab: 900", Play.Do("show MainPlayerInfo"));
+
+            Play.Do("click EquipTab_Jewel");
+            Play.Do("click jewelEquips/copyItem(Clone)#2");
+            Play.Do("click jewelItems/copyItem(Clone)#1");
+            Assert.True(Play.RunUntil(() => EquipmentInlayItems.Instance.EquipmentInlayItemsList[0].ItemId == 16011));
+            Play.Do("click Equipment_Jewel_Update");
+            Assert.Contains("CostNumLab: 6/2", Play.Do("show EquipJewelUp"));
+            Play.Do("click Equip_Jewel_Up");
+            Assert.True(Play.RunUntil(() => EquipmentInlayItems.Instance.EquipmentInlayItemsList[0].ItemId == 16012));
+            Assert.Contains("+12", Play.Do("show inlayItems"));
+
+            Play.Do("click EquipTab_Synthesise");
+            Assert.Contains("NumberLab: 4", Play.Do("show diamondItems"));
+            Play.Do("click Equipment_Once_Synthesise");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16012) == 1));
+            Assert.Contains("NumberLab: 1", Play.Do("show diamondItems"));
+            Play.Do("click Equipment_Back");
+        }
+    }
+
+    public class EquipmentRefusalTests : IClassFixture<City>
+    {
+        // What the equipment screen refuses itself: strengthening past the role's level, strengthening with no
+        // stone left (the buy prompt), a tab below its level; each shows its message.
+        [Fact]
+        public void TooHighALevelNoStoneAndALockedTabAreRefused()
+        {
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+            Play.Do("click Equipment_Strength");
+            Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "1"));
+            Play.Do("click Equipment_Strength");
+            Assert.Contains("Needs level 2", Play.Do("show ObtainTips"));
+
+            Play.Do("click equipItems/copyItem(Clone)#2");
+            Play.Do("click Equipment_OneKeyStrength");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4001) == 0));
+            Play.Do("click equipItems/copyItem(Clone)#3");
+            Play.Do("click Equipment_Strength");
+            Assert.Contains("Text: Not enough strengthening stones", Play.Do("show CommonBuy"));
+            Play.Do("click CommonBuy_close");
+
+            Play.Do("click EquipTab_Promote");
+            Assert.Contains("Opens at level 20", Play.Do("show ObtainTips"));
+            Play.Do("click Equipment_Back");
+        }
+    }
+}
