@@ -167,7 +167,7 @@ INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
 INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
 INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
-INSERT INTO s_talk_info (id, talk_id) VALUES (1, 1);
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (1, 17000801, '2,3,4', 2, 1);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4000, 'skill_rune_odds', 'int', '10'), (4001, 'profile_stamina_buy_add', 'int', '50'), (4002, 'profile_stamina_restore_time', 'int', '360'), (4003, 'profile_stamina_restore_value', 'int', '1'), (4004, 'gift_stamina_elixir_of_life', 'string', '4001,4002,4003'), (4005, 'samsara_return_time', 'int', '10');
 INSERT OR IGNORE INTO s_vip_info (id, strengthbuy) VALUES (0, '10,20,40');
 INSERT OR IGNORE INTO s_item_info (id, quality) VALUES (4001, 1), (4002, 2), (4003, 3);
@@ -255,3 +255,10 @@ INSERT INTO s_guide_info (id, condition, condition_id, dialog, active_GUI, activ
 INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
  (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
+
+-- Rows the chat needs: the world, system and guild channels, how each kind of line is shown, and the texts.
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (2, 17000802, '3,4', 0, 0), (3, 17000803, '6', 6, 1);
+INSERT INTO s_talk_show_info (id, image, color) VALUES (2, 'chat_world', 'ffffff'), (3, 'chat_system', 'ffde00'), (6, 'chat_guild', '7cff82');
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000801, 'task_text_17000801', 'World', 'World'), (17000802, 'task_text_17000802', 'System', 'System'), (17000803, 'task_text_17000803', 'Guild', 'Guild'),
+ (17000804, 'roleName', '#', '#');

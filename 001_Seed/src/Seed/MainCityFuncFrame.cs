@@ -1055,7 +1055,7 @@ namespace Seed
 		
 		private void MainCityFunc_Message(string msg)
 		{
-			ChatFrame.Register();
+			ChatFrame.Register(true);
 		}
 		
 		private void MainCityFunc_ClickToShow(string msg)
