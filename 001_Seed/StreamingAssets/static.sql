@@ -158,8 +158,11 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow',
 INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10002, 'fx_npc_men_chuansong', 6, 0, 0, 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10003, 'fx_npc_men_chuansong', -6, 0, 0, 1, 1, 1);
 INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, shoes, necklace, skill1, skill2, skill3, skill4) VALUES (1, 1, 105, 103, 101, 102, 104, 106, 1, 2, 3, 4);
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
 INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);
@@ -219,6 +222,17 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
+INSERT OR IGNORE INTO s_multi_language (id, name, "Korean") VALUES (700368, '', 'Could not log in'), (10000004, '', 'Enter an account name'), (10000005, '', 'Enter a password'), (10000006, '', 'Enter the password again'), (10000007, '', 'The two passwords differ'), (21000142, '', 'The two passwords differ'), (21000041, '', 'Since #-#-# #:#:#'), (21000044, '', 'Set a password'), (21000048, '', 'Change the password'), (21000175, '', '#/#'), (700319, '', 'Servers #-#'), (11115, '', 'Hot'), (11116, '', 'Smooth'), (990001, 'disconnect1', 'The connection to the server was lost');
+
+-- Issue 16: the city's buttons that open the bag, equipment, skills, pets, wings and weapons (menu area 2).
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1601, 2, 'bag', 'MainCityFunc_Bag'), (1602, 2, 'equip', 'MainCityFunc_Equipment'), (1603, 2, 'skill', 'MainCityFunc_Skill'), (1604, 2, 'pet', 'MainCityFunc_Pet'), (1605, 2, 'wing', 'MainCityFunc_Wing'), (1606, 2, 'weapon', 'MainCityFunc_Weapon');
+-- Issue 16, the bag: its tabs, the role's items (a gift box, ore, sword pieces, a great sword, ring pieces), what they give and make, and their texts.
+INSERT OR IGNORE INTO s_bag_table_info (id, text, levemin) VALUES (1, 16101, ''), (2, 16102, '1,2,3'), (3, 16103, '4,5,6,8');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, giftSum, decomposition, goldSale) VALUES (16001, 16001, 2, 4, 0, 0, 1, '', '', 0, '16001', '', 0), (16002, 16002, 1, 5, 0, 0, 1, '', '', 0, '', '', 50), (16003, 16003, 2, 1, 1, 1, 1, '1', '12', 30, '', '16002', 0), (16004, 16004, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16005, 16005, 3, 1, 1, 1, 10, '1', '30', 80, '', '', 0), (16006, 16006, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16007, 16007, 2, 1, 2, 1, 1, '1', '5', 10, '', '', 0);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16001, '2,0,100,200;5,16002,100,1'), (16002, '5,16002,100,3');
+INSERT OR IGNORE INTO s_compound_info (id, type, frontid, quantity, queenid) VALUES (16001, 1, '16004', '3', 16003), (16002, 1, '16006', '3', 16007);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16001, 'bag_open_shop', 'int', '1'), (16002, 'equip_open_strength', 'int', '1'), (16003, 'pet_init_equip', 'int', '1'), (16004, 'pet_equip_compound_level', 'int', '1'), (16005, 'bag_guide_items', 'string', '16001');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16001, '', 'Gift box'), (16002, '', 'Iron ore'), (16003, '', 'Iron sword'), (16004, '', 'Sword piece'), (16005, '', 'Great sword'), (16006, '', 'Ring piece'), (16007, '', 'Iron ring'), (16101, '', 'All'), (16102, '', 'Equipment'), (16103, '', 'Items'), (16110, 'sell', 'Sell'), (16111, 'use', 'Use'), (16112, 'decompose', 'Decompose'), (16113, 'wear', 'Wear'), (16114, 'compose', 'Compose'), (16115, 'sell_get_item', 'Sells for'), (16116, 'decompose_get_item', 'Decomposes into'), (16117, 'noenoughlv', 'Your level is too low'), (700349, '', 'Not enough #');
 
 -- Rows the tasks need: two main tasks, a branch task and two daily tasks, the two NPCs of the first main task with its
 -- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
@@ -262,3 +276,13 @@ INSERT INTO s_talk_show_info (id, image, color) VALUES (2, 'chat_world', 'ffffff
 INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000801, 'task_text_17000801', 'World', 'World'), (17000802, 'task_text_17000802', 'System', 'System'), (17000803, 'task_text_17000803', 'Guild', 'Guild'),
  (17000804, 'roleName', '#', '#');
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
+INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');
