@@ -222,3 +222,6 @@ INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, 
 
 -- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+
+-- Issue 18, mail: the texts the mail screens show (how long ago, take or delete, nothing left to take, clearing).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (13043, ' minutes ago', ' minutes ago'), (13044, ' hours ago', ' hours ago'), (13045, ' days ago', ' days ago'), (13046, 'Take', 'Take'), (13047, 'Delete', 'Delete'), (10000080, '# of # left', '# of # left'), (10000081, 'No mail has anything left to take', 'No mail has anything left to take'), (12308, 'Delete the mails read?', 'Delete the mails read?');

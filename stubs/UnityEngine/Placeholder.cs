@@ -88,7 +88,7 @@ namespace UnityEngine
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array of objects, paths separated by commas).
+		// from a path in the prefab (for an array of objects, paths separated by commas), a Vector2 from "x,y".
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -122,6 +122,11 @@ namespace UnityEngine
 						for (int j = 0; j < paths.Length; j++)
 							items.SetValue(Wire(prefab.transform.Search(paths[j], true).gameObject, items.GetType().GetElementType()), j);
 						field.SetValue(component, items);
+					}
+					else if (field.FieldType == typeof(Vector2))
+					{
+						string[] xy = pair[1].Split(',');
+						field.SetValue(component, new Vector2(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture)));
 					}
 					else
 						field.SetValue(component, Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
