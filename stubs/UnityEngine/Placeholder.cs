@@ -129,7 +129,7 @@ namespace UnityEngine
 						field.SetValue(component, new Vector2(float.Parse(xy[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xy[1], System.Globalization.CultureInfo.InvariantCulture)));
 					}
 					else
-						field.SetValue(component, Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+						field.SetValue(component, field.FieldType == typeof(string[]) ? pair[1].Split(',') : Convert.ChangeType(pair[1], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 			return prefab;
