@@ -188,7 +188,7 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equi
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2008, 'boss_oneplayer_cishu', 'int', '3');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2009, 'boss_oneplayer_pet_xishu', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2010, 'boss_oneplayer_ui_paihang_renshu', 'int', '10');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,10000');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,500');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2012, 'skill_effect_level', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2013, 'potion_cooldown', 'int', '300');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2014, 'potion_reset_cooldown_a', 'int', '10');
@@ -275,3 +275,13 @@ INSERT INTO s_guide_info (id, condition, condition_id, dialog, active_GUI, activ
 INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
  (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
+
+-- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the
+-- title a member wears (s_title_info type 8), and the texts the guild screens show.
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1801, 2, 'guild', 'MainCityFunc_Guild');
+INSERT OR IGNORE INTO s_sociaty_right_info (id, title1_id, right1, right2, right3, right4, describe) VALUES (1, 1800001, 1, 1, 1, 1, 1800011), (2, 1800002, 1, 1, 1, 1, 1800012), (3, 1800003, 0, 0, 0, 0, 1800013), (4, 1800004, 0, 0, 0, 0, 1800013);
+INSERT OR IGNORE INTO s_title_info (id, type, describe2) VALUES (1801, 8, 'guild_title');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800001, '', 'Master', 'Master'), (1800002, '', 'Assistant', 'Assistant'), (1800003, '', 'Elite', 'Elite'), (1800004, '', 'Member', 'Member'), (1800011, '', 'Runs the guild', 'Runs the guild'), (1800012, '', 'Helps run the guild', 'Helps run the guild'), (1800013, '', 'Takes part', 'Takes part'), (1800021, 'guild_title', '# (#)', '# (#)'), (1800022, 'league_name_rule', 'A name of letters and digits', 'A name of letters and digits');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400366, 'Level #', 'Level #'), (7400367, 'Members #', 'Members #'), (7400375, 'Online', 'Online'), (7400385, 'You left the guild', 'You left the guild'), (7400439, 'Guild money +#, contribution +#', 'Guild money +#, contribution +#'), (21000131, 'Enter a name', 'Enter a name');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (290209, 'A guild of that name stands already'), (290207, 'Too little to pay for a guild');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400362, 'Dissolve the guild?', 'Dissolve the guild?'), (7400363, 'Leave the guild?', 'Leave the guild?'), (21000257, 'Too little gold', 'Too little gold');
