@@ -19,6 +19,8 @@ static class GuildReplies
 		public group.GroupPosition position;
 		public long contribute, history;
 		public int contributions;
+		// skill id -> level learned
+		public readonly Dictionary<int, int> skills = new Dictionary<int, int>();
 	}
 
 	public class Guild
@@ -30,6 +32,8 @@ static class GuildReplies
 		public string notice = string.Empty, declaration = string.Empty;
 		public readonly List<Member> members = new List<Member>();
 		public readonly HashSet<long> applied = new HashSet<long>();
+		// The hall's level is the guild's; the others start at 1.
+		public readonly Dictionary<group.BuildType, int> builds = new Dictionary<group.BuildType, int> { { group.BuildType.RESIDENCE, 1 }, { group.BuildType.FIST, 1 }, { group.BuildType.SHOP, 1 }, { group.BuildType.VAULT, 1 } };
 		public const int MemberMax = 30, MoneyMax = 10000, ContributeTimes = 5;
 	}
 
@@ -50,6 +54,11 @@ static class GuildReplies
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindMember), FindMembers },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupContribute), Contribute },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupExitGroup), Exit },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindBuilds), FindBuilds },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupBuildUpgrade), BuildUpgrade },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindGroupSkill), FindSkills },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupGroupSkillUpgrade), SkillUpgrade },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupShopBuy), ShopBuy },
 	};
 
 	// The role's guild, and its own member entry there; null when it has none.
@@ -241,6 +250,103 @@ static class GuildReplies
 				guild.members.Remove(self);
 		}
 		session.Send(Packages.Group, Messages.GroupExitGroupResponse, new group.ExitGroupResponse { dissolute_time = self.position == group.GroupPosition.MASTER ? 86400 : 0 });
+	}
+
+	static void FindBuilds(GameSession session, byte[] body)
+	{
+		Member self;
+		Guild guild = Of(session.role, out self);
+		group.FindBuildsResponse reply = new group.FindBuildsResponse();
+		if (guild != null)
+		{
+			reply.builds.Add(new group.FindBuildsResponse.BuildInfo { type = group.BuildType.JUYI, level = guild.level });
+			reply.builds.AddRange(guild.builds.Select(b => new group.FindBuildsResponse.BuildInfo { type = b.Key, level = b.Value }));
+		}
+		session.Send(Packages.Group, Messages.GroupFindBuildsResponse, reply);
+	}
+
+	// The hall (the guild's level) rises by the guild money of its level's s_sociaty_juyitang_info row; the master
+	// and the assistant may raise it.
+	static void BuildUpgrade(GameSession session, byte[] body)
+	{
+		group.BuildType type = SysUtil.DeserializeProtobuf<group.BuildUpgrade>(body).type;
+		Member self;
+		Guild guild = Of(session.role, out self);
+		List<Dictionary<string, object>> cost = type == group.BuildType.JUYI && guild != null ? Tables.Rows("SELECT upgrade_cost FROM s_sociaty_juyitang_info WHERE id = @p", guild.level) : null;
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_BuildUpgrade_Not_In_Group);
+		else if (cost == null || cost.Count == 0 || self.position > group.GroupPosition.ASSISTANT)
+			session.Refuse(lib.LogicError.Group_BuildUpgrade_Level_Limit);
+		else if (guild.money < Tables.Int(cost[0]["upgrade_cost"]))
+			session.Refuse(lib.LogicError.Group_BuildUpgrade_Money_Not_Enough);
+		else
+		{
+			guild.money -= Tables.Int(cost[0]["upgrade_cost"]);
+			guild.level++;
+			session.Send(Packages.Group, Messages.GroupBuildUpgradeResponse, new group.BuildUpgradeResponse { type = type });
+		}
+	}
+
+	static void FindSkills(GameSession session, byte[] body)
+	{
+		Member self;
+		Guild guild = Of(session.role, out self);
+		if (guild == null)
+		{
+			session.Refuse(lib.LogicError.Group_FindGroupSkill_Not_In_Group);
+			return;
+		}
+		group.FindGroupSkillResponse reply = new group.FindGroupSkillResponse();
+		reply.skills.AddRange(self.skills.Select(k => new group.FindGroupSkillResponse.SkillInfo { id = k.Key, level = k.Value }));
+		session.Send(Packages.Group, Messages.GroupFindGroupSkillResponse, reply);
+	}
+
+	// The next level's s_skill_passivity_info row (id 100000000 + skill * 1000 + level) costs contribution.
+	static void SkillUpgrade(GameSession session, byte[] body)
+	{
+		int id = SysUtil.DeserializeProtobuf<group.GroupSkillUpgrade>(body).skill_id;
+		Member self;
+		Guild guild = Of(session.role, out self);
+		int level;
+		List<Dictionary<string, object>> next = Tables.Rows("SELECT costNum FROM s_skill_passivity_info WHERE id = @p", 100000000 + id * 1000 + (self != null && self.skills.TryGetValue(id, out level) ? level : 0) + 1);
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_GroupSkillUpgrade_Not_In_Group);
+		else if (next.Count == 0)
+			session.Refuse(lib.LogicError.Group_GroupSkillUpgrade_Level_Limit);
+		else if (self.contribute < Tables.Int(next[0]["costNum"]))
+			session.Refuse(lib.LogicError.Group_GroupSkillUpgrade_Cost_Not_Enough);
+		else
+		{
+			self.contribute -= Tables.Int(next[0]["costNum"]);
+			self.skills[id] = (self.skills.TryGetValue(id, out level) ? level : 0) + 1;
+			session.Send(Packages.Group, Messages.GroupGroupSkillUpgradeResponse, new group.GroupSkillUpgradeResponse());
+		}
+	}
+
+	// s_sociaty_market_info's row for the shop's level lists the goods and their prices in contribution.
+	static void ShopBuy(GameSession session, byte[] body)
+	{
+		group.ShopBuy request = SysUtil.DeserializeProtobuf<group.ShopBuy>(body);
+		Member self;
+		Guild guild = Of(session.role, out self);
+		List<Dictionary<string, object>> shop = guild != null ? Tables.Rows("SELECT goods_max, costNum FROM s_sociaty_market_info WHERE id = @p", guild.builds[group.BuildType.SHOP]) : null;
+		int index = shop != null && shop.Count > 0 ? Array.IndexOf(((string)shop[0]["goods_max"]).Split(','), request.item_id.ToString()) : -1;
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_ShopBuy_Not_In_Group);
+		else if (index < 0)
+			session.Refuse(lib.LogicError.Group_ShopBuy_Shop_Data_Not_Find);
+		else
+		{
+			int price = int.Parse(((string)shop[0]["costNum"]).Split(',')[index]) * request.number;
+			if (self.contribute < price)
+			{
+				session.Refuse(lib.LogicError.Group_ShopBuy_Cost_Not_Enough);
+				return;
+			}
+			self.contribute -= price;
+			session.role.AddItem(session, request.item_id, request.number);
+			session.Send(Packages.Group, Messages.GroupShopBuyResponse, new group.ShopBuyResponse());
+		}
 	}
 
 	// Takes (or, with check, only tests for) what a cost of that type asks: gold, blue diamonds or an item.
