@@ -188,7 +188,7 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equi
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2008, 'boss_oneplayer_cishu', 'int', '3');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2009, 'boss_oneplayer_pet_xishu', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2010, 'boss_oneplayer_ui_paihang_renshu', 'int', '10');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,10000');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,500');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2012, 'skill_effect_level', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2013, 'potion_cooldown', 'int', '300');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2014, 'potion_reset_cooldown_a', 'int', '10');
@@ -222,6 +222,12 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
+
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+
+-- Issue 18, mail: the texts the mail screens show (how long ago, take or delete, nothing left to take, clearing).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (13043, ' minutes ago', ' minutes ago'), (13044, ' hours ago', ' hours ago'), (13045, ' days ago', ' days ago'), (13046, 'Take', 'Take'), (13047, 'Delete', 'Delete'), (10000080, '# of # left', '# of # left'), (10000081, 'No mail has anything left to take', 'No mail has anything left to take'), (12308, 'Delete the mails read?', 'Delete the mails read?');
 INSERT OR IGNORE INTO s_multi_language (id, name, "Korean") VALUES (700368, '', 'Could not log in'), (10000004, '', 'Enter an account name'), (10000005, '', 'Enter a password'), (10000006, '', 'Enter the password again'), (10000007, '', 'The two passwords differ'), (21000142, '', 'The two passwords differ'), (21000041, '', 'Since #-#-# #:#:#'), (21000044, '', 'Set a password'), (21000048, '', 'Change the password'), (21000175, '', '#/#'), (700319, '', 'Servers #-#'), (11115, '', 'Hot'), (11116, '', 'Smooth'), (990001, 'disconnect1', 'The connection to the server was lost');
 
 -- Issue 16: the city's buttons that open the bag, equipment, skills, pets, wings and weapons (menu area 2).
@@ -316,3 +322,23 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70206
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (180300, 'That code does not exist'), (180301, 'That code has been used'), (180102, 'The VIP gift needs a higher VIP level'), (180401, 'Today''s stamina has been received'), (140102, 'Not enough diamonds');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1902, 0, 0, 'loginReward', 'Menu_loginReward'), (1903, 0, 0, 'giftStamina', 'Menu_giftStamina'), (1904, 0, 0, 'rechargeGift', 'Menu_rechargeGift'), (1905, 0, 0, 'luckyRunner', 'Menu_luckyRunner'), (1906, 0, 0, 'luckycard', 'Menu_luckycard'), (1907, 0, 0, 'Activity', 'Menu_Activity'), (1908, 0, 0, 'dailytask', 'Menu_dailytask');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900135, 'hint_stamina_limit', 'Stamina is full', 'Stamina is full');
+-- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the
+-- title a member wears (s_title_info type 8), and the texts the guild screens show.
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1801, 2, 'guild', 'MainCityFunc_Guild');
+INSERT OR IGNORE INTO s_sociaty_right_info (id, title1_id, right1, right2, right3, right4, describe) VALUES (1, 1800001, 1, 1, 1, 1, 1800011), (2, 1800002, 1, 1, 1, 1, 1800012), (3, 1800003, 0, 0, 0, 0, 1800013), (4, 1800004, 0, 0, 0, 0, 1800013);
+INSERT OR IGNORE INTO s_title_info (id, type, describe2) VALUES (1801, 8, 'guild_title');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800001, '', 'Master', 'Master'), (1800002, '', 'Assistant', 'Assistant'), (1800003, '', 'Elite', 'Elite'), (1800004, '', 'Member', 'Member'), (1800011, '', 'Runs the guild', 'Runs the guild'), (1800012, '', 'Helps run the guild', 'Helps run the guild'), (1800013, '', 'Takes part', 'Takes part'), (1800021, 'guild_title', '# (#)', '# (#)'), (1800022, 'league_name_rule', 'A name of letters and digits', 'A name of letters and digits');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400366, 'Level #', 'Level #'), (7400367, 'Members #', 'Members #'), (7400375, 'Online', 'Online'), (7400385, 'You left the guild', 'You left the guild'), (7400439, 'Guild money +#, contribution +#', 'Guild money +#, contribution +#'), (21000131, 'Enter a name', 'Enter a name');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (290209, 'A guild of that name stands already'), (290207, 'Too little to pay for a guild');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400362, 'Dissolve the guild?', 'Dissolve the guild?'), (7400363, 'Leave the guild?', 'Leave the guild?'), (21000257, 'Too little gold', 'Too little gold');
+-- Issue 18, guild buildings: the hall (1, its levels' costs in guild money), the residence (2), the skill hall
+-- (3: skills 1 and 2, two levels each, paid in contribution, resource 17/18), the shop (4: stones 4001 and 4002
+-- for contribution) and the vault (5); the texts they show.
+INSERT OR IGNORE INTO s_sociaty_building_info (id, name, image, details, buttom) VALUES (1, 1800101, 'build_hall', 1800111, 0), (2, 1800102, 'build_home', 1800112, 0), (3, 1800103, 'build_fist', 1800113, 1), (4, 1800104, 'build_shop', 1800114, 1), (5, 1800105, 'build_vault', 1800115, 0);
+INSERT OR IGNORE INTO s_sociaty_juyitang_info (id, sociaty_level, upgrade_cost) VALUES (1, 1, 1), (2, 2, 100), (3, 3, 1000);
+INSERT OR IGNORE INTO s_sociaty_jingwutang_info (id, skillmax, skillopen) VALUES (1, 2, '1,2');
+INSERT OR IGNORE INTO s_skill_passivity_info (id, skillID, skillname, skilllevel, skillIcon, propertiesId, propertiesUpId, costType, costId, costNum) VALUES (100001001, 1, 1800201, 1, 'guild_skill_attack', '1', '20', 17, 18, 1), (100001002, 1, 1800201, 2, 'guild_skill_attack', '1', '40', 17, 18, 2), (100002001, 2, 1800202, 1, 'guild_skill_life', '1', '10', 17, 18, 1), (100002002, 2, 1800202, 2, 'guild_skill_life', '1', '30', 17, 18, 2);
+INSERT OR IGNORE INTO s_sociaty_market_info (id, goods_max, costType, costId, costNum) VALUES (1, '4001,4002', '17,17', '18,18', '1,2');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800101, '', 'Hall', 'Hall'), (1800102, '', 'Residence', 'Residence'), (1800103, '', 'Skill hall', 'Skill hall'), (1800104, '', 'Shop', 'Shop'), (1800105, '', 'Vault', 'Vault'), (1800111, '', 'The guild''s level', 'The guild''s level'), (1800112, '', 'Room for members', 'Room for members'), (1800113, '', 'Skills for members', 'Skills for members'), (1800114, '', 'Goods for contribution', 'Goods for contribution'), (1800115, '', 'Keeps the money', 'Keeps the money'), (1800201, '', 'Guild strength', 'Guild strength'), (1800202, '', 'Guild vigour', 'Guild vigour'), (1800221, 'groupbuildinglevelup', '# is now level #', '# is now level #');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400324, 'Guild level # next', 'Guild level # next'), (7400330, 'Skill learned to level #', 'Skill learned to level #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (291303, 'Too little guild money'), (291505, 'Too little contribution'), (291603, 'Too little contribution');
