@@ -158,6 +158,7 @@ static class GameReplies
 		}
 		if (session.role == null)
 			return;
+		Console.WriteLine("  as " + session.role.info.name);
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
 	}
