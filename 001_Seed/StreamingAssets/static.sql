@@ -158,8 +158,11 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow',
 INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
+INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10002, 'fx_npc_men_chuansong', 6, 0, 0, 1, 1, 1);
+INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10003, 'fx_npc_men_chuansong', -6, 0, 0, 1, 1, 1);
 INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, shoes, necklace, skill1, skill2, skill3, skill4) VALUES (1, 1, 105, 103, 101, 102, 104, 106, 1, 2, 3, 4);
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
 INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);
@@ -220,3 +223,60 @@ INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001,
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
 INSERT OR IGNORE INTO s_multi_language (id, name, "Korean") VALUES (700368, '', 'Could not log in'), (10000004, '', 'Enter an account name'), (10000005, '', 'Enter a password'), (10000006, '', 'Enter the password again'), (10000007, '', 'The two passwords differ'), (21000142, '', 'The two passwords differ'), (21000041, '', 'Since #-#-# #:#:#'), (21000044, '', 'Set a password'), (21000048, '', 'Change the password'), (21000175, '', '#/#'), (700319, '', 'Servers #-#'), (11115, '', 'Hot'), (11116, '', 'Smooth'), (990001, 'disconnect1', 'The connection to the server was lost');
+
+-- Issue 16: the city's buttons that open the bag, equipment, skills, pets, wings and weapons (menu area 2).
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1601, 2, 'bag', 'MainCityFunc_Bag'), (1602, 2, 'equip', 'MainCityFunc_Equipment'), (1603, 2, 'skill', 'MainCityFunc_Skill'), (1604, 2, 'pet', 'MainCityFunc_Pet'), (1605, 2, 'wing', 'MainCityFunc_Wing'), (1606, 2, 'weapon', 'MainCityFunc_Weapon');
+-- Issue 16, the bag: its tabs, the role's items (a gift box, ore, sword pieces, a great sword, ring pieces), what they give and make, and their texts.
+INSERT OR IGNORE INTO s_bag_table_info (id, text, levemin) VALUES (1, 16101, ''), (2, 16102, '1,2,3'), (3, 16103, '4,5,6,8');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, giftSum, decomposition, goldSale) VALUES (16001, 16001, 2, 4, 0, 0, 1, '', '', 0, '16001', '', 0), (16002, 16002, 1, 5, 0, 0, 1, '', '', 0, '', '', 50), (16003, 16003, 2, 1, 1, 1, 1, '1', '12', 30, '', '16002', 0), (16004, 16004, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16005, 16005, 3, 1, 1, 1, 10, '1', '30', 80, '', '', 0), (16006, 16006, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16007, 16007, 2, 1, 2, 1, 1, '1', '5', 10, '', '', 0);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16001, '2,0,100,200;5,16002,100,1'), (16002, '5,16002,100,3');
+INSERT OR IGNORE INTO s_compound_info (id, type, frontid, quantity, queenid) VALUES (16001, 1, '16004', '3', 16003), (16002, 1, '16006', '3', 16007);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16001, 'bag_open_shop', 'int', '1'), (16002, 'equip_open_strength', 'int', '1'), (16003, 'pet_init_equip', 'int', '1'), (16004, 'pet_equip_compound_level', 'int', '1'), (16005, 'bag_guide_items', 'string', '16001');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16001, '', 'Gift box'), (16002, '', 'Iron ore'), (16003, '', 'Iron sword'), (16004, '', 'Sword piece'), (16005, '', 'Great sword'), (16006, '', 'Ring piece'), (16007, '', 'Iron ring'), (16101, '', 'All'), (16102, '', 'Equipment'), (16103, '', 'Items'), (16110, 'sell', 'Sell'), (16111, 'use', 'Use'), (16112, 'decompose', 'Decompose'), (16113, 'wear', 'Wear'), (16114, 'compose', 'Compose'), (16115, 'sell_get_item', 'Sells for'), (16116, 'decompose_get_item', 'Decomposes into'), (16117, 'noenoughlv', 'Your level is too low'), (700349, '', 'Not enough #');
+
+-- Rows the tasks need: two main tasks, a branch task and two daily tasks, the two NPCs of the first main task with its
+-- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1700, 'maincity_map_portal', 'int', '2999'), (1701, 'open_dailytask_lv', 'int', '1'), (1702, 'open_sign_lv', 'int', '1'), (1703, 'open_target_lv', 'int', '1');
+INSERT INTO s_npc_info (id, name, citymap, model, shadowId) VALUES (2001, 17000001, 1, 'npc_elder', 10001), (2002, 17000002, 1, 'npc_smith', 10001);
+INSERT INTO s_task_info (id, name, type, describe1, describe2, startNpcId, startDialogueId, pendingDialogueConditions1, pendingDialogueId1, endNpcId, endDialogueId, nextTaskId, completeConditions, rewardExp, rewardGold, rewardItem) VALUES
+ (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1002', '9|2002|1', 100, 500, '4001|2'),
+ (1002, 17000201, 1, 17000202, 17000203, 0, '', '', '', 0, '', '', '8|10|0', 200, 800, '');
+INSERT INTO s_task_info (id, name, type, describe1, describe2, completeConditions, rewardExp, rewardGold) VALUES (1101, 17000301, 2, 17000302, 17000303, '8|5|0', 50, 300);
+INSERT INTO s_task_info (id, name, type, describe2, completeConditions, droppacketid, rewardGold, rewardItem) VALUES (3001, 17000401, 3, 17000403, '8|1|0', '1701', 200, '4001|1'), (3002, 17000501, 3, 17000503, '8|10|0', '1702', 300, '4002|1');
+INSERT INTO s_drop_packet_info (id, packet) VALUES (1701, '5,4001,0,1'), (1702, '5,4002,0,1');
+INSERT INTO s_task_dialogue_info (id, npcIcon, dialogueId) VALUES (1, '2001', 17000011), (2, '0', 17000012), (3, '2002', 17000013), (4, '2001', 17000014);
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000001, 'task_text_17000001', 'Elder', 'Elder'), (17000002, 'task_text_17000002', 'Smith', 'Smith'),
+ (17000011, 'task_text_17000011', 'Welcome, #. The smith has been asking for you.', 'Welcome, #. The smith has been asking for you.'),
+ (17000012, 'task_text_17000012', 'I will go and see him.', 'I will go and see him.'),
+ (17000013, 'task_text_17000013', 'So the elder sent you. Tell him the blade is ready.', 'So the elder sent you. Tell him the blade is ready.'),
+ (17000014, 'task_text_17000014', 'Well done. Take this for your trouble.', 'Well done. Take this for your trouble.'),
+ (17000101, 'task_text_17000101', 'Meet the smith', 'Meet the smith'), (17000102, 'task_text_17000102', 'The elder wants you to meet the smith.', 'The elder wants you to meet the smith.'), (17000103, 'task_text_17000103', 'Talk to the smith', 'Talk to the smith'),
+ (17000201, 'task_text_17000201', 'Grow stronger', 'Grow stronger'), (17000202, 'task_text_17000202', 'Train until level 10.', 'Train until level 10.'), (17000203, 'task_text_17000203', 'Level #/10', 'Level #/10'),
+ (17000301, 'task_text_17000301', 'First steps', 'First steps'), (17000302, 'task_text_17000302', 'Reach level 5.', 'Reach level 5.'), (17000303, 'task_text_17000303', 'Level #/5', 'Level #/5'),
+ (17000401, 'task_text_17000401', 'Daily: show up', 'Daily: show up'), (17000403, 'task_text_17000403', 'Level #/1', 'Level #/1'),
+ (17000501, 'task_text_17000501', 'Daily: train hard', 'Daily: train hard'), (17000503, 'task_text_17000503', 'Level #/10', 'Level #/10'),
+ (17000601, 'task_main', '[Main] ', '[Main] '), (17000602, 'task_branch', '[Branch] ', '[Branch] '),
+ (17000603, 'task_accept', 'Accept', 'Accept'), (17000604, 'task_go', 'Go', 'Go'), (17000605, 'task_gain', 'Claim', 'Claim'),
+ (17000606, 'task_completeconditions8', 'Reach level #', 'Reach level #'), (17000607, 'task_completeconditions9', 'Talk to #', 'Talk to #');
+INSERT INTO s_errorcode_info (id, error) VALUES (120201, 'The task is not done yet');
+
+-- Rows the guide needs: its first two steps, in the task screen (the branch tasks' tab, then the button that takes
+-- the task; both are saved, or skipped, at the end), with the texts of their dialogs.
+INSERT INTO s_guide_info (id, condition, condition_id, dialog, active_GUI, active_buttons, finish_condition, finish_condition_tag, is_save, skip) VALUES
+ (1, 2, 'Task,1', '17000701', 'Task', 'Task_ChooseBranch', 1, 'Task_ChooseBranch', '', '1,2'),
+ (2, 0, '', '17000702', 'Task', 'Task_Ok', 1, 'Task_Ok', '1,2', '1,2');
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
+ (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
+
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
+INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');

@@ -11,9 +11,6 @@ using Seed;
 
 static class GameReplies
 {
-	// The city the client enters after the game (s_city_info).
-	const int CityMapId = 1;
-
 	public static readonly Dictionary<int, List<Role>> roles = new Dictionary<int, List<Role>>();
 	static long lastRoleId = 10000;
 
@@ -27,25 +24,24 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty tasks and skills
-		// (the client gives a new role its starter skills itself).
+		// What the client asks for right after entering: the role's profile, bag and equipment, and empty skills (the
+		// client gives a new role its starter skills itself); the tasks are TaskReplies'.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
-		{ SysUtil.MsgIdSplice(Packages.Task, Messages.TaskFindRoleTask), (s, b) => s.Send(Packages.Task, Messages.TaskFindRoleTaskResponse, new task.FindRoleTaskResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
-		// The city asks for its events (none) and, once loaded, for the roles in it: the player's own.
+		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), CityLoaded },
-		// The city's screens ask for stamina (full), the menu's news, the open rooms and the banners (none).
+		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
+		// countdown), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
-		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), (s, b) => s.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, new profile.MenuInfoResponse()) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExtraDataList), (s, b) => s.Send(Packages.Gift, Messages.GiftExtraDataListResponse, new gift.ExtraDataListResponse { type = SysUtil.DeserializeProtobuf<gift.ExtraDataList>(b).type }) },
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -148,7 +144,8 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleCreateRoleResponse, new role.CreateRoleResponse { role_id = made.Id });
 	}
 
-	// Entering the game also puts the role in its city.
+	// Entering the game also puts the role in its city (the first, or the one it went to) and tells it the guide steps
+	// it has done.
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -160,7 +157,16 @@ static class GameReplies
 			return;
 		Console.WriteLine("  as " + session.role.info.name);
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
-		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityMapId });
+		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
+		GuideReplies.SendKept(session);
+	}
+
+	static void SendMenu(GameSession session, byte[] body)
+	{
+		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
@@ -181,17 +187,5 @@ static class GameReplies
 		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
 		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
 		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
-	}
-
-	static void CityLoaded(GameSession session, byte[] body)
-	{
-		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
-		reply.list.Add(new raid.NewRoleInitialize.RoleInfo
-		{
-			role_id = session.role.Id, career = session.role.info.career, name = session.role.info.name, level = session.role.info.level,
-			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
-			position = new lib.Position(), rotation = new lib.Rotation(), equipment = session.role.info.equipment,
-		});
-		session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);
 	}
 }
