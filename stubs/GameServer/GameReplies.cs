@@ -18,7 +18,8 @@ static class GameReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedPing), (s, b) => s.Send(Packages.Shared, Messages.SharedPing, new shared.Ping { is_response = true }) },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedOnStart), OnStart },
-		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse()) },
+		// The thread check: the process names the client is to look out for.
+		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse { name = { "speedhack", "memoryeditor" } }) },
 		{ SysUtil.MsgIdSplice(Packages.Account, Messages.AccountLogin), Login },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleRoleList), (s, b) => SendRoleList(s) },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },

@@ -12,6 +12,8 @@
 //                              its OnPress and OnDrag)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
+//   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
+//                              runs ahead of real time, as a speed-up tool makes it)
 //   quit                       ends the game
 // Each command is followed by half a second of frames. The end of the input quits.
 using System;
@@ -108,6 +110,13 @@ public static class Player
 					return "wait needs seconds";
 				Run(seconds);
 				return "waited " + word[1] + "s";
+			case "fast":
+				float ahead;
+				if (word.Length < 2 || !float.TryParse(word[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ahead))
+					return "fast needs seconds";
+				for (float t = 0f; t < ahead && !PlayerLoop.QuitRequested; t += FrameTime)
+					PlayerLoop.Step(FrameTime);
+				return "ran " + word[1] + "s fast";
 			case "quit":
 				Application.Quit();
 				return "quit";

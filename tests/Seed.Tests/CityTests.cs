@@ -52,3 +52,27 @@ namespace Seed.Tests
         }
     }
 }
+
+namespace Seed.Tests
+{
+    public class ServerClockTests : IClassFixture<City>
+    {
+        // The handshake sets the client's clock from the server's; the server-time check (every 5 s) keeps the
+        // server's time and passes while the clocks agree, the thread check's answer turns its checking on; a
+        // device whose clock runs more than a minute ahead is told so by the check's own message.
+        [Fact]
+        public void TheClockFollowsTheServerAndAFastClockIsRefused()
+        {
+            Play.Do("wait 6");
+            long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.InRange(MsgActivities.currentTime, now - 7, now);
+            Assert.InRange((App.game.timeMgr.DtResult.ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalSeconds, now - 3, now + 3);
+            Assert.True(App.game.safeMgr.threadDetctionMgr.IsCheck);
+            Assert.False(Play.Shown("Disconnect"));
+
+            Play.Do("fast 70");
+            Assert.True(Play.RunUntil(() => Play.Shown("Disconnect")));
+            Assert.Contains("contents: The device's clock runs ahead of the server's", Play.Do("show Disconnect"));
+        }
+    }
+}
