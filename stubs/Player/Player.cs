@@ -1,10 +1,11 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"),
-// points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
-// the server's answers come in while the game runs) and reads typed commands from
-// standard input, one a line, each printing what it did:
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"), and
+// again when the game loads level 0, points Application's paths at the run folder, steps frames on a fixed
+// clock (paced to real time, so downloads and the server's answers come in while the game runs) and reads
+// typed commands from standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera)
-//   type <object path> <text>  sets the UIInput there
+//   type <object path> <text>  sets the UIInput there; while the game has the on-screen keyboard open, types
+//                              into that instead and finishes it
 //   show <object path>         prints each active label and input under it (a frame's name stands for its root):
 //                              its path there and its text
 //   frames                     lists the frames shown
@@ -34,13 +35,19 @@ public static class Player
 		PlayerLoop.Quit();
 	}
 
-	// The first scene, laid out as the game's own scene file would.
 	public static void Start(string runFolder)
 	{
 		Application.dataPath = runFolder;
 		Application.streamingAssetsPath = Path.Combine(runFolder, "StreamingAssets");
 		Application.persistentDataPath = Path.Combine(runFolder, "persistent");
 		Directory.CreateDirectory(Application.persistentDataPath);
+		PlayerLoop.LevelLoader = (name, index) => { if (index == 0) Scene(); };
+		Scene();
+	}
+
+	// The first scene, laid out as the game's own scene file would.
+	static void Scene()
+	{
 		new GameObject("Main Camera").AddComponent<Camera>();
 		GameObject main = new GameObject("main");
 		main.AddComponent<AudioSource>();
@@ -68,6 +75,8 @@ public static class Player
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
+				if (TouchScreenKeyboard.Type(word.Length > 2 ? word[2] : string.Empty))
+					return "typed into the keyboard";
 				GameObject field = word.Length > 1 ? GameObject.Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)

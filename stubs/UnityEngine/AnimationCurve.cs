@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine (UnityEngine): AnimationCurve, a curve tuned in the editor. Those values are
-// gone with the prefabs, so a curve is flat: it gives 0 everywhere.
+// Stand-in for the Unity engine (UnityEngine): AnimationCurve, a curve through keys (time, value) tuned in the
+// editor. It runs straight from key to key and holds the first and last values outside them; with no keys it
+// gives 0.
 using System;
 
 namespace UnityEngine
@@ -7,6 +8,16 @@ namespace UnityEngine
 	[Serializable]
 	public class AnimationCurve
 	{
-		public float Evaluate(float time) { return 0f; }
+		public Keyframe[] keys = new Keyframe[0];
+
+		public float Evaluate(float time)
+		{
+			if (keys.Length == 0)
+				return 0f;
+			for (int i = 0; i < keys.Length; i++)
+				if (time < keys[i].time)
+					return i == 0 ? keys[0].value : Mathf.Lerp(keys[i - 1].value, keys[i].value, (time - keys[i - 1].time) / (keys[i].time - keys[i - 1].time));
+			return keys[keys.Length - 1].value;
+		}
 	}
 }

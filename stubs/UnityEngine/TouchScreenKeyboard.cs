@@ -1,9 +1,12 @@
 // Stand-in for the Unity engine (UnityEngine): TouchScreenKeyboard, the on-screen keyboard of phones. None
-// shows here: it covers no area and keeps the text set on it.
+// shows here: it covers no area and keeps the text set on it. The host types into the one opened last (Type),
+// which then is done.
 namespace UnityEngine
 {
 	public class TouchScreenKeyboard
 	{
+		static TouchScreenKeyboard shown;
+
 		public string text { get; set; } = "";
 		public bool active { get; set; }
 		public bool done { get; set; }
@@ -12,7 +15,18 @@ namespace UnityEngine
 
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType)
 		{
-			return new TouchScreenKeyboard { text = text };
+			return shown = new TouchScreenKeyboard { text = text };
+		}
+
+		// False when no keyboard is open.
+		public static bool Type(string text)
+		{
+			if (shown == null)
+				return false;
+			shown.text = text;
+			shown.done = true;
+			shown = null;
+			return true;
 		}
 	}
 }
