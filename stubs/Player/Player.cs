@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera") and each
-// level it loads later from its plain file (LayOutLevel),
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"), and
+// again when the game loads level 0, and each level it loads later from its plain file (LayOutLevel),
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
@@ -8,7 +8,8 @@
 //                              its name or a path ending in it, "#n" after it for the n-th of that name
 //                              (objects scaled to nothing, as a list's hidden template, can't be touched); the
 //                              path may also start at a shown frame's name
-//   type <object path> <text>  sets the UIInput there
+//   type <object path> <text>  sets the UIInput there; while the game has the on-screen keyboard open, types
+//                              into that instead and finishes it
 //   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
 //                              name stands for its root): its path there and its text; those under a scale of zero
 //                              (NGUI's way to hide) are not drawn
@@ -44,24 +45,29 @@ public static class Player
 		PlayerLoop.Quit();
 	}
 
-	// The first scene, laid out as the game's own scene file would.
 	public static void Start(string runFolder)
 	{
 		Application.dataPath = runFolder;
 		Application.streamingAssetsPath = Path.Combine(runFolder, "StreamingAssets");
 		Application.persistentDataPath = Path.Combine(runFolder, "persistent");
 		Directory.CreateDirectory(Application.persistentDataPath);
+		PlayerLoop.LevelLoader = (name, index) => { if (index == 0) Scene(); else LayOutLevel(name); };
+		Scene();
+	}
+
+	// The first scene, laid out as the game's own scene file would.
+	static void Scene()
+	{
 		new GameObject("Main Camera").AddComponent<Camera>();
 		GameObject main = new GameObject("main");
 		main.AddComponent<AudioSource>();
 		main.AddComponent<AudioListener>();
 		main.AddComponent<Main>();
-		PlayerLoop.LevelLoader = LayOutLevel;
 	}
 
 	// A level the game loads from its bundle (Application.LoadLevel): its plain file StreamingAssets/<level>.prefab, when
 	// there is one, holds the objects the game finds in the scene by name; each top object there becomes a root.
-	static void LayOutLevel(string name, int index)
+	static void LayOutLevel(string name)
 	{
 		if (!File.Exists(Path.Combine(Application.streamingAssetsPath, name + ".prefab")))
 			return;
@@ -91,6 +97,8 @@ public static class Player
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
+				if (TouchScreenKeyboard.Type(word.Length > 2 ? word[2] : string.Empty))
+					return "typed into the keyboard";
 				GameObject field = word.Length > 1 ? Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)
