@@ -167,9 +167,9 @@ INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, sho
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
 INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);
 INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
-INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
+INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 2111, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
-INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
+INSERT INTO s_role_skill_data_info (id, clientId, icon, basicRatio, theurgyPower, hostility, cooldown, debuffIds) VALUES (1, 2102, 'skill_icon_1', 2, 20, 1, 5000, ''), (2, 2102, 'skill_icon_2', 2.5, 30, 1, 8000, '2101'), (3, 2102, 'skill_icon_3', 3, 40, 1, 10000, ''), (4, 2102, 'skill_icon_4', 3.5, 50, 1, 12000, '');
 INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (1, 17000801, '2,3,4', 2, 1);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4000, 'skill_rune_odds', 'int', '10'), (4001, 'profile_stamina_buy_add', 'int', '50'), (4002, 'profile_stamina_restore_time', 'int', '360'), (4003, 'profile_stamina_restore_value', 'int', '1'), (4004, 'gift_stamina_elixir_of_life', 'string', '4001,4002,4003'), (4005, 'samsara_return_time', 'int', '10');
 INSERT OR IGNORE INTO s_vip_info (id, strengthbuy) VALUES (0, '10,20,40');
@@ -343,3 +343,36 @@ INSERT OR IGNORE INTO s_sociaty_market_info (id, goods_max, costType, costId, co
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800101, '', 'Hall', 'Hall'), (1800102, '', 'Residence', 'Residence'), (1800103, '', 'Skill hall', 'Skill hall'), (1800104, '', 'Shop', 'Shop'), (1800105, '', 'Vault', 'Vault'), (1800111, '', 'The guild''s level', 'The guild''s level'), (1800112, '', 'Room for members', 'Room for members'), (1800113, '', 'Skills for members', 'Skills for members'), (1800114, '', 'Goods for contribution', 'Goods for contribution'), (1800115, '', 'Keeps the money', 'Keeps the money'), (1800201, '', 'Guild strength', 'Guild strength'), (1800202, '', 'Guild vigour', 'Guild vigour'), (1800221, 'groupbuildinglevelup', '# is now level #', '# is now level #');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400324, 'Guild level # next', 'Guild level # next'), (7400330, 'Skill learned to level #', 'Skill learned to level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (291303, 'Too little guild money'), (291505, 'Too little contribution'), (291603, 'Too little contribution');
+-- Issue 21, the battle scene and single PVE: two chapters (stages 21 and 22, then 23), each stage one scene
+-- (s_scene_list, its waves in s_scene_info): two monsters, or in the den the Wolf King, too strong for a new role,
+-- born with a camera tour (s_cameraRoam_info)
+-- (s_npc_info, their AI s_ai_info); the role's combo
+-- (2111-2113) and its four skills (1-4), the monsters' attack (2121); the texts the screens show.
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40'), (2103, 'attribute_mana_regen_interval', 'int', '5000'), (2104, 'guide_map_challenge', 'int', '0'), (2105, 'guide_map_star_reward', 'int', '0'), (2106, 'pve_challenge_level', 'int', '100'), (2107, 'pve_sweep_muilt_number', 'int', '5'), (2108, 'countdownneedtime', 'float', '3'), (2109, 'PveReviveWaitTime', 'int', '10'), (2110, 'attack_small_range', 'float', '3'), (2111, 'attack_large_range', 'float', '8'), (2112, 'guide_autofight_mapid', 'int', '0'), (2113, 'pvp_countdown', 'int', '3');
+INSERT OR IGNORE INTO s_singlepve_info (id, ChapterName, mapName, mapIcon, maps, level1_stars, level2_stars, level3_stars, level1_drops, level2_drops, level3_drops, maps_position) VALUES
+ (1, 21000001, 21000002, 'pve_map_1', '21,22', 3, 6, 0, '2101', '2101', '', '0,0;2,1'), (2, 21000003, 21000004, 'pve_map_2', '23', 3, 0, 0, '2101', '', '', '0,0');
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, requiredMapId, costStamina, startX, startY, startZ, rotationX, rotationY, rotationZ, rotationW, goal, goalcondition, limitedTime, star_type, star_value, text01, text02, text03, display_drop_itemId, fight_number, settlement_droppacketid) VALUES
+ (21, 21000011, 'pve_icon_1,pve_icon_1_cool', '2101', 1, 1, 0, 40, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 100, '2102'),
+ (22, 21000012, 'pve_icon_2,pve_icon_2_cool', '2102', 1, 1, 21, 20, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 150, '2102'),
+ (23, 21000013, 'pve_icon_3,pve_icon_3_cool', '2101', 1, 1, 22, 20, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 200, '2102');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2101, '2,0,500;5,4001,2'), (2102, '2,0,300;5,4001,1');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2101, 'pve_forest', 'pve_bgm'), (2102, 'pve_den', 'pve_bgm');
+INSERT OR IGNORE INTO s_cameraRoam_info (id, x, y, z, eulerX, time, groupId) VALUES (2101, 0, 600, -600, 3000, 0, 2101), (2102, 0, 300, 0, 3000, 4000, 2101);
+INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2101, '{"2101":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":0,"npcs":[{"id":1,"x":250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2101","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0},{"id":2,"x":-250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2102","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');
+INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2102, '{"2102":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":2101,"npcs":[{"id":1,"x":0,"y":0,"z":250,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2103","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');
+INSERT OR IGNORE INTO s_npc_info (id, name, type, level, model, shadowId, bornEffectId, deadEffectId, ai, hp, damage, armor, hit, dodge, speed, attackrate, sightscope, deadtime) VALUES
+ (2101, 21000031, 1, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 300, 20, 50, 10, 0, 200, 2, 10, 1), (2102, 21000032, 1, 1, 'monster_boar', 10001, 2101, 2102, 2101, 450, 30, 100, 10, 0, 200, 2, 10, 1),
+ (2103, 21000033, 7, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 5000, 400, 100, 10, 0, 200, 1, 10, 1);
+INSERT OR IGNORE INTO s_effect_info (id, resName, destoryType, destoryTime, sizeX, sizeY, sizeZ) VALUES (2101, 'fx_monster_born', 1, 1, 1, 1, 1), (2102, 'fx_monster_dead', 1, 1, 1, 1, 1);
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2101, '2121', 2);
+INSERT OR IGNORE INTO s_role_skill_data_info (id, clientId, basicRatio, theurgyPower, hostility, cooldown) VALUES (2111, 2101, 1, 0, 1, 0), (2112, 2101, 1.2, 0, 1, 0), (2113, 2101, 1.5, 10, 1, 0), (2121, 2103, 1, 0, 1, 2000);
+INSERT OR IGNORE INTO s_role_skill_effect_info (id, type, durationTime, properties) VALUES (2101, 1, 2000, 102);
+INSERT OR IGNORE INTO s_multi_pets_info (id, auto_zhandou) VALUES (1, 1);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (2), (3), (4), (5), (6), (7), (8), (9);
+INSERT OR IGNORE INTO s_npc_multiple_info (id, level, star, hp, damage, armor, hit, dodge, criticalStrike, resilience, mp, criticalStrikeHurt) VALUES (2101, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2101, 2, 'map', 'MainCityFunc_Map');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000001, '', 'Chapter 1', 'Chapter 1'), (21000002, '', 'The Forest', 'The Forest'), (21000003, '', 'Chapter 2', 'Chapter 2'), (21000004, '', 'The Hills', 'The Hills'),
+ (21000011, '', 'Forest Edge', 'Forest Edge'), (21000012, '', 'Wolf Den', 'Wolf Den'), (21000013, '', 'Hill Path', 'Hill Path'),
+ (21000021, 'pve_star_clear', 'Clear the stage', 'Clear the stage'), (21000022, '', 'Clear it within # seconds', 'Clear it within # seconds'), (21000023, '', 'Reach a combo of #', 'Reach a combo of #'),
+ (21000031, '', 'Wolf', 'Wolf'), (21000032, '', 'Boar', 'Boar'), (21000033, '', 'Wolf King', 'Wolf King'), (21000264, '', 'Not enough stamina', 'Not enough stamina');

@@ -41,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, PveReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -145,7 +145,7 @@ static class GameReplies
 	}
 
 	// Entering the game also puts the role in its city (the first, or the one it went to) and tells it the guide steps
-	// it has done.
+	// it has done and its stages' progress.
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -159,6 +159,7 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 		GuideReplies.SendKept(session);
+		PveReplies.SendProgress(session);
 	}
 
 	static void SendMenu(GameSession session, byte[] body)

@@ -5,5 +5,7 @@ namespace UnityEngine
 	{
 		public Vector3 size { get; set; } = Vector3.one;
 		public Vector3 center { get; set; }
+
+		internal override Bounds? Box() { return WorldBox(center, size * 0.5f); }
 	}
 }

@@ -9,6 +9,8 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public float slopeLimit { get; set; }
 
+		internal override Bounds? Box() { return WorldBox(center, new Vector3(radius, System.Math.Max(height * 0.5f, radius), radius)); }
+
 		public bool SimpleMove(Vector3 speed)
 		{
 			transform.position += new Vector3(speed.x, 0f, speed.z) * Time.deltaTime;

@@ -5,7 +5,8 @@
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
-//   type, before Awake, as the prefab's wiring would have given; its null strings become "";
+//   type, before Awake, as the prefab's wiring would have given; its null strings become "", its null arrays and
+//   lists empty ones;
 // - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
 //   adds a missing component and Transform.Find creates a missing child (see GameObject, Transform).
 // Instantiate copies the serialized fields (as above, plus auto-property state) the way Unity's clone does.
@@ -195,6 +196,8 @@ namespace UnityEngine
 							list[i] = Make(item, f.Name + i, c);
 					f.SetValue(c, list);
 				}
+				else if (item != null && value == null)
+					f.SetValue(c, ft.IsArray ? Array.CreateInstance(item, 0) : Activator.CreateInstance(ft));
 			}
 		}
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): PlayerLoop, the entry through which the host (the player
 // stand-in) drives the engine. The game itself never calls it.
 //   PlayerLoop.Step(delta)  runs one frame of `delta` seconds: the clock moves (Time), then come Start (scripts
-//                           not started yet), FixedUpdate (as many fixed steps as fit), Update, the Invoke calls
+//                           not started yet), FixedUpdate (as many fixed steps as fit, each followed by the trigger
+//                           contacts), Update, the NavMeshAgents' walking, the Invoke calls
 //                           that are due, the coroutines whose wait is over, LateUpdate, OnGUI; then the objects
 //                           Destroy()ed for this frame go, and a level asked for by Application.LoadLevel loads.
 //   PlayerLoop.LevelLoader  is called when a level loads, after the old scene (less DontDestroyOnLoad objects)
@@ -50,10 +51,12 @@ namespace UnityEngine
 			{
 				Time.fixedTime += Time.fixedDeltaTime;
 				Each("FixedUpdate");
+				Physics.Step();
 			}
 			Time.deltaTime = frameDelta;
 			Starts();
 			Each("Update");
+			NavMeshAgent.Walk(frameDelta);
 			foreach (Invocation call in invokes.ToArray())
 				if (call.at <= Time.time && invokes.Remove(call) && !call.owner.destroyed)
 					call.owner.Message(call.method, null, false);

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): Renderer, draws nothing here; it keeps its materials.
+// Stand-in for the Unity engine (UnityEngine): Renderer, draws nothing here; it keeps its materials (at first one blank
+// material with a blank shader).
 namespace UnityEngine
 {
 	public class Renderer : Component
@@ -16,7 +17,7 @@ namespace UnityEngine
 
 		public Material[] materials
 		{
-			get { return mats ?? (mats = new Material[] { new Material((Shader)null) { name = name } }); }
+			get { return mats ?? (mats = new Material[] { new Material(Shader.Find(string.Empty)) { name = name } }); }
 			set { mats = value; }
 		}
 	}

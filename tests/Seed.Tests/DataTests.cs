@@ -13,7 +13,7 @@ namespace Seed.Tests
             using (TestGame game = new TestGame())
             {
                 s_npc_multiple_info.getInstance().dataMap.Clear();
-                game.Sql("static.db", "INSERT INTO s_npc_multiple_info (id, level, star, hp) VALUES (1, 1, 3, 1.5), (2, 2, 3, 2.5)");
+                game.Sql("static.db", "DELETE FROM s_npc_multiple_info; INSERT INTO s_npc_multiple_info (id, level, star, hp) VALUES (1, 1, 3, 1.5), (2, 2, 3, 2.5)");
 
                 s_npc_multiple_info.s_npc_multiple_info_data row = s_npc_multiple_info.GetDataById(2);
                 game.Sql("static.db", "UPDATE s_npc_multiple_info SET hp = 9 WHERE id = 2");
@@ -38,7 +38,7 @@ namespace Seed.Tests
         {
             using (TestGame game = new TestGame())
             {
-                game.Sql("static.db", "INSERT INTO s_npc_multiple_info (id, level, star) VALUES (1, 1, 3), (2, 2, 3), (3, 3, 3)");
+                game.Sql("static.db", "DELETE FROM s_npc_multiple_info; INSERT INTO s_npc_multiple_info (id, level, star) VALUES (1, 1, 3), (2, 2, 3), (3, 3, 3)");
 
                 Assert.Equal(count, s_npc_multiple_info.GetDataCount(new[] { "level" }, new[] { op }, new[] { "2" }));
             }

@@ -1,0 +1,100 @@
+// Stand-in for the game server's single-player stages (the pve package). The client fights a stage itself, as the
+// game does offline; the server stand-in lets the role in (its stamina taken, too little refused) with its fighting
+// attributes, and settles the finish: the stars the client reports are kept per role and stage (the best of them),
+// and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
+// the role has played, by chapter (s_singlepve_info).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Seed;
+
+static class PveReplies
+{
+	// The role's fighting attributes by index (SimuActorData.ActorAttributeInfo): HP, MP, damage, armor, hit, dodge,
+	// critical strike, resilience, critical damage, mana regeneration.
+	static readonly int[,] attributes = { { 4, 1000 }, { 5, 200 }, { 6, 100 }, { 7, 50 }, { 12, 10 }, { 13, 0 }, { 14, 0 }, { 15, 0 }, { 16, 0 }, { 17, 5 } };
+
+	// role id -> stage -> the role's record of it; role id -> the stage it is in.
+	static readonly Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>> played = new Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>>();
+	static readonly Dictionary<long, int> inStage = new Dictionary<long, int>();
+
+	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
+	{
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveSingleProcess), (s, b) => SendProgress(s) },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCreateSingle), CreateSingle },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveRequestReward), RequestReward },
+	};
+
+	static Dictionary<int, pve.SingleProcessResponse.Stars> PlayedBy(Role role)
+	{
+		Dictionary<int, pve.SingleProcessResponse.Stars> stages;
+		if (!played.TryGetValue(role.Id, out stages))
+			played[role.Id] = stages = new Dictionary<int, pve.SingleProcessResponse.Stars>();
+		return stages;
+	}
+
+	// Asked for, and pushed when the role enters the game.
+	public static void SendProgress(GameSession session)
+	{
+		pve.SingleProcessResponse reply = new pve.SingleProcessResponse();
+		Dictionary<int, pve.SingleProcessResponse.Stars> stages = PlayedBy(session.role);
+		foreach (Dictionary<string, object> chapter in Tables.Rows("SELECT id, maps FROM s_singlepve_info"))
+		{
+			pve.SingleProcessResponse.Group group = new pve.SingleProcessResponse.Group { id = Tables.Int(chapter["id"]) };
+			foreach (string map in ((string)chapter["maps"]).Split(','))
+				if (stages.ContainsKey(int.Parse(map)))
+					group.ordinary_map_list.Add(stages[int.Parse(map)]);
+			reply.list.Add(group);
+		}
+		session.Send(Packages.Pve, Messages.PveSingleProcessResponse, reply);
+	}
+
+	static void CreateSingle(GameSession session, byte[] body)
+	{
+		pve.CreateSingle request = SysUtil.DeserializeProtobuf<pve.CreateSingle>(body);
+		Role role = session.role;
+		int cost = Tables.Int(Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", request.map_id).First()["costStamina"]);
+		if (role.stamina < cost)
+		{
+			session.Refuse(lib.LogicError.Pve_CreateSingle_Not_Enough_Stamina);
+			return;
+		}
+		role.stamina -= cost;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Stamina, value = role.stamina, change = -cost });
+		inStage[role.Id] = request.map_id;
+		pve.CreateSingleResponse reply = new pve.CreateSingleResponse { map_id = request.map_id, equip = role.info.equipment };
+		for (int i = 0; i < attributes.GetLength(0); i++)
+			reply.role_att.Add(new pve.CreateSingleResponse.Attribute { index = attributes[i, 0], value = attributes[i, 1] });
+		session.Send(Packages.Pve, Messages.PveCreateSingleResponse, reply);
+	}
+
+	static void RequestReward(GameSession session, byte[] body)
+	{
+		pve.RequestReward request = SysUtil.DeserializeProtobuf<pve.RequestReward>(body);
+		Role role = session.role;
+		int stage = inStage[role.Id];
+		pve.RequestRewardResponse reply = new pve.RequestRewardResponse { map_id = stage };
+		if (request.star > 0)
+		{
+			pve.SingleProcessResponse.Stars record;
+			if (!PlayedBy(role).TryGetValue(stage, out record))
+				PlayedBy(role)[stage] = record = new pve.SingleProcessResponse.Stars { map_id = stage };
+			record.play_times++;
+			record.star1 |= request.star1;
+			record.star2 |= request.star2;
+			record.star3 |= request.star3;
+			record.star = (record.star1 ? 1 : 0) + (record.star2 ? 1 : 0) + (record.star3 ? 1 : 0);
+			reply.star = (request.star1 ? 1 : 0) + (request.star2 ? 1 : 0) + (request.star3 ? 1 : 0);
+			string packet = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = (SELECT settlement_droppacketid FROM s_pve_info WHERE id = @p)", stage).First()["packet"];
+			foreach (int[] drop in packet.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))
+			{
+				if (drop[0] == (int)lib.ItemType.Gold)
+					role.AddCoin(session, drop[2]);
+				else
+					role.AddItem(session, drop[1], drop[2]);
+				reply.list.Add(new lib.Item { type = (lib.ItemType)drop[0], item_id = drop[1], num = drop[2] });
+			}
+		}
+		session.Send(Packages.Pve, Messages.PveRequestRewardResponse, reply);
+	}
+}
