@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public class TextMesh : Component
 	{
-		public string text { get; set; }
+		public string text { get; set; } = "";
 		public float characterSize { get; set; }
 		public int fontSize { get; set; }
 		public Color color { get; set; }
