@@ -18,18 +18,18 @@ static class GameReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedPing), (s, b) => s.Send(Packages.Shared, Messages.SharedPing, new shared.Ping { is_response = true }) },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedOnStart), OnStart },
-		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse()) },
+		// The thread check: the process names the client is to look out for.
+		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse { name = { "speedhack", "memoryeditor" } }) },
 		{ SysUtil.MsgIdSplice(Packages.Account, Messages.AccountLogin), Login },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleRoleList), (s, b) => SendRoleList(s) },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty skills (the
-		// client gives a new role its starter skills itself); the tasks are TaskReplies'.
+		// What the client asks for right after entering: the role's profile and bag (the equipment: EquipReplies), and
+		// empty skills (the client gives a new role its starter skills itself); the tasks are TaskReplies'.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
 		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
 		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
@@ -41,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -155,6 +155,7 @@ static class GameReplies
 		}
 		if (session.role == null)
 			return;
+		Console.WriteLine("  as " + session.role.info.name);
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 		GuideReplies.SendKept(session);
@@ -179,12 +180,5 @@ static class GameReplies
 		pkg.FindMainPackageResponse reply = new pkg.FindMainPackageResponse();
 		reply.list.AddRange(session.role.bag.Select(item => new pkg.ItemInfo { item_id = item.Key, item_num = item.Value }));
 		session.Send(Packages.Pkg, Messages.PkgFindMainPackageResponse, reply);
-	}
-
-	static void SendEquipment(GameSession session, byte[] body)
-	{
-		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
-		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
-		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"), again
-// when the game loads level 0, and each level it loads later from its plain file (LayOutLevel),
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"), and
+// again when the game loads level 0, and each level it loads later from its plain file (LayOutLevel),
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
@@ -18,6 +18,8 @@
 //                              its OnPress and OnDrag)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
+//   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
+//                              runs ahead of real time, as a speed-up tool makes it)
 //   quit                       ends the game
 // Each command is followed by half a second of frames. The end of the input quits.
 using System;
@@ -49,7 +51,7 @@ public static class Player
 		Application.streamingAssetsPath = Path.Combine(runFolder, "StreamingAssets");
 		Application.persistentDataPath = Path.Combine(runFolder, "persistent");
 		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerLoop.LevelLoader = LayOutLevel;
+		PlayerLoop.LevelLoader = (name, index) => { if (index == 0) Scene(); else LayOutLevel(name); };
 		Scene();
 	}
 
@@ -65,14 +67,8 @@ public static class Player
 
 	// A level the game loads from its bundle (Application.LoadLevel): its plain file StreamingAssets/<level>.prefab, when
 	// there is one, holds the objects the game finds in the scene by name; each top object there becomes a root.
-	// Level 0 is the first scene (the game's restart).
-	static void LayOutLevel(string name, int index)
+	static void LayOutLevel(string name)
 	{
-		if (index == 0)
-		{
-			Scene();
-			return;
-		}
 		if (!File.Exists(Path.Combine(Application.streamingAssetsPath, name + ".prefab")))
 			return;
 		AssetBundle bundle = AssetBundle.CreateFromFile(Path.Combine(Application.streamingAssetsPath, name + ".unity3d"));
@@ -140,6 +136,13 @@ public static class Player
 					return "wait needs seconds";
 				Run(seconds);
 				return "waited " + word[1] + "s";
+			case "fast":
+				float ahead;
+				if (word.Length < 2 || !float.TryParse(word[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ahead))
+					return "fast needs seconds";
+				for (float t = 0f; t < ahead && !PlayerLoop.QuitRequested; t += FrameTime)
+					PlayerLoop.Step(FrameTime);
+				return "ran " + word[1] + "s fast";
 			case "quit":
 				Application.Quit();
 				return "quit";
@@ -162,14 +165,19 @@ public static class Player
 	}
 
 	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
-	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
+	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them (unless an object
+	// bears the whole name: pooled objects are named "name#count").
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
-		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
-			path = path.Substring(0, hash);
-		else
-			n = 1;
+		GameObject found = Nth(path, 1);
+		if (found == null && hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+			found = Nth(path.Substring(0, hash), n);
+		return found;
+	}
+
+	static GameObject Nth(string path, int n)
+	{
 		string[] parts = path.Split('/');
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{

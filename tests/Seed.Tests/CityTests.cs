@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -30,11 +31,17 @@ namespace Seed.Tests
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
             PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
-            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show " + rowan.actorItem.name));
-            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(2).actorItem.name));
+            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Texts(rowan.actorItem));
+            Assert.Contains("playerName: Iris", Texts(ObjectContainer.GetPlayerObject(2).actorItem));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
         }
     
+
+        // The text meshes over an actor, as the player's show prints them (the pooled items' names are not unique).
+        static string Texts(ActorItem item)
+        {
+            return string.Join("\n", item.GetComponentsInChildren<TextMesh>().Select(text => text.name + ": " + text.text));
+        }
 
         // Walking into the city's portal (s_city_info's portal 6 units east) asks for the other city; the server's
         // answer loads it, with the city's screens and no other roles; its own portal, west, leads back.
@@ -49,6 +56,30 @@ namespace Seed.Tests
 
             global::Player.Command("hold joystick -40 28 2");
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(1) != null));
+        }
+    }
+}
+
+namespace Seed.Tests
+{
+    public class ServerClockTests : IClassFixture<City>
+    {
+        // The handshake sets the client's clock from the server's; the server-time check (every 5 s) keeps the
+        // server's time and passes while the clocks agree, the thread check's answer turns its checking on; a
+        // device whose clock runs more than a minute ahead is told so by the check's own message.
+        [Fact]
+        public void TheClockFollowsTheServerAndAFastClockIsRefused()
+        {
+            Play.Do("wait 6");
+            long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.InRange(MsgActivities.currentTime, now - 7, now);
+            Assert.InRange((App.game.timeMgr.DtResult.ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalSeconds, now - 3, now + 3);
+            Assert.True(App.game.safeMgr.threadDetctionMgr.IsCheck);
+            Assert.False(Play.Shown("Disconnect"));
+
+            Play.Do("fast 70");
+            Assert.True(Play.RunUntil(() => Play.Shown("Disconnect")));
+            Assert.Contains("contents: The device's clock runs ahead of the server's", Play.Do("show Disconnect"));
         }
     }
 }

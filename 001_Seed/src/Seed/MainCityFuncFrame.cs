@@ -867,7 +867,7 @@ namespace Seed
 				DynamicAnnouncementFrame.Register();
 				break;
 			case "activeCode":
-				ActiveCodeFrame.Register();
+				ActiveCodeFrame.Register(true);
 				break;
 			case "sign":
 				MsgActivities.SendFindSign();
@@ -1055,7 +1055,7 @@ namespace Seed
 		
 		private void MainCityFunc_Message(string msg)
 		{
-			ChatFrame.Register();
+			ChatFrame.Register(true);
 		}
 		
 		private void MainCityFunc_ClickToShow(string msg)
