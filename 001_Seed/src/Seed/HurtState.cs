@@ -23,8 +23,6 @@ namespace Seed
 			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtFinish);
-			// The struct is copied into the list here, so the triggerTime set below does not reach
-			// the stored event.
 			this.timeEvent.AddEvents(timeEvent);
 			// An enduring character keeps its current animation; only the finish time is taken
 			// from the clip length.
@@ -168,8 +166,6 @@ namespace Seed
 			StateTimeEvent.TimeEvent timeEvent = new StateTimeEvent.TimeEvent();
 			timeEvent.parm = 0;
 			timeEvent.eventHandler = new StateTimeEvent.EventHandler(this.HurtFinish);
-			// Same copy issue as in ContinueState: the stored finish event keeps the triggerTime
-			// it had when added.
 			this.timeEvent.AddEvents(timeEvent);
 			if (!this.playerObject.IsPlayerEndure())
 			{
