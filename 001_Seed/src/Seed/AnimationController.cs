@@ -18,7 +18,8 @@ namespace Seed
 		/// <summary>
 		/// Root motion switches: RunRootMotion asks for the model to be put back on the ground,
 		/// isDamageUseRootMotion lets hurt clips move it. The clips of this build carry no root
-		/// motion, so these, isRootMotion and the move collision are only kept.
+		/// motion, so these are only kept, and CrossfadeAnimation's isRootMotion and the move
+		/// collision change nothing.
 		/// </summary>
 		public bool RunRootMotion;
 		public bool isDamageUseRootMotion;
@@ -26,8 +27,6 @@ namespace Seed
 
 		private string currentAniName = string.Empty;
 		private GameObject attackTarget;
-		private bool isRootMotion;
-		private bool isMoveCollision = true;
 
 		public string CurrentAniName
 		{
@@ -54,7 +53,6 @@ namespace Seed
 			}
 			animation.CrossFade(aniName, fadeLength);
 			currentAniName = aniName;
-			this.isRootMotion = isRootMotion;
 		}
 
 		/// <summary>
@@ -92,11 +90,10 @@ namespace Seed
 
 		/// <summary>
 		/// Whether the movement of the clips is stopped by other actors; skills that pass through
-		/// them turn it off while they play.
+		/// them turn it off while they play. The clips move nothing here (see RunRootMotion).
 		/// </summary>
 		public void SetMoveCollision(bool isCollision)
 		{
-			isMoveCollision = isCollision;
 		}
 	}
 }

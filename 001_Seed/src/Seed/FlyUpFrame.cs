@@ -12,75 +12,14 @@ namespace Seed
         
         private const int pageSize = 18;
         
-        public static void Register()
-        {
-            App.game.guiMgr.RegisterFrame<FlyUpFrame>("FlyUp");
-            App.game.guiMgr.ShowFrame("FlyUp", false);
-        }
-        
-        public static void UnRegister()
-        {
-            App.game.guiMgr.UnRegisterFrame("FlyUp", false);
-        }
-        
         public override void RegisterEvents()
         {
             Instance = this;
-            App.game.guiMgr.RegisterEvent("FlyUp_Close", FlyUp_Close);
-            App.game.guiMgr.RegisterEvent("FlyUp_ClickItem", FlyUp_ClickItem);
-            App.game.guiMgr.RegisterEvent("FlyUp_Sure", FlyUp_Sure);
-            App.game.guiMgr.RegisterCloseEvent("FlyUp", FlyUp_Close);
         }
         
         public override void UnRegisteEvents()
         {
             Instance = null;
-            App.game.guiMgr.UnRegisterEvent("FlyUp_Close");
-            App.game.guiMgr.UnRegisterEvent("FlyUp_ClickItem");
-            App.game.guiMgr.UnRegisterEvent("FlyUp_Sure");
-            App.game.guiMgr.UnRegisterCloseEvent("FlyUp");
-        }
-        
-        public override void Start()
-        {
-            base.Start();
-            CardMgr.Instance.ResetPartnerState();
-            SetPartnerPage();
-            UpdateParnters(true);
-            UpdateProps();
-            UpdateCurPartnerItem();
-            UpdateAfterPartnerItem();
-        }
-        
-        private void FlyUp_Close(string msg)
-        {
-            CardMgr.Instance.ResetPartnerState();
-            App.game.guiMgr.CloseFrame("FlyUp");
-            UnRegister();
-        }
-        
-        /// <summary>
-        /// msg is the server id of the partner card clicked: it is fed, or taken back.
-        /// </summary>
-        private void FlyUp_ClickItem(string msg)
-        {
-            PartnerInfo info = CardMgr.Instance.GetPartnerInfoById(long.Parse(msg));
-            if (info == null || info.is_use || info.state == -1)
-            {
-                return;
-            }
-            info.state = info.state == 1 ? 0 : 1;
-            UpdateTempExp(s_card_partner_info.GetDataById(info.id).qualityExp, 0, info.state == 1);
-            FlyUp.Instance.GetPartnerItemBySeverId(info.severid).mask.gameObject.SetActive(info.state == 1);
-        }
-        
-        private void FlyUp_Sure(string msg)
-        {
-            if (!CardMgr.Instance.IsCanPower())
-            {
-                return;
-            }
-            MsgCard.SendPowerUp(CardMgr.Instance.CurPartnerID);
         }
         
         private PartnerInfo CurPartner()

@@ -10,68 +10,14 @@ namespace Seed
 	{
 		public static SwallowFrame Instance = null;
 		
-		public static void Register()
-		{
-			App.game.guiMgr.RegisterFrame<SwallowFrame>("Swallow");
-			App.game.guiMgr.ShowFrame("Swallow", false);
-		}
-		
-		public static void UnRegister()
-		{
-			App.game.guiMgr.UnRegisterFrame("Swallow", false);
-		}
-		
 		public override void RegisterEvents()
 		{
 			Instance = this;
-			App.game.guiMgr.RegisterEvent("Swallow_Close", Swallow_Close);
-			App.game.guiMgr.RegisterEvent("Swallow_Add", Swallow_Add);
-			App.game.guiMgr.RegisterEvent("Swallow_Sub", Swallow_Sub);
-			App.game.guiMgr.RegisterEvent("Swallow_Sure", Swallow_Sure);
-			App.game.guiMgr.RegisterCloseEvent("Swallow", Swallow_Close);
 		}
 		
 		public override void UnRegisteEvents()
 		{
 			Instance = null;
-			App.game.guiMgr.UnRegisterEvent("Swallow_Close");
-			App.game.guiMgr.UnRegisterEvent("Swallow_Add");
-			App.game.guiMgr.UnRegisterEvent("Swallow_Sub");
-			App.game.guiMgr.UnRegisterEvent("Swallow_Sure");
-			App.game.guiMgr.UnRegisterCloseEvent("Swallow");
-		}
-		
-		public override void Start()
-		{
-			base.Start();
-			UpdateProps();
-			UpdateCurPartnerItem();
-			UpdateAfterPartnerItem();
-		}
-		
-		private void Swallow_Close(string msg)
-		{
-			CardMgr.Instance.ReSetPowerMatItem();
-			App.game.guiMgr.CloseFrame("Swallow");
-			UnRegister();
-		}
-		
-		/// <summary>
-		/// msg is the material row.
-		/// </summary>
-		private void Swallow_Add(string msg)
-		{
-			CardMgr.Instance.UpdatePowerMatItemCount(int.Parse(msg), true);
-		}
-		
-		private void Swallow_Sub(string msg)
-		{
-			CardMgr.Instance.UpdatePowerMatItemCount(int.Parse(msg), false);
-		}
-		
-		private void Swallow_Sure(string msg)
-		{
-			MsgCard.SendLevelUp(CardMgr.Instance.CurPartnerID);
 		}
 		
 		private PartnerInfo CurPartner()
