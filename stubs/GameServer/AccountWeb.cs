@@ -1,6 +1,7 @@
 // Stand-in for the account web server (SysDef's HTTP_* addresses): login, register, quick join and debug login
-// give {"id","token"}; the partition list names the one game server; announcements, print points and billing
-// get plain answers (billing always unpaid). Accounts live in memory while the server runs; a name logs in the
+// give {"id","token"}; the partition list names the one game server; announcements, print points, the client's log
+// upload and billing get plain answers (billing always unpaid), the print points and the log upload logged field by
+// field. Accounts live in memory while the server runs; a name logs in the
 // first time it is seen, a wrong password gets 403, which the client shows as a failed login.
 using System;
 using System.Collections.Generic;
@@ -53,7 +54,7 @@ static class AccountWeb
 		NameValueCollection query = context.Request.QueryString;
 		int status = 200;
 		string reply;
-		Console.WriteLine("http " + context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery);
+		string seen = "http " + context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery;
 		switch (path)
 		{
 			case "login":
@@ -75,6 +76,8 @@ static class AccountWeb
 				reply = "{\"queryList\":[]}";
 				break;
 			case "printpoint":
+			case "studio/Upload":
+				seen += Environment.NewLine + Fields(context.Request);
 				reply = "{}";
 				break;
 			default:
@@ -82,6 +85,7 @@ static class AccountWeb
 				reply = status == 200 ? "{\"result\":false}" : string.Empty;
 				break;
 		}
+		Console.WriteLine(seen);
 		if (reply == null)
 		{
 			status = 403;
@@ -92,6 +96,35 @@ static class AccountWeb
 		context.Response.ContentType = "application/json";
 		context.Response.OutputStream.Write(body, 0, body.Length);
 		context.Response.Close();
+	}
+
+	// Each field of a posted form, url-encoded or multipart (a file part with its file name): "  name: value" a line.
+	static string Fields(HttpListenerRequest request)
+	{
+		StringBuilder log = new StringBuilder();
+		string body = new System.IO.StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
+		string type = request.ContentType ?? string.Empty;
+		if (!type.StartsWith("multipart/"))
+		{
+			NameValueCollection fields = System.Web.HttpUtility.ParseQueryString(body);
+			foreach (string name in fields)
+				log.AppendLine("  " + name + ": " + fields[name]);
+		}
+		else
+		{
+			string boundary = "--" + type.Substring(type.IndexOf("boundary=") + 9).Trim('"');
+			foreach (string part in body.Split(new string[] { boundary }, StringSplitOptions.None))
+			{
+				int split = part.IndexOf("\r\n\r\n");
+				if (split < 0)
+					continue;
+				string head = part.Substring(0, split);
+				string name = System.Text.RegularExpressions.Regex.Match(head, "name=\"?([^\";\r]*)").Groups[1].Value;
+				string file = System.Text.RegularExpressions.Regex.Match(head, "filename=\"?([^\";\r]*)").Groups[1].Value;
+				log.AppendLine("  " + name + (file.Length > 0 ? " (" + file + ")" : string.Empty) + ": " + part.Substring(split + 4).TrimEnd('\r', '\n'));
+			}
+		}
+		return log.ToString().TrimEnd();
 	}
 
 	// {"id","token"}, or null (refused) for a wrong password or a name registered twice.

@@ -76,3 +76,65 @@ namespace Seed.Tests
         }
     }
 }
+
+namespace Seed.Tests
+{
+    /// <summary>
+    /// A device on its first run (no print points kept) whose report file holds an error, logged in to the city,
+    /// with what the servers' stand-in prints kept.
+    /// </summary>
+    public sealed class FirstRun : System.IDisposable
+    {
+        readonly System.IO.TextWriter console = System.Console.Out;
+        public readonly System.IO.StringWriter Printed = new System.IO.StringWriter();
+
+        public FirstRun()
+        {
+            System.Console.SetOut(System.IO.TextWriter.Synchronized(Printed));
+            Application.persistentDataPath = System.IO.Path.Combine(System.AppContext.BaseDirectory, "persistent");
+            PlayerPrefs.SetString("print_point", string.Empty);
+            PlayerPrefs.SetString("print_role", string.Empty);
+            // The two reports' logics are made once a process; a game started before in this one holds them.
+            foreach (System.Type logic in new[] { typeof(PrintPointLogic), typeof(StatisticsLogic) })
+                logic.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Play.Start();
+            UnityEngine.Debug.LogError("an error the report file keeps");
+            Play.LogInToCity();
+        }
+
+        public void Dispose()
+        {
+            Play.Stop();
+            System.Console.SetOut(console);
+        }
+    }
+
+    public class UploadTests : IClassFixture<FirstRun>
+    {
+        readonly FirstRun run;
+
+        public UploadTests(FirstRun run)
+        {
+            this.run = run;
+        }
+
+        // Entering the game uploads the report file, which holds an error; within the print points' 30 s the login's
+        // four points go to the web stand-in; within the statistics' 60 s the city's counted buttons go to the game
+        // server, how often each was pressed.
+        [Fact]
+        public void ThePrintPointsTheLogAndThePageViewsReachTheServers()
+        {
+            Play.Do("click MainCityFunc_ShowSeting");
+            Play.Do("click MainCityFunc_CloseSeting");
+            Play.Do("click MainCityFunc_ShowSeting");
+            Play.Do("fast 55");
+            Assert.True(Play.RunUntil(() => run.Printed.ToString().Contains("SharedPageView\n") && run.Printed.ToString().Contains("http POST /printpoint")));
+
+            string printed = run.Printed.ToString();
+            Assert.Contains("http POST /studio/Upload\n  action: level upload\n  file: file\n  file (log.xml): <log>", printed);
+            Assert.Contains("an error the report file keeps", printed);
+            Assert.Matches("http POST /printpoint\n  duid: .*\n  data: {\"public\":{\"1\":\"[0-9]+\",\"2\":\"[0-9]+\",\"3\":\"[0-9]+\",\"4\":\"[0-9]+\"}}", printed);
+            Assert.Contains("  MainCityFunc_ShowSeting,: 2\n  MainCityFunc_CloseSeting,: 1\n", printed);
+        }
+    }
+}

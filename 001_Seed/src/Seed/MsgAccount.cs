@@ -238,6 +238,7 @@ class MsgAccount
         App.game.timeMgr.InitTimeEvent();
         App.game.sceneMgr.SceneLastNpcMapId = 1;
         App.game.safeMgr.deviceSpeed.BeginToCheck();
+        Main.Instance.BeginPostLog();
         SceneMgr.PreloadSceneResources();
     }
 
