@@ -25,6 +25,7 @@ namespace Seed
         ASSETS,
         ALTERVIEW,
         DEVICETOKEN,
+        PAY,
     }
 
     /// <summary>
@@ -148,6 +149,7 @@ namespace Seed
             param.Add("vcamount", new JSONValue(vcamount));
             param.Add("sign", new JSONValue(sign));
             call("paybyid", param);
+            PayWithoutSDK(orderId, sign);
         }
 
         public static void PayByRechargeInfo(string orderId, s_recharge_info.s_recharge_info_data info, int vcamount, string sign)
@@ -158,6 +160,20 @@ namespace Seed
             param.Add("vcamount", new JSONValue(vcamount));
             param.Add("sign", new JSONValue(sign));
             call("paybyrechargeinfo", param);
+            PayWithoutSDK(orderId, sign);
+        }
+
+        /// <summary>
+        /// Without the SDK the order goes to the billing service itself (MsgPayment.RequestGooglePlayBilling), and
+        /// the SDK's PAY answer follows once it has answered; the server's pay result comes only for a paid order.
+        /// </summary>
+        static void PayWithoutSDK(string orderId, string sign)
+        {
+            if (!PlatformDefine.IsSDK())
+            {
+                PlatformHelper platform = GameObject.Find("platform").GetComponent<PlatformHelper>();
+                platform.StartCoroutine(MsgPayment.RequestGooglePlayBilling(orderId + "|" + sign, answer => platform.OnPlatformCallBack("{\"fun\":\"PAY\",\"order_id\":\"" + orderId + "\"}")));
+            }
         }
 
         public static void ApplePayResponse(string orderId, bool result)
