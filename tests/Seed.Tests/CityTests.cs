@@ -30,9 +30,9 @@ namespace Seed.Tests
         [Fact]
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
-            PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
+            PlayerObject rowan = ObjectContainer.GetPlayerObject(5001);
             Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Texts(rowan.actorItem));
-            Assert.Contains("playerName: Iris", Texts(ObjectContainer.GetPlayerObject(2).actorItem));
+            Assert.Contains("playerName: Iris", Texts(ObjectContainer.GetPlayerObject(5002).actorItem));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
         }
     
@@ -52,10 +52,10 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 2 && Play.Shown("MainCityFunc")));
             Assert.Equal("obsidian_yingdi", App.game.sceneMgr.State.GetSceneName());
             Assert.True(Play.RunUntil(() => ObjectContainer.GetPlayerObject(App.game.localUserData.UserID) != null));
-            Assert.Null(ObjectContainer.GetPlayerObject(1));
+            Assert.Null(ObjectContainer.GetPlayerObject(5001));
 
             global::Player.Command("hold joystick -40 28 2");
-            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(1) != null));
+            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(5001) != null));
         }
     }
 }
@@ -113,6 +113,7 @@ namespace Seed.Tests
         {
             Play.Stop();
             System.Console.SetOut(console);
+            System.IO.File.Delete(Log.Instance.FilePath);
         }
     }
 
