@@ -9,7 +9,7 @@ using Seed;
 static class CityReplies
 {
 	// The two other roles in the city, where they stand (hundredths, as the client sends positions).
-	static readonly Role[] others = { new Role(1, "Rowan", 1), new Role(2, "Iris", 1) };
+	static readonly Role[] others = { new Role(9001, "Rowan", 1), new Role(9002, "Iris", 1) };
 	static readonly lib.Position[] standing = { new lib.Position { x = 300, z = 500 }, new lib.Position { x = -400, z = 600 } };
 	static readonly lib.Position walkedTo = new lib.Position { x = 300, z = 800 };
 	// The first city (s_city_info), where a new role enters and the others stand, and each role's city when it

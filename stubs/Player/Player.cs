@@ -5,8 +5,9 @@
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera); an object is named by
-//                              its name or a path ending in it, "#n" after it for the n-th of that name
-//                              (objects scaled to nothing, as a list's hidden template, can't be touched); the
+//                              its name or a path ending in it, "#n" after it for the n-th of that name (unless
+//                              an object is named so; objects scaled to nothing, as a list's hidden template,
+//                              can't be touched); the
 //                              path may also start at a shown frame's name
 //   type <object path> <text>  sets the UIInput there
 //   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
@@ -148,14 +149,16 @@ public static class Player
 	}
 
 	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
-	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
+	// scaled to nothing (a list's hidden template is); "#n" appended, when no object bears the name with it (the
+	// game names its pooled copies "name#count"), is the n-th of that name.
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
-		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
-			path = path.Substring(0, hash);
-		else
-			n = 1;
+		return Find(path, 1) ?? (hash > 0 && int.TryParse(path.Substring(hash + 1), out n) ? Find(path.Substring(0, hash), n) : null);
+	}
+
+	static GameObject Find(string path, int n)
+	{
 		string[] parts = path.Split('/');
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{
@@ -163,9 +166,7 @@ public static class Player
 			Transform t = go.transform;
 			for (int i = parts.Length - 1; found && i >= 0; i--, t = t.parent)
 				found = t != null && t.name == parts[i];
-			for (t = go.transform; found && t != null; t = t.parent)
-				found = t.localScale != Vector3.zero;
-			if (found && --n == 0)
+			if (found && Drawn(go.transform) && --n == 0)
 				return go;
 		}
 		return null;

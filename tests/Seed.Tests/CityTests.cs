@@ -29,9 +29,9 @@ namespace Seed.Tests
         [Fact]
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
-            PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
+            PlayerObject rowan = ObjectContainer.GetPlayerObject(9001);
             Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show " + rowan.actorItem.name));
-            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(2).actorItem.name));
+            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(9002).actorItem.name));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
         }
     
@@ -45,10 +45,10 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 2 && Play.Shown("MainCityFunc")));
             Assert.Equal("obsidian_yingdi", App.game.sceneMgr.State.GetSceneName());
             Assert.True(Play.RunUntil(() => ObjectContainer.GetPlayerObject(App.game.localUserData.UserID) != null));
-            Assert.Null(ObjectContainer.GetPlayerObject(1));
+            Assert.Null(ObjectContainer.GetPlayerObject(9001));
 
             global::Player.Command("hold joystick -40 28 2");
-            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(1) != null));
+            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(9001) != null));
         }
     }
 }
