@@ -61,6 +61,11 @@ static class GuildReplies
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupShopBuy), ShopBuy },
 	};
 
+	public static Guild[] Guilds
+	{
+		get { lock (guilds) { return guilds.ToArray(); } }
+	}
+
 	// The role's guild, and its own member entry there; null when it has none.
 	public static Guild Of(Role role, out Member member)
 	{
