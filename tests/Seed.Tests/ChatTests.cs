@@ -36,10 +36,14 @@ namespace Seed.Tests
             Play.Do("click Chat_Close");
         }
 
-        // An empty line is caught by the chat itself: the input is cleared and nothing is sent.
+        // An empty line is caught by the chat itself, in the city's keyboard line and in the chat window: nothing is
+        // sent, the lists stay as they were.
         [Fact]
         public void AnEmptyLineIsNotSent()
         {
+            int cityLines = Play.Do("show MainCityFunc").Split("chatMessage(Clone)").Length;
+            Play.Do("click MainCityFunc_Chat");
+            Assert.Equal("typed into the keyboard", Play.Do("type Chat_Input"));
             Play.Do("click MainCityFunc_Message");
             string before = Play.Do("show Chat");
             Play.Do("type Chat_Input");
@@ -47,6 +51,7 @@ namespace Seed.Tests
             Play.Do("wait 1");
 
             Assert.Equal(before, Play.Do("show Chat"));
+            Assert.Equal(cityLines, Play.Do("show MainCityFunc").Split("chatMessage(Clone)").Length);
             Play.Do("click Chat_Close");
         }
     }

@@ -34,13 +34,15 @@ namespace Seed.Tests
             Assert.Contains("[Main] Grow stronger", Play.Do("show MainCityFunc"));
         }
 
-        // The daily list shows a done task with its claim button and one not done with only its go button: the
+        // The task tabs' daily list shows a done task with its claim button and one not done with only its go button: the
         // claim raises the coin and marks it submitted; going to the other opens the guide to more tasks instead.
         [Fact]
         public void ADoneDailyTaskIsClaimedAndOneNotDoneCannotBe()
         {
             long coin = App.game.localUserData.Coin;
             Play.Do("click MainCityFunc_DailyTask");
+            Assert.True(Play.RunUntil(() => Play.Shown("WinTap")));
+            Play.Do("click tapDailyTask");
             Assert.True(Play.RunUntil(() => Play.Shown("DailyTask")));
             string daily = Play.Do("show DailyTask");
             Assert.Contains("Daily(Clone)/TaskName: Daily: show up", daily);
