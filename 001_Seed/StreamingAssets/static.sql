@@ -146,7 +146,7 @@ CREATE TABLE s_word_soul_info (id INTEGER PRIMARY KEY, "type" INTEGER NOT NULL D
 INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'createcharactersound', 'string', 'createcharacter_bgm');
 
 -- Rows the way into the city needs (values plain, texts left out).
-INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '30,0,0');
+INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '49.45,134.53,0');
 INSERT INTO s_config_info (id, name, type, number) VALUES (3, 'camera_fieldOfView_city', 'float', '45');
 INSERT INTO s_config_info (id, name, type, number) VALUES (4, 'fasion_start_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (5, 'role_wing_open_level', 'int', '25');
@@ -158,8 +158,9 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow',
 INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
+INSERT INTO s_city_info (id) VALUES (0);
+INSERT INTO s_city_info (id, mapName, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 15000001, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
+INSERT INTO s_city_info (id, mapName, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 15000002, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
 INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10002, 'fx_npc_men_chuansong', 6, 0, 0, 1, 1, 1);
 INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10003, 'fx_npc_men_chuansong', -6, 0, 0, 1, 1, 1);
@@ -222,6 +223,7 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_multi_language (id, Korean) VALUES (700597, 'The device''s clock runs ahead of the server''s');
+INSERT INTO s_multi_language (id, Korean) VALUES (15000001, 'Village'), (15000002, 'Camp');
 INSERT INTO s_statistics_info (id, button_event, button_message) VALUES (1, 'MainCityFunc_ShowSeting', ''), (2, 'MainCityFunc_CloseSeting', '');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
 
@@ -266,6 +268,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16301, '', 'St
 -- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1700, 'maincity_map_portal', 'int', '2999'), (1701, 'open_dailytask_lv', 'int', '1'), (1702, 'open_sign_lv', 'int', '1'), (1703, 'open_target_lv', 'int', '1');
 INSERT INTO s_npc_info (id, name, citymap, model, shadowId) VALUES (2001, 17000001, 1, 'npc_elder', 10001), (2002, 17000002, 1, 'npc_smith', 10001);
+INSERT INTO s_npc_info (id, citymap, model, shadowId) VALUES (2999, 1, 'npc_gate', 10001);
 INSERT INTO s_task_info (id, name, type, describe1, describe2, startNpcId, startDialogueId, pendingDialogueConditions1, pendingDialogueId1, endNpcId, endDialogueId, nextTaskId, completeConditions, rewardExp, rewardGold, rewardItem) VALUES
  (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1002', '9|2002|1', 100, 500, '4001|2'),
  (1002, 17000201, 1, 17000202, 17000203, 0, '', '', '', 0, '', '', '8|10|0', 200, 800, '');

@@ -16,6 +16,8 @@
 //   hold <object path> <x> <y> <seconds>
 //                              a touch held on the object, dragged by (x, y), for that long, then let go (a joystick:
 //                              its OnPress and OnDrag)
+//   tap <object path>          a finger put down where the object shows through the game's world camera, and
+//                              lifted a frame later (the touches the game reads itself: Input.touches)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
@@ -128,6 +130,18 @@ public static class Player
 				Run(held);
 				stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				return "held " + hold[1] + " at (" + hold[2] + ", " + hold[3] + ") for " + hold[4] + "s";
+			case "tap":
+				GameObject touched = word.Length > 1 ? Find(word[1]) : null;
+				if (touched == null)
+					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
+				Vector3 at = Seed.App.game.sceneMgr.sceneCamera.MainCamera.WorldToScreenPoint(touched.transform.position);
+				foreach (TouchPhase phase in new TouchPhase[] { TouchPhase.Began, TouchPhase.Ended })
+				{
+					Input.touches = new Touch[] { new Touch { position = at, phase = phase } };
+					PlayerLoop.Step(FrameTime);
+				}
+				Input.touches = new Touch[0];
+				return "tapped " + word[1] + " at (" + (int)at.x + ", " + (int)at.y + ")";
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
 			case "wait":

@@ -88,7 +88,8 @@ namespace UnityEngine
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y".
+		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y";
+		// a Vector3 property (a transform's localPosition) from "x,y,z".
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -111,7 +112,13 @@ namespace UnityEngine
 				{
 					string[] pair = words[i].Split(new char[] { '=' }, 2);
 					FieldInfo field = type.GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					if (field == null || pair.Length < 2)
+					PropertyInfo place = field == null && pair.Length == 2 ? type.GetProperty(pair[0]) : null;
+					if (place != null && place.PropertyType == typeof(Vector3))
+					{
+						string[] xyz = pair[1].Split(',');
+						place.SetValue(component, new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)));
+					}
+					else if (field == null || pair.Length < 2)
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
 						field.SetValue(component, Wire(prefab.transform.Search(pair[1], true).gameObject, field.FieldType));

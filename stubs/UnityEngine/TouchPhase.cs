@@ -5,6 +5,7 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
+		Ended,
 		Canceled
 	}
 }

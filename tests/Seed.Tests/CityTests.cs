@@ -43,12 +43,22 @@ namespace Seed.Tests
             return string.Join("\n", item.GetComponentsInChildren<TextMesh>().Select(text => text.name + ": " + text.text));
         }
 
-        // Walking into the city's portal (s_city_info's portal 6 units east) asks for the other city; the server's
-        // answer loads it, with the city's screens and no other roles; its own portal, west, leads back.
+        // Tapping the city's gate (the NPC maincity_map_portal names) opens the map portal with the two cities;
+        // closing it stays, entering the second asks for it and the server's answer loads it, with the city's
+        // screens and no other roles; walking into its portal (s_city_info's, 6 units west) leads back.
         [Fact]
-        public void WalkingIntoAPortalEntersTheOtherCity()
+        public void APortalTakesTheRoleToTheOtherCityAndBack()
         {
-            global::Player.Command("hold joystick 40 -28 2");
+            Play.Do("tap npc_gate#1");
+            string portal = Play.Do("show MapPortal");
+            Assert.Contains("Item(Clone)/NameLab: Village", portal);
+            Assert.Contains("Item(Clone)/NameLab: Camp", portal);
+            Play.Do("click MapPortal_Close");
+            Assert.False(Play.Shown("MapPortal"));
+            Assert.Equal(1, ((NpcSceneState)App.game.sceneMgr.State).MapId);
+
+            Play.Do("tap npc_gate#1");
+            Play.Do("click MapPortal_enter#2");
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 2 && Play.Shown("MainCityFunc")));
             Assert.Equal("obsidian_yingdi", App.game.sceneMgr.State.GetSceneName());
             Assert.True(Play.RunUntil(() => ObjectContainer.GetPlayerObject(App.game.localUserData.UserID) != null));
@@ -56,6 +66,28 @@ namespace Seed.Tests
 
             global::Player.Command("hold joystick -40 28 2");
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(5001) != null));
+        }
+
+        // Tapping an NPC talks to it about the task it has for the role: the smith has none yet, the elder gives the
+        // main task (its talk's lines, then accepting it at the server); then the smith has the talk the task asks for,
+        // which completes it.
+        [Fact]
+        public void TappingAnNpcOpensItsTalkAndItsChoicesRun()
+        {
+            Play.Do("tap npc_smith#1");
+            Assert.False(Play.Shown("TaskTalk"));
+
+            Play.Do("tap npc_elder#1");
+            Assert.Contains("The smith has been asking for you.", Play.Do("show TaskTalk"));
+            Play.Do("click TaskTalk_Talk");
+            Assert.Contains("I will go and see him.", Play.Do("show TaskTalk"));
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
+
+            Play.Do("tap npc_smith#1");
+            Assert.Contains("the blade is ready", Play.Do("show TaskTalk"));
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
         }
     }
 }

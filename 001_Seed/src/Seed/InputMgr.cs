@@ -53,7 +53,8 @@ namespace Seed
 
 			}
 			
-			// Only the first touch is read. Stationary and Ended phases produce no action.
+			// Only the first touch is read. A touch lifted (Ended) or cancelled releases; Stationary
+			// produces no action.
 			if(Input.touchCount >= 1)
 			{
 				Touch touch = Input.touches[0];
@@ -71,7 +72,7 @@ namespace Seed
 					action.screenDeltaPos = touch.deltaPosition;
 					actionMgr.AddInputAction(action);
 				}
-				else if(touch.phase == TouchPhase.Canceled)
+				else if(touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
 				{
 					InputOnePointCanceledAction action = new InputOnePointCanceledAction();
 					action.screenPos = touch.position;
