@@ -391,3 +391,16 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1801, 'leag
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (1800301, 'Guild challenge', 'Guild challenge'), (1800302, 'Battle of a hundred', 'Battle of a hundred'), (1800311, 'Challenge the rival guild''s members', 'Challenge the rival guild''s members'), (1800312, 'Guild against guild on the field', 'Guild against guild on the field'), (7400399, 'Sign up', 'Sign up'), (7400400, 'Enter', 'Enter'), (7400444, 'Your guild is signed up', 'Your guild is signed up'), (7400436, 'Challenges left: #', 'Challenges left: #'), (700633, 'Score: ', 'Score: '), (700642, '# calls you to fight', '# calls you to fight'), (700647, 'Win', 'Win'), (700649, 'Reward', 'Reward');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700512, 'The battle starts in', 'The battle starts in');
+-- Issue 21, resource PVE: two resource stages (pve type 5) in the forest's scene, one free entry a day then paid with
+-- tickets (item 2151), the second for level 5; the city's resource button; the texts the screen shows.
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapDescribe, mapIcon, scene, type, requiredLevel, freeTimes, costItemId, costItemNum, costStamina, startX, startY, startZ, rotationX, rotationY, rotationZ, rotationW, goal, goalcondition, limitedTime, star_type, star_value, text01, text02, text03, settlement_droppacketid) VALUES
+ (2501, 21000111, 21000112, 'res_icon_1', '2101', 5, 1, 1, 2151, '1,2', 10, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2103'),
+ (2502, 21000113, 21000114, 'res_icon_2', '2101', 5, 5, 1, 2151, '1,2', 10, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2103');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2103, '2,0,1000');
+INSERT OR IGNORE INTO s_item_info (id, name, quality) VALUES (2151, 21000115, 1);
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2102, 2, 'resource', 'MainCityFunc_Resource');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000111, '', 'Gold Mine', 'Gold Mine'), (21000112, '', 'Dig for gold', 'Dig for gold'), (21000113, '', 'Trial Grounds', 'Trial Grounds'), (21000114, '', 'A harder trial', 'A harder trial'), (21000115, '', 'Ticket', 'Ticket'),
+ (21000101, 'resource_enter', 'Entries #/#', 'Entries #/#'), (21000102, 'resource_leftfree', 'Free entries left: #', 'Free entries left: #'), (21000103, 'resource_item', 'Needs # tickets, holds #', 'Needs # tickets, holds #'),
+ (21000104, 'resource_full', 'No entries left', 'No entries left'), (21000105, 'resource_level', 'Opens at level #', 'Opens at level #'), (21000106, 'Cost', 'Stamina', 'Stamina'),
+ (11050, '', 'Not enough tickets', 'Not enough tickets');

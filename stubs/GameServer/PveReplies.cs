@@ -2,7 +2,8 @@
 // game does offline; the server stand-in lets the role in (its stamina taken, too little refused) with its fighting
 // attributes, and settles the finish: the stars the client reports are kept per role and stage (the best of them),
 // and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
-// the role has played, by chapter (s_singlepve_info).
+// the role has played, by chapter (s_singlepve_info). A resource stage (type 5) counts the role's entries: its free
+// ones first, then each costs the next number of costItemNum of its ticket (too few refused).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,12 +18,15 @@ static class PveReplies
 	// role id -> stage -> the role's record of it; role id -> the stage it is in.
 	static readonly Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>> played = new Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>>();
 	static readonly Dictionary<long, int> inStage = new Dictionary<long, int>();
+	// role id -> resource stage -> its entries
+	static readonly Dictionary<long, Dictionary<int, int>> entries = new Dictionary<long, Dictionary<int, int>>();
 
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveSingleProcess), (s, b) => SendProgress(s) },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCreateSingle), CreateSingle },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveRequestReward), RequestReward },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveResourceChallenge), ResourceChallenge },
 	};
 
 	static Dictionary<int, pve.SingleProcessResponse.Stars> PlayedBy(Role role)
@@ -31,6 +35,27 @@ static class PveReplies
 		if (!played.TryGetValue(role.Id, out stages))
 			played[role.Id] = stages = new Dictionary<int, pve.SingleProcessResponse.Stars>();
 		return stages;
+	}
+
+	static Dictionary<int, int> EntriesOf(Role role)
+	{
+		Dictionary<int, int> stages;
+		if (!entries.TryGetValue(role.Id, out stages))
+			entries[role.Id] = stages = new Dictionary<int, int>();
+		return stages;
+	}
+
+	static void ResourceChallenge(GameSession session, byte[] body)
+	{
+		pve.ResourceChallengeResponse reply = new pve.ResourceChallengeResponse();
+		foreach (Dictionary<string, object> stage in Tables.Rows("SELECT id, costItemId FROM s_pve_info WHERE type = 5"))
+		{
+			int entered;
+			EntriesOf(session.role).TryGetValue(Tables.Int(stage["id"]), out entered);
+			reply.list.Add(new pve.ResourceChallengeResponse.ChallengeInfo { map_id = Tables.Int(stage["id"]), now_challenge_num = entered });
+			reply.item_num = session.role.Count(Tables.Int(stage["costItemId"]));
+		}
+		session.Send(Packages.Pve, Messages.PveResourceChallengeResponse, reply);
 	}
 
 	// Asked for, and pushed when the role enters the game.
@@ -53,11 +78,24 @@ static class PveReplies
 	{
 		pve.CreateSingle request = SysUtil.DeserializeProtobuf<pve.CreateSingle>(body);
 		Role role = session.role;
-		int cost = Tables.Int(Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", request.map_id).First()["costStamina"]);
+		Dictionary<string, object> row = Tables.Rows("SELECT * FROM s_pve_info WHERE id = @p", request.map_id).First();
+		int cost = Tables.Int(row["costStamina"]);
 		if (role.stamina < cost)
 		{
 			session.Refuse(lib.LogicError.Pve_CreateSingle_Not_Enough_Stamina);
 			return;
+		}
+		if (Tables.Int(row["type"]) == 5)
+		{
+			int entered;
+			EntriesOf(role).TryGetValue(request.map_id, out entered);
+			int paid = entered - Tables.Int(row["freeTimes"]);
+			if (paid >= 0 && !role.AddItem(session, Tables.Int(row["costItemId"]), -int.Parse(((string)row["costItemNum"]).Split(',')[paid])))
+			{
+				session.Refuse(lib.LogicError.Pve_CreateSingle_Cost_Item_Num_Not_Enough);
+				return;
+			}
+			EntriesOf(role)[request.map_id] = entered + 1;
 		}
 		role.stamina -= cost;
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Stamina, value = role.stamina, change = -cost });
