@@ -88,7 +88,8 @@ namespace UnityEngine
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y".
+		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
+		// a string array from "a,b".
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -130,6 +131,8 @@ namespace UnityEngine
 						}
 						field.SetValue(component, items);
 					}
+					else if (field.FieldType == typeof(string[]))
+						field.SetValue(component, pair[1].Split(','));
 					else if (field.FieldType == typeof(Vector2))
 					{
 						string[] xy = pair[1].Split(',');

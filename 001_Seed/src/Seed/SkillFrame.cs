@@ -227,9 +227,13 @@ namespace Seed
 			ShowInfos();
 		}
 		
+		/// <summary>
+		/// The rune opened and its chips are spent, as SkillRuneActivateFrame counts them on a failed try.
+		/// </summary>
 		public void ResponseActivateRune()
 		{
 			CurRune.state = SkillMgr.SkillStateE.OPEN;
+			SkillMgr.Instance.RuneTotalNum -= CurRune.costNum;
 			ShowInfos();
 		}
 		
