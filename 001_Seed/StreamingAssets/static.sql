@@ -222,6 +222,7 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_multi_language (id, Korean) VALUES (700597, 'The device''s clock runs ahead of the server''s');
+INSERT INTO s_statistics_info (id, button_event, button_message) VALUES (1, 'MainCityFunc_ShowSeting', ''), (2, 'MainCityFunc_CloseSeting', '');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
 
 -- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
@@ -353,3 +354,14 @@ INSERT OR IGNORE INTO s_skill_upgrade_info (id, type, level, requiredLevel, cost
 INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16021, 16021, 2, 8, 'rune_chip');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (70001, 'A skill cannot go above your level'), (70102, 'Not enough rune chips');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16401, '', 'Slash'), (16402, '', 'Whirl'), (16403, '', 'Charge'), (16404, '', 'Roar'), (16411, '', 'Cleave'), (16412, '', 'Cyclone'), (16413, '', 'Leap'), (16414, '', 'Warcry'), (16415, '', 'Guard'), (16416, '', 'Fortress'), (16451, '', 'Slash: fire'), (16452, '', 'Slash: ice'), (16021, '', 'Rune chip'), (21000262, '', 'Not enough rune chips'), (16460, 'hint_skillrune_activate_success', 'Rune activated');
+-- Issue 18, guild battles: the guild's two activities (the challenge and the battle of a hundred, with their
+-- reward packet), the challenge board's places, the maps of the challenge, the prepare ground and the fight, the
+-- sign-up fees and attacks a day, and their texts.
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, guildIcon, details, rewards) VALUES (1801, 'guild_challenge', 1800301, 'guild_challenge', 1800311, 1801), (1802, 'guild_pvp', 1800302, 'guild_pvp', 1800312, 1801);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1801, '2,0,100,500;5,4003,100,1');
+INSERT OR IGNORE INTO s_guild_battle_mapinfo_info (id, rival_coordinate, team_coordinate) VALUES (1, '100,200', '100,200'), (2, '300,200', '300,200'), (3, '500,200', '500,200');
+INSERT OR IGNORE INTO s_scene_list (id, scene) VALUES (1801, 'guild_challenge'), (1802, 'guild_prepare'), (1803, 'guild_fight');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1801, 'league_100_war_registration_cost_step', 'string', '1,5,10'), (1802, 'league_game_num_of_time', 'int', '5'), (1803, 'league_100_war_jifen_time', 'int', '30');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (1800301, 'Guild challenge', 'Guild challenge'), (1800302, 'Battle of a hundred', 'Battle of a hundred'), (1800311, 'Challenge the rival guild''s members', 'Challenge the rival guild''s members'), (1800312, 'Guild against guild on the field', 'Guild against guild on the field'), (7400399, 'Sign up', 'Sign up'), (7400400, 'Enter', 'Enter'), (7400444, 'Your guild is signed up', 'Your guild is signed up'), (7400436, 'Challenges left: #', 'Challenges left: #'), (700633, 'Score: ', 'Score: '), (700642, '# calls you to fight', '# calls you to fight'), (700647, 'Win', 'Win'), (700649, 'Reward', 'Reward');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700512, 'The battle starts in', 'The battle starts in');
