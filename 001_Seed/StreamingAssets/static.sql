@@ -365,3 +365,14 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1801, 'leag
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (1800301, 'Guild challenge', 'Guild challenge'), (1800302, 'Battle of a hundred', 'Battle of a hundred'), (1800311, 'Challenge the rival guild''s members', 'Challenge the rival guild''s members'), (1800312, 'Guild against guild on the field', 'Guild against guild on the field'), (7400399, 'Sign up', 'Sign up'), (7400400, 'Enter', 'Enter'), (7400444, 'Your guild is signed up', 'Your guild is signed up'), (7400436, 'Challenges left: #', 'Challenges left: #'), (700633, 'Score: ', 'Score: '), (700642, '# calls you to fight', '# calls you to fight'), (700647, 'Win', 'Win'), (700649, 'Reward', 'Reward');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700512, 'The battle starts in', 'The battle starts in');
+-- Issue 16, pets: the fox and the wolf, two qualities each (the first ends at level 2 and must evolve), their steps
+-- (promotion costs pet stones; the diamonds a missing stone costs), the pet screen's tabs and texts.
+INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity) VALUES (1601, 1601, 'pet_fox', 'pet_fox', 1), (1602, 1602, 'pet_wolf', 'pet_wolf', 2);
+INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16001, 1601, 1, 16501, 'pet_q1'), (16002, 1601, 2, 16502, 'pet_q2'), (16003, 1602, 1, 16503, 'pet_q1'), (16004, 1602, 2, 16504, 'pet_q2');
+INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp) VALUES (16001, 1601, 1, '100,200'), (16002, 1601, 2, '100,200,300,400'), (16003, 1602, 1, '100,200'), (16004, 1602, 2, '100,200,300,400');
+INSERT OR IGNORE INTO s_pet_step_info (id, stepNum, basicSuccessRate, costItemId, costItemNum) VALUES (16001, 1, 100, 16031, 2), (16002, 2, 100, 16031, 4);
+INSERT OR IGNORE INTO s_material_info (id, itemId, num) VALUES (16001, 16031, 10);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16031, 16031, 2, 8, 'pet_stone');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '30');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16501, '', 'Fox'), (16502, '', 'Fire fox'), (16503, '', 'Wolf'), (16504, '', 'Dire wolf'), (16031, '', 'Pet stone'), (16510, 'hint_pet_promote_success', 'The pet is promoted'), (16511, 'hint_noenough_resource', 'Not enough pet stones'), (16512, 'pet', 'Pets'), (16513, 'level_open_lock', 'Level #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111302, 'The pet must reach its last level first');

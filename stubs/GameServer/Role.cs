@@ -33,7 +33,7 @@ class Role
 		bag[4001] = 2;
 		bag[4002] = 1;
 		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces, a ring to wear,
-		// red gems, rune chips.
+		// red gems, rune chips, pet stones.
 		bag[16001] = 2;
 		bag[16002] = 5;
 		bag[16004] = 4;
@@ -42,6 +42,7 @@ class Role
 		bag[16007] = 1;
 		bag[16011] = 7;
 		bag[16021] = 3;
+		bag[16031] = 3;
 	}
 
 	public IEnumerable<int> Worn
