@@ -376,3 +376,14 @@ INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (160
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '30');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16501, '', 'Fox'), (16502, '', 'Fire fox'), (16503, '', 'Wolf'), (16504, '', 'Dire wolf'), (16031, '', 'Pet stone'), (16510, 'hint_pet_promote_success', 'The pet is promoted'), (16511, 'hint_noenough_resource', 'Not enough pet stones'), (16512, 'pet', 'Pets'), (16513, 'level_open_lock', 'Level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111302, 'The pet must reach its last level first');
+-- Issue 16, wings: each step of the first wing also takes a feather; its top level evolves into the second wing,
+-- whose first step takes more feathers than the role has.
+UPDATE s_wing_info SET meterial_type = '17,5', meterial_id = '2,16041', num = num || ',1', name_id = 16601, model_id = 'wing_1' WHERE wing_id = 1;
+INSERT OR IGNORE INTO s_wing_info (id, wing_id, wing_star, wing_level_c, name_id, model_id, meterial_type, meterial_id, num, propertiesId, properties_num) VALUES (4, 2, 1, 0, 16602, 'wing_2', '17,5', '2,16041', '400,5', '1', '40'), (5, 2, 1, 1, 16602, 'wing_2', '17,5', '2,16041', '500,5', '1', '50'), (6, 2, 1, 2, 16602, 'wing_2', '17,5', '2,16041', '600,5', '1', '60');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16041, 16041, 2, 8, 'feather');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16041, '', 'Feather'), (16601, '', 'Light wing'), (16602, '', 'Storm wing'), (12036, '', 'Not enough materials');
+-- Issue 16, weapons: two grades of career 1's weapon and of the pets' (career 5), three souls each.
+INSERT OR IGNORE INTO s_expression_info (id, requireCareer, image, name, stepNum, value01, value02, number, damage) VALUES (16001, 1, 'weapon_1', 16701, 1, 10, 10, 3, 5), (16002, 1, 'weapon_1', 16702, 2, 20, 20, 3, 8), (16003, 5, 'weapon_5', 16703, 1, 10, 10, 3, 5), (16004, 5, 'weapon_5', 16704, 2, 20, 20, 3, 8);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Iron blade'), (16702, '', 'Steel blade'), (16703, '', 'Pet claw'), (16704, '', 'Pet fang');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');

@@ -41,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, SkillReplies.replies, PetReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -172,7 +172,7 @@ static class GameReplies
 	static void SendUserInfo(GameSession session, byte[] body)
 	{
 		Role role = session.role;
-		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
+		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce });
 	}
 
 	static void SendBag(GameSession session, byte[] body)

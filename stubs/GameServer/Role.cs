@@ -1,6 +1,6 @@
 // Stand-in for the game server: one role's own state in memory, the one place the answers read it from and
-// the requests change it (level, exp, coin, diamonds, stamina, the bag and the equipment worn). The changes
-// reach the client as the server's pushes do: profile.Sync for a value, pkg.SyncItemChange for an item.
+// the requests change it (level, exp, coin, diamonds, stamina, soul points, the bag and the equipment worn). The
+// changes reach the client as the server's pushes do: profile.Sync for a value, pkg.SyncItemChange for an item.
 using System.Collections.Generic;
 using Seed;
 
@@ -12,6 +12,8 @@ class Role
 	public long diamondsRed;
 	public long diamondsBlue = 100;
 	public int stamina = 60;
+	// the soul points weapons take
+	public long denounce = 30;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 
@@ -33,7 +35,7 @@ class Role
 		bag[4001] = 2;
 		bag[4002] = 1;
 		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces, a ring to wear,
-		// red gems, rune chips, pet stones.
+		// red gems, rune chips, pet stones, feathers.
 		bag[16001] = 2;
 		bag[16002] = 5;
 		bag[16004] = 4;
@@ -43,6 +45,7 @@ class Role
 		bag[16011] = 7;
 		bag[16021] = 3;
 		bag[16031] = 3;
+		bag[16041] = 3;
 	}
 
 	public IEnumerable<int> Worn
