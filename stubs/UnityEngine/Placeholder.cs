@@ -137,8 +137,6 @@ namespace UnityEngine
 						}
 						field.SetValue(component, items);
 					}
-					else if (field.FieldType == typeof(string[]))
-						field.SetValue(component, pair[1].Split(','));
 					else if (field.FieldType == typeof(Vector2))
 					{
 						string[] xy = pair[1].Split(',');
