@@ -380,6 +380,16 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000011, '', 'Forest Edge', 'Forest Edge'), (21000012, '', 'Wolf Den', 'Wolf Den'), (21000013, '', 'Hill Path', 'Hill Path'),
  (21000021, 'pve_star_clear', 'Clear the stage', 'Clear the stage'), (21000022, '', 'Clear it within # seconds', 'Clear it within # seconds'), (21000023, '', 'Reach a combo of #', 'Reach a combo of #'),
  (21000031, '', 'Wolf', 'Wolf'), (21000032, '', 'Boar', 'Boar'), (21000033, '', 'Wolf King', 'Wolf King'), (21000264, '', 'Not enough stamina', 'Not enough stamina');
+-- Issue 16, skills: career 1's five groups (the starter skills 1-4 and 1615, each with a second skill, the last three
+-- of those from level 5), two runes on skill 1 bought with rune chips, the group levels' costs and role levels.
+UPDATE s_skill_open_info SET skillId1 = CASE type WHEN 5 THEN 1615 ELSE type END, skillLevel1 = 1, skillId2 = CASE type WHEN 5 THEN 1616 ELSE 1610 + type END, skillLevel2 = CASE WHEN type <= 2 THEN 1 ELSE 5 END WHERE career = 1;
+UPDATE s_role_skill_data_info SET name = 16400 + id, icon = 'skill_' || id WHERE id BETWEEN 1 AND 4;
+INSERT OR IGNORE INTO s_role_skill_data_info (id, name, icon) VALUES (1611, 16411, 'skill_1611'), (1612, 16412, 'skill_1612'), (1613, 16413, 'skill_1613'), (1614, 16414, 'skill_1614'), (1615, 16415, 'skill_1615'), (1616, 16416, 'skill_1616'), (1651, 16451, 'rune_1651'), (1652, 16452, 'rune_1652');
+INSERT OR IGNORE INTO s_skill_rune_info (id, skillId, runeId, costItemId, costNum, odds) VALUES (1651, 1, 1651, 16021, 2, 100), (1652, 1, 1652, 16021, 4, 100);
+INSERT OR IGNORE INTO s_skill_upgrade_info (id, type, level, requiredLevel, costGold, costEssence) VALUES (16001, 1, 0, 1, 100, 0), (16002, 1, 1, 2, 200, 0), (16003, 1, 2, 3, 300, 0), (16004, 1, 3, 4, 400, 0), (16005, 2, 0, 1, 100, 0), (16006, 2, 1, 2, 200, 0), (16007, 2, 2, 3, 300, 0), (16008, 2, 3, 4, 400, 0), (16009, 3, 0, 1, 100, 0), (16010, 3, 1, 2, 200, 0), (16011, 3, 2, 3, 300, 0), (16012, 3, 3, 4, 400, 0), (16013, 4, 0, 1, 100, 0), (16014, 4, 1, 2, 200, 0), (16015, 4, 2, 3, 300, 0), (16016, 4, 3, 4, 400, 0), (16017, 5, 0, 1, 100, 0), (16018, 5, 1, 2, 200, 0), (16019, 5, 2, 3, 300, 0), (16020, 5, 3, 4, 400, 0);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16021, 16021, 2, 8, 'rune_chip');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (70001, 'A skill cannot go above your level'), (70102, 'Not enough rune chips');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16401, '', 'Slash'), (16402, '', 'Whirl'), (16403, '', 'Charge'), (16404, '', 'Roar'), (16411, '', 'Cleave'), (16412, '', 'Cyclone'), (16413, '', 'Leap'), (16414, '', 'Warcry'), (16415, '', 'Guard'), (16416, '', 'Fortress'), (16451, '', 'Slash: fire'), (16452, '', 'Slash: ice'), (16021, '', 'Rune chip'), (21000262, '', 'Not enough rune chips'), (16460, 'hint_skillrune_activate_success', 'Rune activated');
 -- Issue 18, guild battles: the guild's two activities (the challenge and the battle of a hundred, with their
 -- reward packet), the challenge board's places, the maps of the challenge, the prepare ground and the fight, the
 -- sign-up fees and attacks a day, and their texts.
@@ -404,3 +414,25 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000101, 'resource_enter', 'Entries #/#', 'Entries #/#'), (21000102, 'resource_leftfree', 'Free entries left: #', 'Free entries left: #'), (21000103, 'resource_item', 'Needs # tickets, holds #', 'Needs # tickets, holds #'),
  (21000104, 'resource_full', 'No entries left', 'No entries left'), (21000105, 'resource_level', 'Opens at level #', 'Opens at level #'), (21000106, 'Cost', 'Stamina', 'Stamina'),
  (11050, '', 'Not enough tickets', 'Not enough tickets');
+-- Issue 16, pets: the fox and the wolf, two qualities each (the first ends at level 2 and must evolve), their steps
+-- (promotion costs pet stones; the diamonds a missing stone costs), the pet screen's tabs and texts.
+INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity) VALUES (1601, 1601, 'pet_fox', 'pet_fox', 1), (1602, 1602, 'pet_wolf', 'pet_wolf', 2);
+INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16001, 1601, 1, 16501, 'pet_q1'), (16002, 1601, 2, 16502, 'pet_q2'), (16003, 1602, 1, 16503, 'pet_q1'), (16004, 1602, 2, 16504, 'pet_q2');
+INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp) VALUES (16001, 1601, 1, '100,200'), (16002, 1601, 2, '100,200,300,400'), (16003, 1602, 1, '100,200'), (16004, 1602, 2, '100,200,300,400');
+INSERT OR IGNORE INTO s_pet_step_info (id, stepNum, basicSuccessRate, costItemId, costItemNum) VALUES (16001, 1, 100, 16031, 2), (16002, 2, 100, 16031, 4);
+INSERT OR IGNORE INTO s_material_info (id, itemId, num) VALUES (16001, 16031, 10);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16031, 16031, 2, 8, 'pet_stone');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '30');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16501, '', 'Fox'), (16502, '', 'Fire fox'), (16503, '', 'Wolf'), (16504, '', 'Dire wolf'), (16031, '', 'Pet stone'), (16510, 'hint_pet_promote_success', 'The pet is promoted'), (16511, 'hint_noenough_resource', 'Not enough pet stones'), (16512, 'pet', 'Pets'), (16513, 'level_open_lock', 'Level #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111302, 'The pet must reach its last level first');
+-- Issue 16, wings: each step of the first wing also takes a feather; its top level evolves into the second wing,
+-- whose first step takes more feathers than the role has.
+UPDATE s_wing_info SET meterial_type = '17,5', meterial_id = '2,16041', num = num || ',1', name_id = 16601, model_id = 'wing_1' WHERE wing_id = 1;
+INSERT OR IGNORE INTO s_wing_info (id, wing_id, wing_star, wing_level_c, name_id, model_id, meterial_type, meterial_id, num, propertiesId, properties_num) VALUES (4, 2, 1, 0, 16602, 'wing_2', '17,5', '2,16041', '400,5', '1', '40'), (5, 2, 1, 1, 16602, 'wing_2', '17,5', '2,16041', '500,5', '1', '50'), (6, 2, 1, 2, 16602, 'wing_2', '17,5', '2,16041', '600,5', '1', '60');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16041, 16041, 2, 8, 'feather');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16041, '', 'Feather'), (16601, '', 'Light wing'), (16602, '', 'Storm wing'), (12036, '', 'Not enough materials');
+-- Issue 16, weapons: two grades of career 1's weapon and of the pets' (career 5), three souls each.
+INSERT OR IGNORE INTO s_expression_info (id, requireCareer, image, name, stepNum, value01, value02, number, damage) VALUES (16001, 1, 'weapon_1', 16701, 1, 10, 10, 3, 5), (16002, 1, 'weapon_1', 16702, 2, 20, 20, 3, 8), (16003, 5, 'weapon_5', 16703, 1, 10, 10, 3, 5), (16004, 5, 'weapon_5', 16704, 2, 20, 20, 3, 8);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Iron blade'), (16702, '', 'Steel blade'), (16703, '', 'Pet claw'), (16704, '', 'Pet fang');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');
