@@ -55,4 +55,75 @@ namespace Seed.Tests
             Play.Do("click MyGuild_Close");
         }
     }
+    public class GuildScreenTests : IClassFixture<City>
+    {
+        readonly City city;
+
+        public GuildScreenTests(City city)
+        {
+            this.city = city;
+        }
+
+        // A master of a new guild, having given 500 gold (guild money and contribution 5), raises the hall for 1
+        // guild money, learns a guild skill and buys a stone from the guild shop for contribution; signs the guild
+        // up for the battle of a hundred, sees the challenge board against Ironwood and the own record, and in the
+        // battle is called to fight by Ironwood's master and then rewarded.
+        [Fact]
+        public void GuildBuildingsSkillsShopAndBattlesAreOffered()
+        {
+            Play.Do("click MainCityFunc_Guild");
+            Play.RunUntil(() => Play.Shown("Guild"));
+            Play.Do("type createInput " + city.RoleName);
+            Play.Do("click Guild_Create");
+            Play.RunUntil(() => Play.Shown("MyGuild"));
+            Play.Do("click MyGuild_Contribution");
+            Play.Do("click goldAdd");
+            Play.Do("click goldContribute");
+            Play.RunUntil(() => Play.Do("show MyGuildContribute").Contains("contributeLab: 5"));
+            Play.Do("click MyGUIldContribute_Close");
+
+            Play.Do("click tab2");
+            Play.RunUntil(() => Play.Do("show buildList").Contains("Skill hall"));
+            Play.Do("click buildLevelup");
+            Play.Do("click levelupConfirm");
+            Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Hall is now level 2"));
+            Play.Do("click buildEnter");
+            Play.RunUntil(() => Play.Do("show skillFrame").Contains("Guild strength"));
+            Play.Do("click skillStudy");
+            Play.RunUntil(() => Play.Do("show skillFrame").Contains("levelLab: Lv.1"));
+            Assert.Contains("tokenLab: 4", Play.Do("show skillFrame"));
+            Play.Do("click MyGuild_Close");
+            Play.Do("click buildEnter#2");
+            Play.RunUntil(() => Play.Do("show shopFrame").Contains("priceLab: 2"));
+            Play.Do("click buy");
+            Play.RunUntil(() => Play.Do("show shopFrame").Contains("tokenLab: 3"));
+            Assert.Equal(3, BagMgr.Instance.GetItemNumById(4001));
+
+            Play.Do("click tab4");
+            Play.RunUntil(() => Play.Do("show activityList").Contains("Battle of a hundred"));
+            Play.Do("click pick#2");
+            Play.Do("click MyGuild_ActivityEnter");
+            Play.Do("click MyGuild_ActivityPunchUpApply");
+            Play.RunUntil(() => Play.Do("show enterButtonLab").Contains("Enter"));
+            Play.Do("click pick");
+            Play.Do("click MyGuild_ActivityEnter");
+            Play.RunUntil(() => Play.Do("show GuildBattle").Contains("Name: Cato"));
+            Assert.Contains("rivalInfo0: Ironwood", Play.Do("show GuildBattle"));
+            Play.Do("click GuildBattle_MyGuild");
+            Play.RunUntil(() => Play.Do("show GuildStatus").Contains("Name: " + city.RoleName));
+            Play.Do("click GuildStatus_Close");
+            Play.Do("click GuildBattle_Close");
+
+            Play.Do("click MainCityFunc_Guild");
+            Play.RunUntil(() => Play.Shown("MyGuild"));
+            Play.Do("click tab4");
+            Play.Do("click pick#2");
+            Play.Do("click MyGuild_ActivityEnter");
+            Play.RunUntil(() => Play.Shown("GuildOnlineCalling"));
+            Assert.Contains("Cato calls you to fight", Play.Do("show GuildOnlineCalling"));
+            Assert.Contains("Label_RivalName: Ironwood", Play.Do("show GuildOnlinePerpare"));
+            Play.RunUntil(() => Play.Shown("GuildOnlineReward"));
+            Assert.Contains("Score: 30", Play.Do("show GuildOnlineReward"));
+        }
+    }
 }
