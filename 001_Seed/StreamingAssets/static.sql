@@ -170,7 +170,7 @@ INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
 INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
 INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
-INSERT INTO s_talk_info (id, talk_id) VALUES (1, 1);
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (1, 17000801, '2,3,4', 2, 1);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4000, 'skill_rune_odds', 'int', '10'), (4001, 'profile_stamina_buy_add', 'int', '50'), (4002, 'profile_stamina_restore_time', 'int', '360'), (4003, 'profile_stamina_restore_value', 'int', '1'), (4004, 'gift_stamina_elixir_of_life', 'string', '4001,4002,4003'), (4005, 'samsara_return_time', 'int', '10');
 INSERT OR IGNORE INTO s_vip_info (id, strengthbuy) VALUES (0, '10,20,40');
 INSERT OR IGNORE INTO s_item_info (id, quality) VALUES (4001, 1), (4002, 2), (4003, 3);
@@ -181,10 +181,10 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2000, 'equi
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2001, 'equip_pet_position_rate', 'string', '1,1,1,1,1,1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2002, 'equip_attribute_rate', 'float', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2003, 'equip_open_promote', 'int', '20');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '25');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '30');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '35');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '40');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2008, 'boss_oneplayer_cishu', 'int', '3');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2009, 'boss_oneplayer_pet_xishu', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2010, 'boss_oneplayer_ui_paihang_renshu', 'int', '10');
@@ -221,6 +221,8 @@ INSERT OR IGNORE INTO s_skill_open_info (id, career, type, skillId1, skillLevel1
 INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 30, 30), (3002, 1, 90, 90), (3003, 1, 365, 365);
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
+INSERT INTO s_multi_language (id, Korean) VALUES (700597, 'The device''s clock runs ahead of the server''s');
+INSERT INTO s_statistics_info (id, button_event, button_message) VALUES (1, 'MainCityFunc_ShowSeting', ''), (2, 'MainCityFunc_CloseSeting', '');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
 
 -- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
@@ -236,9 +238,29 @@ INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (160
 INSERT OR IGNORE INTO s_bag_table_info (id, text, levemin) VALUES (1, 16101, ''), (2, 16102, '1,2,3'), (3, 16103, '4,5,6,8');
 INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, giftSum, decomposition, goldSale) VALUES (16001, 16001, 2, 4, 0, 0, 1, '', '', 0, '16001', '', 0), (16002, 16002, 1, 5, 0, 0, 1, '', '', 0, '', '', 50), (16003, 16003, 2, 1, 1, 1, 1, '1', '12', 30, '', '16002', 0), (16004, 16004, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16005, 16005, 3, 1, 1, 1, 10, '1', '30', 80, '', '', 0), (16006, 16006, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16007, 16007, 2, 1, 2, 1, 1, '1', '5', 10, '', '', 0);
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16001, '2,0,100,200;5,16002,100,1'), (16002, '5,16002,100,3');
-INSERT OR IGNORE INTO s_compound_info (id, type, frontid, quantity, queenid) VALUES (16001, 1, '16004', '3', 16003), (16002, 1, '16006', '3', 16007);
+INSERT OR IGNORE INTO s_compound_info (id, type, typetext, icon, listtext, frontid, quantity, queenid) VALUES (1, 101, 0, '', 0, '16004', '3', 16003), (2, 101, 0, '', 0, '16006', '3', 16007), (3, 6, 16220, 'gem_red', 16221, '16011', '3', 16012);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16001, 'bag_open_shop', 'int', '1'), (16002, 'equip_open_strength', 'int', '1'), (16003, 'pet_init_equip', 'int', '1'), (16004, 'pet_equip_compound_level', 'int', '1'), (16005, 'bag_guide_items', 'string', '16001');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16001, '', 'Gift box'), (16002, '', 'Iron ore'), (16003, '', 'Iron sword'), (16004, '', 'Sword piece'), (16005, '', 'Great sword'), (16006, '', 'Ring piece'), (16007, '', 'Iron ring'), (16101, '', 'All'), (16102, '', 'Equipment'), (16103, '', 'Items'), (16110, 'sell', 'Sell'), (16111, 'use', 'Use'), (16112, 'decompose', 'Decompose'), (16113, 'wear', 'Wear'), (16114, 'compose', 'Compose'), (16115, 'sell_get_item', 'Sells for'), (16116, 'decompose_get_item', 'Decomposes into'), (16117, 'noenoughlv', 'Your level is too low'), (700349, '', 'Not enough #');
+-- Issue 16, equipment: the starter gear's stats, the strengthen tiers of career 1 and the costs of level 2, their texts.
+UPDATE s_item_info SET properties = '1', propertiesValue = '10' WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, iconColor, iconGrey, additionProperties, additionValues) VALUES (16001, 1, 1, 1, 1, 'star', 'star_grey', '1', '5'), (16002, 1, 1, 1, 11, 'star', 'star_grey', '1', '10'), (16003, 1, 1, 1, 21, 'star', 'star_grey', '1', '15'), (16004, 1, 1, 2, 1, 'star', 'star_grey', '1', '5'), (16005, 1, 1, 2, 11, 'star', 'star_grey', '1', '10'), (16006, 1, 1, 2, 21, 'star', 'star_grey', '1', '15'), (16007, 1, 1, 3, 1, 'star', 'star_grey', '1', '5'), (16008, 1, 1, 3, 11, 'star', 'star_grey', '1', '10'), (16009, 1, 1, 3, 21, 'star', 'star_grey', '1', '15'), (16010, 1, 1, 4, 1, 'star', 'star_grey', '1', '5'), (16011, 1, 1, 4, 11, 'star', 'star_grey', '1', '10'), (16012, 1, 1, 4, 21, 'star', 'star_grey', '1', '15'), (16013, 1, 1, 5, 1, 'star', 'star_grey', '1', '5'), (16014, 1, 1, 5, 11, 'star', 'star_grey', '1', '10'), (16015, 1, 1, 5, 21, 'star', 'star_grey', '1', '15'), (16016, 1, 1, 6, 1, 'star', 'star_grey', '1', '5'), (16017, 1, 1, 6, 11, 'star', 'star_grey', '1', '10'), (16018, 1, 1, 6, 21, 'star', 'star_grey', '1', '15');
+INSERT OR IGNORE INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (16001, 2, 1, 1, 200, 4001, 1), (16002, 2, 1, 2, 200, 4001, 1), (16003, 2, 1, 3, 200, 4001, 1), (16004, 2, 1, 4, 200, 4001, 1), (16005, 2, 1, 5, 200, 4001, 1), (16006, 2, 1, 6, 200, 4001, 1);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (15);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16201, 'weapon', 'Weapon'), (16202, 'ring', 'Ring'), (16203, 'head', 'Head'), (16204, 'chest', 'Chest'), (16205, 'shoes', 'Shoes'), (16206, 'necklace', 'Necklace'), (16207, 'bag_requiredleveltint', 'Needs level #'), (16208, 'level_open_func', 'Opens at level #'), (21000257, '', 'Not enough coin'), (21000258, '', 'Not enough strengthening stones'), (21000268, '', 'Go and buy');
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, additionProperties, additionValues) VALUES (16031, 1, 3, 0, 11, '1,2', '20,10'), (16032, 1, 3, 0, 21, '1,2', '40,20'), (16033, 1, 4, 0, 11, '1,2', '20,10'), (16034, 1, 4, 0, 21, '1,2', '40,20');
+INSERT OR IGNORE INTO s_common_properties_info (id, factor, name) VALUES (2, 1, 16210);
+UPDATE s_common_properties_info SET name = 16209 WHERE id = 1;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16209, '', 'Attack'), (16210, '', 'Defense');
+-- Issue 16, equipment: two tiers of red gems for the sockets (two on each starter piece), the gem recipe above; the
+-- synthesis, gem, devour and gild tabs open at level 1 (promotion stays at 20).
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireLevel, properties, propertiesValue, fighting, icon) VALUES (16011, 16011, 2, 11, 1, 1, '1', '5', 5, 'gem_red'), (16012, 16012, 3, 11, 1, 1, '1', '12', 12, 'gem_red');
+UPDATE s_item_info SET GemstoneType = '1,1' WHERE id BETWEEN 101 AND 106;
+UPDATE s_item_info SET mesh = 'iron_ring', GemstoneType = '1,1' WHERE id = 16007;
+INSERT OR IGNORE INTO s_equip_baoshi_info (id, type, weizhi, open_level) VALUES (16001, 1, 1, 1), (16002, 1, 2, 1), (16003, 2, 1, 1), (16004, 2, 2, 1), (16005, 3, 1, 1), (16006, 3, 2, 1), (16007, 4, 1, 1), (16008, 4, 2, 1), (16009, 5, 1, 1), (16010, 5, 2, 1), (16011, 6, 1, 1), (16012, 6, 2, 1);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16006, 'item_equip_drawing', 'string', 'gem_bg_red,gem_bg_blue'), (30005, 'item_equip_gemstone_up_level', 'int', '1');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16011, '', 'Red gem I'), (16012, '', 'Red gem II'), (16220, '', 'Gems'), (16221, '', 'Red gems');
+UPDATE s_item_info SET name = id + 16200 WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16301, '', 'Starter helmet'), (16302, '', 'Starter armour'), (16303, '', 'Starter ring'), (16304, '', 'Starter boots'), (16305, '', 'Starter sword'), (16306, '', 'Starter necklace');
 
 -- Rows the tasks need: two main tasks, a branch task and two daily tasks, the two NPCs of the first main task with its
 -- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
@@ -276,6 +298,32 @@ INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
  (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
 
+-- Rows the chat needs: the world, system and guild channels, how each kind of line is shown, and the texts.
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (2, 17000802, '3,4', 0, 0), (3, 17000803, '6', 6, 1);
+INSERT INTO s_talk_show_info (id, image, color) VALUES (2, 'chat_world', 'ffffff'), (3, 'chat_system', 'ffde00'), (6, 'chat_guild', '7cff82');
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000801, 'task_text_17000801', 'World', 'World'), (17000802, 'task_text_17000802', 'System', 'System'), (17000803, 'task_text_17000803', 'Guild', 'Guild'),
+ (17000804, 'roleName', '#', '#');
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
+INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1900, 'open_dailytask_lv', 'int', '1'), (1901, 'open_sign_lv', 'int', '1'), (1902, 'open_target_lv', 'int', '1'), (1903, 'gift_stamina_value', 'int', '50'), (1904, 'gift_stamina_time', 'string', '0,0,23,59');
+INSERT OR IGNORE INTO s_sign_info (id, month, days, showid) VALUES (1, 1, 1, '2,0,500'), (2, 1, 2, '5,4001,2'), (3, 1, 3, '4,0,20'), (4, 2, 1, '2,0,500'), (5, 2, 2, '5,4001,2'), (6, 2, 3, '4,0,20'), (7, 3, 1, '2,0,500'), (8, 3, 2, '5,4001,2'), (9, 3, 3, '4,0,20'), (10, 4, 1, '2,0,500'), (11, 4, 2, '5,4001,2'), (12, 4, 3, '4,0,20'), (13, 5, 1, '2,0,500'), (14, 5, 2, '5,4001,2'), (15, 5, 3, '4,0,20'), (16, 6, 1, '2,0,500'), (17, 6, 2, '5,4001,2'), (18, 6, 3, '4,0,20'), (19, 7, 1, '2,0,500'), (20, 7, 2, '5,4001,2'), (21, 7, 3, '4,0,20'), (22, 8, 1, '2,0,500'), (23, 8, 2, '5,4001,2'), (24, 8, 3, '4,0,20'), (25, 9, 1, '2,0,500'), (26, 9, 2, '5,4001,2'), (27, 9, 3, '4,0,20'), (28, 10, 1, '2,0,500'), (29, 10, 2, '5,4001,2'), (30, 10, 3, '4,0,20'), (31, 11, 1, '2,0,500'), (32, 11, 2, '5,4001,2'), (33, 11, 3, '4,0,20'), (34, 12, 1, '2,0,500'), (35, 12, 2, '5,4001,2'), (36, 12, 3, '4,0,20');
+INSERT OR IGNORE INTO s_serven_day_info (id, day, type, txt, targetX, show) VALUES (1, 1, 1, 1900130, 1, '4001,1;4002,1'), (2, 1, 1, 1900130, 10, '4003,1'), (3, 2, 1, 1900130, 2, '4001,2');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1901, '5,4001,0,1'), (1902, '2,0,0,300'), (1903, '5,4003,0,1');
+INSERT OR IGNORE INTO s_gift_info (id, type, level, txt, dropPacket, vip_level, dropPacket_vip, quality) VALUES (1, 1, 1, 1900131, '1901,1902', 1, '1903', '1,1,2'), (2, 1, 2, 1900131, '1901,1902', 1, '1903', '1,1,2'), (3, 1, 3, 1900131, '1901,1902', 1, '1903', '1,1,2'), (4, 1, 4, 1900131, '1901,1902', 1, '1903', '1,1,2'), (5, 1, 5, 1900131, '1901,1902', 1, '1903', '1,1,2'), (6, 1, 6, 1900131, '1901,1902', 1, '1903', '1,1,2'), (7, 1, 7, 1900131, '1901,1902', 1, '1903', '1,1,2');
+INSERT OR IGNORE INTO s_gift_target_reward_info (id, type, level, condition, txt1, txt2, DropPacket, quality) VALUES (1, 1, 1, 1, 1900132, 1900133, '1901', '1'), (2, 1, 10, 10, 1900134, 1900133, '1903', '2');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70206, '', 'Day #', 'Day #'), (700605, '', ' month sign-in', ' month sign-in'), (700454, '', 'Day # gift', 'Day # gift'), (700455, '', 'Needs VIP #', 'Needs VIP #'), (1900130, '', 'Reach level #', 'Reach level #'), (1900131, '', 'Login gift', 'Login gift'), (1900132, '', 'Level 1 gift', 'Level 1 gift'), (1900133, '', 'Level now: #', 'Level now: #'), (1900134, '', 'Level 10 gift', 'Level 10 gift');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (180300, 'That code does not exist'), (180301, 'That code has been used'), (180102, 'The VIP gift needs a higher VIP level'), (180401, 'Today''s stamina has been received'), (140102, 'Not enough diamonds');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1902, 0, 0, 'loginReward', 'Menu_loginReward'), (1903, 0, 0, 'giftStamina', 'Menu_giftStamina'), (1904, 0, 0, 'rechargeGift', 'Menu_rechargeGift'), (1905, 0, 0, 'luckyRunner', 'Menu_luckyRunner'), (1906, 0, 0, 'luckycard', 'Menu_luckycard'), (1907, 0, 0, 'Activity', 'Menu_Activity'), (1908, 0, 0, 'dailytask', 'Menu_dailytask');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900135, 'hint_stamina_limit', 'Stamina is full', 'Stamina is full');
 -- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the
 -- title a member wears (s_title_info type 8), and the texts the guild screens show.
 INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1801, 2, 'guild', 'MainCityFunc_Guild');

@@ -18,21 +18,22 @@ static class GameReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedPing), (s, b) => s.Send(Packages.Shared, Messages.SharedPing, new shared.Ping { is_response = true }) },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedOnStart), OnStart },
-		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse()) },
+		// The thread check: the process names the client is to look out for.
+		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedIlleaglThread), (s, b) => s.Send(Packages.Shared, Messages.SharedIlleaglThreadResponse, new shared.IlleaglThreadResponse { name = { "speedhack", "memoryeditor" } }) },
 		{ SysUtil.MsgIdSplice(Packages.Account, Messages.AccountLogin), Login },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleRoleList), (s, b) => SendRoleList(s) },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleCreateRole), CreateRole },
 		{ SysUtil.MsgIdSplice(Packages.Role, Messages.RoleEnterGame), EnterGame },
 		{ SysUtil.MsgIdSplice(Packages.Shared, Messages.SharedServerTime), (s, b) => s.Send(Packages.Shared, Messages.SharedServerTimeResponse, new shared.ServerTimeResponse { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() }) },
-		// What the client asks for right after entering: the role's profile, bag and equipment, and empty skills (the
-		// client gives a new role its starter skills itself); the tasks are TaskReplies'.
+		// What the client asks for right after entering: the role's profile and bag (the equipment: EquipReplies), and
+		// empty skills (the client gives a new role its starter skills itself); the tasks are TaskReplies'.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipFindRoleEquip), SendEquipment },
 		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		// The city's screens ask for stamina (full), the menu (every button of s_menu_info), the open rooms and the banners (none).
+		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
+		// countdown), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
@@ -40,7 +41,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, MailReplies.replies, GuildReplies.replies, GuildBattleReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -154,9 +155,18 @@ static class GameReplies
 		}
 		if (session.role == null)
 			return;
+		Console.WriteLine("  as " + session.role.info.name);
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 		GuideReplies.SendKept(session);
+	}
+
+	static void SendMenu(GameSession session, byte[] body)
+	{
+		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
@@ -165,24 +175,10 @@ static class GameReplies
 		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
 	}
 
-	static void SendMenu(GameSession session, byte[] body)
-	{
-		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
-		reply.list.AddRange(Tables.Rows("SELECT id FROM s_menu_info").Select(row => new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(row["id"]) }));
-		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
-	}
-
 	static void SendBag(GameSession session, byte[] body)
 	{
 		pkg.FindMainPackageResponse reply = new pkg.FindMainPackageResponse();
 		reply.list.AddRange(session.role.bag.Select(item => new pkg.ItemInfo { item_id = item.Key, item_num = item.Value }));
 		session.Send(Packages.Pkg, Messages.PkgFindMainPackageResponse, reply);
-	}
-
-	static void SendEquipment(GameSession session, byte[] body)
-	{
-		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
-		reply.list.AddRange(session.role.Worn.Select(item => new equip.EquipInfo { item_id = item }));
-		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
 }
