@@ -1,7 +1,8 @@
 // Stand-in for the game server's contact package: a role's friends and friend requests, kept in memory per role.
 // There are no other live players, so the roles one meets here are a few the stand-in holds (Others): a new role
 // has two of them as friends; asking to add one is answered with the request sent, and, in reply, two others
-// ask the role to be their friends (pushed as the server pushes a request).
+// ask the role to be their friends (pushed as the server pushes a request); one taken invites the role to its
+// dungeon (InviteReplies).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,8 +79,8 @@ static class FriendReplies
 		session.Send(Packages.Contact, Messages.ContactSearchFriendResponse, reply);
 	}
 
-	// Asking a role that asked first makes the two friends; asking another sends the request, and Dara and Edda
-	// ask the role in turn.
+	// Asking a role that asked first makes the two friends (and the new friend invites the role to its dungeon);
+	// asking another sends the request, and Dara and Edda ask the role in turn.
 	static void Add(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<contact.AddFriend>(body).friend_id;
@@ -100,7 +101,10 @@ static class FriendReplies
 			of[id] = related ? contact.RelationLevel.PASS : contact.RelationLevel.APPLY;
 			session.Send(Packages.Contact, Messages.ContactAddFriendResponse, new contact.AddFriendResponse { friendInfo = Info(other, of[id]) });
 			if (related)
+			{
+				InviteReplies.Invite(session, other);
 				return;
+			}
 			foreach (Other asking in Others.Where(o => o.id == 20004 || o.id == 20005))
 				if (!of.ContainsKey(asking.id))
 				{
