@@ -436,3 +436,6 @@ INSERT OR IGNORE INTO s_expression_info (id, requireCareer, image, name, stepNum
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Iron blade'), (16702, '', 'Steel blade'), (16703, '', 'Pet claw'), (16704, '', 'Pet fang');
 INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');
+-- Issue 18, invitations: the team dungeon a friend invites to, and the texts of the invitation screens.
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', 3, 1, 5);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800401, '', 'The wolves'' den', 'The wolves'' den'), (1800402, '7400353', 'Room of #', 'Room of #');
