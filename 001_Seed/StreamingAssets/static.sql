@@ -276,7 +276,7 @@ INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_ico
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
 INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
-INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top, strengthbuy, lucky) VALUES (1, 60, '1900111,1900112', 1900110, '10,20,40,80', '0,10,20,40'), (2, 300, '1900111,1900113', 1900110, '10,20,40,80,80', '0,10,20,40,40');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');
@@ -290,3 +290,15 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70206
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (180300, 'That code does not exist'), (180301, 'That code has been used'), (180102, 'The VIP gift needs a higher VIP level'), (180401, 'Today''s stamina has been received'), (140102, 'Not enough diamonds');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1902, 0, 0, 'loginReward', 'Menu_loginReward'), (1903, 0, 0, 'giftStamina', 'Menu_giftStamina'), (1904, 0, 0, 'rechargeGift', 'Menu_rechargeGift'), (1905, 0, 0, 'luckyRunner', 'Menu_luckyRunner'), (1906, 0, 0, 'luckycard', 'Menu_luckycard'), (1907, 0, 0, 'Activity', 'Menu_Activity'), (1908, 0, 0, 'dailytask', 'Menu_dailytask');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900135, 'hint_stamina_limit', 'Stamina is full', 'Stamina is full');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1911, '5,4001,1'), (1912, '5,4002,1'), (1913, '5,4003,1'), (1914, '5,4001,2'), (1915, '5,4002,2'), (1916, '5,4003,2'), (1917, '5,4001,3'), (1918, '5,4002,3'), (1919, '5,4003,3');
+UPDATE s_treasure_huodong_info SET resources_info = '16', one_drop_packet = '1901', ten_drop_packet = '1901,1903,1901,1903,1901,1903,1901,1903,1901,1903' WHERE one_drop_packet = '';
+UPDATE s_vip_info SET lucky = '0,10,20' WHERE id = 0 AND lucky = '';
+INSERT OR IGNORE INTO s_lucky_info (id, exp, money, bluediamond) VALUES (1, 2, 1000, 10), (2, 5, 2000, 20);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1905, 'gold_consume_value', 'string', '0,10,100000');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (10000132, '', 'Cost: # diamonds', 'Cost: # diamonds'), (10000133, '', 'No pulls left', 'No pulls left'), (10000135, '', '# pulls left', '# pulls left'), (700513, '', 'Free', 'Free'), (700356, '', '# coin a purchase', '# coin a purchase'), (700359, '', 'No purchases left today', 'No purchases left today'), (700028, '', 'Not enough diamonds', 'Not enough diamonds'), (21000263, '', 'Not enough diamonds', 'Not enough diamonds'), (21000268, '', 'Recharge now?', 'Recharge now?');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (181700, 'Not enough diamonds for the run'), (180602, 'Not enough diamonds for the cat'), (370003, 'Not enough diamonds for the card'), (180701, 'Not enough diamonds for the draw');
+UPDATE s_item_info SET name = 1900151 WHERE id = 4001 AND name = 0;
+UPDATE s_item_info SET name = 1900152 WHERE id = 4002 AND name = 0;
+UPDATE s_item_info SET name = 1900153 WHERE id = 4003 AND name = 0;
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900151, '', 'Small Elixir', 'Small Elixir'), (1900152, '', 'Elixir', 'Elixir'), (1900153, '', 'Great Elixir', 'Great Elixir');
+INSERT OR IGNORE INTO s_gacha_show_info (id, type, item_id, quality, requireCareer) VALUES (1901, 3, 4001, 1, 1), (1902, 3, 4003, 3, 1), (1903, 2, 4002, 2, 1);

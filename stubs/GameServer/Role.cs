@@ -10,7 +10,7 @@ class Role
 	public int exp;
 	public long coin = 1000;
 	public long diamondsRed;
-	public long diamondsBlue = 100;
+	public long diamondsBlue = 1500;
 	public int stamina = 60;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();

@@ -28,7 +28,7 @@ static class ShopReplies
 
 	// The secret shop's goods (item, price before the discount, the percent paid), listed under the ids
 	// round * 10 + 1, + 2, ..., each round from the next good on: a purchase restocks the role's shop (the next round).
-	static readonly int[][] secretGoods = { new int[] { 4001, 50, 80 }, new int[] { 4003, 1000, 50 } };
+	static readonly int[][] secretGoods = { new int[] { 4001, 50, 80 }, new int[] { 4003, 10000, 50 } };
 	static readonly Dictionary<long, int> secretRound = new Dictionary<long, int>();
 
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>

@@ -10,6 +10,7 @@ namespace Seed.Tests
         [Fact]
         public void ARechargeGoesToBillingAndIsNotPaid()
         {
+            long diamonds = App.game.localUserData.Diaminds_Blue;
             Play.Do("click MainCityFunc_Recharge");
             Assert.True(Play.RunUntil(() => Play.Shown("Recharge")));
             string list = Play.Do("show Recharge");
@@ -23,7 +24,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => RechargeFrame.StartConnectTime != 0), "no PAY answer");
             Assert.True(Play.Shown("Connecting"));
             global::Player.Run(2f);
-            Assert.Equal(100, App.game.localUserData.Diaminds_Blue);
+            Assert.Equal(diamonds, App.game.localUserData.Diaminds_Blue);
             Assert.False(Play.Shown("RechargeEffect"));
         }
     }

@@ -58,7 +58,7 @@ namespace Seed.Tests
             long diamonds = App.game.localUserData.Diaminds_Blue;
             Play.Do("click MainCityFunc_SecretShop");
             Assert.True(Play.RunUntil(() => Play.Shown("SecretShop")));
-            string dear = Play.Do("show SecretShop").Contains("SecretGood1/priceLab: 500") ? "SecretGood1" : "SecretGood2";
+            string dear = Play.Do("show SecretShop").Contains("SecretGood1/priceLab: 5000") ? "SecretGood1" : "SecretGood2";
             global::Player.Run(1f);
             Play.Do("click " + dear + "Buy");
             Assert.Contains("Not enough coin", Play.Do("show ObtainTips"));

@@ -13,7 +13,7 @@ namespace Seed
         public int position;
         public bool isPositive;
 
-        public cardInfo(string name, string icon, int num, int index, int position)
+        public cardInfo(string icon, string name, int num, int index, int position)
         {
             this.name = name;
             this.icon = icon;
