@@ -170,7 +170,7 @@ INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
 INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
 INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
-INSERT INTO s_talk_info (id, talk_id) VALUES (1, 1);
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (1, 17000801, '2,3,4', 2, 1);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4000, 'skill_rune_odds', 'int', '10'), (4001, 'profile_stamina_buy_add', 'int', '50'), (4002, 'profile_stamina_restore_time', 'int', '360'), (4003, 'profile_stamina_restore_value', 'int', '1'), (4004, 'gift_stamina_elixir_of_life', 'string', '4001,4002,4003'), (4005, 'samsara_return_time', 'int', '10');
 INSERT OR IGNORE INTO s_vip_info (id, strengthbuy) VALUES (0, '10,20,40');
 INSERT OR IGNORE INTO s_item_info (id, quality) VALUES (4001, 1), (4002, 2), (4003, 3);
@@ -181,14 +181,14 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2000, 'equi
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2001, 'equip_pet_position_rate', 'string', '1,1,1,1,1,1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2002, 'equip_attribute_rate', 'float', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2003, 'equip_open_promote', 'int', '20');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '25');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '30');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '35');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '40');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2004, 'equip_open_synthesise', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2005, 'item_equip_gemstone_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2006, 'item_equip_refine_level', 'int', '1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2007, 'equip_dujin_level', 'int', '1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2008, 'boss_oneplayer_cishu', 'int', '3');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2009, 'boss_oneplayer_pet_xishu', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2010, 'boss_oneplayer_ui_paihang_renshu', 'int', '10');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,10000');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'league_create_pay', 'string', '2,500');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2012, 'skill_effect_level', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2013, 'potion_cooldown', 'int', '300');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2014, 'potion_reset_cooldown_a', 'int', '10');
@@ -221,7 +221,15 @@ INSERT OR IGNORE INTO s_skill_open_info (id, career, type, skillId1, skillLevel1
 INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 30, 30), (3002, 1, 90, 90), (3003, 1, 365, 365);
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
+INSERT INTO s_multi_language (id, Korean) VALUES (700597, 'The device''s clock runs ahead of the server''s');
+INSERT INTO s_statistics_info (id, button_event, button_message) VALUES (1, 'MainCityFunc_ShowSeting', ''), (2, 'MainCityFunc_CloseSeting', '');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
+
+-- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
+
+-- Issue 18, mail: the texts the mail screens show (how long ago, take or delete, nothing left to take, clearing).
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (13043, ' minutes ago', ' minutes ago'), (13044, ' hours ago', ' hours ago'), (13045, ' days ago', ' days ago'), (13046, 'Take', 'Take'), (13047, 'Delete', 'Delete'), (10000080, '# of # left', '# of # left'), (10000081, 'No mail has anything left to take', 'No mail has anything left to take'), (12308, 'Delete the mails read?', 'Delete the mails read?');
 INSERT OR IGNORE INTO s_multi_language (id, name, "Korean") VALUES (700368, '', 'Could not log in'), (10000004, '', 'Enter an account name'), (10000005, '', 'Enter a password'), (10000006, '', 'Enter the password again'), (10000007, '', 'The two passwords differ'), (21000142, '', 'The two passwords differ'), (21000041, '', 'Since #-#-# #:#:#'), (21000044, '', 'Set a password'), (21000048, '', 'Change the password'), (21000175, '', '#/#'), (700319, '', 'Servers #-#'), (11115, '', 'Hot'), (11116, '', 'Smooth'), (990001, 'disconnect1', 'The connection to the server was lost');
 
 -- Issue 16: the city's buttons that open the bag, equipment, skills, pets, wings and weapons (menu area 2).
@@ -230,9 +238,29 @@ INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (160
 INSERT OR IGNORE INTO s_bag_table_info (id, text, levemin) VALUES (1, 16101, ''), (2, 16102, '1,2,3'), (3, 16103, '4,5,6,8');
 INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, giftSum, decomposition, goldSale) VALUES (16001, 16001, 2, 4, 0, 0, 1, '', '', 0, '16001', '', 0), (16002, 16002, 1, 5, 0, 0, 1, '', '', 0, '', '', 50), (16003, 16003, 2, 1, 1, 1, 1, '1', '12', 30, '', '16002', 0), (16004, 16004, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16005, 16005, 3, 1, 1, 1, 10, '1', '30', 80, '', '', 0), (16006, 16006, 2, 3, 0, 1, 1, '', '', 0, '', '', 0), (16007, 16007, 2, 1, 2, 1, 1, '1', '5', 10, '', '', 0);
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16001, '2,0,100,200;5,16002,100,1'), (16002, '5,16002,100,3');
-INSERT OR IGNORE INTO s_compound_info (id, type, frontid, quantity, queenid) VALUES (16001, 1, '16004', '3', 16003), (16002, 1, '16006', '3', 16007);
+INSERT OR IGNORE INTO s_compound_info (id, type, typetext, icon, listtext, frontid, quantity, queenid) VALUES (1, 101, 0, '', 0, '16004', '3', 16003), (2, 101, 0, '', 0, '16006', '3', 16007), (3, 6, 16220, 'gem_red', 16221, '16011', '3', 16012);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16001, 'bag_open_shop', 'int', '1'), (16002, 'equip_open_strength', 'int', '1'), (16003, 'pet_init_equip', 'int', '1'), (16004, 'pet_equip_compound_level', 'int', '1'), (16005, 'bag_guide_items', 'string', '16001');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16001, '', 'Gift box'), (16002, '', 'Iron ore'), (16003, '', 'Iron sword'), (16004, '', 'Sword piece'), (16005, '', 'Great sword'), (16006, '', 'Ring piece'), (16007, '', 'Iron ring'), (16101, '', 'All'), (16102, '', 'Equipment'), (16103, '', 'Items'), (16110, 'sell', 'Sell'), (16111, 'use', 'Use'), (16112, 'decompose', 'Decompose'), (16113, 'wear', 'Wear'), (16114, 'compose', 'Compose'), (16115, 'sell_get_item', 'Sells for'), (16116, 'decompose_get_item', 'Decomposes into'), (16117, 'noenoughlv', 'Your level is too low'), (700349, '', 'Not enough #');
+-- Issue 16, equipment: the starter gear's stats, the strengthen tiers of career 1 and the costs of level 2, their texts.
+UPDATE s_item_info SET properties = '1', propertiesValue = '10' WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, iconColor, iconGrey, additionProperties, additionValues) VALUES (16001, 1, 1, 1, 1, 'star', 'star_grey', '1', '5'), (16002, 1, 1, 1, 11, 'star', 'star_grey', '1', '10'), (16003, 1, 1, 1, 21, 'star', 'star_grey', '1', '15'), (16004, 1, 1, 2, 1, 'star', 'star_grey', '1', '5'), (16005, 1, 1, 2, 11, 'star', 'star_grey', '1', '10'), (16006, 1, 1, 2, 21, 'star', 'star_grey', '1', '15'), (16007, 1, 1, 3, 1, 'star', 'star_grey', '1', '5'), (16008, 1, 1, 3, 11, 'star', 'star_grey', '1', '10'), (16009, 1, 1, 3, 21, 'star', 'star_grey', '1', '15'), (16010, 1, 1, 4, 1, 'star', 'star_grey', '1', '5'), (16011, 1, 1, 4, 11, 'star', 'star_grey', '1', '10'), (16012, 1, 1, 4, 21, 'star', 'star_grey', '1', '15'), (16013, 1, 1, 5, 1, 'star', 'star_grey', '1', '5'), (16014, 1, 1, 5, 11, 'star', 'star_grey', '1', '10'), (16015, 1, 1, 5, 21, 'star', 'star_grey', '1', '15'), (16016, 1, 1, 6, 1, 'star', 'star_grey', '1', '5'), (16017, 1, 1, 6, 11, 'star', 'star_grey', '1', '10'), (16018, 1, 1, 6, 21, 'star', 'star_grey', '1', '15');
+INSERT OR IGNORE INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (16001, 2, 1, 1, 200, 4001, 1), (16002, 2, 1, 2, 200, 4001, 1), (16003, 2, 1, 3, 200, 4001, 1), (16004, 2, 1, 4, 200, 4001, 1), (16005, 2, 1, 5, 200, 4001, 1), (16006, 2, 1, 6, 200, 4001, 1);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (15);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16201, 'weapon', 'Weapon'), (16202, 'ring', 'Ring'), (16203, 'head', 'Head'), (16204, 'chest', 'Chest'), (16205, 'shoes', 'Shoes'), (16206, 'necklace', 'Necklace'), (16207, 'bag_requiredleveltint', 'Needs level #'), (16208, 'level_open_func', 'Opens at level #'), (21000257, '', 'Not enough coin'), (21000258, '', 'Not enough strengthening stones'), (21000268, '', 'Go and buy');
+INSERT OR IGNORE INTO s_equip_info (id, profession, bigType, smallType, powerLv, additionProperties, additionValues) VALUES (16031, 1, 3, 0, 11, '1,2', '20,10'), (16032, 1, 3, 0, 21, '1,2', '40,20'), (16033, 1, 4, 0, 11, '1,2', '20,10'), (16034, 1, 4, 0, 21, '1,2', '40,20');
+INSERT OR IGNORE INTO s_common_properties_info (id, factor, name) VALUES (2, 1, 16210);
+UPDATE s_common_properties_info SET name = 16209 WHERE id = 1;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16209, '', 'Attack'), (16210, '', 'Defense');
+-- Issue 16, equipment: two tiers of red gems for the sockets (two on each starter piece), the gem recipe above; the
+-- synthesis, gem, devour and gild tabs open at level 1 (promotion stays at 20).
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireLevel, properties, propertiesValue, fighting, icon) VALUES (16011, 16011, 2, 11, 1, 1, '1', '5', 5, 'gem_red'), (16012, 16012, 3, 11, 1, 1, '1', '12', 12, 'gem_red');
+UPDATE s_item_info SET GemstoneType = '1,1' WHERE id BETWEEN 101 AND 106;
+UPDATE s_item_info SET mesh = 'iron_ring', GemstoneType = '1,1' WHERE id = 16007;
+INSERT OR IGNORE INTO s_equip_baoshi_info (id, type, weizhi, open_level) VALUES (16001, 1, 1, 1), (16002, 1, 2, 1), (16003, 2, 1, 1), (16004, 2, 2, 1), (16005, 3, 1, 1), (16006, 3, 2, 1), (16007, 4, 1, 1), (16008, 4, 2, 1), (16009, 5, 1, 1), (16010, 5, 2, 1), (16011, 6, 1, 1), (16012, 6, 2, 1);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16006, 'item_equip_drawing', 'string', 'gem_bg_red,gem_bg_blue'), (30005, 'item_equip_gemstone_up_level', 'int', '1');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16011, '', 'Red gem I'), (16012, '', 'Red gem II'), (16220, '', 'Gems'), (16221, '', 'Red gems');
+UPDATE s_item_info SET name = id + 16200 WHERE id BETWEEN 101 AND 106;
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16301, '', 'Starter helmet'), (16302, '', 'Starter armour'), (16303, '', 'Starter ring'), (16304, '', 'Starter boots'), (16305, '', 'Starter sword'), (16306, '', 'Starter necklace');
 
 -- Rows the tasks need: two main tasks, a branch task and two daily tasks, the two NPCs of the first main task with its
 -- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
@@ -270,6 +298,12 @@ INSERT INTO s_multi_language (id, name, English, Korean) VALUES
  (17000701, 'task_text_17000701', 'More tasks wait under this tab.', 'More tasks wait under this tab.'),
  (17000702, 'task_text_17000702', 'Pick a task and take it here.', 'Pick a task and take it here.');
 
+-- Rows the chat needs: the world, system and guild channels, how each kind of line is shown, and the texts.
+INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (2, 17000802, '3,4', 0, 0), (3, 17000803, '6', 6, 1);
+INSERT INTO s_talk_show_info (id, image, color) VALUES (2, 'chat_world', 'ffffff'), (3, 'chat_system', 'ffde00'), (6, 'chat_guild', '7cff82');
+INSERT INTO s_multi_language (id, name, English, Korean) VALUES
+ (17000801, 'task_text_17000801', 'World', 'World'), (17000802, 'task_text_17000802', 'System', 'System'), (17000803, 'task_text_17000803', 'Guild', 'Guild'),
+ (17000804, 'roleName', '#', '#');
 -- Issue 18, friends: the texts the friend screen shows (its menu, its tips, an off-line time).
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700519, 'Add friend', 'Add friend'), (700521, 'Delete friend', 'Delete friend'), (700525, 'Friend request sent', 'Friend request sent'), (700526, 'Your friend list is full', 'Your friend list is full'), (700528, 'Offline # h', 'Offline # h'), (7400361, 'That is not a valid name', 'That is not a valid name');
 INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_icon'), (3, 3, 'zuanshi_icon'), (4, 4, 'zuanshi_icon'), (28, 28, 'tili_icon');
@@ -302,3 +336,34 @@ UPDATE s_item_info SET name = 1900152 WHERE id = 4002 AND name = 0;
 UPDATE s_item_info SET name = 1900153 WHERE id = 4003 AND name = 0;
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900151, '', 'Small Elixir', 'Small Elixir'), (1900152, '', 'Elixir', 'Elixir'), (1900153, '', 'Great Elixir', 'Great Elixir');
 INSERT OR IGNORE INTO s_gacha_show_info (id, type, item_id, quality, requireCareer) VALUES (1901, 3, 4001, 1, 1), (1902, 3, 4003, 3, 1), (1903, 2, 4002, 2, 1);
+-- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the
+-- title a member wears (s_title_info type 8), and the texts the guild screens show.
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1801, 2, 'guild', 'MainCityFunc_Guild');
+INSERT OR IGNORE INTO s_sociaty_right_info (id, title1_id, right1, right2, right3, right4, describe) VALUES (1, 1800001, 1, 1, 1, 1, 1800011), (2, 1800002, 1, 1, 1, 1, 1800012), (3, 1800003, 0, 0, 0, 0, 1800013), (4, 1800004, 0, 0, 0, 0, 1800013);
+INSERT OR IGNORE INTO s_title_info (id, type, describe2) VALUES (1801, 8, 'guild_title');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800001, '', 'Master', 'Master'), (1800002, '', 'Assistant', 'Assistant'), (1800003, '', 'Elite', 'Elite'), (1800004, '', 'Member', 'Member'), (1800011, '', 'Runs the guild', 'Runs the guild'), (1800012, '', 'Helps run the guild', 'Helps run the guild'), (1800013, '', 'Takes part', 'Takes part'), (1800021, 'guild_title', '# (#)', '# (#)'), (1800022, 'league_name_rule', 'A name of letters and digits', 'A name of letters and digits');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400366, 'Level #', 'Level #'), (7400367, 'Members #', 'Members #'), (7400375, 'Online', 'Online'), (7400385, 'You left the guild', 'You left the guild'), (7400439, 'Guild money +#, contribution +#', 'Guild money +#, contribution +#'), (21000131, 'Enter a name', 'Enter a name');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (290209, 'A guild of that name stands already'), (290207, 'Too little to pay for a guild');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400362, 'Dissolve the guild?', 'Dissolve the guild?'), (7400363, 'Leave the guild?', 'Leave the guild?'), (21000257, 'Too little gold', 'Too little gold');
+-- Issue 18, guild buildings: the hall (1, its levels' costs in guild money), the residence (2), the skill hall
+-- (3: skills 1 and 2, two levels each, paid in contribution, resource 17/18), the shop (4: stones 4001 and 4002
+-- for contribution) and the vault (5); the texts they show.
+INSERT OR IGNORE INTO s_sociaty_building_info (id, name, image, details, buttom) VALUES (1, 1800101, 'build_hall', 1800111, 0), (2, 1800102, 'build_home', 1800112, 0), (3, 1800103, 'build_fist', 1800113, 1), (4, 1800104, 'build_shop', 1800114, 1), (5, 1800105, 'build_vault', 1800115, 0);
+INSERT OR IGNORE INTO s_sociaty_juyitang_info (id, sociaty_level, upgrade_cost) VALUES (1, 1, 1), (2, 2, 100), (3, 3, 1000);
+INSERT OR IGNORE INTO s_sociaty_jingwutang_info (id, skillmax, skillopen) VALUES (1, 2, '1,2');
+INSERT OR IGNORE INTO s_skill_passivity_info (id, skillID, skillname, skilllevel, skillIcon, propertiesId, propertiesUpId, costType, costId, costNum) VALUES (100001001, 1, 1800201, 1, 'guild_skill_attack', '1', '20', 17, 18, 1), (100001002, 1, 1800201, 2, 'guild_skill_attack', '1', '40', 17, 18, 2), (100002001, 2, 1800202, 1, 'guild_skill_life', '1', '10', 17, 18, 1), (100002002, 2, 1800202, 2, 'guild_skill_life', '1', '30', 17, 18, 2);
+INSERT OR IGNORE INTO s_sociaty_market_info (id, goods_max, costType, costId, costNum) VALUES (1, '4001,4002', '17,17', '18,18', '1,2');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800101, '', 'Hall', 'Hall'), (1800102, '', 'Residence', 'Residence'), (1800103, '', 'Skill hall', 'Skill hall'), (1800104, '', 'Shop', 'Shop'), (1800105, '', 'Vault', 'Vault'), (1800111, '', 'The guild''s level', 'The guild''s level'), (1800112, '', 'Room for members', 'Room for members'), (1800113, '', 'Skills for members', 'Skills for members'), (1800114, '', 'Goods for contribution', 'Goods for contribution'), (1800115, '', 'Keeps the money', 'Keeps the money'), (1800201, '', 'Guild strength', 'Guild strength'), (1800202, '', 'Guild vigour', 'Guild vigour'), (1800221, 'groupbuildinglevelup', '# is now level #', '# is now level #');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400324, 'Guild level # next', 'Guild level # next'), (7400330, 'Skill learned to level #', 'Skill learned to level #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (291303, 'Too little guild money'), (291505, 'Too little contribution'), (291603, 'Too little contribution');
+-- Issue 18, guild battles: the guild's two activities (the challenge and the battle of a hundred, with their
+-- reward packet), the challenge board's places, the maps of the challenge, the prepare ground and the fight, the
+-- sign-up fees and attacks a day, and their texts.
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, guildIcon, details, rewards) VALUES (1801, 'guild_challenge', 1800301, 'guild_challenge', 1800311, 1801), (1802, 'guild_pvp', 1800302, 'guild_pvp', 1800312, 1801);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1801, '2,0,100,500;5,4003,100,1');
+INSERT OR IGNORE INTO s_guild_battle_mapinfo_info (id, rival_coordinate, team_coordinate) VALUES (1, '100,200', '100,200'), (2, '300,200', '300,200'), (3, '500,200', '500,200');
+INSERT OR IGNORE INTO s_scene_list (id, scene) VALUES (1801, 'guild_challenge'), (1802, 'guild_prepare'), (1803, 'guild_fight');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1801, 'league_100_war_registration_cost_step', 'string', '1,5,10'), (1802, 'league_game_num_of_time', 'int', '5'), (1803, 'league_100_war_jifen_time', 'int', '30');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (1800301, 'Guild challenge', 'Guild challenge'), (1800302, 'Battle of a hundred', 'Battle of a hundred'), (1800311, 'Challenge the rival guild''s members', 'Challenge the rival guild''s members'), (1800312, 'Guild against guild on the field', 'Guild against guild on the field'), (7400399, 'Sign up', 'Sign up'), (7400400, 'Enter', 'Enter'), (7400444, 'Your guild is signed up', 'Your guild is signed up'), (7400436, 'Challenges left: #', 'Challenges left: #'), (700633, 'Score: ', 'Score: '), (700642, '# calls you to fight', '# calls you to fight'), (700647, 'Win', 'Win'), (700649, 'Reward', 'Reward');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700512, 'The battle starts in', 'The battle starts in');

@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: the host program that the game runs in. It lays out the first scene the
-// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera") and each
-// level it loads later from its plain file (LayOutLevel),
+// game expects (an object "main" carrying Main, an AudioSource and an AudioListener; a "Main Camera"), and
+// again when the game loads level 0, and each level it loads later from its plain file (LayOutLevel),
 // points Application's paths at the run folder, steps frames on a fixed clock (paced to real time, so downloads and
 // the server's answers come in while the game runs) and reads typed commands from
 // standard input, one a line, each printing what it did:
@@ -8,7 +8,8 @@
 //                              its name or a path ending in it, "#n" after it for the n-th of that name
 //                              (objects scaled to nothing, as a list's hidden template, can't be touched); the
 //                              path may also start at a shown frame's name
-//   type <object path> <text>  sets the UIInput there
+//   type <object path> <text>  sets the UIInput there; while the game has the on-screen keyboard open, types
+//                              into that instead and finishes it
 //   show <object path>         prints each active label, input and text mesh (the world's labels) under it (a frame's
 //                              name stands for its root): its path there and its text; those under a scale of zero
 //                              (NGUI's way to hide) are not drawn
@@ -17,6 +18,8 @@
 //                              its OnPress and OnDrag)
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
+//   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
+//                              runs ahead of real time, as a speed-up tool makes it)
 //   quit                       ends the game
 // Each command is followed by half a second of frames. The end of the input quits.
 using System;
@@ -42,24 +45,29 @@ public static class Player
 		PlayerLoop.Quit();
 	}
 
-	// The first scene, laid out as the game's own scene file would.
 	public static void Start(string runFolder)
 	{
 		Application.dataPath = runFolder;
 		Application.streamingAssetsPath = Path.Combine(runFolder, "StreamingAssets");
 		Application.persistentDataPath = Path.Combine(runFolder, "persistent");
 		Directory.CreateDirectory(Application.persistentDataPath);
+		PlayerLoop.LevelLoader = (name, index) => { if (index == 0) Scene(); else LayOutLevel(name); };
+		Scene();
+	}
+
+	// The first scene, laid out as the game's own scene file would.
+	static void Scene()
+	{
 		new GameObject("Main Camera").AddComponent<Camera>();
 		GameObject main = new GameObject("main");
 		main.AddComponent<AudioSource>();
 		main.AddComponent<AudioListener>();
 		main.AddComponent<Main>();
-		PlayerLoop.LevelLoader = LayOutLevel;
 	}
 
 	// A level the game loads from its bundle (Application.LoadLevel): its plain file StreamingAssets/<level>.prefab, when
 	// there is one, holds the objects the game finds in the scene by name; each top object there becomes a root.
-	static void LayOutLevel(string name, int index)
+	static void LayOutLevel(string name)
 	{
 		if (!File.Exists(Path.Combine(Application.streamingAssetsPath, name + ".prefab")))
 			return;
@@ -89,6 +97,8 @@ public static class Player
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
 			case "type":
+				if (TouchScreenKeyboard.Type(word.Length > 2 ? word[2] : string.Empty))
+					return "typed into the keyboard";
 				GameObject field = word.Length > 1 ? Find(word[1]) : null;
 				UIInput input = field != null ? field.GetComponent<UIInput>() : null;
 				if (input == null)
@@ -126,6 +136,13 @@ public static class Player
 					return "wait needs seconds";
 				Run(seconds);
 				return "waited " + word[1] + "s";
+			case "fast":
+				float ahead;
+				if (word.Length < 2 || !float.TryParse(word[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ahead))
+					return "fast needs seconds";
+				for (float t = 0f; t < ahead && !PlayerLoop.QuitRequested; t += FrameTime)
+					PlayerLoop.Step(FrameTime);
+				return "ran " + word[1] + "s fast";
 			case "quit":
 				Application.Quit();
 				return "quit";
@@ -148,14 +165,19 @@ public static class Player
 	}
 
 	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
-	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them.
+	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them (unless an object
+	// bears the whole name: pooled objects are named "name#count").
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
-		if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
-			path = path.Substring(0, hash);
-		else
-			n = 1;
+		GameObject found = Nth(path, 1);
+		if (found == null && hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+			found = Nth(path.Substring(0, hash), n);
+		return found;
+	}
+
+	static GameObject Nth(string path, int n)
+	{
 		string[] parts = path.Split('/');
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,12 +30,18 @@ namespace Seed.Tests
         [Fact]
         public void OtherRolesShowWithTheirNamesAndWalk()
         {
-            PlayerObject rowan = ObjectContainer.GetPlayerObject(1);
-            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Play.Do("show " + rowan.actorItem.name));
-            Assert.Contains("playerName: Iris", Play.Do("show " + ObjectContainer.GetPlayerObject(2).actorItem.name));
+            PlayerObject rowan = ObjectContainer.GetPlayerObject(5001);
+            Assert.Contains("playerName: Rowan\nplayerLevel: Lv.1", Texts(rowan.actorItem));
+            Assert.Contains("playerName: Iris", Texts(ObjectContainer.GetPlayerObject(5002).actorItem));
             Assert.True(Play.RunUntil(() => (rowan.Position - new Vector3(3f, 0f, 8f)).magnitude < 0.1f));
         }
     
+
+        // The text meshes over an actor, as the player's show prints them (the pooled items' names are not unique).
+        static string Texts(ActorItem item)
+        {
+            return string.Join("\n", item.GetComponentsInChildren<TextMesh>().Select(text => text.name + ": " + text.text));
+        }
 
         // Walking into the city's portal (s_city_info's portal 6 units east) asks for the other city; the server's
         // answer loads it, with the city's screens and no other roles; its own portal, west, leads back.
@@ -45,10 +52,97 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 2 && Play.Shown("MainCityFunc")));
             Assert.Equal("obsidian_yingdi", App.game.sceneMgr.State.GetSceneName());
             Assert.True(Play.RunUntil(() => ObjectContainer.GetPlayerObject(App.game.localUserData.UserID) != null));
-            Assert.Null(ObjectContainer.GetPlayerObject(1));
+            Assert.Null(ObjectContainer.GetPlayerObject(5001));
 
             global::Player.Command("hold joystick -40 28 2");
-            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(1) != null));
+            Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(5001) != null));
+        }
+    }
+}
+
+namespace Seed.Tests
+{
+    public class ServerClockTests : IClassFixture<City>
+    {
+        // The handshake sets the client's clock from the server's; the server-time check (every 5 s) keeps the
+        // server's time and passes while the clocks agree, the thread check's answer turns its checking on; a
+        // device whose clock runs more than a minute ahead is told so by the check's own message.
+        [Fact]
+        public void TheClockFollowsTheServerAndAFastClockIsRefused()
+        {
+            Play.Do("wait 6");
+            long now = System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.InRange(MsgActivities.currentTime, now - 7, now);
+            Assert.InRange((App.game.timeMgr.DtResult.ToUniversalTime() - new System.DateTime(1970, 1, 1)).TotalSeconds, now - 3, now + 3);
+            Assert.True(App.game.safeMgr.threadDetctionMgr.IsCheck);
+            Assert.False(Play.Shown("Disconnect"));
+
+            Play.Do("fast 70");
+            Assert.True(Play.RunUntil(() => Play.Shown("Disconnect")));
+            Assert.Contains("contents: The device's clock runs ahead of the server's", Play.Do("show Disconnect"));
+        }
+    }
+}
+
+namespace Seed.Tests
+{
+    /// <summary>
+    /// A device on its first run (no print points kept) whose report file holds an error, logged in to the city,
+    /// with what the servers' stand-in prints kept.
+    /// </summary>
+    public sealed class FirstRun : System.IDisposable
+    {
+        readonly System.IO.TextWriter console = System.Console.Out;
+        public readonly System.IO.StringWriter Printed = new System.IO.StringWriter();
+
+        public FirstRun()
+        {
+            System.Console.SetOut(System.IO.TextWriter.Synchronized(Printed));
+            Application.persistentDataPath = System.IO.Path.Combine(System.AppContext.BaseDirectory, "persistent");
+            PlayerPrefs.SetString("print_point", string.Empty);
+            PlayerPrefs.SetString("print_role", string.Empty);
+            // The two reports' logics are made once a process; a game started before in this one holds them.
+            foreach (System.Type logic in new[] { typeof(PrintPointLogic), typeof(StatisticsLogic) })
+                logic.GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Play.Start();
+            UnityEngine.Debug.LogError("an error the report file keeps");
+            Play.LogInToCity();
+        }
+
+        public void Dispose()
+        {
+            Play.Stop();
+            System.Console.SetOut(console);
+            System.IO.File.Delete(Log.Instance.FilePath);
+        }
+    }
+
+    public class UploadTests : IClassFixture<FirstRun>
+    {
+        readonly FirstRun run;
+
+        public UploadTests(FirstRun run)
+        {
+            this.run = run;
+        }
+
+        // Entering the game uploads the report file, which holds an error; within the print points' 30 s the login's
+        // four points go to the web stand-in; within the statistics' 60 s the city's counted buttons go to the game
+        // server, how often each was pressed.
+        [Fact]
+        public void ThePrintPointsTheLogAndThePageViewsReachTheServers()
+        {
+            Play.Do("click MainCityFunc_ShowSeting");
+            Play.Do("click MainCityFunc_CloseSeting");
+            Play.Do("click MainCityFunc_ShowSeting");
+            Play.Do("fast 55");
+            Assert.True(Play.RunUntil(() => run.Printed.ToString().Contains("SharedPageView\n") && run.Printed.ToString().Contains("http POST /printpoint")));
+
+            string printed = run.Printed.ToString();
+            Assert.Contains("http POST /studio/Upload\n  action: level upload\n  file: file\n  file (log.xml): <log>", printed);
+            Assert.Contains("an error the report file keeps", printed);
+            Assert.Matches("http POST /printpoint\n  duid: .*\n  data: {\"public\":{\"1\":\"[0-9]+\",\"2\":\"[0-9]+\",\"3\":\"[0-9]+\",\"4\":\"[0-9]+\"}}", printed);
+            Assert.Contains("  MainCityFunc_ShowSeting,: 2\n  MainCityFunc_CloseSeting,: 1\n", printed);
         }
     }
 }

@@ -41,6 +41,8 @@ namespace Seed.Tests
         {
             long coin = App.game.localUserData.Coin;
             Play.Do("click MainCityFunc_DailyTask");
+            Assert.True(Play.RunUntil(() => Play.Shown("WinTap")));
+            Play.Do("click WinTap_DailyTask");
             Assert.True(Play.RunUntil(() => Play.Shown("DailyTask")));
             string daily = Play.Do("show DailyTask");
             Assert.Contains("Daily(Clone)/TaskName: Daily: show up", daily);
