@@ -32,8 +32,8 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		// The city asks for its events (none); the roles in it once loaded: CityReplies.
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
-		// countdown), the open rooms and the banners (none).
+		// The city's screens ask for stamina, the menu (each entry of s_menu_info open, with no news; the Activity
+		// entry counts down to the online award), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
@@ -164,8 +164,8 @@ static class GameReplies
 	static void SendMenu(GameSession session, byte[] body)
 	{
 		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
-		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
-			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id, function FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = (string)menu["function"] == "Activity" ? GiftReplies.OnlineAwardSeconds : -1 });
 		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 

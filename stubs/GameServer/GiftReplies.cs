@@ -1,7 +1,8 @@
 // Stand-in for the game server's gifts and stamina: the month's sign-in (once a day, the day's reward from
 // s_sign_info), the seven-day targets (s_serven_day_info), the cumulative login gifts (s_gift_info, type 1; a new
 // role has logged in one day), the target gifts (s_gift_target_reward_info), gift codes (the stand-in's one code,
-// once per role), the daily stamina gift and stamina bought with diamonds (s_vip_info.strengthbuy). The targets'
+// once per role), the daily stamina gift, stamina bought with diamonds (s_vip_info.strengthbuy) and the recharge
+// event (its two rewards, which no role reaches, as nothing is ever paid). The targets'
 // progress is the role's level. What each role has taken lives in memory; what can't be taken is refused.
 using System;
 using System.Collections.Generic;
@@ -40,7 +41,11 @@ static class GiftReplies
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftDailyStamina), DailyStamina },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileFindStaminaBuy), (s, b) => s.Send(Packages.Profile, Messages.ProfileFindStaminaBuyResponse, new profile.FindStaminaBuyResponse { number = Of(s).staminaBought }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileStaminaBuy), BuyStamina },
+		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftActivityShow), RechargeActivity },
 	};
+
+	// The seconds from entering the city to the online award, which the menu's Activity entry counts down.
+	public const int OnlineAwardSeconds = 300;
 
 	static Taken Of(GameSession session)
 	{
@@ -249,5 +254,18 @@ static class GiftReplies
 			SetStamina(session, session.role.stamina + int.Parse(Config("profile_stamina_buy_add")));
 			session.Send(Packages.Profile, Messages.ProfileStaminaBuyResponse, new profile.StaminaBuyResponse { state = true });
 		}
+	}
+
+	// The recharge event of the week, with its rewards for recharging; none can be received.
+	static void RechargeActivity(GameSession session, byte[] body)
+	{
+		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		gift.ActivityShowResponse reply = new gift.ActivityShowResponse
+		{
+			start_time = now - 86400, end_time = now + 6 * 86400, describe = "Recharge during the event for its rewards", banner_button = gift.ActivityButton.ButtonRecharge,
+		};
+		reply.rewards.Add(new gift.ActivityShowResponse.RewardInfo { id = 1, describe = "Recharge 60 diamonds: 300 coin", button = gift.ActivityButton.ButtonCantReceive });
+		reply.rewards.Add(new gift.ActivityShowResponse.RewardInfo { id = 2, describe = "Recharge 300 diamonds: a Great Elixir", button = gift.ActivityButton.ButtonCantReceive });
+		session.Send(Packages.Gift, Messages.GiftActivityShowResponse, reply);
 	}
 }
