@@ -40,34 +40,43 @@ public class ActivityItem : MonoBehaviour
 
     public void setNewTagActive(bool active)
     {
+        newTag.SetActive(active);
     }
 
     public void setActivityName(string name)
     {
+        activityName.text = name;
     }
 
     public void setDoubleTagActive(float multiple)
     {
-       
+        doubleTag.gameObject.SetActive(multiple > 1);
     }
 
     public void setActivityOpen(bool open)
     {
+        openObj.SetActive(open);
+        unOpenObj.SetActive(!open);
     }
 
     public void setActivityTime(string time)
     {
+        activityTime.text = time;
     }
 
     public void setActivityRemainTime(int time)
     {
+        activityRemainTime.gameObject.SetActive(time > 0);
+        activityRemainTime.text = Seed.CommonTools.FormatTime(time);
     }
 
     public void setActivityDate(string date)
     {
+        activityDate.text = date;
     }
 
     public void setActivityDescripe(string descripe)
     {
+        activityDescripe.text = descripe;
     }
 }
