@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// Session state and server addresses. The account server comes from the SDK's app config, or in
-/// a build without the SDK from StreamingAssets/cdnurl.txt, which holds its "host:port".
+/// a build without the SDK from StreamingAssets/cdnurl.txt, which holds its "host:port" (or the
+/// app config's address on it, which the SDK build reads).
 /// </summary>
 class SysDef
 {
@@ -52,8 +53,9 @@ class SysDef
         string file = PlatformDefine.StreamingAssets() + "cdnurl.txt";
         if (!PlatformDefine.IsSDK() && File.Exists(file))
         {
-            string[] server = File.ReadAllText(file).Trim().Split(':');
-            InitServerUrl(server[0], server[1]);
+            string setting = File.ReadAllText(file).Trim();
+            System.Uri server = new System.Uri(setting.Contains("://") ? setting : "http://" + setting);
+            InitServerUrl(server.Host, server.Port.ToString());
         }
     }
 

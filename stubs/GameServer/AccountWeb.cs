@@ -69,6 +69,8 @@ static class AccountWeb
 
 	static void Answer(HttpListenerContext context)
 	{
+		if (PhoneWeb.Answer(context))
+			return;
 		string path = context.Request.Url.AbsolutePath.Trim('/');
 		NameValueCollection query = context.Request.QueryString;
 		int status = 200;
@@ -148,7 +150,7 @@ static class AccountWeb
 	}
 
 	// {"id","token"}, or null (refused) for a wrong password or a name registered twice.
-	static string Login(string name, string password, bool register)
+	internal static string Login(string name, string password, bool register)
 	{
 		if (string.IsNullOrEmpty(name))
 			return null;

@@ -1,5 +1,5 @@
 // Stand-in for the game's servers (the account web server and the game server; not rebuilt, only what lets the
-// client run). Started alone it reads "host:port" from cdnurl.txt (the setting the client reads too), answers
+// client run). Started alone it reads "host:port" (or a url on it) from cdnurl.txt (the setting the client reads too), answers
 // the web services on that port and the game on the next one, and logs each request to the console.
 using System;
 using System.IO;
@@ -9,9 +9,9 @@ public static class GameServer
 {
 	public static void Main(string[] args)
 	{
-		string[] address = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cdnurl.txt")).Trim().Split(':');
-		int port = int.Parse(address[1]);
-		Start(address[0], port, port + 1);
+		string setting = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cdnurl.txt")).Trim();
+		Uri address = new Uri(setting.Contains("://") ? setting : "http://" + setting);
+		Start(address.Host, address.Port, address.Port + 1);
 		Thread.Sleep(Timeout.Infinite);
 	}
 

@@ -20,8 +20,14 @@
 //   wait <seconds>             runs the game that long
 //   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
 //                              runs ahead of real time, as a speed-up tool makes it)
+//   background <seconds>       the game goes to the background (OnApplicationPause) for that long, no frames
+//                              running, and comes back; on a phone it prints the local notifications the native
+//                              side holds in the background and after
 //   quit                       ends the game
 // Each command is followed by half a second of frames. The end of the input quits.
+// Started with "android [account]" it plays an Android phone (Application.platform) whose activity is the native
+// SDK's stand-in (PlatformSDK), with that Google account on the phone (none without), its data in the run folder's
+// "android" folder, which each start clears: a fresh install.
 using System;
 using System.IO;
 using System.Linq;
@@ -33,6 +39,8 @@ public static class Player
 
 	public static void Main(string[] args)
 	{
+		if (args.Length > 0 && args[0] == "android")
+			Android(args.Length > 1 ? args[1] : null);
 		Start(AppContext.BaseDirectory);
 		Run(0.5f);
 		string line;
@@ -49,10 +57,19 @@ public static class Player
 	{
 		Application.dataPath = runFolder;
 		Application.streamingAssetsPath = Path.Combine(runFolder, "StreamingAssets");
-		Application.persistentDataPath = Path.Combine(runFolder, "persistent");
+		Application.persistentDataPath = Path.Combine(runFolder, Application.platform == RuntimePlatform.Android ? "android" : "persistent");
+		if (Application.platform == RuntimePlatform.Android && Directory.Exists(Application.persistentDataPath))
+			Directory.Delete(Application.persistentDataPath, true);
 		Directory.CreateDirectory(Application.persistentDataPath);
 		PlayerLoop.LevelLoader = (name, index) => { if (index == 0) Scene(); else LayOutLevel(name); };
 		Scene();
+	}
+
+	// A phone: Android, its activity the native SDK's stand-in, with that Google account on it (null: none).
+	public static void Android(string account)
+	{
+		Application.platform = RuntimePlatform.Android;
+		PlatformSDK.Join(account);
 	}
 
 	// The first scene, laid out as the game's own scene file would.
@@ -128,6 +145,15 @@ public static class Player
 				Run(held);
 				stick.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 				return "held " + hold[1] + " at (" + hold[2] + ", " + hold[3] + ") for " + hold[4] + "s";
+			case "background":
+				float away;
+				if (word.Length < 2 || !float.TryParse(word[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out away))
+					return "background needs seconds";
+				Pause(true);
+				string before = Notifications();
+				System.Threading.Thread.Sleep((int)(away * 1000f));
+				Pause(false);
+				return "in the background " + word[1] + "s" + before + "; back" + Notifications();
 			case "frames":
 				return "frames: " + string.Join(", ", Seed.App.game.guiMgr.FrameDic.Where(pair => pair.Value.Active).Select(pair => pair.Key));
 			case "wait":
@@ -149,6 +175,17 @@ public static class Player
 			default:
 				return "unknown command: " + line;
 		}
+	}
+
+	static void Pause(bool paused)
+	{
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
+			go.SendMessage("OnApplicationPause", paused, SendMessageOptions.DontRequireReceiver);
+	}
+
+	static string Notifications()
+	{
+		return Application.platform == RuntimePlatform.Android ? ", notifications held: " + string.Join(", ", PlatformSDK.currentActivity.Notifications) : string.Empty;
 	}
 
 	// "Frame/a/b": the first active object of each name on the path down from a shown frame's root.

@@ -1,16 +1,27 @@
-// Stand-in for the Unity engine (UnityEngine): AndroidJavaClass, a Java class on Android. There is no Java
-// here: a static call for an object gives a new AndroidJavaObject, others the default of their type.
+// Stand-in for the Unity engine (UnityEngine): AndroidJavaClass, a Java class on Android: the .NET type the host
+// joined under its name (see AndroidJavaObject), its static members called by name.
+using System;
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
 	public class AndroidJavaClass : AndroidJavaObject
 	{
+		static readonly Dictionary<string, Type> joined = new Dictionary<string, Type>();
+
 		public AndroidJavaClass(string className) : base(className) { }
 
-		public T CallStatic<T>(string methodName, params object[] args)
+		// The host: the .NET type that stands for the Java class of that name.
+		public static void Join(string className, Type type) { joined[className] = type; }
+
+		internal static Type Joined(string className)
 		{
-			if (typeof(T) == typeof(AndroidJavaObject))
-				return (T)(object)new AndroidJavaObject(methodName);
-			return Default<T>();
+			Type type;
+			return joined.TryGetValue(className, out type) ? type : null;
 		}
+
+		public T CallStatic<T>(string methodName, params object[] args) { return Result<T>(Invoke(methodName, args)); }
+
+		public T GetStatic<T>(string fieldName) { return Result<T>(Field(fieldName)); }
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): Application, the running player: a desktop platform, folder
-// paths the host sets, level loading (done by PlayerLoop at the end of the frame), the log hook.
+// Stand-in for the Unity engine (UnityEngine): Application, the running player: a desktop platform unless the
+// host plays a phone, folder paths the host sets, level loading (done by PlayerLoop at the end of the frame), the log hook.
 using System.IO;
 
 namespace UnityEngine
@@ -10,7 +10,7 @@ namespace UnityEngine
 
 		internal static LogCallback logHandler;
 
-		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 
 		// The host points these at its run folder.
 		public static string dataPath { get; set; } = Directory.GetCurrentDirectory();

@@ -9,6 +9,10 @@
 //   PlayerLoop.Quit()       sends OnApplicationQuit, then destroys every object (OnDisable, OnDestroy).
 //   PlayerLoop.Reset()      destroys every object, drops all pending work and sets the game clock back to 0
 //                           (the real time since the start goes on, as it does in one process).
+//   PlayerLoop.SendMessage(object, method, text)
+//                           what the engine's Java side does for the native code's UnityPlayer.UnitySendMessage: from
+//                           any thread, the text goes to that method of the active object of that name at the start
+//                           of the next frame.
 //   Application.Quit() only sets PlayerLoop.QuitRequested; the host then calls Quit() and stops.
 // Exceptions in messages are logged (Debug.LogException) and the frame goes on, as in Unity.
 using System;
@@ -29,6 +33,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		static readonly List<string[]> sent = new List<string[]>();
 		static bool levelPending;
 		static string levelName;
 		static int levelIndex;
@@ -44,6 +49,7 @@ namespace UnityEngine
 			float frameDelta = delta * Time.timeScale;
 			Time.time += frameDelta;
 			Time.deltaTime = frameDelta;
+			Delivers();
 			Starts();
 			Time.deltaTime = Time.fixedDeltaTime;
 			while (Time.fixedDeltaTime > 0f && Time.fixedTime + Time.fixedDeltaTime <= Time.time)
@@ -99,9 +105,35 @@ namespace UnityEngine
 			if (!withKept)
 				return;
 			doomed.Clear();
+			lock (sent)
+				sent.Clear();
 			invokes.Clear();
 			routines.Clear();
 			scripts.Clear();
+		}
+
+		public static void SendMessage(string objectName, string methodName, string message)
+		{
+			lock (sent)
+				sent.Add(new string[] { objectName, methodName, message });
+		}
+
+		static void Delivers()
+		{
+			string[][] due;
+			lock (sent)
+			{
+				due = sent.ToArray();
+				sent.Clear();
+			}
+			foreach (string[] message in due)
+			{
+				GameObject target = GameObject.Find(message[0]);
+				if (target == null)
+					Debug.LogWarning("SendMessage: object " + message[0] + " not found");
+				else
+					target.SendMessage(message[1], message[2]);
+			}
 		}
 
 		static void Starts()

@@ -72,7 +72,7 @@ namespace Seed.Tests
             return done();
         }
 
-        static int FreePort()
+        public static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -33,7 +33,8 @@ namespace Seed
         }
 
         /// <summary>
-        /// Reads the local index and the chunk list, then fetches every chunk's file index.
+        /// Reads the local index and the chunk list, then fetches every chunk's file index. Without a
+        /// resource upgrade (a package whose cdnurl.txt names only the server) there are no chunks.
         /// </summary>
         public void Init()
         {
@@ -50,14 +51,17 @@ namespace Seed
                 }
             }
             chunks.Clear();
-            foreach (string line in File.ReadAllLines(PlatformDefine.PersistentDataPath() + "chunkconfig.txt"))
+            if (PlatformDefine.res_upgrade)
             {
-                ChunkEntity chunk = ChunkEntity.CreateEntity(line.Trim(), this);
-                if (chunk != null)
+                foreach (string line in File.ReadAllLines(PlatformDefine.PersistentDataPath() + "chunkconfig.txt"))
                 {
-                    chunk.isForceDownLoad = chunk.CHUNK_ID == FORCE_CHUNK_ID;
-                    chunks.Add(chunk);
-                    chunk.Init();
+                    ChunkEntity chunk = ChunkEntity.CreateEntity(line.Trim(), this);
+                    if (chunk != null)
+                    {
+                        chunk.isForceDownLoad = chunk.CHUNK_ID == FORCE_CHUNK_ID;
+                        chunks.Add(chunk);
+                        chunk.Init();
+                    }
                 }
             }
             status = AssetManagerStatus.LoadResIndex;

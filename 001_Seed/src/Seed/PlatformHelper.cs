@@ -31,8 +31,9 @@ namespace Seed
     /// <summary>
     /// Bridge to the native SDK, on the object "platform". The game calls into the SDK by function
     /// name with JSON parameters; the SDK answers by sending OnPlatformCallBack a JSON text whose
-    /// "fun" names a PLATFORM_CALLBACK_FUN. A build without the SDK (PlatformDefine.IsSDK() false)
-    /// has nothing native behind the bridge: calls into it go nowhere and no answer comes back.
+    /// "fun" names a PLATFORM_CALLBACK_FUN. On Android the SDK lives in the game's activity, reached
+    /// through the engine's Java bridge. A build without the SDK (PlatformDefine.IsSDK() false) has
+    /// nothing native behind the bridge: calls into it go nowhere and no answer comes back.
     /// </summary>
     class PlatformHelper : MonoBehaviour
     {
@@ -61,9 +62,21 @@ namespace Seed
             }
         }
 
+        /// <summary>
+        /// The activity that carries the SDK on Android.
+        /// </summary>
+        private static AndroidJavaObject Activity()
+        {
+            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            return jc.GetStatic<AndroidJavaObject>("currentActivity");
+        }
+
         public static void call(string fun, JSONObject param = null)
         {
-            // No native SDK in this build.
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                Activity().Call("call", fun, param == null ? string.Empty : param.ToString());
+            }
         }
 
         public static void Log(string msg)
@@ -197,11 +210,19 @@ namespace Seed
         /// </summary>
         public static string CheckAppUpgradeStatus()
         {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                return Activity().Call<string>("checkAppUpgradeStatus");
+            }
             return string.Empty;
         }
 
         public static string Getdeviceinfo()
         {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                return Activity().Call<string>("getdeviceinfo");
+            }
             return SystemInfo.deviceUniqueIdentifier;
         }
 
@@ -220,10 +241,15 @@ namespace Seed
         }
 
         /// <summary>
-        /// A file shipped in StreamingAssets.
+        /// A file shipped in StreamingAssets. On Android they lie inside the package, which only the
+        /// activity can read; it gives null for a file the package lacks.
         /// </summary>
         public static byte[] ReadFile(string name)
         {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                return Activity().Call<byte[]>("readFile", name);
+            }
             return File.ReadAllBytes(PlatformDefine.StreamingAssets() + name);
         }
     }

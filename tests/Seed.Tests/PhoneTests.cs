@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Seed.Tests
+{
+    /// <summary>
+    /// The start on an Android phone: the player's package (its StreamingAssets and Resources) installed in a
+    /// folder of its own, whose cdnurl.txt names the CDN's app config on the servers' stand-in, and the native
+    /// SDK's stand-in as the game's activity.
+    /// </summary>
+    public sealed class PhoneTests : IDisposable
+    {
+        readonly string install = Path.Combine(Path.GetTempPath(), "seed-phone-" + Guid.NewGuid().ToString("N"));
+
+        void StartPhone(string account)
+        {
+            int webPort = Play.FreePort();
+            GameServer.Start("127.0.0.1", webPort, Play.FreePort());
+            foreach (string file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
+            {
+                string part = Path.GetRelativePath(AppContext.BaseDirectory, file);
+                if (part.StartsWith("StreamingAssets") || part.StartsWith("Resources"))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(install, part)));
+                    File.Copy(file, Path.Combine(install, part));
+                }
+            }
+            File.WriteAllText(Path.Combine(install, "StreamingAssets", "cdnurl.txt"), "http://127.0.0.1:" + webPort + "/appconfig?version=1.0.0\n");
+            global::Player.Android(account);
+            global::Player.Start(install);
+        }
+
+        // Splash, the CDN's config and the download of chunk 1 (asked for in the message box), the package moved
+        // to the data folder, the SDK's init and its Google sign-in, whose token the platform login takes: the
+        // server list, a new role and the city. In the background the game's local notifications are with the
+        // native side, and coming back takes them away.
+        [Fact]
+        public void TheSdkStartReachesTheCityThroughTheNativeStandIn()
+        {
+            StartPhone("droid" + Environment.TickCount % 1000000);
+            Assert.True(Play.RunUntil(() => MsgBox.Instance != null && MsgBox.Instance.gameObject.activeSelf));
+            Assert.Contains("bytes of resources to download over Wi-Fi", Play.Do("show MsgBox_Text"));
+            Play.Do("click MsgBox_Button1");
+
+            Assert.True(Play.RunUntil(() => Play.Shown("LoginPlatformSelect")));
+            string index = File.ReadAllText(Path.Combine(install, "android", "local_res_index.txt"));
+            Assert.Contains("res_idx.pfb_idx:", index);
+            Assert.Equal(File.ReadAllText(Path.Combine(install, "StreamingAssets", "res_idx.pfb_idx")), File.ReadAllText(Path.Combine(install, "android", "res_idx.pfb_idx")));
+            Play.Do("click LoginPlatformSelect_Google");
+            Assert.True(Play.RunUntil(() => Play.Shown("DynamicAnnouncement")));
+            string name = "Droid" + Environment.TickCount % 100000;
+            Play.Do("click DynamicAnnouncement_Close");
+            Play.Do("click LoginMain_GameStart");
+            Assert.True(Play.RunUntil(() => Play.Shown("CreateCharacter")));
+            Play.Do("click CreateCharacter_Tap1");
+            Play.Do("type NickName " + name);
+            Play.Do("click CreateCharacter_Create");
+            Assert.True(Play.RunUntil(() => Play.Shown("ChangeCharacter")));
+            Play.Do("click ChangeCharacter_GameStart");
+            Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+
+            Assert.Equal(name, App.game.localUserData.Nickname);
+            Assert.False(string.IsNullOrEmpty(PlatformDefine.deviceToken));
+            string background = Play.Do("background 0");
+            Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
+            Assert.EndsWith("back, notifications held: ", background);
+        }
+
+        // A phone without a Google account: the SDK answers LOGINFAILED and the game shows its failure dialog, whose
+        // start asks the SDK to sign in again; the guest sign-in offered then leads to the server list.
+        [Fact]
+        public void ARefusedPlatformLoginEndsInTheGamesFailurePath()
+        {
+            StartPhone(null);
+            Assert.True(Play.RunUntil(() => MsgBox.Instance != null && MsgBox.Instance.gameObject.activeSelf));
+            Play.Do("click MsgBox_Button1");
+            Assert.True(Play.RunUntil(() => Play.Shown("LoginPlatformSelect")));
+
+            Play.Do("click LoginPlatformSelect_Google");
+            Assert.True(Play.RunUntil(() => Play.Shown("JapanLoginDialog")));
+            Assert.Contains("versionLab: Version 1.0.0.1", Play.Do("show JapanLoginDialog"));
+            Assert.DoesNotContain("serverNameLab: Local", Play.Do("show LoginMainUI"));
+
+            Play.Do("click JapanLoginDialog_start");
+            Play.Do("click LoginPlatformSelect_Guest");
+            Assert.True(Play.RunUntil(() => Play.Shown("DynamicAnnouncement")));
+            Assert.Contains("serverNameLab: Local", Play.Do("show LoginMainUI"));
+        }
+
+        public void Dispose()
+        {
+            Play.Stop();
+            Application.platform = RuntimePlatform.LinuxPlayer;
+            Directory.Delete(install, true);
+        }
+    }
+}
