@@ -68,8 +68,9 @@ namespace Seed.Tests
             Assert.EndsWith("back, notifications held: ", background);
         }
 
-        // A phone without a Google account: the SDK answers LOGINFAILED and the game shows its failure dialog, whose
-        // start asks the SDK to sign in again; the guest sign-in offered then leads to the server list.
+        // A phone without a Google account: the SDK answers LOGINFAILED and the game shows its failure dialog. A token
+        // the sign-in service never gave is refused by the platform login: after the game's retries, the dialog and its
+        // tip. The dialog's start asks the SDK again, and the guest sign-in offered then leads to the server list.
         [Fact]
         public void ARefusedPlatformLoginEndsInTheGamesFailurePath()
         {
@@ -81,9 +82,14 @@ namespace Seed.Tests
             Play.Do("click LoginPlatformSelect_Google");
             Assert.True(Play.RunUntil(() => Play.Shown("JapanLoginDialog")));
             Assert.Contains("versionLab: Version 1.0.0.1", Play.Do("show JapanLoginDialog"));
+
+            PlayerLoop.SendMessage("platform", "OnPlatformCallBack", "{\"fun\":\"LOGIN\",\"sessionid\":\"forged\",\"platform\":\"google\"}");
+            Assert.True(Play.RunUntil(() => global::Player.Command("show ObtainTips").Contains("Could not sign in with the platform")));
+            Assert.True(Play.Shown("JapanLoginDialog"));
             Assert.DoesNotContain("serverNameLab: Local", Play.Do("show LoginMainUI"));
 
             Play.Do("click JapanLoginDialog_start");
+            Assert.True(Play.RunUntil(() => Play.Shown("LoginPlatformSelect")));
             Play.Do("click LoginPlatformSelect_Guest");
             Assert.True(Play.RunUntil(() => Play.Shown("DynamicAnnouncement")));
             Assert.Contains("serverNameLab: Local", Play.Do("show LoginMainUI"));
