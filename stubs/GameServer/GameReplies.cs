@@ -30,16 +30,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-<<<<<<< HEAD
-		// The city asks for its events (none); the roles in it once loaded: CityReplies.
-		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
+		// The city asks for its events: ActivityReplies; the roles in it once loaded: CityReplies.
 		// The city's screens ask for stamina, the menu (each entry of s_menu_info open, with no news; the Activity
 		// entry counts down to the online award), the open rooms and the banners (none).
-=======
-		// The city asks for its events: ActivityReplies; the roles in it once loaded: CityReplies.
-		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
-		// countdown), the open rooms and the banners (none).
->>>>>>> i20
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
