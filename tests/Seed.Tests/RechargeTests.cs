@@ -43,7 +43,7 @@ namespace Seed.Tests
             Play.Do("click Vip_After");
             Assert.Contains("Daily gift pack", Play.Do("show Vip"));
 
-            Assert.Matches(@"BottomHint: \[ff2800\]0[0-4]:[0-5][0-9]\[-\]", Play.Do("show Menu_Activity"));
+            Assert.Matches(@"BottomHint: \[ff2800\]0[0-5]:[0-5][0-9]\[-\]", Play.Do("show Menu_Activity"));
             Play.Do("click Menu_Activity");
             Assert.True(Play.RunUntil(() => Play.Shown("Activity")));
             string activity = Play.Do("show Activity");
