@@ -404,3 +404,15 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000101, 'resource_enter', 'Entries #/#', 'Entries #/#'), (21000102, 'resource_leftfree', 'Free entries left: #', 'Free entries left: #'), (21000103, 'resource_item', 'Needs # tickets, holds #', 'Needs # tickets, holds #'),
  (21000104, 'resource_full', 'No entries left', 'No entries left'), (21000105, 'resource_level', 'Opens at level #', 'Opens at level #'), (21000106, 'Cost', 'Stamina', 'Stamina'),
  (11050, '', 'Not enough tickets', 'Not enough tickets');
+-- Issue 21, the trial gate: its battle activity, three stages and two boxes on its map, the arena, the rival's AI
+-- (the combo of career 1), the pass shop's six goods; their texts.
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2101, 'pass', 21000201, 21000202, 21000203, 2101);
+INSERT OR IGNORE INTO s_pass_mapinfo_info (id, box, coordinate, icon) VALUES (2101, 1, '-300,0', ''), (2102, 2, '-150,50', 'box_open,box_closed'), (2103, 1, '0,0', ''), (2104, 2, '150,50', 'box_open,box_closed'), (2105, 1, '300,0', '');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2103, 'pass_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2131, '2111,2112,2113', 2);
+INSERT OR IGNORE INTO s_pass_shop_info (id, shoptype, itemid, itemnumbermin, itemmoney) VALUES (2101, 5, 4001, 1, 50), (2102, 5, 2151, 1, 150), (2103, 5, 4002, 1, 80), (2104, 5, 4003, 1, 120), (2105, 5, 4001, 3, 140), (2106, 5, 2151, 2, 280);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2114, 'experience_tart_time', 'int', '5');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280002, 'Not enough trial points');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
+ (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');

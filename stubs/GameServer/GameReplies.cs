@@ -30,8 +30,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-		// The city asks for its events (none); the roles in it once loaded: CityReplies.
-		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
+		// The city asks for its events (none) and battle activities (each of s_battle_activities_info, open all day); the
+		// roles in it once loaded: CityReplies.
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), SendBattles },
 		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
 		// countdown), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
@@ -41,7 +42,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BattleReplies.replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, PassReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -160,6 +161,14 @@ static class GameReplies
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 		GuideReplies.SendKept(session);
 		PveReplies.SendProgress(session);
+	}
+
+	static void SendBattles(GameSession session, byte[] body)
+	{
+		battle.ListResponse reply = new battle.ListResponse();
+		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_battle_activities_info ORDER BY id"))
+			reply.battles.Add(new battle.ListResponse.Detail { id = Tables.Int(row["id"]), open_time = { 0, 0, 24, 0 }, level = 1, value1 = -1, join = true });
+		session.Send(Packages.Battle, Messages.BattleListResponse, reply);
 	}
 
 	static void SendMenu(GameSession session, byte[] body)

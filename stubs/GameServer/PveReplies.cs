@@ -1,6 +1,6 @@
 // Stand-in for the game server's single-player stages (the pve package). The client fights a stage itself, as the
 // game does offline; the server stand-in lets the role in (its stamina taken, too little refused) with its fighting
-// attributes, and settles the finish: the stars the client reports are kept per role and stage (the best of them),
+// attributes (BattleReplies'), and settles the finish: the stars the client reports are kept per role and stage (the best of them),
 // and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
 // the role has played, by chapter (s_singlepve_info). A resource stage (type 5) counts the role's entries: its free
 // ones first, then each costs the next number of costItemNum of its ticket (too few refused).
@@ -11,10 +11,6 @@ using Seed;
 
 static class PveReplies
 {
-	// The role's fighting attributes by index (SimuActorData.ActorAttributeInfo): HP, MP, damage, armor, hit, dodge,
-	// critical strike, resilience, critical damage, mana regeneration.
-	static readonly int[,] attributes = { { 4, 1000 }, { 5, 200 }, { 6, 100 }, { 7, 50 }, { 12, 10 }, { 13, 0 }, { 14, 0 }, { 15, 0 }, { 16, 0 }, { 17, 5 } };
-
 	// role id -> stage -> the role's record of it; role id -> the stage it is in.
 	static readonly Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>> played = new Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>>();
 	static readonly Dictionary<long, int> inStage = new Dictionary<long, int>();
@@ -101,8 +97,8 @@ static class PveReplies
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Stamina, value = role.stamina, change = -cost });
 		inStage[role.Id] = request.map_id;
 		pve.CreateSingleResponse reply = new pve.CreateSingleResponse { map_id = request.map_id, equip = role.info.equipment };
-		for (int i = 0; i < attributes.GetLength(0); i++)
-			reply.role_att.Add(new pve.CreateSingleResponse.Attribute { index = attributes[i, 0], value = attributes[i, 1] });
+		for (int i = 0; i < BattleReplies.RoleAttributes.GetLength(0); i++)
+			reply.role_att.Add(new pve.CreateSingleResponse.Attribute { index = BattleReplies.RoleAttributes[i, 0], value = BattleReplies.RoleAttributes[i, 1] });
 		session.Send(Packages.Pve, Messages.PveCreateSingleResponse, reply);
 	}
 

@@ -52,9 +52,12 @@ namespace Seed
 			base.Update();
 		}
 
+        /// <summary>
+        /// Counts down from num a second a number, then shows str.
+        /// </summary>
         public void SetCount(int num, string str = "")
         {
-            CountDown.Instance.Play(num, str);
+            CountDown.Instance.Play(num, str, 1f);
         }
 
         /// <summary>

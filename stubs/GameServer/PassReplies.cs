@@ -1,0 +1,138 @@
+// Stand-in for the game server's trial gate (the crossgate package): a row of stages (s_pass_mapinfo_info's rows of
+// box 1), each a fight in the arena against a copy of another role (a robot the client drives with its AI, the
+// role its master) on BattleReplies, and reward boxes (box 2) between them, opened once the stage before is won.
+// Each role's progress is kept: the stages won, the boxes opened, its one free reset; a won stage gives 100 trial
+// points, the pass shop's money (s_pass_shop_info: each good once, too few points refused).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Seed;
+
+static class PassReplies
+{
+	// s_scene_list's arena; the rival's AI (s_ai_info); the rival's id in the map.
+	const int Arena = 2103, RivalAi = 2131, RivalId = 9101, WinPoints = 100;
+	static readonly string[] rivals = { "Rowan", "Iris", "Cato" };
+
+	class Gate
+	{
+		public int won, opened, resets = 1, points;
+		public readonly HashSet<int> bought = new HashSet<int>();
+	}
+
+	static readonly Dictionary<long, Gate> gates = new Dictionary<long, Gate>();
+
+	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
+	{
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateFindCrossGate), (s, b) => s.Send(Packages.Crossgate, Messages.CrossgateFindCrossGateResponse, new crossgate.FindCrossGateResponse { cross_info = Info(GateOf(s.role)) }) },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateResetGate), Reset },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateCrossAttack), Attack },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateReceiveGate), Receive },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateFindShop), (s, b) => s.Send(Packages.Crossgate, Messages.CrossgateFindShopResponse, Shop(GateOf(s.role))) },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateBuyShop), Buy },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateLeave), (s, b) => s.Send(Packages.Crossgate, Messages.CrossgateLeaveResponse, new crossgate.LeaveResponse()) },
+	};
+
+	static Gate GateOf(Role role)
+	{
+		Gate gate;
+		lock (gates)
+			if (!gates.TryGetValue(role.Id, out gate))
+				gates[role.Id] = gate = new Gate();
+		return gate;
+	}
+
+	static crossgate.CrossInfo Info(Gate gate)
+	{
+		return new crossgate.CrossInfo
+		{
+			target_career = gate.won % 4 + 1, target_name = rivals[gate.won % rivals.Length], target_level = gate.won + 1,
+			role_hp = 100, role_magic = 100, gate = gate.won, Received = gate.opened, remain_number = gate.resets,
+		};
+	}
+
+	static void Reset(GameSession session, byte[] body)
+	{
+		Gate gate = GateOf(session.role);
+		if (gate.resets > 0)
+		{
+			gate.resets--;
+			gate.won = gate.opened = 0;
+		}
+		session.Send(Packages.Crossgate, Messages.CrossgateResetGateResponse, new crossgate.ResetGateResponse { cross_info = Info(gate) });
+	}
+
+	// The arena: the role against the stage's rival, who starts when the countdown ends.
+	static void Attack(GameSession session, byte[] body)
+	{
+		Gate gate = GateOf(session.role);
+		crossgate.CrossInfo rival = Info(gate);
+		BattleReplies.Fight fight = BattleReplies.Begin(session);
+		fight.Add(RivalId, lib.Actor.Type.PLAYER, BattleReplies.EnemyGroup, 500, 30, 50);
+		fight.loaded = s =>
+		{
+			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
+			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -200));
+			roles.list.Add(new raid.NewRoleInitialize.RoleInfo
+			{
+				role_id = RivalId, career = rival.target_career, name = rival.target_name, level = rival.target_level, group = BattleReplies.EnemyGroup,
+				hp = 500, hp_max = 500, mp = 100, mp_max = 100, robot_ai = RivalAi,
+				position = new lib.Position { z = 200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
+			});
+			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
+			s.Send(Packages.Raid, Messages.RaidChangeRobotMaster, new raid.ChangeRobotMaster { robot_id = RivalId, master_id = s.role.Id });
+			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart { escape_time = 180 });
+		};
+		fight.over = (s, won) =>
+		{
+			if (won)
+			{
+				gate.won++;
+				gate.points += WinPoints;
+				s.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.CrossExperience, value = gate.points, change = WinPoints });
+			}
+			s.Send(Packages.Crossgate, Messages.CrossgateFinishGateAttackResponse, new crossgate.FinishGateAttackResponse { win = won });
+		};
+		session.Send(Packages.Crossgate, Messages.CrossgateCrossAttackResponse, new crossgate.CrossAttackResponse { scene_id = Arena });
+	}
+
+	// The next box, once the stage before it is won: 500 coin.
+	static void Receive(GameSession session, byte[] body)
+	{
+		Gate gate = GateOf(session.role);
+		crossgate.ReceiveGateResponse reply = new crossgate.ReceiveGateResponse();
+		if (gate.opened < gate.won)
+		{
+			gate.opened++;
+			session.role.AddCoin(session, 500);
+			reply.items.Add(new lib.IdNumberVo { int1 = (int)lib.ItemType.Gold, int3 = 500 });
+		}
+		session.Send(Packages.Crossgate, Messages.CrossgateReceiveGateResponse, reply);
+	}
+
+	static crossgate.FindShopResponse Shop(Gate gate)
+	{
+		crossgate.FindShopResponse reply = new crossgate.FindShopResponse();
+		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_pass_shop_info ORDER BY id"))
+			reply.shop_ids.Add(new crossgate.ShopInfo { shop_id = Tables.Int(row["id"]), buy = !gate.bought.Contains(Tables.Int(row["id"])) });
+		return reply;
+	}
+
+	static void Buy(GameSession session, byte[] body)
+	{
+		int id = SysUtil.DeserializeProtobuf<crossgate.BuyShop>(body).shop_id;
+		Gate gate = GateOf(session.role);
+		Dictionary<string, object> good = Tables.Rows("SELECT * FROM s_pass_shop_info WHERE id = @p", id).First();
+		int price = Tables.Int(good["itemmoney"]);
+		if (gate.points < price)
+		{
+			session.Refuse(lib.LogicError.Cross_BuyShop_Experience_Not_Enough);
+			return;
+		}
+		gate.points -= price;
+		gate.bought.Add(id);
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.CrossExperience, value = gate.points, change = -price });
+		session.role.AddItem(session, Tables.Int(good["itemid"]), Tables.Int(good["itemnumbermin"]));
+		session.Send(Packages.Crossgate, Messages.CrossgateBuyShopReponse, new crossgate.BuyShopReponse());
+	}
+}
