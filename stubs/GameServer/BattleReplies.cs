@@ -52,6 +52,8 @@ static class BattleReplies
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), Loaded },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttack), Attack },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttackHurt), Hurt },
+		// A monster or a copy that sees a role asks to take it as its target (the role itself when none is named).
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), (s, b) => { pve.MonsterTrigger t = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(b); s.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = t.monster_id, target_role_id = t.target_id == 0 ? s.role.Id : t.target_id }); } },
 	};
 
 	static int Attribute(int index)

@@ -1,11 +1,9 @@
 // Stand-in for the game server's guild package (guild battles), on the guilds of GuildReplies. The role's guild
 // meets a rival guild (the first other one) in the challenge: its members, the own guild's record, and a
-// challenge whose fight ends three seconds on in a win (FinishResponse with its reward: the stand-in fights no
-// battle). The
-// battle of a hundred (guild_pvp) takes a sign-up fee of guild money; entering it puts the role in the prepare map,
-// where the battle starts in ten seconds and the rival's master calls it to fight (BattleSummon); three seconds
-// after it accepts, the battle ends in a win (BattleFinish), whose reward the role gets, and leaving returns it to
-// the city.
+// challenge fought in the challenge's map (GuildFights). The battle of a hundred (guild_pvp) takes a sign-up fee of
+// guild money; entering it puts the role in the prepare map, where the battle starts in ten seconds and the rival's
+// master calls it to fight (BattleSummon); accepting takes it to the fight map (GuildFights), and leaving returns it
+// to the city.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +12,7 @@ using Seed;
 static class GuildBattleReplies
 {
 	// s_battle_activities_info's rows of the guild's activities; s_scene_list's rows of the maps.
-	const int Challenge = 1801, Hundred = 1802, ChallengeMap = 1801, PrepareMap = 1802, FightMap = 1803;
+	const int Challenge = 1801, Hundred = 1802, PrepareMap = 1802, FightMap = 1803;
 
 	// The guilds signed up for the battle of a hundred.
 	static readonly HashSet<long> signedUp = new HashSet<long>();
@@ -25,15 +23,15 @@ static class GuildBattleReplies
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleApply), Apply },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildChallengeJoin), Join },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildViewBattleRecord), Record },
-		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildChallenge), Fight },
+		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildChallenge), GuildFights.Challenge },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleEnter), Enter },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattlePrepareSummary), Prepare },
-		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleAccept), Accept },
+		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleAccept), GuildFights.Accept },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleFightSummary), FightSummary },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleLeave), (s, b) => s.Send(Packages.Guild, Messages.GuildBattleLeaveResponse, new guild.BattleLeaveResponse { city = true }) },
 	};
 
-	static GuildReplies.Guild Rival(GuildReplies.Guild guild)
+	public static GuildReplies.Guild Rival(GuildReplies.Guild guild)
 	{
 		return GuildReplies.Guilds.First(g => g != guild);
 	}
@@ -108,20 +106,8 @@ static class GuildBattleReplies
 		session.Send(Packages.Guild, Messages.GuildViewBattleRecordResponse, reply);
 	}
 
-	// The challenge's map, then, once the fight has had three seconds there, its end: a win, whose reward (500 gold
-	// and a stone) the role gets.
-	static void Fight(GameSession session, byte[] body)
-	{
-		session.Send(Packages.Guild, Messages.GuildChallengeResponse, new guild.ChallengeResponse { map_id = ChallengeMap });
-		System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
-		{
-			guild.FinishResponse finish = new guild.FinishResponse { win = true };
-			finish.reward.AddRange(Reward(session));
-			session.Send(Packages.Guild, Messages.GuildFinishResponse, finish);
-		});
-	}
-
-	static IEnumerable<lib.Item> Reward(GameSession session)
+	// 500 gold and a stone, which the role gets.
+	public static IEnumerable<lib.Item> Reward(GameSession session)
 	{
 		session.role.AddCoin(session, 500);
 		session.role.AddItem(session, 4003, 1);
@@ -148,18 +134,6 @@ static class GuildBattleReplies
 		GuildReplies.Guild rival = Rival(guild);
 		session.Send(Packages.Guild, Messages.GuildBattlePrepareSummaryResponse, new guild.BattlePrepareSummaryResponse { self_name = guild.name, emery_name = rival.name, ranking = 1, behavior = 10, escape_time = 600, escape_start_time = 10, escape_start_time_max = 10 });
 		session.Send(Packages.Guild, Messages.GuildBattleSummon, new guild.BattleSummon { name = rival.members[0].name, map_id = FightMap });
-	}
-
-	// The fight the role accepted, and three seconds on the battle's end: a win whose reward the role gets.
-	static void Accept(GameSession session, byte[] body)
-	{
-		session.Send(Packages.Guild, Messages.GuildBattleAccpetResponse, new guild.BattleAccpetResponse { map_id = FightMap });
-		System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
-		{
-			guild.BattleFinish finish = new guild.BattleFinish { win = true, score = 30 };
-			finish.list.AddRange(Reward(session));
-			session.Send(Packages.Guild, Messages.GuildBattleFinish, finish);
-		});
 	}
 
 	static void FightSummary(GameSession session, byte[] body)

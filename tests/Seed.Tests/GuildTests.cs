@@ -67,7 +67,7 @@ namespace Seed.Tests
         // A master of a new guild, having given 500 gold (guild money and contribution 5), raises the hall for 1
         // guild money, learns a guild skill and buys a stone from the guild shop for contribution; signs the guild
         // up for the battle of a hundred, sees the challenge board against Ironwood and the own record, and in the
-        // battle is called to fight by Ironwood's master and then rewarded.
+        // battle is called to fight by Ironwood's master, fells its copy and is rewarded.
         [Fact]
         public void GuildBuildingsSkillsShopAndBattlesAreOffered()
         {
@@ -122,6 +122,8 @@ namespace Seed.Tests
             Play.RunUntil(() => Play.Shown("GuildOnlineCalling"));
             Assert.Contains("Cato calls you to fight", Play.Do("show GuildOnlineCalling"));
             Assert.Contains("Label_RivalName: Ironwood", Play.Do("show GuildOnlinePerpare"));
+            Play.RunUntil(() => Play.Shown("joystick"));
+            Play.Do("click joystick_Auto");
             Play.RunUntil(() => Play.Shown("GuildOnlineReward"));
             Assert.Contains("Score: 30", Play.Do("show GuildOnlineReward"));
         }
