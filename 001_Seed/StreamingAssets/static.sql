@@ -416,3 +416,17 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280002, 'Not enough t
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
  (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');
+-- Issue 21, the exceed-limit boss: its battle activity, the boss (s_npc_info 2104) and its map, the rank rewards
+-- (s_boss_one_info, packets "id,type,number"), the camera and the texts its screens show.
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2102, 'boss_one', 21000301, 21000302, 21000203, 2104);
+INSERT OR IGNORE INTO s_npc_info (id, name, type, level, model, shadowId, bornEffectId, deadEffectId, ai, hp, damage, armor, hit, dodge, speed, attackrate, sightscope, deadtime) VALUES
+ (2104, 21000303, 7, 1, 'monster_boar', 10001, 2101, 2102, 2101, 1500, 20, 50, 10, 0, 150, 2, 10, 1);
+INSERT OR IGNORE INTO s_boss_one_info (id, level_min, level_max, package) VALUES (1, 1, 1, '2104'), (2, 2, 10, '2105');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2104, '4003,5,1'), (2105, '0,2,500');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2115, 'boss_oneplayer_scene_id', 'string', 'boss_arena'), (2116, 'boss_oneplayer_scene_sound', 'string', 'pve_bgm'),
+ (2117, 'camera_rotation_boss', 'string', '45,0,0'), (2118, 'camera_fieldOfView_boss', 'float', '40'), (2119, 'camera_position_boss', 'string', '0,10,-8');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000301, '', 'Stone Giant', 'Stone Giant'), (21000302, '', 'Deal the boss all the damage you can', 'Deal the boss all the damage you can'), (21000303, '', 'Stone Giant', 'Stone Giant'),
+ (21000304, 'ExceedLimit_hurt', '# dealt #', '# dealt #'), (21000305, 'ExceedLimit_limit_times', 'No attempts left today', 'No attempts left today'),
+ (21000306, 'ExceedLimit_remain_time', 'Wait for the next attempt', 'Wait for the next attempt'), (21000307, 'ExceedLimitHint_notes', 'Each attempt counts your damage to the boss', 'Each attempt counts your damage to the boss'),
+ (21000490, '', 'The boss has fallen', 'The boss has fallen'), (21000491, '', 'Time is up', 'Time is up');
