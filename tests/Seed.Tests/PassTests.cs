@@ -32,7 +32,7 @@ namespace Seed.Tests
             Play.Do("click Pass_Shop");
             Assert.Contains("resLab: 100", Play.Do("show PassShop"));
             Play.Do("click item0/canBuy/buy");
-            Assert.DoesNotContain("item0/canBuy/buy", Play.Do("show PassShop"));
+            Assert.True(Play.RunUntil(() => !global::Player.Command("show PassShop").Contains("item0/canBuy/buy")));
             Play.Do("click item1/canBuy/buy");
             Assert.Contains("desc2: Not enough trial points", Play.Do("show ObtainTips"));
         }

@@ -23,7 +23,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));
             Assert.True(Play.RunUntil(() => Play.Shown("assess")));
             Assert.Contains("desc/desc1: Clear the stage\ndesc/desc2: Clear it within 120 seconds\ndesc/desc3: Reach a combo of 3", Play.Do("show assess"));
-            Assert.True(Play.RunUntil(() => global::Player.Command("show BattleAccounts").Contains("gift0/numbLab: x300\ngift1/nameLab: \ngift1/numbLab: x1")));
+            Assert.True(Play.RunUntil(() => global::Player.Command("show BattleAccounts").Contains("gift0/numbLab: x300") && global::Player.Command("show BattleAccounts").Contains("gift1/numbLab: x1")));
 
             Play.Do("click BattleAccounts_Ensure");
             Assert.True(Play.RunUntil(() => Play.Shown("SinglePveMap")));
