@@ -14,6 +14,8 @@ public class ActorItem : MonoBehaviour
 	public TextMesh playerLevel;
 	public BloodItem Blood;
 	public GameObject VIP;
+	// The title object hung over the actor, when it wears one that is not text (ActorBloodFrame.AddTitle).
+	[System.NonSerialized]
 	public GameObject Title;
 	public GameObject textBg;
 

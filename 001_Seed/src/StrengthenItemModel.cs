@@ -66,7 +66,7 @@ public class StrengthenItemModel : MonoBehaviour
 		obj.transform.parent = list;
 		obj.transform.localScale = Vector3.one;
 		obj.transform.localPosition = new Vector3(0, -rowHeight * tabs[tabIndex].items.Count, 0);
-		obj.GetComponentInChildren<NGUIButtonEvent>().Tag = info.tag;
+		obj.GetComponent<NGUIButtonEvent>().Tag = info.tag;
 		obj.GetComponentInChildren<DynamicTexture>().SetTexture(info.iconName);
 		obj.transform.FindChild("Name").GetComponent<UILabel>().text = info.name;
 		obj.transform.FindChild("Description").GetComponent<UILabel>().text = info.description;

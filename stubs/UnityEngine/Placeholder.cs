@@ -3,7 +3,8 @@
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
 //   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
-// - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
+// - on a placeholder object, a component's unset serialized object fields (public or [SerializeField], not
+//   [HideInInspector]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
 //   type, before Awake, as the prefab's wiring would have given; its null strings become "";
 // - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
@@ -178,6 +179,9 @@ namespace UnityEngine
 		{
 			foreach (FieldInfo f in Fields(c.GetType(), false))
 			{
+				// A field hidden from the inspector is no prefab's wiring: the script sets it.
+				if (f.IsDefined(typeof(HideInInspector), false))
+					continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
 				Type item = ft.IsArray ? ft.GetElementType() : ListItem(ft);

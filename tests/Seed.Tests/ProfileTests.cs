@@ -1,0 +1,65 @@
+using Xunit;
+
+namespace Seed.Tests
+{
+    public class ProfileTests : IClassFixture<City>
+    {
+        readonly City city;
+
+        public ProfileTests(City city)
+        {
+            this.city = city;
+        }
+
+        // The head opens the role's profile with its stats; the titles tab lists the two titles held and one is worn.
+        [Fact]
+        public void TheProfileShowsItsStatsAndATitleIsWorn()
+        {
+            Play.Do("click MainPlayerInfo_Head");
+            Assert.True(Play.RunUntil(() => Play.Do("show Attrs").Contains("A0/AtValue: 550")));
+            string profile = Play.Do("show Profile");
+            Assert.Contains("NickName: " + city.RoleName, profile);
+            Assert.Contains("FightingCapacity: 132", profile);
+            Play.Do("click Tabs/Title");
+            Assert.True(Play.RunUntil(() => Play.Do("show MyTitles").Contains("nameLab: Star gazer")));
+            Play.Do("click MyTitles/Item(Clone)/Wear#2");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.titleId == 2));
+            Assert.Contains("titleLab: Star gazer", Play.Do("show titleLab"));
+            Play.Do("click Profile_close");
+        }
+
+        // The rankings' scene lists the level ranking of the six roles, the role last, and the role's own places.
+        [Fact]
+        public void RankingsListTheRolesAndTheRolesOwnPlaces()
+        {
+            Play.Do("click Menu_rank");
+            Assert.True(Play.RunUntil(() => Play.Shown("RankingUI")));
+            Play.Do("click Ranking1");
+            Play.Do("click RankingUI_Details");
+            Assert.True(Play.RunUntil(() => Play.Shown("Ranking")));
+            string level = Play.Do("show Ranking");
+            Assert.Contains("Name: Ayla", level);
+            Assert.Contains("Name: " + city.RoleName, level);
+            Assert.Equal(6, RankMgr.Instance.rankTypeDic[(int)ranking.RankingType.LEVEL].rankDic.Count);
+            Play.Do("click Tags/Mine");
+            Assert.True(Play.RunUntil(() => RankMgr.Instance.rankTypeDic.ContainsKey(0)));
+            Assert.Equal(6, RankMgr.Instance.rankTypeDic[0].rankDic[0].rankId);
+            Play.Do("click Rank_close");
+            Play.Do("click RankingUI_Close");
+            Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+        }
+
+        // "I want stronger" lists its advice by tab; the growth tab's stars lead to the constellation.
+        [Fact]
+        public void TheStrongerAdviceLeadsToItsScreen()
+        {
+            Play.Do("click MainPlayerInfo_Stronger");
+            Assert.True(Play.RunUntil(() => Play.Shown("IWantStronger")));
+            Assert.Contains("Name: Strengthen your gear", Play.Do("show IWantStronger"));
+            Play.Do("click Tabs/Tab(Clone)#2");
+            Play.Do("click Tab(Clone)/ActiveTap/Item(Clone)");
+            Assert.True(Play.RunUntil(() => Play.Shown("Constellation")));
+            Play.Do("click Constellation_Close");
+        }
+    }
+}
