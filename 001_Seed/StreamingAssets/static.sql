@@ -371,3 +371,7 @@ INSERT OR IGNORE INTO s_common_properties_info (id, factor, name) VALUES (4, 1, 
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (20211, 'sevenwords_strengthen_purchase_price_soul', 'int', '10'), (20212, 'sevenwords_strengthen_purchase_price_diamond', 'int', '10'), (20213, 'sevenwords_addSoulProperty_purchase_price_diamond', 'int', '20'), (20214, 'menu_info_word_soul_open_level', 'int', '30');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9200251, '', 'The Ram', 'The Ram'), (9200252, '', 'The Bull', 'The Bull'), (700698, '', 'Opens at level #', 'Opens at level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (150404, 'Too little to light this star'), (150406, 'Your level is too low for this star'), (150400, 'Light the stars before first'), (150402, 'Every star here is lit');
+INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (2, 150), (3, 200), (4, 250), (5, 300), (6, 350), (7, 400), (8, 450), (9, 500), (10, 600);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (14);
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (2004, 9200034, 0, 'feed', 'Menu_feed');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9200034, '', 'Feedback', 'Feedback'), (9200261, 'appreciate_feedback', 'Thank you for your feedback', 'Thank you for your feedback'), (21000331, '', 'No one is asking for help', 'No one is asking for help');

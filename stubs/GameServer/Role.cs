@@ -73,6 +73,23 @@ class Role
 		return true;
 	}
 
+	// Exp goes up and the client is told; while it fills the level's s_exp_info row (and the next level has one) the
+	// role goes up a level, told too.
+	public void AddExp(GameSession session, int change, int from = 0)
+	{
+		exp += change;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Exp, value = exp, change = change, from = from });
+		List<Dictionary<string, object>> row;
+		while ((row = Tables.Rows("SELECT exp FROM s_exp_info WHERE id = @p", info.level)).Count > 0 && exp >= Tables.Int(row[0]["exp"])
+			&& Tables.Rows("SELECT id FROM s_exp_info WHERE id = @p", info.level + 1).Count > 0)
+		{
+			exp -= Tables.Int(row[0]["exp"]);
+			info.level++;
+			session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Exp, value = exp, from = from });
+			session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Level, value = info.level, change = 1, from = from });
+		}
+	}
+
 	public int Count(int itemId)
 	{
 		int count;

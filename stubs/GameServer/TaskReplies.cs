@@ -2,7 +2,7 @@
 // from the rows of s_task_info. A new role holds every task no other task leads to (nextTaskId); a task is accepted,
 // its conditions ("type|target|value" in completeConditions) progress (the role's level for a level condition, the
 // NPC talked to for a talk condition) and, once all are met, it is complete and can be handed in for its reward
-// (rewardGold, rewardItem); the task it leads to is then given. Daily tasks need no accepting and stay, submitted.
+// (rewardExp, rewardGold, rewardItem); the task it leads to is then given. Daily tasks need no accepting and stay, submitted.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -159,6 +159,7 @@ static class TaskReplies
 		Dictionary<string, object> row = Row(info.taskId);
 		task.SubmitTaskResponse reply = new task.SubmitTaskResponse { task_id = info.taskId };
 		session.role.AddCoin(session, Tables.Int(row["rewardGold"]));
+		session.role.AddExp(session, Tables.Int(row["rewardExp"]), SyncSource.TASK_SUBMIT);
 		foreach (string item in ((string)row["rewardItem"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
 		{
 			int[] value = item.Split('|').Select(int.Parse).ToArray();

@@ -803,6 +803,7 @@ namespace Seed
 				App.game.sceneMgr.enterScene(newState);
 				break;
 			case "feed":
+				FeedbackFrame.Register();
 				break;
 			case "resource":
 				MsgPVE.SendResourceChallenge();
