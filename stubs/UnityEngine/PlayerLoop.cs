@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): PlayerLoop, the entry through which the host (the player
 // stand-in) drives the engine. The game itself never calls it.
 //   PlayerLoop.Step(delta)  runs one frame of `delta` seconds: the clock moves (Time), then come Start (scripts
-//                           not started yet), FixedUpdate (as many fixed steps as fit), Update, the Invoke calls
+//                           not started yet), FixedUpdate (as many fixed steps as fit, each followed by the trigger
+//                           contacts), Update, the NavMeshAgents' walking, the Invoke calls
 //                           that are due, the coroutines whose wait is over, LateUpdate, OnGUI; then the objects
 //                           Destroy()ed for this frame go, and a level asked for by Application.LoadLevel loads.
 //   PlayerLoop.LevelLoader  is called when a level loads, after the old scene (less DontDestroyOnLoad objects)
@@ -9,6 +10,10 @@
 //   PlayerLoop.Quit()       sends OnApplicationQuit, then destroys every object (OnDisable, OnDestroy).
 //   PlayerLoop.Reset()      destroys every object, drops all pending work and sets the game clock back to 0
 //                           (the real time since the start goes on, as it does in one process).
+//   PlayerLoop.SendMessage(object, method, text)
+//                           what the engine's Java side does for the native code's UnityPlayer.UnitySendMessage: from
+//                           any thread, the text goes to that method of the active object of that name at the start
+//                           of the next frame.
 //   Application.Quit() only sets PlayerLoop.QuitRequested; the host then calls Quit() and stops.
 // Exceptions in messages are logged (Debug.LogException) and the frame goes on, as in Unity.
 using System;
@@ -29,6 +34,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> routines = new List<Coroutine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		static readonly List<string[]> sent = new List<string[]>();
 		static bool levelPending;
 		static string levelName;
 		static int levelIndex;
@@ -44,16 +50,19 @@ namespace UnityEngine
 			float frameDelta = delta * Time.timeScale;
 			Time.time += frameDelta;
 			Time.deltaTime = frameDelta;
+			Delivers();
 			Starts();
 			Time.deltaTime = Time.fixedDeltaTime;
 			while (Time.fixedDeltaTime > 0f && Time.fixedTime + Time.fixedDeltaTime <= Time.time)
 			{
 				Time.fixedTime += Time.fixedDeltaTime;
 				Each("FixedUpdate");
+				Physics.Step();
 			}
 			Time.deltaTime = frameDelta;
 			Starts();
 			Each("Update");
+			NavMeshAgent.Walk(frameDelta);
 			foreach (Invocation call in invokes.ToArray())
 				if (call.at <= Time.time && invokes.Remove(call) && !call.owner.destroyed)
 					call.owner.Message(call.method, null, false);
@@ -99,9 +108,35 @@ namespace UnityEngine
 			if (!withKept)
 				return;
 			doomed.Clear();
+			lock (sent)
+				sent.Clear();
 			invokes.Clear();
 			routines.Clear();
 			scripts.Clear();
+		}
+
+		public static void SendMessage(string objectName, string methodName, string message)
+		{
+			lock (sent)
+				sent.Add(new string[] { objectName, methodName, message });
+		}
+
+		static void Delivers()
+		{
+			string[][] due;
+			lock (sent)
+			{
+				due = sent.ToArray();
+				sent.Clear();
+			}
+			foreach (string[] message in due)
+			{
+				GameObject target = GameObject.Find(message[0]);
+				if (target == null)
+					Debug.LogWarning("SendMessage: object " + message[0] + " not found");
+				else
+					target.SendMessage(message[1], message[2]);
+			}
 		}
 
 		static void Starts()

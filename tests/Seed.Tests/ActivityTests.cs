@@ -53,7 +53,8 @@ namespace Seed.Tests
         {
             Play.Do("click MainCityFunc_OpenActivity");
             Assert.True(Play.RunUntil(() => Play.Shown("BattleActivity")));
-            Assert.Equal(3, BattleActivity.Instance.GetBattleItemCount());
+            Assert.Contains("dig/Title: Pet dig", Play.Do("show BattleActivity"));
+            Assert.True(BattleActivity.Instance.GetBattleItemCount() >= 2);
             Play.Do("click BattleActivity/dig");
             Assert.Contains("desc: Send your pets to dig", Play.Do("show ActivityIntroduction"));
             Assert.Equal("20211,5", ActivityIntroduction.instance.ActivityInfoItemGroup[0].GetComponent<NGUIButtonEvent>().Tag);

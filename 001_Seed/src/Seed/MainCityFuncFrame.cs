@@ -803,7 +803,6 @@ namespace Seed
 				App.game.sceneMgr.enterScene(newState);
 				break;
 			case "feed":
-				FeedbackFrame.Register();
 				break;
 			case "resource":
 				MsgPVE.SendResourceChallenge();
