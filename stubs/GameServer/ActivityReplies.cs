@@ -1,7 +1,7 @@
 // Stand-in for the game server's events: the list the city asks for (the banner events as JSON, two open: the sweet
 // exchange and the level race; the battle activities from s_battle_activities_info, all day, open to every level),
-// the pet dig (the role's two pets from s_pet_info_info dig in a slot; after pet_treasure_time_min seconds the box's
-// drop, s_drop_packet_info, is taken once), the sweet exchange (s_exchange_activities_info: its items go, one of its
+// the pet dig (the role's pets, PetReplies', dig in a slot; after pet_treasure_time_min seconds the box's drop,
+// s_drop_packet_info, is taken once), the sweet exchange (s_exchange_activities_info: its items go, one of its
 // drops comes, at most gift_exchange_activity_num_limit times), the level race's ranking (the role among the roles the
 // stand-in holds, FriendReplies.Others, by level) and the homeland's tree (blessed once per home_tree_wish_cd seconds,
 // home_tree_wish_time times a day, harvested for its award when the blessings fill s_home_karisuma_info.number). What each role
@@ -13,8 +13,6 @@ using Seed;
 
 static class ActivityReplies
 {
-	// The pets every role digs with: s_pet_info_info ids, their quality and combat.
-	static readonly int[][] DigPets = { new int[] { 1001, 1, 320 }, new int[] { 1002, 2, 450 } };
 	const int DigDrop = 20201;
 
 	class Done
@@ -99,8 +97,8 @@ static class ActivityReplies
 	{
 		Done d = Of(session);
 		pet.FindDigResponse reply = new pet.FindDigResponse { time = DigTime(d), can_receive = d.digging.Count > 0 && DigTime(d) >= Config("pet_treasure_time_min") };
-		foreach (int[] p in DigPets)
-			reply.digs.Add(new pet.FindDigResponse.DigInfo { pet_id = p[0], quality = p[1], combat = p[2], pet_position = d.digging.ContainsKey(p[0]) ? d.digging[p[0]] : 0, state = d.digging.ContainsKey(p[0]) });
+		foreach (pet.PetInfo p in PetReplies.Of(session.role))
+			reply.digs.Add(new pet.FindDigResponse.DigInfo { pet_id = p.pet_id, quality = p.quality, combat = p.combat, pet_position = d.digging.ContainsKey(p.pet_id) ? d.digging[p.pet_id] : 0, state = d.digging.ContainsKey(p.pet_id) });
 		session.Send(Packages.Pet, Messages.PetFindDigResponse, reply);
 	}
 
@@ -109,7 +107,7 @@ static class ActivityReplies
 	{
 		pet.SetDig request = SysUtil.DeserializeProtobuf<pet.SetDig>(body);
 		Done d = Of(session);
-		if (!DigPets.Any(p => p[0] == request.pet_id))
+		if (!PetReplies.Of(session.role).Any(p => p.pet_id == request.pet_id))
 		{
 			session.Refuse(lib.LogicError.Pet_SetDig_Pet_Not_Find);
 			return;

@@ -30,7 +30,7 @@ static class PetReplies
 
 	// A new role's pets: the fox at level 1, the wolf at the last level of its first quality (level 1 and the exp of
 	// the next: the answer's rank is the level its exp starts from, which the client adds up).
-	static List<pet.PetInfo> Of(Role role)
+	public static List<pet.PetInfo> Of(Role role)
 	{
 		lock (pets)
 		{

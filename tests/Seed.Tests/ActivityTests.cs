@@ -64,7 +64,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Dig")));
             Play.Do("click Worker(Clone)");
             Play.Do("click PetMenu/Pet(Clone)");
-            Assert.Equal("320", Dig.Instance.fightLab.text);
+            Assert.Equal("120", Dig.Instance.fightLab.text);
             Play.Do("click Box");
             Assert.Contains("The pets have not dug long enough", Play.Do("show ObtainTips"));
             int candy = BagMgr.Instance.GetItemNumById(20211);
