@@ -34,7 +34,6 @@ static class ActivityReplies
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetReceiveDig), ReceiveDig },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftFindExchangeActivity), FindExchange },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExchangeActivity), Exchange },
-		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftActivityShow), Show },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftFindRankingRoleLevel), LevelRanking },
 		// The homeland itself only as the way to its tree: the role's own home at level 1, its fields bare.
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandHomePage), (s, b) => s.Send(Packages.Homeland, Messages.HomelandHomePageResponse, new homeland.HomePageResponse { role_id = s.role.Id, nickname = s.role.info.name, career = s.role.info.career, level = 1 }) },
@@ -75,17 +74,15 @@ static class ActivityReplies
 		session.Send(Packages.Battle, Messages.BattleListResponse, reply);
 	}
 
-	// An event's page: its time (the banners' week) and, for the level race, its rules; no rewards to take.
-	static void Show(GameSession session, byte[] body)
+	// The level race's page (GiftReplies answers the event pages and hands this one on): its week and its rules; its
+	// prizes are the banner's.
+	public static void RacePage(GameSession session, gift.ActivitySubject subject)
 	{
-		gift.ActivityShow request = SysUtil.DeserializeProtobuf<gift.ActivityShow>(body);
 		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), day = 86400;
-		gift.ActivityShowResponse reply = new gift.ActivityShowResponse { start_time = now - day, end_time = now + 6 * day };
-		if (request.subject != null)
-			reply.subjects.Add(request.subject);
-		if (request.subject != null && request.subject.type == gift.ActivityType.RankingLevel)
-			reply.describe = "Reach the highest level before the race ends: the first three win its prizes.";
-		session.Send(Packages.Gift, Messages.GiftActivityShowResponse, reply);
+		session.Send(Packages.Gift, Messages.GiftActivityShowResponse, new gift.ActivityShowResponse
+		{
+			subjects = { subject }, start_time = now - day, end_time = now + 6 * day, describe = "Reach the highest level before the race ends: the first three win its prizes.",
+		});
 	}
 
 	static int DigTime(Done d)

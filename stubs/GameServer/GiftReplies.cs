@@ -256,9 +256,16 @@ static class GiftReplies
 		}
 	}
 
-	// The recharge event of the week, with its rewards for recharging; none can be received.
+	// The recharge event of the week, with its rewards for recharging; none can be received. The level race's page is
+	// ActivityReplies'.
 	static void RechargeActivity(GameSession session, byte[] body)
 	{
+		gift.ActivitySubject subject = SysUtil.DeserializeProtobuf<gift.ActivityShow>(body).subject;
+		if (subject != null && subject.type == gift.ActivityType.RankingLevel)
+		{
+			ActivityReplies.RacePage(session, subject);
+			return;
+		}
 		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 		gift.ActivityShowResponse reply = new gift.ActivityShowResponse
 		{

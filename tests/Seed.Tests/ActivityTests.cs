@@ -39,6 +39,7 @@ namespace Seed.Tests
             Assert.Contains("playerName: Ayla", rank);
             Assert.Contains("playerLevel: 12", rank);
             Assert.Contains("selfItem/playerRank: 6", rank);
+            Assert.Contains("activityInstruction: Reach the highest level", rank);
             Play.Do("click ActivityLevelRank_instruction");
             Assert.Contains("firstGift/titleLab: First place", Play.Do("show ActivityRewardInstruction"));
             Play.Do("click ActivityRewardInstruction_Close");
