@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
-//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
+//   one class name (with field=value settings, or a property's such as a label's text) a line, and the components of its children as "child/path: Class field=value"; any other
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
@@ -111,7 +111,10 @@ namespace UnityEngine
 				{
 					string[] pair = words[i].Split(new char[] { '=' }, 2);
 					FieldInfo field = type.GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					if (field == null || pair.Length < 2)
+					PropertyInfo property = field == null ? type.GetProperty(pair[0]) : null;
+					if (property != null && property.CanWrite && pair.Length == 2 && !IsObject(property.PropertyType))
+						property.SetValue(component, Convert.ChangeType(pair[1], property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+					else if (field == null || pair.Length < 2)
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
 						field.SetValue(component, Wire(prefab.transform.Search(pair[1], true).gameObject, field.FieldType));
