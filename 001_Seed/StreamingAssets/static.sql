@@ -146,7 +146,7 @@ CREATE TABLE s_word_soul_info (id INTEGER PRIMARY KEY, "type" INTEGER NOT NULL D
 INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'createcharactersound', 'string', 'createcharacter_bgm');
 
 -- Rows the way into the city needs (values plain, texts left out).
-INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '30,0,0');
+INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '49.45,134.53,0');
 INSERT INTO s_config_info (id, name, type, number) VALUES (3, 'camera_fieldOfView_city', 'float', '45');
 INSERT INTO s_config_info (id, name, type, number) VALUES (4, 'fasion_start_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (5, 'role_wing_open_level', 'int', '25');
@@ -158,8 +158,9 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (10, 'fte_task_arrow',
 INSERT INTO s_config_info (id, name, type, number) VALUES (11, 'sub_reward_player_level', 'int', '20');
 INSERT INTO s_config_info (id, name, type, number) VALUES (12, 'task_effect_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (13, 'guide_quick_wear', 'int', '5');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
-INSERT INTO s_city_info (id, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
+INSERT INTO s_city_info (id) VALUES (0);
+INSERT INTO s_city_info (id, mapName, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (1, 15000001, 1, 1, 'obsidian_xinshoucun', 'city_bgm', '1', '2', '10002');
+INSERT INTO s_city_info (id, mapName, iscitymap, level, scene, sound, openlevel, cityid, effect) VALUES (2, 15000002, 1, 1, 'obsidian_yingdi', 'city_bgm', '1', '1', '10003');
 INSERT INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (10001, 'fx_self_halo', 1, 1, 1);
 INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10002, 'fx_npc_men_chuansong', 6, 0, 0, 1, 1, 1);
 INSERT INTO s_effect_info (id, resName, hookPosX, hookPosY, hookPosZ, sizeX, sizeY, sizeZ) VALUES (10003, 'fx_npc_men_chuansong', -6, 0, 0, 1, 1, 1);
@@ -167,9 +168,9 @@ INSERT INTO s_equip_xinshou_info (id, profession, weapon, ring, head, chest, sho
 INSERT INTO s_exp_info (id, exp) VALUES (1, 100);
 INSERT INTO s_item_info (id, mesh, quality, bigtype, smalltype) VALUES (101, 'starter_head', 1, 1, 3), (102, 'starter_chest', 1, 1, 4), (103, 'starter_ring', 1, 1, 2), (104, 'starter_shoes', 1, 1, 5), (105, 'starter_weapon', 1, 1, 1), (106, 'starter_necklace', 1, 1, 6);
 INSERT INTO s_loading_prompt_info (id, level, txt) VALUES (1, 0, 0);
-INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 1, 3);
+INSERT INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (1, 1, 2111, 3);
 INSERT INTO s_role_properties_info (id, career, level, movementSpeed) VALUES (1, 1, 1, 350);
-INSERT INTO s_role_skill_data_info (id) VALUES (1), (2), (3), (4);
+INSERT INTO s_role_skill_data_info (id, clientId, icon, basicRatio, theurgyPower, hostility, cooldown, debuffIds) VALUES (1, 2102, 'skill_icon_1', 2, 20, 1, 5000, ''), (2, 2102, 'skill_icon_2', 2.5, 30, 1, 8000, '2101'), (3, 2102, 'skill_icon_3', 3, 40, 1, 10000, ''), (4, 2102, 'skill_icon_4', 3.5, 50, 1, 12000, '');
 INSERT INTO s_talk_info (id, text, talk_id_show, talk_id, level) VALUES (1, 17000801, '2,3,4', 2, 1);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (4000, 'skill_rune_odds', 'int', '10'), (4001, 'profile_stamina_buy_add', 'int', '50'), (4002, 'profile_stamina_restore_time', 'int', '360'), (4003, 'profile_stamina_restore_value', 'int', '1'), (4004, 'gift_stamina_elixir_of_life', 'string', '4001,4002,4003'), (4005, 'samsara_return_time', 'int', '10');
 INSERT OR IGNORE INTO s_vip_info (id, strengthbuy) VALUES (0, '10,20,40');
@@ -222,6 +223,7 @@ INSERT OR IGNORE INTO s_recharge_info (id, type, cost, cost1) VALUES (3001, 1, 3
 INSERT OR IGNORE INTO s_privileged_info (id, buyid, time, text) VALUES (1, 3001, 30, '0'), (2, 3002, 90, '0'), (3, 3003, 365, '0');
 INSERT INTO s_errorcode_info (id, error) VALUES (20000, 'That name is taken');
 INSERT INTO s_multi_language (id, Korean) VALUES (700597, 'The device''s clock runs ahead of the server''s');
+INSERT INTO s_multi_language (id, Korean) VALUES (15000001, 'Village'), (15000002, 'Camp');
 INSERT INTO s_statistics_info (id, button_event, button_message) VALUES (1, 'MainCityFunc_ShowSeting', ''), (2, 'MainCityFunc_CloseSeting', '');
 INSERT INTO s_equip_strengthen_info (id, level, bigtype, smalltype, gold, item, itemquantity) VALUES (1, 1, 1, 1, 100, 4001, 1), (2, 1, 1, 2, 100, 4001, 1), (3, 1, 1, 3, 100, 4001, 1), (4, 1, 1, 4, 100, 4001, 1), (5, 1, 1, 5, 100, 4001, 1), (6, 1, 1, 6, 100, 4001, 1);
 
@@ -266,6 +268,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16301, '', 'St
 -- talk, the texts the task screens show, and the refusal of a hand-in that is not done.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1700, 'maincity_map_portal', 'int', '2999'), (1701, 'open_dailytask_lv', 'int', '1'), (1702, 'open_sign_lv', 'int', '1'), (1703, 'open_target_lv', 'int', '1');
 INSERT INTO s_npc_info (id, name, citymap, model, shadowId) VALUES (2001, 17000001, 1, 'npc_elder', 10001), (2002, 17000002, 1, 'npc_smith', 10001);
+INSERT INTO s_npc_info (id, citymap, model, shadowId) VALUES (2999, 1, 'npc_gate', 10001);
 INSERT INTO s_task_info (id, name, type, describe1, describe2, startNpcId, startDialogueId, pendingDialogueConditions1, pendingDialogueId1, endNpcId, endDialogueId, nextTaskId, completeConditions, rewardExp, rewardGold, rewardItem) VALUES
  (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1002', '9|2002|1', 100, 500, '4001|2'),
  (1002, 17000201, 1, 17000202, 17000203, 0, '', '', '', 0, '', '', '8|10|0', 200, 800, '');
@@ -310,7 +313,7 @@ INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (2, 2, 'jinbi_ico
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900001, 'hint_noenough_coin', 'Not enough coin', 'Not enough coin');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1901, 0, 0, 'recharge', 'Menu_recharge');
 INSERT OR IGNORE INTO s_recharge_info (id, type, icon, name, diamond, vipexp, extra, cost, cost1) VALUES (1, 2, 'recharge_1', '1900101', 60, 60, 0, 0.99, 0.99), (2, 2, 'recharge_2', '1900102', 300, 300, 30, 4.99, 4.99);
-INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top) VALUES (1, 60, '1900111,1900112', 1900110), (2, 300, '1900111,1900113', 1900110);
+INSERT OR IGNORE INTO s_vip_info (id, value, txt, txt_top, strengthbuy, lucky) VALUES (1, 60, '1900111,1900112', 1900110, '10,20,40,80', '0,10,20,40'), (2, 300, '1900111,1900113', 1900110, '10,20,40,80,80', '0,10,20,40,40');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900101, '', '60 Diamonds', '60 Diamonds'), (1900102, '', '300 Diamonds', '300 Diamonds'), (1900110, '', 'VIP privileges', 'VIP privileges'), (1900111, '', 'Buy stamina more often', 'Buy stamina more often'), (1900112, '', 'Sweep dungeons', 'Sweep dungeons'), (1900113, '', 'Daily gift pack', 'Daily gift pack');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5551, '', '$#', '$#'), (5554, '', 'Pay $# for # diamonds?', 'Pay $# for # diamonds?'), (700569, '', 'Recharge # more for the next VIP level', 'Recharge # more for the next VIP level');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700595, '', '$#', '$#'), (700593, '', 'Pay $#', 'Pay $#'), (1900120, 'privileged_card_remain_day', '# days left', '# days left'), (1900121, 'privileged_buy_for_day', 'Card # for # days', 'Card # for # days');
@@ -324,6 +327,18 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70206
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (180300, 'That code does not exist'), (180301, 'That code has been used'), (180102, 'The VIP gift needs a higher VIP level'), (180401, 'Today''s stamina has been received'), (140102, 'Not enough diamonds');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1902, 0, 0, 'loginReward', 'Menu_loginReward'), (1903, 0, 0, 'giftStamina', 'Menu_giftStamina'), (1904, 0, 0, 'rechargeGift', 'Menu_rechargeGift'), (1905, 0, 0, 'luckyRunner', 'Menu_luckyRunner'), (1906, 0, 0, 'luckycard', 'Menu_luckycard'), (1907, 0, 0, 'Activity', 'Menu_Activity'), (1908, 0, 0, 'dailytask', 'Menu_dailytask');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900135, 'hint_stamina_limit', 'Stamina is full', 'Stamina is full');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1911, '5,4001,1'), (1912, '5,4002,1'), (1913, '5,4003,1'), (1914, '5,4001,2'), (1915, '5,4002,2'), (1916, '5,4003,2'), (1917, '5,4001,3'), (1918, '5,4002,3'), (1919, '5,4003,3');
+UPDATE s_treasure_huodong_info SET resources_info = '16', one_drop_packet = '1901', ten_drop_packet = '1901,1903,1901,1903,1901,1903,1901,1903,1901,1903' WHERE one_drop_packet = '';
+UPDATE s_vip_info SET lucky = '0,10,20' WHERE id = 0 AND lucky = '';
+INSERT OR IGNORE INTO s_lucky_info (id, exp, money, bluediamond) VALUES (1, 2, 1000, 10), (2, 5, 2000, 20);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1905, 'gold_consume_value', 'string', '0,10,100000');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000263, '', 'Not enough diamonds', 'Not enough diamonds'), (10000132, '', 'Cost: # diamonds', 'Cost: # diamonds'), (10000133, '', 'No pulls left', 'No pulls left'), (10000135, '', '# pulls left', '# pulls left'), (700513, '', 'Free', 'Free'), (700356, '', '# coin a purchase', '# coin a purchase'), (700359, '', 'No purchases left today', 'No purchases left today'), (700028, '', 'Not enough diamonds', 'Not enough diamonds');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (181700, 'Not enough diamonds for the run'), (180602, 'Not enough diamonds for the cat'), (370003, 'Not enough diamonds for the card'), (180701, 'Not enough diamonds for the draw');
+UPDATE s_item_info SET name = 1900151 WHERE id = 4001 AND name = 0;
+UPDATE s_item_info SET name = 1900152 WHERE id = 4002 AND name = 0;
+UPDATE s_item_info SET name = 1900153 WHERE id = 4003 AND name = 0;
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900151, '', 'Small Elixir', 'Small Elixir'), (1900152, '', 'Elixir', 'Elixir'), (1900153, '', 'Great Elixir', 'Great Elixir');
+INSERT OR IGNORE INTO s_gacha_show_info (id, type, item_id, quality, requireCareer) VALUES (1901, 3, 4001, 1, 1), (1902, 3, 4003, 3, 1), (1903, 2, 4002, 2, 1);
 -- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the
 -- title a member wears (s_title_info type 8), and the texts the guild screens show.
 INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1801, 2, 'guild', 'MainCityFunc_Guild');
@@ -344,6 +359,49 @@ INSERT OR IGNORE INTO s_sociaty_market_info (id, goods_max, costType, costId, co
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800101, '', 'Hall', 'Hall'), (1800102, '', 'Residence', 'Residence'), (1800103, '', 'Skill hall', 'Skill hall'), (1800104, '', 'Shop', 'Shop'), (1800105, '', 'Vault', 'Vault'), (1800111, '', 'The guild''s level', 'The guild''s level'), (1800112, '', 'Room for members', 'Room for members'), (1800113, '', 'Skills for members', 'Skills for members'), (1800114, '', 'Goods for contribution', 'Goods for contribution'), (1800115, '', 'Keeps the money', 'Keeps the money'), (1800201, '', 'Guild strength', 'Guild strength'), (1800202, '', 'Guild vigour', 'Guild vigour'), (1800221, 'groupbuildinglevelup', '# is now level #', '# is now level #');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400324, 'Guild level # next', 'Guild level # next'), (7400330, 'Skill learned to level #', 'Skill learned to level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (291303, 'Too little guild money'), (291505, 'Too little contribution'), (291603, 'Too little contribution');
+-- Issue 21, the battle scene and single PVE: two chapters (stages 21 and 22, then 23), each stage one scene
+-- (s_scene_list, its waves in s_scene_info): two monsters, or in the den the Wolf King, too strong for a new role,
+-- born with a camera tour (s_cameraRoam_info)
+-- (s_npc_info, their AI s_ai_info); the role's combo
+-- (2111-2113) and its four skills (1-4), the monsters' attack (2121); the texts the screens show.
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40'), (2103, 'attribute_mana_regen_interval', 'int', '5000'), (2104, 'guide_map_challenge', 'int', '0'), (2105, 'guide_map_star_reward', 'int', '0'), (2106, 'pve_challenge_level', 'int', '100'), (2107, 'pve_sweep_muilt_number', 'int', '5'), (2108, 'countdownneedtime', 'float', '3'), (2109, 'PveReviveWaitTime', 'int', '10'), (2110, 'attack_small_range', 'float', '3'), (2111, 'attack_large_range', 'float', '8'), (2112, 'guide_autofight_mapid', 'int', '0'), (2113, 'pvp_countdown', 'int', '3');
+INSERT OR IGNORE INTO s_singlepve_info (id, ChapterName, mapName, mapIcon, maps, level1_stars, level2_stars, level3_stars, level1_drops, level2_drops, level3_drops, maps_position) VALUES
+ (1, 21000001, 21000002, 'pve_map_1', '21,22', 3, 6, 0, '2101', '2101', '', '0,0;2,1'), (2, 21000003, 21000004, 'pve_map_2', '23', 3, 0, 0, '2101', '', '', '0,0');
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, requiredMapId, costStamina, startX, startY, startZ, rotationX, rotationY, rotationZ, rotationW, goal, goalcondition, limitedTime, star_type, star_value, text01, text02, text03, display_drop_itemId, fight_number, settlement_droppacketid) VALUES
+ (21, 21000011, 'pve_icon_1,pve_icon_1_cool', '2101', 1, 1, 0, 40, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 100, '2102'),
+ (22, 21000012, 'pve_icon_2,pve_icon_2_cool', '2102', 1, 1, 21, 20, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 150, '2102'),
+ (23, 21000013, 'pve_icon_3,pve_icon_3_cool', '2101', 1, 1, 22, 20, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2101', 200, '2102');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2101, '2,0,500;5,4001,2'), (2102, '2,0,300;5,4001,1');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2101, 'pve_forest', 'pve_bgm'), (2102, 'pve_den', 'pve_bgm');
+INSERT OR IGNORE INTO s_cameraRoam_info (id, x, y, z, eulerX, time, groupId) VALUES (2101, 0, 600, -600, 3000, 0, 2101), (2102, 0, 300, 0, 3000, 4000, 2101);
+INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2101, '{"2101":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":0,"npcs":[{"id":1,"x":250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2101","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0},{"id":2,"x":-250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2102","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');
+INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2102, '{"2102":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":2101,"npcs":[{"id":1,"x":0,"y":0,"z":250,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2103","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');
+INSERT OR IGNORE INTO s_npc_info (id, name, type, level, model, shadowId, bornEffectId, deadEffectId, ai, hp, damage, armor, hit, dodge, speed, attackrate, sightscope, deadtime) VALUES
+ (2101, 21000031, 1, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 300, 20, 50, 10, 0, 200, 2, 10, 1), (2102, 21000032, 1, 1, 'monster_boar', 10001, 2101, 2102, 2101, 450, 30, 100, 10, 0, 200, 2, 10, 1),
+ (2103, 21000033, 7, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 5000, 400, 100, 10, 0, 200, 1, 10, 1);
+INSERT OR IGNORE INTO s_effect_info (id, resName, destoryType, destoryTime, sizeX, sizeY, sizeZ) VALUES (2101, 'fx_monster_born', 1, 1, 1, 1, 1), (2102, 'fx_monster_dead', 1, 1, 1, 1, 1);
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2101, '2121', 2);
+INSERT OR IGNORE INTO s_role_skill_data_info (id, clientId, basicRatio, theurgyPower, hostility, cooldown) VALUES (2111, 2101, 1, 0, 1, 0), (2112, 2101, 1.2, 0, 1, 0), (2113, 2101, 1.5, 10, 1, 0), (2121, 2103, 1, 0, 1, 2000);
+INSERT OR IGNORE INTO s_role_skill_effect_info (id, type, durationTime, properties) VALUES (2101, 1, 2000, 102);
+INSERT OR IGNORE INTO s_multi_pets_info (id, auto_zhandou) VALUES (1, 1);
+INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (2), (3), (4), (5), (6), (7), (8), (9);
+INSERT OR IGNORE INTO s_npc_multiple_info (id, level, star, hp, damage, armor, hit, dodge, criticalStrike, resilience, mp, criticalStrikeHurt) VALUES (2101, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1);
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2101, 2, 'map', 'MainCityFunc_Map');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000001, '', 'Chapter 1', 'Chapter 1'), (21000002, '', 'The Forest', 'The Forest'), (21000003, '', 'Chapter 2', 'Chapter 2'), (21000004, '', 'The Hills', 'The Hills'),
+ (21000011, '', 'Forest Edge', 'Forest Edge'), (21000012, '', 'Wolf Den', 'Wolf Den'), (21000013, '', 'Hill Path', 'Hill Path'),
+ (21000021, 'pve_star_clear', 'Clear the stage', 'Clear the stage'), (21000022, '', 'Clear it within # seconds', 'Clear it within # seconds'), (21000023, '', 'Reach a combo of #', 'Reach a combo of #'),
+ (21000031, '', 'Wolf', 'Wolf'), (21000032, '', 'Boar', 'Boar'), (21000033, '', 'Wolf King', 'Wolf King'), (21000264, '', 'Not enough stamina', 'Not enough stamina');
+-- Issue 16, skills: career 1's five groups (the starter skills 1-4 and 1615, each with a second skill, the last three
+-- of those from level 5), two runes on skill 1 bought with rune chips, the group levels' costs and role levels.
+UPDATE s_skill_open_info SET skillId1 = CASE type WHEN 5 THEN 1615 ELSE type END, skillLevel1 = 1, skillId2 = CASE type WHEN 5 THEN 1616 ELSE 1610 + type END, skillLevel2 = CASE WHEN type <= 2 THEN 1 ELSE 5 END WHERE career = 1;
+UPDATE s_role_skill_data_info SET name = 16400 + id, icon = 'skill_' || id WHERE id BETWEEN 1 AND 4;
+INSERT OR IGNORE INTO s_role_skill_data_info (id, name, icon) VALUES (1611, 16411, 'skill_1611'), (1612, 16412, 'skill_1612'), (1613, 16413, 'skill_1613'), (1614, 16414, 'skill_1614'), (1615, 16415, 'skill_1615'), (1616, 16416, 'skill_1616'), (1651, 16451, 'rune_1651'), (1652, 16452, 'rune_1652');
+INSERT OR IGNORE INTO s_skill_rune_info (id, skillId, runeId, costItemId, costNum, odds) VALUES (1651, 1, 1651, 16021, 2, 100), (1652, 1, 1652, 16021, 4, 100);
+INSERT OR IGNORE INTO s_skill_upgrade_info (id, type, level, requiredLevel, costGold, costEssence) VALUES (16001, 1, 0, 1, 100, 0), (16002, 1, 1, 2, 200, 0), (16003, 1, 2, 3, 300, 0), (16004, 1, 3, 4, 400, 0), (16005, 2, 0, 1, 100, 0), (16006, 2, 1, 2, 200, 0), (16007, 2, 2, 3, 300, 0), (16008, 2, 3, 4, 400, 0), (16009, 3, 0, 1, 100, 0), (16010, 3, 1, 2, 200, 0), (16011, 3, 2, 3, 300, 0), (16012, 3, 3, 4, 400, 0), (16013, 4, 0, 1, 100, 0), (16014, 4, 1, 2, 200, 0), (16015, 4, 2, 3, 300, 0), (16016, 4, 3, 4, 400, 0), (16017, 5, 0, 1, 100, 0), (16018, 5, 1, 2, 200, 0), (16019, 5, 2, 3, 300, 0), (16020, 5, 3, 4, 400, 0);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16021, 16021, 2, 8, 'rune_chip');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (70001, 'A skill cannot go above your level'), (70102, 'Not enough rune chips');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16401, '', 'Slash'), (16402, '', 'Whirl'), (16403, '', 'Charge'), (16404, '', 'Roar'), (16411, '', 'Cleave'), (16412, '', 'Cyclone'), (16413, '', 'Leap'), (16414, '', 'Warcry'), (16415, '', 'Guard'), (16416, '', 'Fortress'), (16451, '', 'Slash: fire'), (16452, '', 'Slash: ice'), (16021, '', 'Rune chip'), (21000262, '', 'Not enough rune chips'), (16460, 'hint_skillrune_activate_success', 'Rune activated');
 -- Issue 18, guild battles: the guild's two activities (the challenge and the battle of a hundred, with their
 -- reward packet), the challenge board's places, the maps of the challenge, the prepare ground and the fight, the
 -- sign-up fees and attacks a day, and their texts.
@@ -355,8 +413,8 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1801, 'leag
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (1800301, 'Guild challenge', 'Guild challenge'), (1800302, 'Battle of a hundred', 'Battle of a hundred'), (1800311, 'Challenge the rival guild''s members', 'Challenge the rival guild''s members'), (1800312, 'Guild against guild on the field', 'Guild against guild on the field'), (7400399, 'Sign up', 'Sign up'), (7400400, 'Enter', 'Enter'), (7400444, 'Your guild is signed up', 'Your guild is signed up'), (7400436, 'Challenges left: #', 'Challenges left: #'), (700633, 'Score: ', 'Score: '), (700642, '# calls you to fight', '# calls you to fight'), (700647, 'Win', 'Win'), (700649, 'Reward', 'Reward');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2101, 'camera_rotation_pve', 'string', '45,0,0'), (2102, 'camera_fieldOfView_pve', 'float', '40');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700512, 'The battle starts in', 'The battle starts in');
--- Issue 22, homeland, wanted, world boss, PVP, tournament and team rooms: their buttons in the city's menu.
-INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2201, 2, 'homeland', 'MainCityFunc_Homeland'), (2202, 2, 'wanted', 'MainCityFunc_Wanted'), (2203, 2, 'boss', 'MainCityFunc_Boss'), (2204, 2, 'pvp', 'MainCityFunc_Pvp'), (2205, 2, 'pvp_biwu', 'MainCityFunc_Tournament'), (2206, 2, 'chaos', 'MainCityFunc_Chaos'), (2207, 2, 'pve_duoren', 'MainCityFunc_Team');
+-- Issue 22, wanted, world boss, PVP, tournament and team rooms: their buttons in the city's menu (the homeland's is issue 20's).
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2202, 2, 'wanted', 'MainCityFunc_Wanted'), (2203, 2, 'boss', 'MainCityFunc_Boss'), (2204, 2, 'pvp', 'MainCityFunc_Pvp'), (2205, 2, 'pvp_biwu', 'MainCityFunc_Tournament'), (2206, 2, 'chaos', 'MainCityFunc_Chaos'), (2207, 2, 'pve_duoren', 'MainCityFunc_Team');
 INSERT OR IGNORE INTO s_home_level_info (id, level_up_exp, unlock_land) VALUES (1, 100, 4), (2, 200, 6);
 -- Issue 22, homeland: the home levels, a seed, the four pets of each home, the settings and the texts the screens show.
 INSERT OR IGNORE INTO s_home_seed_info (id, state1, need_home_level, grow_time, state2, harvest_time, state3) VALUES (22001, 'seed_22001_1', 1, 600, 'seed_22001_2', 300, 'seed_22001_3');
@@ -364,3 +422,55 @@ INSERT OR IGNORE INTO s_pet_info_info (id, type, icon) VALUES (2201, 2201, 'pet_
 INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (2201, 2201, 1, 2200201, 'pet_frame_1'), (2202, 2202, 1, 2200202, 'pet_frame_1'), (2203, 2203, 1, 2200203, 'pet_frame_1'), (2204, 2204, 1, 2200204, 'pet_frame_1'), (2205, 2205, 1, 2200205, 'pet_frame_1'), (2206, 2206, 1, 2200206, 'pet_frame_1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2201, 'seed_harvest_cost', 'string', '5,10,15,20'), (2202, 'homeland_occupy_interaction_number', 'int', '3');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (2200201, 'Fox', 'Fox'), (2200202, 'Owl', 'Owl'), (2200203, 'Boar', 'Boar'), (2200204, 'Hare', 'Hare'), (2200205, 'Wolf', 'Wolf'), (2200206, 'Lynx', 'Lynx'), (10000114, 'The chest gave # gold', 'The chest gave # gold'), (10000060, 'The chest opens in #', 'The chest opens in #'), (700315, 'That role is not online', 'That role is not online'), (700317, 'Not enough mind', 'Not enough mind'), (8000368, 'Write something first', 'Write something first'), (8000367, 'At most 50 letters', 'At most 50 letters'), (10000040, 'Enemy pets', 'Enemy pets'), (10000032, 'Occupy', 'Occupy'), (10000034, 'Rescue', 'Rescue'), (10000096, 'Break free', 'Break free'), (10000082, 'Three pets at most', 'Three pets at most'), (10000056, 'Choose three pets to guard', 'Choose three pets to guard'), (10000057, 'Choose three pets to fight', 'Choose three pets to fight'), (10000098, 'Guard the home with these pets?', 'Guard the home with these pets?'), (10000106, 'The pets are guarding', 'The pets are guarding'), (8900310, 'No more of that today', 'No more of that today'), (8900311, 'You own this home', 'You own this home'), (8900312, 'You own this home', 'You own this home'), (8000406, 'Visiting #', 'Visiting #'), (8000399, ' #', ' #'), (8000400, 'watered the garden', 'watered the garden'), (8000401, 'pulled the weeds', 'pulled the weeds'), (8000402, 'came by', 'came by'), (10000045, 'placate', 'placate'), (10000046, 'squeeze', 'squeeze'), (10000047, 'tease', 'tease'), (10000061, '# placated #', '# placated #'), (10000062, '# comforted #', '# comforted #'), (10000063, '# cheered #', '# cheered #'), (10000064, '# squeezed #', '# squeezed #'), (10000065, '# robbed #', '# robbed #'), (10000066, '# fleeced #', '# fleeced #'), (10000067, '# teased #', '# teased #'), (10000068, '# mocked #', '# mocked #'), (10000069, '# pranked #', '# pranked #'), (8000386, 'Ripe in #', 'Ripe in #');
+-- Issue 21, resource PVE: two resource stages (pve type 5) in the forest's scene, one free entry a day then paid with
+-- tickets (item 2151), the second for level 5; the city's resource button; the texts the screen shows.
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapDescribe, mapIcon, scene, type, requiredLevel, freeTimes, costItemId, costItemNum, costStamina, startX, startY, startZ, rotationX, rotationY, rotationZ, rotationW, goal, goalcondition, limitedTime, star_type, star_value, text01, text02, text03, settlement_droppacketid) VALUES
+ (2501, 21000111, 21000112, 'res_icon_1', '2101', 5, 1, 1, 2151, '1,2', 10, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2103'),
+ (2502, 21000113, 21000114, 'res_icon_2', '2101', 5, 5, 1, 2151, '1,2', 10, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2103');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2103, '2,0,1000');
+INSERT OR IGNORE INTO s_item_info (id, name, quality) VALUES (2151, 21000115, 1);
+INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (2102, 2, 'resource', 'MainCityFunc_Resource');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000111, '', 'Gold Mine', 'Gold Mine'), (21000112, '', 'Dig for gold', 'Dig for gold'), (21000113, '', 'Trial Grounds', 'Trial Grounds'), (21000114, '', 'A harder trial', 'A harder trial'), (21000115, '', 'Ticket', 'Ticket'),
+ (21000101, 'resource_enter', 'Entries #/#', 'Entries #/#'), (21000102, 'resource_leftfree', 'Free entries left: #', 'Free entries left: #'), (21000103, 'resource_item', 'Needs # tickets, holds #', 'Needs # tickets, holds #'),
+ (21000104, 'resource_full', 'No entries left', 'No entries left'), (21000105, 'resource_level', 'Opens at level #', 'Opens at level #'), (21000106, 'Cost', 'Stamina', 'Stamina'),
+ (11050, '', 'Not enough tickets', 'Not enough tickets');
+-- Issue 16, pets: the fox and the wolf, two qualities each (the first ends at level 2 and must evolve), their steps
+-- (promotion costs pet stones; the diamonds a missing stone costs), the pet screen's tabs and texts.
+INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity) VALUES (1601, 1601, 'pet_fox', 'pet_fox', 1), (1602, 1602, 'pet_wolf', 'pet_wolf', 2);
+INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16001, 1601, 1, 16501, 'pet_q1'), (16002, 1601, 2, 16502, 'pet_q2'), (16003, 1602, 1, 16503, 'pet_q1'), (16004, 1602, 2, 16504, 'pet_q2');
+INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp) VALUES (16001, 1601, 1, '100,200'), (16002, 1601, 2, '100,200,300,400'), (16003, 1602, 1, '100,200'), (16004, 1602, 2, '100,200,300,400');
+INSERT OR IGNORE INTO s_pet_step_info (id, stepNum, basicSuccessRate, costItemId, costItemNum) VALUES (16001, 1, 100, 16031, 2), (16002, 2, 100, 16031, 4);
+INSERT OR IGNORE INTO s_material_info (id, itemId, num) VALUES (16001, 16031, 10);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16031, 16031, 2, 8, 'pet_stone');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '30');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16501, '', 'Fox'), (16502, '', 'Fire fox'), (16503, '', 'Wolf'), (16504, '', 'Dire wolf'), (16031, '', 'Pet stone'), (16510, 'hint_pet_promote_success', 'The pet is promoted'), (16511, 'hint_noenough_resource', 'Not enough pet stones'), (16512, 'pet', 'Pets'), (16513, 'level_open_lock', 'Level #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111302, 'The pet must reach its last level first');
+-- Issue 16, wings: each step of the first wing also takes a feather; its top level evolves into the second wing,
+-- whose first step takes more feathers than the role has.
+UPDATE s_wing_info SET meterial_type = '17,5', meterial_id = '2,16041', num = num || ',1', name_id = 16601, model_id = 'wing_1' WHERE wing_id = 1;
+INSERT OR IGNORE INTO s_wing_info (id, wing_id, wing_star, wing_level_c, name_id, model_id, meterial_type, meterial_id, num, propertiesId, properties_num) VALUES (4, 2, 1, 0, 16602, 'wing_2', '17,5', '2,16041', '400,5', '1', '40'), (5, 2, 1, 1, 16602, 'wing_2', '17,5', '2,16041', '500,5', '1', '50'), (6, 2, 1, 2, 16602, 'wing_2', '17,5', '2,16041', '600,5', '1', '60');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16041, 16041, 2, 8, 'feather');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16041, '', 'Feather'), (16601, '', 'Light wing'), (16602, '', 'Storm wing'), (12036, '', 'Not enough materials');
+-- Issue 16, weapons: two grades of career 1's weapon and of the pets' (career 5), three souls each.
+INSERT OR IGNORE INTO s_expression_info (id, requireCareer, image, name, stepNum, value01, value02, number, damage) VALUES (16001, 1, 'weapon_1', 16701, 1, 10, 10, 3, 5), (16002, 1, 'weapon_1', 16702, 2, 20, 20, 3, 8), (16003, 5, 'weapon_5', 16703, 1, 10, 10, 3, 5), (16004, 5, 'weapon_5', 16704, 2, 20, 20, 3, 8);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Iron blade'), (16702, '', 'Steel blade'), (16703, '', 'Pet claw'), (16704, '', 'Pet fang');
+INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');
+-- Issue 18, invitations: the team dungeon a friend invites to, and the texts of the invitation screens.
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', 3, 1, 5);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800401, '', 'The wolves'' den', 'The wolves'' den'), (1800402, '7400353', 'Room of #', 'Room of #');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700707, '', 'Online award ready', 'Online award ready');
+INSERT OR IGNORE INTO s_battle_activities_info (id, "function", name, image, icon, details, rewards) VALUES (1, 'dig', 9200001, 'activity_dig', 'icon_dig', 9200011, 20202), (2, 'pass', 9200002, 'activity_pass', 'icon_pass', 9200012, 20203), (3, 'boss_one', 9200003, 'activity_boss', 'icon_boss', 9200013, 20204);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (20201, '5,20211,1;2,0,200'), (20202, '5,20211,1;5,4001,1;2,0,200'), (20203, '5,20212,2;5,20211,1'), (20204, '5,20212,1;2,0,300');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype) VALUES (20211, 9200101, 3, 3), (20212, 9200102, 2, 3);
+INSERT OR IGNORE INTO s_pet_info_info (id, icon) VALUES (1001, 'pet_icon_1001'), (1002, 'pet_icon_1002');
+INSERT OR IGNORE INTO s_pet_wabao_set_info (id, level, vip, buttonhint, hithint) VALUES (1, 1, 0, 9200021, 9200021), (2, 30, 5, 9200022, 9200022);
+INSERT OR IGNORE INTO s_exchange_activities_info (id, itemid, number, dropid, showitem, shownumber) VALUES (1, '16002', '2', '20203', '20212,20211', '2,1'), (2, '16011,4001', '1,1', '20204', '20212', '1');
+INSERT OR IGNORE INTO s_home_karisuma_info (id, step, exp, picture, number, exp1, exp2, exp3, award) VALUES (1, 1, 100, 'tree_1', 2, 10, 20, 60, '2,0,500'), (2, 2, 200, 'tree_2', 3, 20, 40, 80, '2,0,800;5,20211,1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (20201, 'pet_treasure_time_min', 'int', '3'), (20202, 'pet_treasure_time_max', 'int', '3600'), (20203, 'dig_pet_position', 'string', '0,0;120,0'), (20204, 'gift_exchange_activity_num_limit', 'string', '1,3'), (20205, 'home_tree_wish_cd', 'int', '2'), (20206, 'home_tree_wish_time', 'int', '5'), (20207, 'home_tree_helpwish_time', 'int', '3'), (20208, 'home_land_to_be_blessed', 'int', '3');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (2001, 9200031, 0, 'homeland', 'Menu_homeland');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700430, '', 'All day', 'All day'), (700431, '', 'Open ', 'Open '), (9200001, '', 'Pet dig', 'Pet dig'), (9200002, '', 'Trial gate', 'Trial gate'), (9200003, '', 'Lone boss', 'Lone boss'), (9200011, '', 'Send your pets to dig. After a while their box holds what they found.', 'Send your pets to dig. After a while their box holds what they found.'), (9200012, '', 'Clear the gate''s stages for its prizes.', 'Clear the gate''s stages for its prizes.'), (9200013, '', 'Fight the boss alone; the most damage wins.', 'Fight the boss alone; the most damage wins.'), (9200021, '', 'Open', 'Open'), (9200022, '', 'Opens at level 30 or VIP 5', 'Opens at level 30 or VIP 5'), (9200031, '', 'Home', 'Home'), (9200101, '', 'Candy box', 'Candy box'), (9200102, '', 'Star sweet', 'Star sweet'), (21000000, '', '#/# - #/#', '#/# - #/#'), (21000120, '', 'No events are open', 'No events are open'), (21000384, '', 'Opens at level #', 'Opens at level #'), (21000458, '', 'Sweet exchange', 'Sweet exchange'), (21000459, '', 'Trade the items of a line for one of its prizes, a few times each.', 'Trade the items of a line for one of its prizes, a few times each.'), (21000483, '', 'Trades left: #', 'Trades left: #'), (700544, '', 'No pet is free', 'No pet is free'), (21000511, '', 'Level race', 'Level race'), (21000514, '', 'Level', 'Level'), (5389, '', 'Not ranked', 'Not ranked'), (9200086, '21000086', 'Ends in # days # hours # minutes', 'Ends in # days # hours # minutes'), (9200087, 'Activity_Time_Quantum', '#/#/# #:# - #/#/# #:#', '#/#/# #:# - #/#/# #:#'), (8000345, '', 'Level #', 'Level #'), (21000516, '', '#''s tree', '#''s tree'), (8000405, '', 'The tree is blessed', 'The tree is blessed'), (9200088, 'tree_bless_exp', 'Tree exp +#', 'Tree exp +#'), (9200089, 'tree_friend_bless', 'You blessed #''s tree', 'You blessed #''s tree'), (8000361, '', 'Next blessing in #', 'Next blessing in #'), (8000363, '', 'Harvest the tree first', 'Harvest the tree first'), (8000364, '', 'No more blessings for this tree', 'No more blessings for this tree'), (8000365, '', 'The tree is not ready to harvest', 'The tree is not ready to harvest');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111600, 'No pet is digging'), (111601, 'The pets have not dug long enough'), (111802, 'No such pet'), (181901, 'Too few items for this trade'), (181903, 'No trades of this kind are left'), (330200, 'Harvest the tree first'), (330201, 'No more blessings today'), (330202, 'The tree was blessed a moment ago'), (330300, 'The tree is not ready to harvest');
+INSERT OR IGNORE INTO s_home_level_info (id, level_up_exp, unlock_land) VALUES (1, 100, 0);
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700323, 'Version #', 'Version #'), (700542, 'Could not sign in with the platform', 'Could not sign in with the platform'), (700376, 'A new reward time has come', 'A new reward time has come'), (700377, 'Your stamina is full again', 'Your stamina is full again'), (700379, 'Your adventure awaits: come back', 'Your adventure awaits: come back');

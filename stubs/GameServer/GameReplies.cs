@@ -30,10 +30,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetUserInfo), SendUserInfo },
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
-		// The city asks for its events (none); the roles in it once loaded: CityReplies.
-		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleList), (s, b) => s.Send(Packages.Battle, Messages.BattleListResponse, new battle.ListResponse()) },
-		// The city's screens ask for stamina (full), the menu (each entry of s_menu_info open, with no news and no
-		// countdown), the open rooms and the banners (none).
+		// The city asks for its events: ActivityReplies; the roles in it once loaded: CityReplies.
+		// The city's screens ask for stamina, the menu (each entry of s_menu_info open, with no news; the Activity
+		// entry counts down to the online award), the open rooms and the banners (none).
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), (s, b) => s.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, new pve.CurrentRoomListResponse()) },
@@ -41,7 +40,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, HomelandReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies, InviteReplies.replies, LuckyReplies.replies, ActivityReplies.replies, HomelandReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -145,7 +144,7 @@ static class GameReplies
 	}
 
 	// Entering the game also puts the role in its city (the first, or the one it went to) and tells it the guide steps
-	// it has done.
+	// it has done and its stages' progress.
 	static void EnterGame(GameSession session, byte[] body)
 	{
 		long id = SysUtil.DeserializeProtobuf<role.EnterGame>(body).role_id;
@@ -159,20 +158,21 @@ static class GameReplies
 		session.Send(Packages.Role, Messages.RoleEnterGameResponse, new role.EnterGameResponse { role_id = id, career = session.role.info.career, name = session.role.info.name });
 		session.Send(Packages.Raid, Messages.RaidMapEnterResponse, new raid.MapEnter { map_id = CityReplies.CityOf(session.role) });
 		GuideReplies.SendKept(session);
+		PveReplies.SendProgress(session);
 	}
 
 	static void SendMenu(GameSession session, byte[] body)
 	{
 		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
-		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id FROM s_menu_info ORDER BY id"))
-			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = -1 });
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id, function FROM s_menu_info ORDER BY id"))
+			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = (string)menu["function"] == "Activity" ? GiftReplies.OnlineAwardSeconds : -1 });
 		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}
 
 	static void SendUserInfo(GameSession session, byte[] body)
 	{
 		Role role = session.role;
-		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue });
+		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce });
 	}
 
 	static void SendBag(GameSession session, byte[] body)

@@ -1,11 +1,12 @@
 // Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
-//   one class name (with field=value settings, or a property's such as a label's text) a line, and the components of its children as "child/path: Class field=value"; any other
+//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
-//   type, before Awake, as the prefab's wiring would have given; its null strings become "";
+//   type, before Awake, as the prefab's wiring would have given; its null strings become "", its null arrays and
+//   lists empty ones;
 // - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
 //   adds a missing component and Transform.Find creates a missing child (see GameObject, Transform).
 // Instantiate copies the serialized fields (as above, plus auto-property state) the way Unity's clone does.
@@ -88,7 +89,9 @@ namespace UnityEngine
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y".
+		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
+		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
+		// (a label's text) from text.
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -111,9 +114,14 @@ namespace UnityEngine
 				{
 					string[] pair = words[i].Split(new char[] { '=' }, 2);
 					FieldInfo field = type.GetField(pair[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-					PropertyInfo property = field == null ? type.GetProperty(pair[0]) : null;
-					if (property != null && property.CanWrite && pair.Length == 2 && !IsObject(property.PropertyType))
-						property.SetValue(component, Convert.ChangeType(pair[1], property.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
+					PropertyInfo place = field == null && pair.Length == 2 ? type.GetProperty(pair[0]) : null;
+					if (place != null && place.PropertyType == typeof(Vector3))
+					{
+						string[] xyz = pair[1].Split(',');
+						place.SetValue(component, new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)));
+					}
+					else if (place != null && place.CanWrite && !IsObject(place.PropertyType))
+						place.SetValue(component, Convert.ChangeType(pair[1], place.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
 					else if (field == null || pair.Length < 2)
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
@@ -198,6 +206,8 @@ namespace UnityEngine
 							list[i] = Make(item, f.Name + i, c);
 					f.SetValue(c, list);
 				}
+				else if (item != null && value == null)
+					f.SetValue(c, ft.IsArray ? Array.CreateInstance(item, 0) : Activator.CreateInstance(ft));
 			}
 		}
 

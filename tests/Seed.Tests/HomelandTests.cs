@@ -13,7 +13,7 @@ namespace Seed.Tests
 
         void OpenHome()
         {
-            Play.Do("click MainCityFunc_Homeland");
+            Play.Do("click Menu_homeland");
             Play.RunUntil(() => Play.Do("show Homeland").Contains("userName: " + city.RoleName));
         }
 
