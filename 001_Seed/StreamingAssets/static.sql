@@ -474,3 +474,15 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70043
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111600, 'No pet is digging'), (111601, 'The pets have not dug long enough'), (111802, 'No such pet'), (181901, 'Too few items for this trade'), (181903, 'No trades of this kind are left'), (330200, 'Harvest the tree first'), (330201, 'No more blessings today'), (330202, 'The tree was blessed a moment ago'), (330300, 'The tree is not ready to harvest');
 INSERT OR IGNORE INTO s_home_level_info (id, level_up_exp, unlock_land) VALUES (1, 100, 0);
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700323, 'Version #', 'Version #'), (700542, 'Could not sign in with the platform', 'Could not sign in with the platform'), (700376, 'A new reward time has come', 'A new reward time has come'), (700377, 'Your stamina is full again', 'Your stamina is full again'), (700379, 'Your adventure awaits: come back', 'Your adventure awaits: come back');
+-- Issue 21, the trial gate: its battle activity, three stages and two boxes on its map, the arena, the rival's AI
+-- (the combo of career 1), the pass shop's six goods; their texts.
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2101, 'pass', 21000201, 21000202, 21000203, 2101);
+INSERT OR IGNORE INTO s_pass_mapinfo_info (id, box, coordinate, icon) VALUES (2101, 1, '-300,0', ''), (2102, 2, '-150,50', 'box_open,box_closed'), (2103, 1, '0,0', ''), (2104, 2, '150,50', 'box_open,box_closed'), (2105, 1, '300,0', '');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2103, 'pass_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2131, '2111,2112,2113', 2);
+INSERT OR IGNORE INTO s_pass_shop_info (id, shoptype, itemid, itemnumbermin, itemmoney) VALUES (2101, 5, 4001, 1, 50), (2102, 5, 2151, 1, 150), (2103, 5, 4002, 1, 80), (2104, 5, 4003, 1, 120), (2105, 5, 4001, 3, 140), (2106, 5, 2151, 2, 280);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2114, 'experience_tart_time', 'int', '5');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280002, 'Not enough trial points');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
+ (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');
