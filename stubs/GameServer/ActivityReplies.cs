@@ -35,8 +35,7 @@ static class ActivityReplies
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftFindExchangeActivity), FindExchange },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExchangeActivity), Exchange },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftFindRankingRoleLevel), LevelRanking },
-		// The homeland itself only as the way to its tree: the role's own home at level 1, its fields bare.
-		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandHomePage), (s, b) => s.Send(Packages.Homeland, Messages.HomelandHomePageResponse, new homeland.HomePageResponse { role_id = s.role.Id, nickname = s.role.info.name, career = s.role.info.career, level = 1 }) },
+		// The homeland itself, the way to its tree: HomelandReplies.
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandTreePage), (s, b) => SendTree(s, SysUtil.DeserializeProtobuf<homeland.TreePage>(b).role_id) },
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandTreeBless), Bless },
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandTreeAcquire), Harvest },

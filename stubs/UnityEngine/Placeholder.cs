@@ -91,7 +91,8 @@ namespace UnityEngine
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
 		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
-		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z".
+		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
+		// (a label's text) from text.
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -120,6 +121,8 @@ namespace UnityEngine
 						string[] xyz = pair[1].Split(',');
 						place.SetValue(component, new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)));
 					}
+					else if (place != null && place.CanWrite && !IsObject(place.PropertyType))
+						place.SetValue(component, Convert.ChangeType(pair[1], place.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
 					else if (field == null || pair.Length < 2)
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
