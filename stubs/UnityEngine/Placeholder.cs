@@ -3,7 +3,8 @@
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
 //   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
-// - on a placeholder object, a component's unset serialized object fields (public or [SerializeField]; and the
+// - on a placeholder object, a component's unset serialized object fields (public or [SerializeField], not
+//   [HideInInspector]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
 //   type, before Awake, as the prefab's wiring would have given; its null strings become "", its null arrays and
 //   lists empty ones;
@@ -90,7 +91,8 @@ namespace UnityEngine
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
 		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
 		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
-		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z".
+		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
+		// (a label's text) from text.
 		static GameObject Prefab(string name, string[] lines)
 		{
 			GameObject prefab = new GameObject(name, null, true);
@@ -119,6 +121,8 @@ namespace UnityEngine
 						string[] xyz = pair[1].Split(',');
 						place.SetValue(component, new Vector3(float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture)));
 					}
+					else if (place != null && place.CanWrite && !IsObject(place.PropertyType))
+						place.SetValue(component, Convert.ChangeType(pair[1], place.PropertyType, System.Globalization.CultureInfo.InvariantCulture));
 					else if (field == null || pair.Length < 2)
 						Debug.LogWarning("Prefab " + name + ": no field " + words[i] + " on " + words[0]);
 					else if (IsObject(field.FieldType))
@@ -186,6 +190,9 @@ namespace UnityEngine
 		{
 			foreach (FieldInfo f in Fields(c.GetType(), false))
 			{
+				// A field hidden from the inspector is no prefab's wiring: the script sets it.
+				if (f.IsDefined(typeof(HideInInspector), false))
+					continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
 				Type item = ft.IsArray ? ft.GetElementType() : ListItem(ft);

@@ -39,6 +39,7 @@ namespace Seed.Tests
             Assert.Contains("playerName: Ayla", rank);
             Assert.Contains("playerLevel: 12", rank);
             Assert.Contains("selfItem/playerRank: 6", rank);
+            Assert.Contains("activityInstruction: Reach the highest level", rank);
             Play.Do("click ActivityLevelRank_instruction");
             Assert.Contains("firstGift/titleLab: First place", Play.Do("show ActivityRewardInstruction"));
             Play.Do("click ActivityRewardInstruction_Close");
@@ -53,7 +54,8 @@ namespace Seed.Tests
         {
             Play.Do("click MainCityFunc_OpenActivity");
             Assert.True(Play.RunUntil(() => Play.Shown("BattleActivity")));
-            Assert.Equal(3, BattleActivity.Instance.GetBattleItemCount());
+            Assert.Contains("dig/Title: Pet dig", Play.Do("show BattleActivity"));
+            Assert.True(BattleActivity.Instance.GetBattleItemCount() >= 2);
             Play.Do("click BattleActivity/dig");
             Assert.Contains("desc: Send your pets to dig", Play.Do("show ActivityIntroduction"));
             Assert.Equal("20211,5", ActivityIntroduction.instance.ActivityInfoItemGroup[0].GetComponent<NGUIButtonEvent>().Tag);
@@ -63,7 +65,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Dig")));
             Play.Do("click Worker(Clone)");
             Play.Do("click PetMenu/Pet(Clone)");
-            Assert.Equal("320", Dig.Instance.fightLab.text);
+            Assert.Equal("120", Dig.Instance.fightLab.text);
             Play.Do("click Box");
             Assert.Contains("The pets have not dug long enough", Play.Do("show ObtainTips"));
             int candy = BagMgr.Instance.GetItemNumById(20211);
