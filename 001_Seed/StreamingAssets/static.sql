@@ -506,9 +506,8 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
  (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');
 -- Issue 18, the guild fights (helper i18b): a battle scene state reads s_scene_list row 1 until its MapID is set,
--- and the battle of a hundred's fight (GOBattleSceneState) never sets one; its camera.
+-- and the battle of a hundred's fight (GOBattleSceneState) never sets one (its camera is issue 22's camera_rotation_pvp).
 INSERT OR IGNORE INTO s_scene_list (id) VALUES (1);
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1804, 'camera_rotation_pvp', 'string', '45,0,0'), (1805, 'camera_fieldOfView_pvp', 'float', '40');
 -- The combo of the copies' careers (the guild's members are of careers 2 and 3).
 INSERT OR IGNORE INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (2, 2, 2111, 3), (3, 3, 2111, 3), (4, 4, 2111, 3);
 -- Issue 21, the exceed-limit boss: its battle activity, the boss (s_npc_info 2104) and its map, the rank rewards
