@@ -491,3 +491,12 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000304, 'ExceedLimit_hurt', '# dealt #', '# dealt #'), (21000305, 'ExceedLimit_limit_times', 'No attempts left today', 'No attempts left today'),
  (21000306, 'ExceedLimit_remain_time', 'Wait for the next attempt', 'Wait for the next attempt'), (21000307, 'ExceedLimitHint_notes', 'Each attempt counts your damage to the boss', 'Each attempt counts your damage to the boss'),
  (21000490, '', 'The boss has fallen', 'The boss has fallen'), (21000491, '', 'Time is up', 'Time is up');
+-- Issue 21, the samsara tower: three floors (their start delay, time and reward), its map's configs and the texts its
+-- screens show.
+INSERT OR IGNORE INTO s_samsara_tower_floor (id, requiredLevel, refreshDelay, timeLimit, reward) VALUES (1, 1, 2, 120, '2,0,200'), (2, 1, 2, 120, '2,0,300'), (3, 1, 2, 120, '5,4001,1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2120, 'pve_samsara_scene_id', 'string', 'obsidian_lunhuita01'), (2121, 'pve_samsara_scene_sound', 'string', 'pve_bgm'), (2124, 'sub_reward_player_samsara', 'int', '100'),
+ (2122, 'camera_rotation_samsara', 'string', '45,0,0'), (2123, 'camera_fieldOfView_samsara', 'float', '40');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
+ (21000401, 'samsara_floor', 'Floor #', 'Floor #'), (700515, '', 'HP left: #%', 'HP left: #%'), (21000338, '', 'Open #/# to #/#', 'Open #/# to #/#'),
+ (21000353, '', 'Opens in', 'Opens in'), (21000354, '', 'Open for', 'Open for'), (21000352, '', 'No tower stamina left', 'No tower stamina left'),
+ (21000387, '', 'Tower ranking', 'Tower ranking');

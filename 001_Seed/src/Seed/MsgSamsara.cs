@@ -162,6 +162,9 @@ namespace Seed
             BattleNameFrame.Register(true);
             BattleName.Instance.Name.text = App.game.multiLangMgr.GetText(700512);
             BattleNameFrame.Instance.BattleTime = floorData.refreshDelay;
+            // The first floor's time left once its monsters spawn, as ResponseNextWave sets it for
+            // the later floors.
+            limitTime = floorData.timeLimit - floorData.refreshDelay;
             ConnectingFrame.EndConnect();
             Debuger.Log("ResponseFight : " + response.now_floor + " , " + response.reward_floor);
         }
