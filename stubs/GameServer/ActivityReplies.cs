@@ -1,5 +1,5 @@
 // Stand-in for the game server's events: the list the city asks for (the banner events as JSON, two open: the sweet
-// exchange and the level race; the battle activities from s_battle_activities_info, all day, open to every level),
+// exchange and the level race, and those of WorldBossReplies; the battle activities from s_battle_activities_info, all day, open to every level),
 // the pet dig (the role's two pets from s_pet_info_info dig in a slot; after pet_treasure_time_min seconds the box's
 // drop, s_drop_packet_info, is taken once), the sweet exchange (s_exchange_activities_info: its items go, one of its
 // drops comes, at most gift_exchange_activity_num_limit times), the level race's ranking (the role among the roles the
@@ -69,7 +69,8 @@ static class ActivityReplies
 		{
 			banners = "[{\"id\": 2801, \"type\": \"28\", \"name\": \"Sweet exchange\", \"describe\": \"Trade sweets for a prize\", \"base_pic\": \"banner_sweet\", \"size\": \"1\", \"order_num\": 2, \"open_level\": 1, " + times + "},"
 				+ " {\"id\": 1801, \"type\": \"18\", \"name\": \"Level race\", \"describe\": \"The highest levels win\", \"base_pic\": \"banner_level\", \"size\": \"1\", \"order_num\": 1, \"open_level\": 1, " + times + ","
-				+ " \"packages\": [{\"name\": \"First place\", \"package\": [[\"5\", \"20211\", \"2\"]]}, {\"name\": \"Second place\", \"package\": [[\"5\", \"20212\", \"2\"]]}, {\"name\": \"Third place\", \"package\": [[\"2\", \"0\", \"500\"]]}]}]",
+				+ " \"packages\": [{\"name\": \"First place\", \"package\": [[\"5\", \"20211\", \"2\"]]}, {\"name\": \"Second place\", \"package\": [[\"5\", \"20212\", \"2\"]]}, {\"name\": \"Third place\", \"package\": [[\"2\", \"0\", \"500\"]]}]}, "
+				+ WorldBossReplies.Banner(times) + "]",
 		};
 		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_battle_activities_info ORDER BY id"))
 			reply.battles.Add(new battle.ListResponse.Detail { id = Tables.Int(row["id"]), open_time = { 0, 0, 24, 0 }, level = 1, value1 = -1, join = true });

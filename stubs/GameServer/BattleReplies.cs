@@ -29,6 +29,8 @@ static class BattleReplies
 		public Action<GameSession> loaded;
 		// The role's enemies are down (true) or the role is (false).
 		public Action<GameSession, bool> over;
+		// A hit landed (attacker, defender, damage), where the mode counts them.
+		public Action<GameSession, Fighter, Fighter, int> hit;
 		public bool ended;
 
 		public Fighter Add(long id, lib.Actor.Type type, int group, int hp, int damage, int armor)
@@ -129,6 +131,8 @@ static class BattleReplies
 				continue;
 			int damage = (int)(attacker.damage + defender.armor > 0 ? raw * attacker.damage / (attacker.damage + defender.armor) : raw);
 			defender.hp -= damage;
+			if (fight.hit != null)
+				fight.hit(session, attacker, defender, damage);
 			hits.list.Add(new raid.AttackHurtBroadcast.Info { actor = defender.actor, damage = damage });
 			if (defender.hp <= 0)
 				dead.Add(defender);

@@ -40,7 +40,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BattleReplies.replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies, InviteReplies.replies, LuckyReplies.replies, ActivityReplies.replies, PassReplies.replies, HomelandReplies.replies, WantedReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BattleReplies.replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies, InviteReplies.replies, LuckyReplies.replies, ActivityReplies.replies, PassReplies.replies, HomelandReplies.replies, WantedReplies.replies, WorldBossReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
