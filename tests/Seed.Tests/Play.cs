@@ -81,8 +81,14 @@ namespace Seed.Tests
             return port;
         }
 
+        /// <summary>
+        /// Ends the game as a closed process would: its frames are unregistered first, so their static queues and
+        /// instances (the tips' queue among them) don't reach the next test class's game.
+        /// </summary>
         public static void Stop()
         {
+            if (App.game != null)
+                App.game.guiMgr.UnRegisterAllFrame();
             PlayerLoop.Quit();
             PlayerLoop.Reset();
             Main.UnDestoryedObjects.Clear();
