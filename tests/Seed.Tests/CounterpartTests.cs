@@ -33,7 +33,7 @@ namespace Seed.Tests
             Assert.Contains("rewards/rightReward/Name: Elixir", cards);
             Assert.Contains("role0/combatNum: 750", cards);
             Play.Do("click rewards/leftReward");
-            Play.Do("click get");
+            Play.Do("click CounterpartThroughReward_get");
             Assert.True(Play.RunUntil(() => Play.Shown("CounterpartReward")));
             Assert.Contains("tips: Your reward", Play.Do("show CounterpartReward"));
             Play.Do("click CounterpartReward_close");
