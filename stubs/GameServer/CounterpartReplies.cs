@@ -4,7 +4,8 @@
 // monsters of the waves of the stage's scene (s_scene_info), each turning on the role when it comes near. The win
 // finishes the stage, and the role takes one of its three reward cards (zhangjie_fuben_jiangli, a drop packet each);
 // the first clear of a stage gives all three as its first reward. A chapter whose stages are all passed gives
-// its reward (zhangjie_jiangli) once.
+// its reward (zhangjie_jiangli) once. The role's saved settings (the profile's config) keep which chapters' talks
+// it has seen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +19,7 @@ static class CounterpartReplies
 	class Progress
 	{
 		public readonly HashSet<int> passed = new HashSet<int>(), chapterRewards = new HashSet<int>();
+		public readonly Dictionary<string, string> config = new Dictionary<string, string>();
 		public int entered, stage, damage;
 		public bool first;
 	}
@@ -32,6 +34,8 @@ static class CounterpartReplies
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMatchRequestReward), Cards },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchMapReward), TakeCard },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchReward), ChapterReward },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetConfig), GetConfig },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileSetConfig), SetConfig },
 	};
 
 	static Progress ProgressOf(Role role)
@@ -193,5 +197,27 @@ static class CounterpartReplies
 		foreach (string packet in ((string)chapter["zhangjie_jiangli"]).Split(','))
 			Give(session, int.Parse(packet));
 		session.Send(Packages.Pve, Messages.PveGetMatchRewardResponse, new pve.GetMatchMapRewardResponse());
+	}
+
+	// The values saved under the keys asked for, empty where none is.
+	static void GetConfig(GameSession session, byte[] body)
+	{
+		Progress own = ProgressOf(session.role);
+		profile.GetConfigResponse reply = new profile.GetConfigResponse();
+		foreach (string key in SysUtil.DeserializeProtobuf<profile.GetConfig>(body).keys)
+		{
+			string value;
+			reply.values.Add(own.config.TryGetValue(key, out value) ? value : "");
+		}
+		session.Send(Packages.Profile, Messages.ProfileGetConfigResponse, reply);
+	}
+
+	// Saved; the client reads no answer (the game has no SetConfigResponse message).
+	static void SetConfig(GameSession session, byte[] body)
+	{
+		profile.SetConfig request = SysUtil.DeserializeProtobuf<profile.SetConfig>(body);
+		Progress own = ProgressOf(session.role);
+		for (int i = 0; i < request.keys.Count; i++)
+			own.config[request.keys[i]] = request.values[i];
 	}
 }

@@ -255,6 +255,9 @@ namespace Seed
             CounterpartEnter.Instance.TitleIndex = useIndex;
             CounterpartEnter.Instance.selectCustom(customUseIndex);
             CounterpartMgr.Instance.setMapIDByCustomID(customUseIndex - 1);
+            keys.Clear();
+            keys.Add("Counterpart" + useIndex);
+            MsgCounterpart.GetConfig(keys);
         }
 
         /// <summary>
