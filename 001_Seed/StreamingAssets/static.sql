@@ -540,13 +540,15 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22003
  (21000481, '', 'th', 'th'), (700355, '', 'Won #, lost #', 'Won #, lost #'), (700468, '', 'Now #th', 'Now #th'), (700469, '', 'Was #th', 'Was #th'), (700601, '', 'Reset the cooldown for diamonds?', 'Reset the cooldown for diamonds?'),
  (700576, '', 'Rewards are sent every day by rank', 'Rewards are sent every day by rank'), (700577, '', 'Your reward', 'Your reward'), (700578, '', 'Rank rewards', 'Rank rewards'), (700579, '', 'First', 'First'), (700580, '', 'Second to tenth', 'Second to tenth');
 -- Issue 21, counterpart dungeons: two chapters of three stages each (the second from level 5), the stages fought in the
--- forest's scene, their three reward cards and the chapter's reward (drop packets), the chapter's talk;
+-- forest's scene, their three reward cards and the chapter's reward (drop packets), the chapter's talk,
+-- the match's refusals;
 -- the texts the screens show.
 INSERT OR IGNORE INTO s_pve_duorenfuben_info (id, zhangjie, zhangjie_name1, zhangjie_name2, zhangjie_level, zhangjie_fuben_id, zhangjie_fuben_tu, zhangjie_fuben_name, zhangjie_fuben_jianjie, zhangjie_jiangli, zhangjie_fuben_jiangli, zhangjie_fuben_duihua) VALUES
  (1, 1, 21100001, 21100002, 1, '2121,2122,2123', 'cp_1,cp_2,cp_3', '21100011,21100012,21100013', '21100021,21100022,21100023', '2124,2125,2126', '2121,2122,2123;2121,2122,2123;2121,2122,2123', '2121,2122'),
  (2, 2, 21100003, 21100004, 5, '2124,2125,2126', 'cp_4,cp_5,cp_6', '21100014,21100015,21100016', '21100024,21100025,21100026', '2124,2125,2126', '2121,2122,2123;2121,2122,2123;2121,2122,2123', '2121,2122');
 INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value) VALUES
  (2121, 21100011, 'cp_1', '2101', 3, 1, 10, '0', '0', '1,1,1', '0,0,0'), (2122, 21100012, 'cp_2', '2101', 3, 1, 10, '0', '0', '1,1,1', '0,0,0'), (2123, 21100013, 'cp_3', '2101', 3, 1, 10, '0', '0', '1,1,1', '0,0,0');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33204, 'No entries left today'), (33205, 'Not enough stamina');
 INSERT OR IGNORE INTO s_task_dialogue_info (id, npcIcon, dialogueId) VALUES (2121, '2001', 21100031), (2122, '0', 21100032);
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2121, '2,0,200'), (2122, '5,4001,2'), (2123, '5,4002,1'), (2124, '2,0,1000'), (2125, '5,4003,1'), (2126, '5,4001,5');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
