@@ -505,6 +505,11 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280002, 'Not enough t
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
  (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');
+-- Issue 18, the guild fights (helper i18b): a battle scene state reads s_scene_list row 1 until its MapID is set,
+-- and the battle of a hundred's fight (GOBattleSceneState) never sets one (its camera is issue 22's camera_rotation_pvp).
+INSERT OR IGNORE INTO s_scene_list (id) VALUES (1);
+-- The combo of the copies' careers (the guild's members are of careers 2 and 3).
+INSERT OR IGNORE INTO s_role_combo_info (id, career, skillId, maxComboCount) VALUES (2, 2, 2111, 3), (3, 3, 2111, 3), (4, 4, 2111, 3);
 -- Issue 21, the exceed-limit boss: its battle activity, the boss (s_npc_info 2104) and its map, the rank rewards
 -- (s_boss_one_info, packets "id,type,number"), the camera and the texts its screens show.
 INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2102, 'boss_one', 21000301, 21000302, 21000203, 2104);
@@ -561,3 +566,13 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000415, '', 'Opens at level #', 'Opens at level #'), (21000426, '', 'No entries left today', 'No entries left today'),
  (21000416, '', 'This chapter has no reward', 'This chapter has no reward'), (21000418, '', 'Chapter reward', 'Chapter reward'),
  (10000055, '', 'Your reward', 'Your reward'), (10100022, '', 'Clear the chapter to claim it', 'Clear the chapter to claim it');
+-- Issue 22, world boss: the boss (an npc of type 7 whose AI shouts), the chest its hits give, the boss map's camera and settings, the texts the screens show.
+INSERT OR IGNORE INTO s_npc_info (id, name, type, level, model, shadowId, bornEffectId, deadEffectId, ai, hp, damage, armor, hit, dodge, speed, attackrate, sightscope, deadtime) VALUES (2201, 2200401, 7, 20, 'monster_boar', 10001, 2101, 2102, 2201, 2500, 150, 50, 10, 0, 200, 1, 10, 1);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (22011, 2200404, 3, 3, 'iteams_jinxiangzi_06');
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange, timeCondition, timeShout, shoutText) VALUES (2201, '2121', 2, '0,3,8', 'boss_shout,boss_shout', '2200402,2200403');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2208, 'camera_rotation_boss', 'string', '45,0,0'), (2209, 'camera_fieldOfView_boss', 'float', '40'), (2210, 'camera_position_boss', 'string', '0,10,-10'), (2211, 'battle_boss_role_euler', 'string', '0,18000,0'), (2212, 'battle_boss_revive_diamond', 'int', '10'), (2213, 'battle_boss_sound_prepare', 'string', ''), (2214, 'battle_boss_sound_fight', 'string', '');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2200401, '', 'Tusk King', 'Tusk King'), (2200402, '', 'You dare come to my hill?', 'You dare come to my hill?'), (2200403, '', 'I will trample you all!', 'I will trample you all!'), (2200404, '', 'Boss chest', 'Boss chest'),
+ (21000123, '', 'The boss is resting', 'The boss is resting'), (21000124, '', 'The boss is out', 'The boss is out'), (21000125, '', 'The boss has gone for today', 'The boss has gone for today'), (21000181, '', 'Not enough boss stamina', 'Not enough boss stamina'), (21000182, '', 'Your level is too low', 'Your level is too low'),
+ (21000077, '', 'Spend # diamonds for # boss stamina?', 'Spend # diamonds for # boss stamina?'), (700437, '', ' damage', ' damage'), (700439, '', 'Courage raises your damage by a tenth', 'Courage raises your damage by a tenth'),
+ (700441, '', 'You dealt # damage (#%)', 'You dealt # damage (#%)'), (700442, '', 'Rank #', 'Rank #'), (700444, '', 'Damage reward', 'Damage reward'), (700445, '', 'Rank reward', 'Rank reward'), (10000075, '', 'Revived for # diamonds', 'Revived for # diamonds');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270203, 'Not enough boss stamina');

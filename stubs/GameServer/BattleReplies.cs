@@ -29,6 +29,8 @@ static class BattleReplies
 		public Action<GameSession> loaded;
 		// The role's enemies are down (true) or the role is (false).
 		public Action<GameSession, bool> over;
+		// A hit landed (attacker, defender, damage), where the mode counts them.
+		public Action<GameSession, Fighter, Fighter, int> hit;
 		public bool ended;
 
 		public Fighter Add(long id, lib.Actor.Type type, int group, int hp, int damage, int armor)
@@ -52,6 +54,8 @@ static class BattleReplies
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), Loaded },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttack), Attack },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttackHurt), Hurt },
+		// A monster or a copy that sees a role asks to take it as its target (the role itself when none is named).
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), (s, b) => { pve.MonsterTrigger t = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(b); s.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = t.monster_id, target_role_id = t.target_id == 0 ? s.role.Id : t.target_id }); } },
 	};
 
 	static int Attribute(int index)
@@ -129,6 +133,8 @@ static class BattleReplies
 				continue;
 			int damage = (int)(attacker.damage + defender.armor > 0 ? raw * attacker.damage / (attacker.damage + defender.armor) : raw);
 			defender.hp -= damage;
+			if (fight.hit != null)
+				fight.hit(session, attacker, defender, damage);
 			hits.list.Add(new raid.AttackHurtBroadcast.Info { actor = defender.actor, damage = damage });
 			if (defender.hp <= 0)
 				dead.Add(defender);

@@ -1,11 +1,11 @@
 // Stand-in for the game server's counterpart dungeons (the pve package's match pages): the chapters of
 // s_pve_duorenfuben_info with the stages each role has passed and its entries left today. Matching a stage puts the
 // role into it alone (there are no other live players) and starts it at once: a fight on BattleReplies against the
-// monsters of the waves of the stage's scene (s_scene_info), each turning on the role when it comes near. The win
-// finishes the stage, and the role takes one of its three reward cards (zhangjie_fuben_jiangli, a drop packet each);
-// the first clear of a stage gives all three as its first reward. A chapter whose stages are all passed gives
-// its reward (zhangjie_jiangli) once. The role's saved settings (the profile's config) keep which chapters' talks
-// it has seen.
+// monsters of the waves of the stage's scene (s_scene_info), each turning on the role when it comes near (BattleReplies
+// answers their target requests). The win finishes the stage, and the role takes one of its three reward cards
+// (zhangjie_fuben_jiangli, a drop packet each); the first clear of a stage gives all three as its first reward. A
+// chapter whose stages are all passed gives its reward (zhangjie_jiangli) once. The role's saved settings (the
+// profile's config) keep which chapters' talks it has seen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,7 +30,6 @@ static class CounterpartReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PvePveMatchPage), Page },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveStartMatch), Match },
-		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), Trigger },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMatchRequestReward), Cards },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchMapReward), TakeCard },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchReward), ChapterReward },
@@ -127,13 +126,6 @@ static class CounterpartReplies
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = won, map_type = 3, map_id = stage });
 		};
 		session.Send(Packages.Pve, Messages.PveStartResponse, new pve.StartResponse { map_id = stage });
-	}
-
-	// A monster the role came near turns on it.
-	static void Trigger(GameSession session, byte[] body)
-	{
-		pve.MonsterTrigger request = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(body);
-		session.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = request.monster_id, target_role_id = request.target_id != 0 ? request.target_id : session.role.Id });
 	}
 
 	static int[] CardsOf(int stage)
