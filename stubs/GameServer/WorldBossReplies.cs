@@ -35,8 +35,6 @@ static class WorldBossReplies
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossCourageUp), CourageUp },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossRevive), Revive },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossResourceBuy), BuyStamina },
-		// A monster that sees the role asks for it as its target (in the boss map and the team fights): granted.
-		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), Trigger },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossExit), (s, b) => s.Send(Packages.Battle, Messages.BattleWorldBossExitResponse, new battle.WorldBossExitResponse()) },
 	};
 
@@ -212,12 +210,6 @@ static class WorldBossReplies
 		BattleReplies.Fighter self = boss.fight.fighters[session.role.Id];
 		self.hp = BattleReplies.RoleInMap(session.role, 0, 0).hp_max;
 		session.Send(Packages.Battle, Messages.BattleWorldBossReviveResponse, new battle.WorldBossReviveResponse { actor = self.actor, position = new lib.Position { z = -300 }, rotation = new lib.Rotation() });
-	}
-
-	static void Trigger(GameSession session, byte[] body)
-	{
-		pve.MonsterTrigger request = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(body);
-		session.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = request.monster_id, target_role_id = request.target_id != 0 ? request.target_id : session.role.Id });
 	}
 
 	static void BuyStamina(GameSession session, byte[] body)
