@@ -378,7 +378,7 @@ INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2101, '{"2101":{"wave":[{"
 INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2102, '{"2102":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":2101,"npcs":[{"id":1,"x":0,"y":0,"z":250,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2103","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');
 INSERT OR IGNORE INTO s_npc_info (id, name, type, level, model, shadowId, bornEffectId, deadEffectId, ai, hp, damage, armor, hit, dodge, speed, attackrate, sightscope, deadtime) VALUES
  (2101, 21000031, 1, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 300, 20, 50, 10, 0, 200, 2, 10, 1), (2102, 21000032, 1, 1, 'monster_boar', 10001, 2101, 2102, 2101, 450, 30, 100, 10, 0, 200, 2, 10, 1),
- (2103, 21000033, 7, 1, 'monster_wolf', 10001, 2101, 2102, 2101, 5000, 400, 100, 10, 0, 200, 1, 10, 1);
+ (2103, 21000033, 7, 1, 'monster_wolf', 10001, 2101, 2102, 1701, 5000, 400, 100, 10, 0, 200, 1, 10, 1);
 INSERT OR IGNORE INTO s_effect_info (id, resName, destoryType, destoryTime, sizeX, sizeY, sizeZ) VALUES (2101, 'fx_monster_born', 1, 1, 1, 1, 1), (2102, 'fx_monster_dead', 1, 1, 1, 1, 1);
 INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2101, '2121', 2);
 INSERT OR IGNORE INTO s_role_skill_data_info (id, clientId, basicRatio, theurgyPower, hostility, cooldown) VALUES (2111, 2101, 1, 0, 1, 0), (2112, 2101, 1.2, 0, 1, 0), (2113, 2101, 1.5, 10, 1, 0), (2121, 2103, 1, 0, 1, 2000);
@@ -554,3 +554,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22004
  (21000077, '', 'Spend # diamonds for # boss stamina?', 'Spend # diamonds for # boss stamina?'), (700437, '', ' damage', ' damage'), (700439, '', 'Courage raises your damage by a tenth', 'Courage raises your damage by a tenth'),
  (700441, '', 'You dealt # damage (#%)', 'You dealt # damage (#%)'), (700442, '', 'Rank #', 'Rank #'), (700444, '', 'Damage reward', 'Damage reward'), (700445, '', 'Rank reward', 'Rank reward'), (10000075, '', 'Revived for # diamonds', 'Revived for # diamonds');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270203, 'Not enough boss stamina');
+-- Issue 17, chat in battle (helper i18b): the Wolf King's AI, the monsters' attack with its shout a second into the
+-- fight (BossShout: the schedule's first node is its start; no voice clip).
+INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange, timeCondition, shoutText) VALUES (1701, '2121', 2, '0,1', '1701001');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1701001, '', 'Who dares enter my den?', 'Who dares enter my den?');
