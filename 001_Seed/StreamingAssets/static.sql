@@ -580,3 +580,7 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage
 -- fight (BossShout: the schedule's first node is its start; no voice clip).
 INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange, timeCondition, shoutText) VALUES (1701, '2121', 2, '0,1', '1701001');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1701001, '', 'Who dares enter my den?', 'Who dares enter my den?');
+-- Issue 17, chat in battle (helper i18b): two emotes of the picker a multiplayer PvE scene shows (EmotionChat), the
+-- lines they put over the sender.
+INSERT OR IGNORE INTO s_multi_facework_info (id, icon, describe_id) VALUES (1, 'emotion_1', 1701011), (2, 'emotion_2', 1701012);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1701011, '', 'Well fought!', 'Well fought!'), (1701012, '', 'Help me!', 'Help me!');

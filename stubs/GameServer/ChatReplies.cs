@@ -2,7 +2,7 @@
 // which are the few the stand-in holds (FriendReplies.Others). A line sent to a public channel comes back to its
 // sender; in the world channel the first two of those roles (a new role's friends) greet the sender, and the sender's
 // first world line is announced as a system notice. A private line to one of them is answered by that role; to any
-// other, the target is not online.
+// other, the target is not online. An emote sent in a multiplayer PvE fight comes back as the sender's.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +16,7 @@ static class ChatReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Chat, Messages.ChatSendMessage), SendMessage },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileFindProfileReport), FindProfileReport },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PvePveMatchSendEmotion), (s, b) => s.Send(Packages.Pve, Messages.PvePveMatchSendEmotionResponse, new pve.PveMatchSendEmotionResponse { role_id = s.role.Id, emotion_id = SysUtil.DeserializeProtobuf<pve.PveMatchSendEmotion>(b).emotion_id }) },
 	};
 
 	static chat.SendMessageResponse Line(FriendReplies.Other from, chat.MessageType type, string text)

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Seed.Tests
@@ -32,6 +33,29 @@ namespace Seed.Tests
             Play.Do("click SinglePveMapInfo_Enter");
             Assert.True(Play.RunUntil(() => Play.Shown("BossShout")));
             Assert.Contains("words: Who dares enter my den?", Play.Do("show BossShout"));
+        }
+    }
+
+    public class BattleEmotionTests : IClassFixture<City>
+    {
+        // A counterpart stage is a multiplayer PvE scene: it shows the emote picker with the two emotes of
+        // s_multi_facework_info, each icon tagged with its id; folding hides them, unfolding shows them again for a click.
+        [Fact]
+        public void TheEmotePickerShowsInAMultiplayerStage()
+        {
+            Play.Do("click MainCityFunc_Team");
+            Assert.True(Play.RunUntil(() => Play.Shown("CounterpartTalk")));
+            Play.Do("click CounterpartTalk_Finish");
+            Play.Do("click TaskTalk_Talk");
+            Play.Do("click TaskTalk_Talk");
+            Play.Do("click CounterpartEnter_match");
+            Assert.True(Play.RunUntil(() => Play.Shown("EmotionChat")));
+            Assert.Equal(new[] { "1 emotion_1", "2 emotion_2" }, EmotionChat.Instance.copyIcon.transform.parent.GetComponentsInChildren<NGUIButtonEvent>()
+                .Where(icon => icon.gameObject != EmotionChat.Instance.copyIcon).Select(icon => icon.Tag + " " + icon.GetComponent<UISprite>().spriteName));
+            Play.Do("click FrameFold");
+            Assert.Equal("no object Icon(Clone)", Play.Do("click Icon(Clone)"));
+            Play.Do("click FrameFold");
+            Assert.Equal("clicked Icon(Clone)#2", Play.Do("click Icon(Clone)#2"));
         }
     }
 }
