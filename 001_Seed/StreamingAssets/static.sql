@@ -554,3 +554,12 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22004
  (21000077, '', 'Spend # diamonds for # boss stamina?', 'Spend # diamonds for # boss stamina?'), (700437, '', ' damage', ' damage'), (700439, '', 'Courage raises your damage by a tenth', 'Courage raises your damage by a tenth'),
  (700441, '', 'You dealt # damage (#%)', 'You dealt # damage (#%)'), (700442, '', 'Rank #', 'Rank #'), (700444, '', 'Damage reward', 'Damage reward'), (700445, '', 'Rank reward', 'Rank reward'), (10000075, '', 'Revived for # diamonds', 'Revived for # diamonds');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270203, 'Not enough boss stamina');
+UPDATE s_item_info SET upgradeexp = 40 WHERE id = 16002;
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, smalltype, requireCareer, requireLevel, properties, propertiesValue, fighting, mesh, GemstoneType, dangci) VALUES (16611, 16611, 2, 1, 1, 1, 1, '1', '20', 20, 'starter_weapon', '1,1', 1);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16611, 'equip_item_upgrade_gold', 'int', '6');
+INSERT OR IGNORE INTO s_equip_jinjie_info (id, zhiye, buwei, dangci, exp, id_jinjie) VALUES (16611, 1, 1, 0, 100, 105), (16612, 1, 1, 1, 999999, 16611), (16613, 1, 2, 0, 999999, 103), (16614, 1, 3, 0, 999999, 101), (16615, 1, 4, 0, 999999, 102), (16616, 1, 5, 0, 999999, 104), (16617, 1, 6, 0, 999999, 106);
+INSERT OR IGNORE INTO s_equip_dujin_info (id, level, profession, part, image, target, percentage, type, item, value) VALUES (16621, 1, 1, 1, 1, 2, 10, '2,5', '2,16041', '100,2'), (16622, 2, 1, 1, 2, 0, 20, '2,5', '2,16041', '200,2'),
+ (16623, 1, 1, 2, 1, 2, 10, '2,5', '2,16041', '100,2'), (16624, 2, 1, 2, 2, 0, 20, '2,5', '2,16041', '200,2'), (16625, 1, 1, 3, 1, 2, 10, '2,5', '2,16041', '100,2'), (16626, 2, 1, 3, 2, 0, 20, '2,5', '2,16041', '200,2'),
+ (16627, 1, 1, 4, 1, 2, 10, '2,5', '2,16041', '100,2'), (16628, 2, 1, 4, 2, 0, 20, '2,5', '2,16041', '200,2'), (16629, 1, 1, 5, 1, 2, 10, '2,5', '2,16041', '100,2'), (16630, 2, 1, 5, 2, 0, 20, '2,5', '2,16041', '200,2'),
+ (16631, 1, 1, 6, 1, 2, 10, '2,5', '2,16041', '100,2'), (16632, 2, 1, 6, 2, 0, 20, '2,5', '2,16041', '200,2');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16611, '', 'Bronze blade'), (700146, '', 'Not enough materials to gild'), (11113, '', 'The gear''s quality rose');

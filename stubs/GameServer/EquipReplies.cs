@@ -1,8 +1,10 @@
 // Stand-in for the game server's equipment: the gear worn with each piece's strengthen level and gems, wearing a
 // piece from the bag (the piece worn in its slot goes back to the bag), strengthening one level or as many as the
 // coin and material allow (never above the role's level), setting, removing and upgrading a piece's gems (the
-// stone package). Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a gem's next tier);
-// each piece's level and gems are kept per role.
+// stone package), devouring items into a piece's advance exp (a full step makes it the step's next piece) and
+// gilding a slot. Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a gem's next tier;
+// s_item_info.upgradeexp and s_equip_jinjie_info for devouring; s_equip_dujin_info for gilding); each piece's
+// level, gems and advance exp and each slot's gild level are kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,10 +21,16 @@ static class EquipReplies
 		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneSetStone), SetStone },
 		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneRemoveStone), RemoveStone },
 		{ SysUtil.MsgIdSplice(Packages.Stone, Messages.StoneSynthesisStone), UpgradeStone },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipAdvanced), Advance },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipGildSummary), SendGilds },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipGild), Gild },
 	};
 
 	// role id -> item id -> the piece's strengthen level and gems
 	static readonly Dictionary<long, Dictionary<int, equip.EquipInfo>> gear = new Dictionary<long, Dictionary<int, equip.EquipInfo>>();
+
+	// role id -> each slot's gild level (index: the slot)
+	static readonly Dictionary<long, int[]> gilds = new Dictionary<long, int[]>();
 
 	static equip.EquipInfo Piece(Role role, int itemId)
 	{
@@ -198,5 +206,112 @@ static class EquipReplies
 			set.item_id = request.to_id;
 			session.Send(Packages.Stone, Messages.StoneSynthesisStoneResponse, new stone.SynthesisStoneResponse { state = true });
 		}
+	}
+
+	// The career's advance step of a slot's piece: its exp and the piece of that step (null past the last step).
+	static Dictionary<string, object> AdvanceStep(Role role, int slot, int step)
+	{
+		return Tables.Rows("SELECT * FROM s_equip_jinjie_info WHERE zhiye = @p AND buwei = @p1 AND dangci = @p2", role.info.career, slot, step).FirstOrDefault();
+	}
+
+	// The items' upgradeexp goes into the slot's piece for coin (equip_item_upgrade_gold a point); each full step
+	// (an exp of 999999 marks the last) makes it the next step's piece, keeping its level and gems.
+	static void Advance(GameSession session, byte[] body)
+	{
+		equip.Advanced request = SysUtil.DeserializeProtobuf<equip.Advanced>(body);
+		int slot = (int)request.position_type;
+		int itemId = slot >= 1 && slot <= 6 ? Worn(session.role, slot) : 0;
+		Dictionary<string, object> item = BagReplies.Item(itemId);
+		Dictionary<string, object> step = item == null ? null : AdvanceStep(session.role, slot, Tables.Int(item["dangci"]));
+		int exp = request.items.Sum(material => BagReplies.Item(material.item_id) == null ? 0 : Tables.Int(BagReplies.Item(material.item_id)["upgradeexp"]) * material.item_number);
+		int gold = (int)(exp * float.Parse((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = 'equip_item_upgrade_gold'")[0]["number"]));
+		if (item == null)
+			session.Refuse(lib.LogicError.Equip_Advanced_Position_Null);
+		else if (step == null || Tables.Int(step["exp"]) == 999999)
+			session.Refuse(lib.LogicError.Equip_Advanced_Max);
+		else if (exp <= 0 || request.items.Any(material => material.item_number <= 0 || session.role.Count(material.item_id) < material.item_number))
+			session.Refuse(lib.LogicError.Equip_Advanced_Not_Enough_Item);
+		else if (session.role.coin < gold)
+			session.Refuse(lib.LogicError.Equip_Advanced_Not_Enough_Gold);
+		else
+		{
+			foreach (equip.Advanced.ItemInfo material in request.items)
+				session.role.AddItem(session, material.item_id, -material.item_number);
+			session.role.AddCoin(session, -gold);
+			equip.EquipInfo piece = Piece(session.role, itemId);
+			piece.advance_exp += exp;
+			for (Dictionary<string, object> next; Tables.Int(step["exp"]) != 999999 && piece.advance_exp >= Tables.Int(step["exp"]) && (next = AdvanceStep(session.role, slot, Tables.Int(step["dangci"]) + 1)) != null; step = next)
+				piece.advance_exp -= Tables.Int(step["exp"]);
+			int advanced = Tables.Int(step["id_jinjie"]);
+			if (advanced != itemId)
+			{
+				lock (gear)
+				{
+					gear[session.role.Id].Remove(itemId);
+					gear[session.role.Id][advanced] = piece;
+				}
+				piece.item_id = advanced;
+				lib.EquipmentSummary worn = session.role.info.equipment;
+				switch (slot)
+				{
+					case 1: worn.weapon = advanced; break;
+					case 2: worn.ring = advanced; break;
+					case 3: worn.head = advanced; break;
+					case 4: worn.chest = advanced; break;
+					case 5: worn.shoes = advanced; break;
+					case 6: worn.necklace = advanced; break;
+				}
+			}
+			session.Send(Packages.Equip, Messages.EquipAdvancedResponse, new equip.AdvancedResponse { position_type = request.position_type, item_id = advanced, exp = piece.advance_exp });
+		}
+	}
+
+	static int[] Gilds(Role role)
+	{
+		lock (gilds)
+		{
+			int[] levels;
+			if (!gilds.TryGetValue(role.Id, out levels))
+				gilds[role.Id] = levels = new int[7];
+			return levels;
+		}
+	}
+
+	static void SendGilds(GameSession session, byte[] body)
+	{
+		equip.GildSummaryResponse reply = new equip.GildSummaryResponse();
+		for (int slot = 1; slot <= 6; slot++)
+			reply.list.Add(new equip.GildInfo { position_type = (equip.PositionType)slot, level = Gilds(session.role)[slot] });
+		session.Send(Packages.Equip, Messages.EquipGildSummaryResponse, reply);
+	}
+
+	// A slot's next gild level for its row's cost (the lists type, item, value: type 5 an item, else a resource, 2 coin).
+	static void Gild(GameSession session, byte[] body)
+	{
+		equip.Gild request = SysUtil.DeserializeProtobuf<equip.Gild>(body);
+		int slot = (int)request.position_type;
+		int[] levels = Gilds(session.role);
+		Dictionary<string, object> cost = slot < 1 || slot > 6 ? null : Tables.Rows("SELECT * FROM s_equip_dujin_info WHERE level = @p AND profession = @p1 AND part = @p2", levels[slot] + 1, session.role.info.career, slot).FirstOrDefault();
+		if (cost == null)
+		{
+			session.Refuse(lib.LogicError.Equip_Gild_Max);
+			return;
+		}
+		string[] types = ((string)cost["type"]).Split(','), items = ((string)cost["item"]).Split(','), values = ((string)cost["value"]).Split(',');
+		Func<int, bool> held = k => types[k] == "5" ? session.role.Count(int.Parse(items[k])) >= int.Parse(values[k]) : items[k] != "2" || session.role.coin >= int.Parse(values[k]);
+		if (!Enumerable.Range(0, items.Length).All(held))
+		{
+			session.Refuse(lib.LogicError.Equip_Gild_Item_Not_Enough);
+			return;
+		}
+		for (int k = 0; k < items.Length; k++)
+		{
+			if (types[k] == "5")
+				session.role.AddItem(session, int.Parse(items[k]), -int.Parse(values[k]));
+			else if (items[k] == "2")
+				session.role.AddCoin(session, -int.Parse(values[k]));
+		}
+		levels[slot]++;
+		session.Send(Packages.Equip, Messages.EquipGildResponse, new equip.GildResponse { position_type = request.position_type, new_level = levels[slot] });
 	}
 }

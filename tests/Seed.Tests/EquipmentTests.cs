@@ -72,4 +72,42 @@ namespace Seed.Tests
             Play.Do("click Equipment_Back");
         }
     }
+
+    public class EquipmentDevourGildTests : IClassFixture<City>
+    {
+        // Ore devoured into the weapon: five are more than the coin pays for (the buy prompt), three fill its step and
+        // make it the next step's blade; then the blade is gilded once for coin and feathers, and a second gild with
+        // too few feathers is refused.
+        [Fact]
+        public void DevourAdvancesTheWeaponAndGildRaisesItsLevel()
+        {
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+            Play.Do("click EquipTab_Devour");
+            Assert.True(Play.RunUntil(() => EquipmentDevour.Instance.ExpLab.text == "0/100"));
+            for (int i = 0; i < 5; i++)
+                Play.Do("click resItem(Clone)");
+            Assert.Equal("1200", EquipmentDevour.Instance.CostLab.text);
+            Play.Do("click Equipment_devour");
+            Assert.Contains("Text: Not enough coin", Play.Do("show CommonBuy"));
+            Play.Do("click CommonBuy_close");
+            Play.Do("click resItem(Clone)/Remove");
+            Play.Do("click resItem(Clone)/Remove");
+            Play.Do("click Equipment_devour");
+            Assert.True(Play.RunUntil(() => EquipmentDevour.Instance.NameLab.text == "Bronze blade"));
+            Assert.Contains("quality rose", Play.Do("show ObtainTips"));
+            Assert.Equal("20/999999", EquipmentDevour.Instance.ExpLab.text);
+            Assert.Contains("MoneyLab: 280", Play.Do("show MainPlayerInfo"));
+
+            Play.Do("click EquipTab_Gild");
+            Assert.True(Play.RunUntil(() => EquipmentGild.Instance.curNameLab.text == "Bronze blade +0"));
+            Play.Do("click Equipment_Gild");
+            Assert.True(Play.RunUntil(() => EquipmentGild.Instance.curNameLab.text == "Bronze blade +1"));
+            Assert.Contains("normal/AttLab0: 22", Play.Do("show gild"));
+            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Play.Do("click Equipment_Gild");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough materials to gild")));
+            Play.Do("click Equipment_Back");
+        }
+    }
 }
