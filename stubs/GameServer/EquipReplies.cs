@@ -26,7 +26,7 @@ static class EquipReplies
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipGild), Gild },
 	};
 
-	// role id -> item id -> the piece's strengthen level and gems
+	// role id -> item id -> the piece's strengthen level, gems and advance exp
 	static readonly Dictionary<long, Dictionary<int, equip.EquipInfo>> gear = new Dictionary<long, Dictionary<int, equip.EquipInfo>>();
 
 	// role id -> each slot's gild level (index: the slot)
