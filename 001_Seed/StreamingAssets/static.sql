@@ -73,7 +73,7 @@ CREATE TABLE s_pet_compound_info (id INTEGER PRIMARY KEY, "frontid" INTEGER NOT 
 CREATE TABLE s_pet_cultivate_info (id INTEGER PRIMARY KEY, "needStepNum" INTEGER NOT NULL DEFAULT 0, "costGold" INTEGER NOT NULL DEFAULT 0, "costRedDiamond" INTEGER NOT NULL DEFAULT 0, "cultivateUpLimit" TEXT NOT NULL DEFAULT '', "interregional" TEXT NOT NULL DEFAULT '', "randinterval" TEXT NOT NULL DEFAULT '');
 CREATE TABLE s_pet_evolution_info (id INTEGER PRIMARY KEY, "pet_id" INTEGER NOT NULL DEFAULT 0, "quality" INTEGER NOT NULL DEFAULT 0, "name" INTEGER NOT NULL DEFAULT 0, "jia_number" INTEGER NOT NULL DEFAULT 0, "image" TEXT NOT NULL DEFAULT '', "image_kuang" TEXT NOT NULL DEFAULT '', "pet_quality_feet_effect" TEXT NOT NULL DEFAULT '', "costType" TEXT NOT NULL DEFAULT '', "propertiesId" TEXT NOT NULL DEFAULT '', "properties" TEXT NOT NULL DEFAULT '', "fightingup" INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE s_pet_info_info (id INTEGER PRIMARY KEY, "leixing" INTEGER NOT NULL DEFAULT 0, "type" INTEGER NOT NULL DEFAULT 0, "describe" INTEGER NOT NULL DEFAULT 0, "lottype" INTEGER NOT NULL DEFAULT 0, "lottype_paixu" INTEGER NOT NULL DEFAULT 0, "title" INTEGER NOT NULL DEFAULT 0, "lotdescribe" INTEGER NOT NULL DEFAULT 0, "model" TEXT NOT NULL DEFAULT '', "modelScale" REAL NOT NULL DEFAULT 0, "effectScale" REAL NOT NULL DEFAULT 0, "icon" TEXT NOT NULL DEFAULT '', "skill" TEXT NOT NULL DEFAULT '', "ai" TEXT NOT NULL DEFAULT '', "attackrate" REAL NOT NULL DEFAULT 0, "decompose_itemid" INTEGER NOT NULL DEFAULT 0, "decompose_itemid_number" INTEGER NOT NULL DEFAULT 0, "grow_pic" TEXT NOT NULL DEFAULT '', "card_effect" TEXT NOT NULL DEFAULT '', "card_image" TEXT NOT NULL DEFAULT '', "exp" INTEGER NOT NULL DEFAULT 0, "rarity" INTEGER NOT NULL DEFAULT 0, "sound_xuanzhong" TEXT NOT NULL DEFAULT '', "sound_gensui" TEXT NOT NULL DEFAULT '', "sound_shengji" TEXT NOT NULL DEFAULT '', "sound_jinjie" TEXT NOT NULL DEFAULT '', "sound_chuzhen" TEXT NOT NULL DEFAULT '', "sound_xiuxi" TEXT NOT NULL DEFAULT '', "sound_hp80" TEXT NOT NULL DEFAULT '', "sound_hp30" TEXT NOT NULL DEFAULT '', "sound_siwang" TEXT NOT NULL DEFAULT '', "sound_pugong_jilv" INTEGER NOT NULL DEFAULT 0, "sound_pugong" TEXT NOT NULL DEFAULT '');
-CREATE TABLE s_pet_levelexp_info (id INTEGER PRIMARY KEY, "pet_id" INTEGER NOT NULL DEFAULT 0, "quality" INTEGER NOT NULL DEFAULT 0, "exp" TEXT NOT NULL DEFAULT '', "gold" INTEGER NOT NULL DEFAULT 0, "costType" TEXT NOT NULL DEFAULT '', "costId" TEXT NOT NULL DEFAULT '', "costNum" TEXT NOT NULL DEFAULT '');
+CREATE TABLE s_pet_levelexp_info (id INTEGER PRIMARY KEY, "pet_id" INTEGER NOT NULL DEFAULT 0, "quality" INTEGER NOT NULL DEFAULT 0, "exp" TEXT NOT NULL DEFAULT '', "gold" INTEGER NOT NULL DEFAULT 0, "costType" TEXT NOT NULL DEFAULT '', "costId" TEXT NOT NULL DEFAULT '', "costNum" TEXT NOT NULL DEFAULT '', "stepNum" INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE s_pet_passive_info (id INTEGER PRIMARY KEY, "skillID" INTEGER NOT NULL DEFAULT 0, "skillname" INTEGER NOT NULL DEFAULT 0, "skillIcon" TEXT NOT NULL DEFAULT '', "skillDescribe" INTEGER NOT NULL DEFAULT 0, "propertiesId" TEXT NOT NULL DEFAULT '', "properties" TEXT NOT NULL DEFAULT '', "propertiesUpId" TEXT NOT NULL DEFAULT '', "fighting" INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE s_pet_properties_info (id INTEGER PRIMARY KEY, "petid" INTEGER NOT NULL DEFAULT 0, "propertiesId" TEXT NOT NULL DEFAULT '', "properties" TEXT NOT NULL DEFAULT '', "growup" TEXT NOT NULL DEFAULT '', "coefficient" REAL NOT NULL DEFAULT 0, "basisfighting" INTEGER NOT NULL DEFAULT 0, "fightingup" INTEGER NOT NULL DEFAULT 0);
 CREATE TABLE s_pet_skill_info (id INTEGER PRIMARY KEY, "openSkillId" INTEGER NOT NULL DEFAULT 0, "needStepNum" INTEGER NOT NULL DEFAULT 0, "costItemId" INTEGER NOT NULL DEFAULT 0, "costItemNum" INTEGER NOT NULL DEFAULT 0, "costTypeId" INTEGER NOT NULL DEFAULT 0);
@@ -437,15 +437,49 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (11050, '', 'Not enough tickets', 'Not enough tickets');
 -- Issue 16, pets: the fox and the wolf, two qualities each (the first ends at level 2 and must evolve), their steps
 -- (promotion costs pet stones; the diamonds a missing stone costs), the pet screen's tabs and texts.
-INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity) VALUES (1601, 1601, 'pet_fox', 'pet_fox', 1), (1602, 1602, 'pet_wolf', 'pet_wolf', 2);
-INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16001, 1601, 1, 16501, 'pet_q1'), (16002, 1601, 2, 16502, 'pet_q2'), (16003, 1602, 1, 16503, 'pet_q1'), (16004, 1602, 2, 16504, 'pet_q2');
-INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp) VALUES (16001, 1601, 1, '100,200'), (16002, 1601, 2, '100,200,300,400'), (16003, 1602, 1, '100,200'), (16004, 1602, 2, '100,200,300,400');
+INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity) VALUES (1, 1, 'pet_fox', 'pet_fox', 1), (2, 2, 'pet_wolf', 'pet_wolf', 2);
+INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16001, 1, 1, 16501, 'pet_q1'), (16002, 1, 2, 16502, 'pet_q2'), (16003, 2, 1, 16503, 'pet_q1'), (16004, 2, 2, 16504, 'pet_q2');
+INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp) VALUES (16001, 1, 1, '100,100'), (16002, 1, 2, '100,100,100,100'), (16003, 2, 1, '100,100'), (16004, 2, 2, '100,100,100,100');
 INSERT OR IGNORE INTO s_pet_step_info (id, stepNum, basicSuccessRate, costItemId, costItemNum) VALUES (16001, 1, 100, 16031, 2), (16002, 2, 100, 16031, 4);
 INSERT OR IGNORE INTO s_material_info (id, itemId, num) VALUES (16001, 16031, 10);
 INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16031, 16031, 2, 8, 'pet_stone');
-INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '30');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (16007, 'pet_defend_see', 'int', '1'), (16008, 'open_pet_defend_lv', 'int', '1');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16501, '', 'Fox'), (16502, '', 'Fire fox'), (16503, '', 'Wolf'), (16504, '', 'Dire wolf'), (16031, '', 'Pet stone'), (16510, 'hint_pet_promote_success', 'The pet is promoted'), (16511, 'hint_noenough_resource', 'Not enough pet stones'), (16512, 'pet', 'Pets'), (16513, 'level_open_lock', 'Level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111302, 'The pet must reach its last level first');
+-- Issue 16, pet culture: each pet's soul (a card of the culture view) and the exp a card gives; the cards' frames.
+UPDATE s_pet_info_info SET decompose_itemid = id + 16050, exp = 100 WHERE id IN (1, 2);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16051, 16051, 1, 5, 'soul_fox'), (16052, 16052, 2, 5, 'soul_wolf');
+INSERT OR IGNORE INTO s_card_box_info (id, rarity, Card_box) VALUES (1, 1, 'cardbox_green'), (2, 2, 'cardbox_blue');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16051, '', 'Fox soul'), (16052, '', 'Wolf soul');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (110503, 'The pet must evolve before it levels on');
+-- Issue 16, the pet bag: the fox, the wolf and the owl on its first page; the owl is summoned from three of its souls.
+UPDATE s_pet_info_info SET lottype = 1, lottype_paixu = id, lotdescribe = 16530, card_image = icon, grow_pic = 'star', card_effect = 'card' WHERE id IN (1, 2);
+INSERT OR IGNORE INTO s_pet_info_info (id, type, icon, model, rarity, lottype, lottype_paixu, lotdescribe, card_image, grow_pic, card_effect, decompose_itemid, decompose_itemid_number, exp) VALUES (3, 3, 'pet_owl', 'pet_owl', 2, 1, 3, 16530, 'pet_owl', 'star', 'card', 16053, 3, 100);
+INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (16005, 3, 1, 16505, 'pet_q1');
+INSERT OR IGNORE INTO s_pet_levelexp_info (id, pet_id, quality, exp, costNum) VALUES (16005, 3, 1, '100,100', '2');
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (16053, 16053, 2, 5, 'soul_owl');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16505, '', 'Owl'), (16053, '', 'Owl soul'), (16530, '', 'Forest pets'), (5465, '', 'Summoned'), (10000181, '', 'Can summon');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111101, 'Not enough souls to summon the pet'), (111102, 'The pet is yours already');
+-- The pet bag reads s_pet_info_info by ids 1..count: the homeland's six pets (HomelandReplies.Pets) follow the owl.
+UPDATE s_pet_info_info SET id = id - 2197, type = type - 2197 WHERE id BETWEEN 2201 AND 2206;
+UPDATE s_pet_evolution_info SET pet_id = pet_id - 2197 WHERE pet_id BETWEEN 2201 AND 2206;
+-- Issue 16, pet defence: page 1 opens for 100 coin and upgrades once for 200; page 2 costs more than a new role has.
+INSERT OR IGNORE INTO s_pet_turing_info (id, point, layer, item_num1) VALUES (16001, 0, 1, '100'), (16002, 1, 1, '200'), (16003, 0, 2, '5000');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111404, 'Not enough coin to open the page'), (111502, 'The page is at its top quality');
+-- Issue 16, pet equipment synthesis: five first-grade collars make a second-grade one for 100 coin.
+INSERT OR IGNORE INTO s_item_info (id, name, quality, petquality, bigtype, smalltype, icon) VALUES (16061, 16061, 2, 1, 2, 2, 'collar_1'), (16062, 16062, 3, 2, 2, 2, 'collar_2');
+INSERT OR IGNORE INTO s_pet_compound_info (id, frontid, queenid, quantity1, type, quality, compoundmoney) VALUES (16001, 16061, 16062, 5, 2, 1, 100);
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16061, '', 'Collar I'), (16062, '', 'Collar II'), (16540, 'hint_compound_success', '# is made'), (16541, 'hint_no_enough_res_compound', 'Five pieces are needed'), (16542, 'hint_pet_equip_quality_hightest', 'This piece is at its top grade');
+-- Issue 16, the pet treasure: the icons of its currency (crystal, the activity's default) and of spirit.
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (7, 7, 'crystal_icon'), (20, 20, 'spirit_icon');
+-- Issue 16, pet evolution: the wolf's skill, one step a quality (the success screen shows its levels).
+UPDATE s_pet_info_info SET skill = '2' WHERE id = 2;
+INSERT OR IGNORE INTO s_pet_active_info (id, type, skillid, stepNum) VALUES (16001, 2, 1621, 1), (16002, 2, 1622, 2);
+INSERT OR IGNORE INTO s_role_skill_data_info (id, name, icon) VALUES (1621, 16421, 'skill_1621'), (1622, 16422, 'skill_1622');
+-- Issue 16, pet degrade: the coin a point of exp returns at promotion step 0, the share returned free (config 6017), texts.
+UPDATE s_pet_levelexp_info SET costNum = '2' WHERE id BETWEEN 16001 AND 16004;
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (6017, 'pet_degrade_free_rate', 'float', '0.5');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (5487, '', 'Free return #%'), (10295, '', 'Step #'), (16520, 'pet_degrade_combat_tip', 'A fighting pet cannot be reset'), (16521, 'pet_degrade_defense_tip', 'A guarding pet cannot be reset'), (16522, 'pet_cannot_degrade_tip', 'The pet has nothing to reset'), (16523, 'pet_degrade_ask_tip', 'Reset the pet to level 0?');
 -- Issue 16, wings: each step of the first wing also takes a feather; its top level evolves into the second wing,
 -- whose first step takes more feathers than the role has.
 UPDATE s_wing_info SET meterial_type = '17,5', meterial_id = '2,16041', num = num || ',1', name_id = 16601, model_id = 'wing_1' WHERE wing_id = 1;

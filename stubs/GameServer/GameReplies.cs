@@ -172,7 +172,9 @@ static class GameReplies
 	static void SendUserInfo(GameSession session, byte[] body)
 	{
 		Role role = session.role;
-		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce });
+		profile.GetUserInfoResponse reply = new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce };
+		reply.pets.AddRange(PetReplies.Known(role));
+		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, reply);
 	}
 
 	static void SendBag(GameSession session, byte[] body)

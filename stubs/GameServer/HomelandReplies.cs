@@ -32,7 +32,7 @@ static class HomelandReplies
 
 	const int ChestTime = 3600, MindCost = 10, SeedId = 22001;
 	// The pets of every home: s_pet_info_info's types.
-	static readonly int[] Pets = { 2201, 2202, 2203, 2204, 2205, 2206 };
+	static readonly int[] Pets = { 4, 5, 6, 7, 8, 9 };
 	static int lastMessage;
 	static readonly Dictionary<long, Home> homes = new Dictionary<long, Home>();
 

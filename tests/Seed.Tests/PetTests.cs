@@ -25,7 +25,8 @@ namespace Seed.Tests
         }
 
         // From the city's pet button: the fox and the wolf are listed; the fox goes to fight, the wolf at the last level
-        // of its quality evolves into the dire wolf, and a promotion takes two of the three pet stones.
+        // of its quality evolves into the dire wolf (the success screen shows its skill's next level), and a promotion
+        // takes two of the three pet stones.
         [Fact]
         public void TwoPetsFightEvolveAndPromote()
         {
@@ -34,14 +35,16 @@ namespace Seed.Tests
             Assert.Contains("petName: Wolf", shown);
             Assert.Contains("petName: Fox", shown);
 
-            Play.Do("click " + Row(1601) + "/RestTran");
-            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(1601).fight == 1));
+            Play.Do("click " + Row(1) + "/RestTran");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(1).fight == 1));
 
-            Play.Do("click " + Row(1602));
+            Play.Do("click " + Row(2));
             Play.Do("click Pet_Evolution");
             Assert.Contains("NextName: Dire wolf", Play.Do("show Pet"));
             Play.Do("click Pet_EvolutionSure");
-            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(1602).quality == 2));
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(2).quality == 2));
+            Assert.Contains("nextLvLab: 2", Play.Do("show PetEvolutionSuccess"));
+            Play.Do("click PetEvolutionSuccess_Close");
             Assert.Contains("petName: Dire wolf", Play.Do("show Pet"));
 
             Play.Do("click Pet_Promote");
@@ -57,12 +60,12 @@ namespace Seed.Tests
         public void AnEarlyEvolutionAndTooFewStonesAreRefused()
         {
             OpenPets();
-            Play.Do("click " + Row(1601));
+            Play.Do("click " + Row(1));
             Play.Do("click Pet_Evolution");
             Assert.Equal("clicked Pet_EvolutionSure", Play.Do("click Pet_EvolutionSure"));
             Assert.True(Play.RunUntil(() => Play.Shown("ObtainTips")));
             Assert.Contains("The pet must reach its last level first", Play.Do("show ObtainTips"));
-            Assert.Equal(1, PetMgr.Instance.GetPetById(1601).quality);
+            Assert.Equal(1, PetMgr.Instance.GetPetById(1).quality);
 
             string tips = string.Empty;
             for (int i = 0; i < 2 && !tips.Contains("Not enough pet stones"); i++)
@@ -74,6 +77,211 @@ namespace Seed.Tests
             }
             Assert.Contains("Not enough pet stones", tips);
             Play.Do("click PetPromote_Close");
+            ClosePets();
+        }
+    }
+
+    // Levelling and degrading, on a role of their own (a degrade takes a pet back to level 0).
+    public class PetLevelTests : IClassFixture<City>
+    {
+        // The pet's row in a list shown by the player: the n-th (from 1) clone whose name label reads name.
+        static string Nth(string shown, string label, string name)
+        {
+            string[] names = System.Array.FindAll(shown.Split('\n'), l => l.Contains(label));
+            return "#" + (System.Array.FindIndex(names, l => l.EndsWith(": " + name)) + 1);
+        }
+
+        static void OpenPets()
+        {
+            Play.Do("click MainCityFunc_Pet");
+            Assert.True(Play.RunUntil(() => Play.Shown("Pet") && PetMgr.Instance.GetPetCount() == 2));
+        }
+
+        static void ClosePets()
+        {
+            Play.Do("click WinTap_Close");
+            Play.Do("click WinTap_Close");
+            Assert.True(Play.RunUntil(() => !Play.Shown("WinTap")));
+        }
+
+        // The fox's culture view lists the souls of the pets owned (three fox souls, a wolf soul) as cards; one
+        // card's exp takes it to level 2. The degrade screen then takes it back to level 0 and returns half the coin
+        // its exp is worth.
+        [Fact]
+        public void TheFoxLevelsOnFromASoulAndDegradesForCoin()
+        {
+            OpenPets();
+            Play.Do("click petItem(Clone)" + PetMgr.Instance.GetPetIndexByPetId(1));
+            Play.Do("click Pet_Culture");
+            Assert.Equal(4, Pet.Instance.petCultureControl.cards.Count);
+            Play.Do("click 10000");
+            Assert.Contains("cardCount: x1", Play.Do("show petCultureControl"));
+            Play.Do("click Pet_CultureSure");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(1).level == 2));
+            Assert.Contains("rank: 2", Play.Do("show petItem(Clone)" + PetMgr.Instance.GetPetIndexByPetId(1)));
+
+            Play.Do("click WinTap_PetDegrade");
+            Assert.True(Play.RunUntil(() => Play.Shown("PetDegrade")));
+            Play.Do("click copy(Clone)" + Nth(Play.Do("show petListBox"), "copy(Clone)/lblName", "Fox"));
+            Assert.Contains("lblReturnIngot: 200", Play.Do("show PetDegrade"));
+            Play.Do("click DEGRADE_BUTTON");
+            Play.Do("click TIPBOX_CONFIRM");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(1).level == 0));
+            Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 1200")));
+            ClosePets();
+        }
+
+        // What levelling and degrading refuse: feeding the wolf at the last level of its quality (the server's
+        // refusal and its text), degrading it while it fights (the screen's own tip).
+        [Fact]
+        public void AWolfAtItsLastLevelAndAFightingPetAreRefused()
+        {
+            OpenPets();
+            Play.Do("click petItem(Clone)" + PetMgr.Instance.GetPetIndexByPetId(2));
+            Play.Do("click Pet_Culture");
+            Play.Do("click 10000");
+            Play.Do("click Pet_CultureSure");
+            Assert.True(Play.RunUntil(() => Play.Shown("ObtainTips")));
+            Assert.Contains("The pet must evolve before it levels on", Play.Do("show ObtainTips"));
+
+            Play.Do("click WinTap_Close");
+            Play.Do("click petItem(Clone)" + PetMgr.Instance.GetPetIndexByPetId(2) + "/RestTran");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(2).fight > 0));
+            Play.Do("click WinTap_PetDegrade");
+            Assert.True(Play.RunUntil(() => Play.Shown("PetDegrade")));
+            Play.Do("click copy(Clone)" + Nth(Play.Do("show petListBox"), "copy(Clone)/lblName", "Wolf"));
+            Play.Do("click DEGRADE_BUTTON");
+            Assert.Contains("A fighting pet cannot be reset", Play.Do("show ObtainTips"));
+            Play.Do("click TIPBOX_CLOSE");
+            ClosePets();
+        }
+    }
+
+    // The pet screen's other tabs (the bag, defence, equipment synthesis) and the treasure, on a role of their own.
+    public class PetScreenTests : IClassFixture<City>
+    {
+        static void OpenTab(string tab, string frame)
+        {
+            Play.Do("click MainCityFunc_Pet");
+            Assert.True(Play.RunUntil(() => Play.Shown("Pet") && PetMgr.Instance.GetPetCount() >= 2));
+            Play.Do("click " + tab);
+            Assert.True(Play.RunUntil(() => Play.Shown(frame)));
+        }
+
+        static void ClosePets()
+        {
+            Play.Do("click WinTap_Close");
+            Play.Do("click WinTap_Close");
+            Assert.True(Play.RunUntil(() => !Play.Shown("WinTap")));
+        }
+
+        // The bag's page lists the fox and the wolf as summoned; the owl, whose three souls the role holds, is
+        // summoned from them and shown.
+        [Fact]
+        public void TheOwlIsSummonedFromItsSouls()
+        {
+            OpenTab("tapPetBag", "PetBag");
+            string shown = Play.Do("show PetBag");
+            Assert.Contains("PetBagItem0/petName: Fox", shown);
+            Assert.Contains("PetBagItem0/percentNumLab: Summoned", shown);
+            Assert.Contains("PetBagItem2/petName: Owl", shown);
+            if (PetMgr.Instance.GetPetById(3) == null)
+            {
+                Play.Do("click PetBagItem2/summon");
+                Assert.True(Play.RunUntil(() => Play.Shown("PetBagShow")));
+                Assert.Contains("receiveItem/petName: Owl", Play.Do("show PetBagShow"));
+                Play.Do("click PetBagShow_Confirm");
+            }
+            Assert.Equal(0, BagMgr.Instance.GetItemNumById(16053));
+            Assert.Contains("percentNumLab: Summoned", Play.Do("show PetBagItem2"));
+            ClosePets();
+        }
+
+        // Defence page 1 opens for 100 coin, a pet guards it, and one upgrade raises its quality.
+        [Fact]
+        public void APageOpensIsGuardedAndUpgrades()
+        {
+            OpenTab("tapPetDefend", "PetDefend");
+            Play.Do("click book1");
+            Play.Do("click PetDefend_Active");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.openDefendBookL.Count == 1));
+            Play.Do("click pet(Clone)1/defend");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetByIndex(1).defend));
+            Play.Do("click PetDefend_Upgrade");
+            Assert.True(Play.RunUntil(() => PetMgr.Instance.openDefendBookL[0].point == 1));
+            Assert.Contains("attrCurVal: 1", Play.Do("show PetDefend"));
+            ClosePets();
+        }
+
+        // Five of the six first-grade collars make a second-grade one: the list shows one of each.
+        [Fact]
+        public void FiveCollarsMakeABetterOne()
+        {
+            OpenTab("tapPetEquipSynthesise", "PetEquipSynthesise");
+            Play.Do("click PetEquipSynthesise_Bag_Tab");
+            Assert.Contains("PetSynthResItem0/itemNumber: 6", Play.Do("show list"));
+            Play.Do("click PetSynthResItem0");
+            Play.Do("click PetEquipSynthesise_synth");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16062) == 1));
+            Assert.Contains("Collar II is made", Play.Do("show ObtainTips"));
+            Assert.Contains("equipName: Collar II", Play.Do("show list"));
+            ClosePets();
+        }
+
+        // The pet treasure opens from its tab button; its first single diamond draw is free and gives the drop.
+        [Fact]
+        public void TheTreasuresFirstDrawIsFree()
+        {
+            OpenTab("WinTap_PetOpenTreasure", "PetOpenTreasure");
+            Assert.Contains("oneCostDiamondlabel: 100", Play.Do("show PetOpenTreasure"));
+            int stones = BagMgr.Instance.GetItemNumById(4001);
+            long diamonds = App.game.localUserData.Diaminds_Blue;
+            Play.Do("click PetOpenTreasure_Diamond_One");
+            Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(4001) == stones + 1));
+            Assert.Equal(diamonds, App.game.localUserData.Diaminds_Blue);
+            Play.Do("click JPTreasureEffect_Sure");
+            ClosePets();
+        }
+
+        // What these screens refuse: summoning a pet held already, opening a page for more coin than held, a
+        // synthesis with empty slots, ten draws for more diamonds than held (each with its text).
+        [Fact]
+        public void ASecondSummonAPageTooDearEmptySlotsAndTooFewDiamondsAreRefused()
+        {
+            OpenTab("tapPetBag", "PetBag");
+            string tips = string.Empty;
+            for (int i = 0; i < 2 && !tips.Contains("The pet is yours already"); i++)
+            {
+                Play.Do("click PetBagItem2/summon");
+                Play.RunUntil(() => Play.Shown("PetBagShow") || Play.Shown("ObtainTips"));
+                Play.Do("click PetBagShow_Confirm");
+                tips = Play.Do("show ObtainTips");
+            }
+            Assert.Contains("The pet is yours already", tips);
+            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+
+            Play.Do("click tapPetDefend");
+            Assert.True(Play.RunUntil(() => Play.Shown("PetDefend")));
+            Play.Do("click book2");
+            Play.Do("click PetDefend_Active");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough coin to open the page")));
+
+            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Play.Do("click tapPetEquipSynthesise");
+            Assert.True(Play.RunUntil(() => Play.Shown("PetEquipSynthesise")));
+            Play.Do("click PetEquipSynthesise_synth");
+            Assert.Contains("Five pieces are needed", Play.Do("show ObtainTips"));
+
+            Play.Do("click WinTap_PetOpenTreasure");
+            Assert.True(Play.RunUntil(() => Play.Shown("PetOpenTreasure")));
+            for (int i = 0; i < 2 && !Play.Shown("CommonBuy"); i++)
+            {
+                Play.Do("click PetOpenTreasure_Diamond_Ten");
+                Play.RunUntil(() => Play.Shown("CommonBuy") || Play.Shown("JPTreasureEffect"));
+                Play.Do("click JPTreasureEffect_Sure");
+            }
+            Assert.Contains("Not enough diamonds", Play.Do("show CommonBuy"));
+            Play.Do("click CommonBuy_close");
             ClosePets();
         }
     }

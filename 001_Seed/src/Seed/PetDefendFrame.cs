@@ -15,6 +15,9 @@ namespace Seed
         
         private int curPage = 0;
         
+        private PetMgr.PetInfo defendPet;
+        private bool defendState;
+        
         public static void Register()
         {
             App.game.guiMgr.RegisterFrame<PetDefendFrame>("PetDefend");
@@ -104,21 +107,26 @@ namespace Seed
         }
         
         /// <summary>
-        /// msg is the pet row.
+        /// msg is the pet row; the pet and what it is set to are kept for the reply.
         /// </summary>
         private void PetDefend_Defend(string msg)
         {
-            MsgPet.SendSetDefend(PetMgr.Instance.GetPetByIndex(int.Parse(msg)).Id, curPage, true);
+            defendPet = PetMgr.Instance.GetPetByIndex(int.Parse(msg));
+            defendState = true;
+            MsgPet.SendSetDefend(defendPet.Id, curPage, true);
         }
         
         private void PetDefend_UnDefend(string msg)
         {
-            MsgPet.SendSetDefend(PetMgr.Instance.GetPetByIndex(int.Parse(msg)).Id, curPage, false);
+            defendPet = PetMgr.Instance.GetPetByIndex(int.Parse(msg));
+            defendState = false;
+            MsgPet.SendSetDefend(defendPet.Id, curPage, false);
         }
         
         private void ShowPets()
         {
             PetDefend.Instance.ShowPetTab();
+            PetDefend.Instance.AttrCurVal = PetMgr.Instance.openDefendBookL.Find(book => book.Id == curPage).point.ToString();
             int count = PetMgr.Instance.GetPetCount();
             PetDefend.Instance.petItemsDefendControl.CreatePetDefendItems(count);
             for (int i = 0; i < count; i++)
@@ -134,20 +142,29 @@ namespace Seed
             }
         }
         
-        // Replies that change the pages or the guards: the pets are read again from the server.
+        // Replies that change the pages or the guards: the page's guards are shown again with the change (reading
+        // the pets again from the server would switch the tabs back to the pet screen).
         public void ResponseDefend()
         {
-            MsgPet.SendFindPetInfo();
+            defendPet.defend = defendState;
+            ShowPets();
         }
         
         public void ResponseActiveDefendPage()
         {
-            MsgPet.SendFindPetInfo();
+            PetMgr.DefendBookInfo book = new PetMgr.DefendBookInfo();
+            book.Id = curPage;
+            PetMgr.Instance.openDefendBookL.Add(book);
+            PetDefend_ClickBook(curPage.ToString());
         }
         
         public void ResponseDefendUpgrade()
         {
-            MsgPet.SendFindPetInfo();
+            int index = PetMgr.Instance.openDefendBookL.FindIndex(book => book.Id == curPage);
+            PetMgr.DefendBookInfo upgraded = PetMgr.Instance.openDefendBookL[index];
+            upgraded.point++;
+            PetMgr.Instance.openDefendBookL[index] = upgraded;
+            ShowPets();
         }
     }
 }

@@ -18,7 +18,10 @@ namespace Seed
         public int ReturnCount = 0;
         
         private int curIndex = 0;
+        // The cards picked for the culture, by their index in the list; the pet of each card listed
+        // (its soul is the card's item, its exp what the card gives).
         private List<int> cultureCards = new List<int>();
+        private List<s_pet_info_info.s_pet_info_info_data> cardPets = new List<s_pet_info_info.s_pet_info_info_data>();
         
         // Exp per level of each pet and quality: key pet_id * 100 + quality.
         private static Dictionary<int, string[]> levelExp = new Dictionary<int, string[]>();
@@ -147,6 +150,9 @@ namespace Seed
             for (int i = 0; i < count; i++)
             {
                 PetMgr.PetInfo pet = PetMgr.Instance.GetPetByIndex(i);
+                // The exp of the pet's level (of its last one once it must evolve), which the degrade screen reads.
+                string[] exp = GetLevelExp(pet);
+                pet.expPerLv = int.Parse(exp[System.Math.Min(pet.level, exp.Length - 1)]);
                 PetItem item = Pet.Instance.petItemsControl.GetPetItem(i);
                 item.SetIcon(CommonTools.getPetIcon(pet.Id));
                 item.SetIconBorder(CommonTools.getPetQuality(pet.Id, pet.quality));
@@ -207,16 +213,26 @@ namespace Seed
         }
         
         /// <summary>
-        /// msg is the item id of a card picked for, or taken back from, the culture.
+        /// msg is the index of a card picked for, or taken back from, the culture; the progress
+        /// shows the exp the picked cards give.
         /// </summary>
         private void Pet_CultureCard(string msg)
         {
             int card = int.Parse(msg);
-            if (!cultureCards.Remove(card))
+            bool choose = !cultureCards.Remove(card);
+            if (choose)
             {
                 cultureCards.Add(card);
             }
+            int exp = CurPet.curExp;
+            foreach (int picked in cultureCards)
+            {
+                exp += cardPets[picked].exp;
+            }
+            Pet.Instance.petCultureControl.chooseCard(card, choose);
             Pet.Instance.petCultureControl.setCardCount(cultureCards.Count);
+            Pet.Instance.petCultureControl.setCurrentCultureProgress(exp, getCurrentCultureExp(CurPet));
+            Pet.Instance.petCultureControl.setCultureProgressLabel(exp, getCurrentCultureExp(CurPet));
         }
         
         private void Pet_CultureSure(string msg)
@@ -225,7 +241,7 @@ namespace Seed
             {
                 return;
             }
-            MsgPet.SendPetCulture(cultureCards.Count, CurPet.Id, cultureCards);
+            MsgPet.SendPetCulture(cultureCards.Count, CurPet.Id, cultureCards.ConvertAll(card => cardPets[card].decompose_itemid));
         }
         
         private void Pet_Evolution(string msg)
@@ -273,18 +289,37 @@ namespace Seed
         }
         
         /// <summary>
-        /// Opens the culture sub-view of the selected pet.
+        /// Opens the culture sub-view of the selected pet; its cards are the souls in the bag of the
+        /// pets owned, one card a soul.
         /// </summary>
         public void OpenCulture()
         {
             ReturnCount = 1;
             cultureCards.Clear();
+            cardPets.Clear();
+            foreach (PetCardItem card in Pet.Instance.petCultureControl.cards)
+            {
+                Object.Destroy(card.gameObject);
+            }
+            Pet.Instance.petCultureControl.cards.Clear();
+            for (int i = 0; i < BagMgr.Instance.GetItemsCount(); i++)
+            {
+                BagInfo item = BagMgr.Instance.GetItemByIndex(i);
+                List<s_pet_info_info.s_pet_info_info_data> pets = s_pet_info_info.GetDataByQuery(new string[] { "decompose_itemid" }, new string[] { "==" }, new string[] { item.itemId.ToString() });
+                for (int n = 0; item.bigtype == (int)BagMgr.ItemBigTypeE.PetSoul && pets.Count > 0 && PetMgr.Instance.GetPetById(pets[0].type) != null && n < item.itemNum; n++)
+                {
+                    Pet.Instance.petCultureControl.addCard(cardPets.Count, s_item_info.GetDataById(item.itemId).icon, CommonTools.getPetIconBgByRarity(pets[0].rarity));
+                    cardPets.Add(pets[0]);
+                }
+            }
+            Pet.Instance.petCultureControl.resetCardPosition();
             PetMgr.PetInfo pet = CurPet;
             Pet.Instance.petInfo.SetClick(1);
             Pet.Instance.petCultureControl.setPetLevel(pet.level);
             Pet.Instance.petCultureControl.setPetNextLevel(pet.level + 1);
             Pet.Instance.petCultureControl.setPetCombat(pet.combat);
             Pet.Instance.petCultureControl.setOriginalCultureProgress(pet.curExp, getCurrentCultureExp(pet));
+            Pet.Instance.petCultureControl.setCultureProgressLabel(pet.curExp, getCurrentCultureExp(pet));
             Pet.Instance.petCultureControl.HasMaxCurture(isNeedEvolution(pet));
             Pet.Instance.petCultureControl.setCardCount(0);
         }
@@ -334,8 +369,14 @@ namespace Seed
             MsgPet.SendFindPetInfo(CurPet.Id);
         }
         
+        /// <summary>
+        /// The success screen reads the pet before its quality is raised; the list is read again.
+        /// </summary>
         public void ResponseEvolution()
         {
+            PetEvolutionSuccessFrame.Register();
+            App.game.guiMgr.ShowFrame("PetEvolutionSuccess", false);
+            PetEvolutionSuccessFrame.Instance.Init(curIndex);
             MsgPet.SendFindPetInfo(CurPet.Id);
         }
         
