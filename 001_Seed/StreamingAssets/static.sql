@@ -469,6 +469,10 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (111404, 'Not enough c
 -- Issue 16, pet equipment synthesis: five first-grade collars make a second-grade one for 100 coin.
 INSERT OR IGNORE INTO s_item_info (id, name, quality, petquality, bigtype, smalltype, icon) VALUES (16061, 16061, 2, 1, 2, 2, 'collar_1'), (16062, 16062, 3, 2, 2, 2, 'collar_2');
 INSERT OR IGNORE INTO s_pet_compound_info (id, frontid, queenid, quantity1, type, quality, compoundmoney) VALUES (16001, 16061, 16062, 5, 2, 1, 100);
+-- The collars come from a box used in the bag (collars in a new bag would push the sword pieces off its first page).
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon, giftSum) VALUES (16063, 16063, 2, 4, 'collar_box', '16063');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16063, '5,16061,100,6');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16063, '', 'Collar box');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16061, '', 'Collar I'), (16062, '', 'Collar II'), (16540, 'hint_compound_success', '# is made'), (16541, 'hint_no_enough_res_compound', 'Five pieces are needed'), (16542, 'hint_pet_equip_quality_hightest', 'This piece is at its top grade');
 -- Issue 16, the pet treasure: the icons of its currency (crystal, the activity's default) and of spirit.
 INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (7, 7, 'crystal_icon'), (20, 20, 'spirit_icon');

@@ -35,7 +35,7 @@ class Role
 		bag[4001] = 2;
 		bag[4002] = 1;
 		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces, a ring to wear,
-		// red gems, rune chips, pet stones, feathers, pet souls, pet collars.
+		// red gems, rune chips, pet stones, feathers, pet souls, a box of pet collars.
 		bag[16001] = 2;
 		bag[16002] = 5;
 		bag[16004] = 4;
@@ -49,7 +49,7 @@ class Role
 		bag[16051] = 3;
 		bag[16052] = 1;
 		bag[16053] = 3;
-		bag[16061] = 6;
+		bag[16063] = 1;
 	}
 
 	public IEnumerable<int> Worn

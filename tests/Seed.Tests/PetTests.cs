@@ -213,10 +213,21 @@ namespace Seed.Tests
             ClosePets();
         }
 
-        // Five of the six first-grade collars make a second-grade one: the list shows one of each.
+        // The bag's collar box gives six first-grade collars; five of them make a second-grade one: the list shows
+        // one of each.
         [Fact]
         public void FiveCollarsMakeABetterOne()
         {
+            Play.Do("click MainCityFunc_Bag");
+            Assert.True(Play.RunUntil(() => Play.Shown("Bag")));
+            Play.Do("click Tap3");
+            int box = 0;
+            while (ModulBagMgr.Instance.GetCurBagItemByIndex(box).itemId != 16063)
+                box++;
+            Play.Do("click item_" + box);
+            Play.Do("click Bag_Sell");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16061) == 6));
+            Play.Do("click Bag_Close");
             OpenTab("tapPetEquipSynthesise", "PetEquipSynthesise");
             Play.Do("click PetEquipSynthesise_Bag_Tab");
             Assert.Contains("PetSynthResItem0/itemNumber: 6", Play.Do("show list"));
