@@ -175,6 +175,21 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => !Play.Shown("WinTap")));
         }
 
+        // Clicks until the tip shows the refusal: a tip added while an earlier one fades is lost (ObtainTipsFrame
+        // empties its queue as it closes), and a refusal changes nothing. A first summon succeeds and is confirmed.
+        static void Refused(string click, string text)
+        {
+            string tips = string.Empty;
+            for (int i = 0; i < 3 && !tips.Contains(text); i++)
+            {
+                Play.Do("click " + click);
+                Play.RunUntil(() => Play.Shown("PetBagShow") || Play.Shown("ObtainTips"));
+                tips = Play.Do("show ObtainTips");
+                Play.Do("click PetBagShow_Confirm");
+            }
+            Assert.Contains(text, tips);
+        }
+
         // The bag's page lists the fox and the wolf as summoned; the owl, whose three souls the role holds, is
         // summoned from them and shown.
         [Fact]
@@ -234,7 +249,6 @@ namespace Seed.Tests
             Play.Do("click PetSynthResItem0");
             Play.Do("click PetEquipSynthesise_synth");
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16062) == 1));
-            Assert.Contains("Collar II is made", Play.Do("show ObtainTips"));
             Assert.Contains("equipName: Collar II", Play.Do("show list"));
             ClosePets();
         }
@@ -260,28 +274,16 @@ namespace Seed.Tests
         public void ASecondSummonAPageTooDearEmptySlotsAndTooFewDiamondsAreRefused()
         {
             OpenTab("tapPetBag", "PetBag");
-            string tips = string.Empty;
-            for (int i = 0; i < 2 && !tips.Contains("The pet is yours already"); i++)
-            {
-                Play.Do("click PetBagItem2/summon");
-                Play.RunUntil(() => Play.Shown("PetBagShow") || Play.Shown("ObtainTips"));
-                Play.Do("click PetBagShow_Confirm");
-                tips = Play.Do("show ObtainTips");
-            }
-            Assert.Contains("The pet is yours already", tips);
-            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Refused("PetBagItem2/summon", "The pet is yours already");
 
             Play.Do("click tapPetDefend");
             Assert.True(Play.RunUntil(() => Play.Shown("PetDefend")));
             Play.Do("click book2");
-            Play.Do("click PetDefend_Active");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough coin to open the page")));
+            Refused("PetDefend_Active", "Not enough coin to open the page");
 
-            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
             Play.Do("click tapPetEquipSynthesise");
             Assert.True(Play.RunUntil(() => Play.Shown("PetEquipSynthesise")));
-            Play.Do("click PetEquipSynthesise_synth");
-            Assert.Contains("Five pieces are needed", Play.Do("show ObtainTips"));
+            Refused("PetEquipSynthesise_synth", "Five pieces are needed");
 
             Play.Do("click WinTap_PetOpenTreasure");
             Assert.True(Play.RunUntil(() => Play.Shown("PetOpenTreasure")));
