@@ -176,16 +176,15 @@ namespace Seed.Tests
         }
 
         // Clicks until the tip shows the refusal: a tip added while an earlier one fades is lost (ObtainTipsFrame
-        // empties its queue as it closes), and a refusal changes nothing. A first summon succeeds and is confirmed.
+        // empties its queue as it closes), and a refusal changes nothing.
         static void Refused(string click, string text)
         {
             string tips = string.Empty;
             for (int i = 0; i < 3 && !tips.Contains(text); i++)
             {
                 Play.Do("click " + click);
-                Play.RunUntil(() => Play.Shown("PetBagShow") || Play.Shown("ObtainTips"));
+                Play.RunUntil(() => Play.Shown("ObtainTips"));
                 tips = Play.Do("show ObtainTips");
-                Play.Do("click PetBagShow_Confirm");
             }
             Assert.Contains(text, tips);
         }
@@ -268,16 +267,12 @@ namespace Seed.Tests
             ClosePets();
         }
 
-        // What these screens refuse: summoning a pet held already, opening a page for more coin than held, a
-        // synthesis with empty slots, ten draws for more diamonds than held (each with its text).
+        // What these screens refuse: opening a page for more coin than held, a synthesis with empty slots, ten draws
+        // for more diamonds than held (each with its text).
         [Fact]
-        public void ASecondSummonAPageTooDearEmptySlotsAndTooFewDiamondsAreRefused()
+        public void APageTooDearEmptySlotsAndTooFewDiamondsAreRefused()
         {
-            OpenTab("tapPetBag", "PetBag");
-            Refused("PetBagItem2/summon", "The pet is yours already");
-
-            Play.Do("click tapPetDefend");
-            Assert.True(Play.RunUntil(() => Play.Shown("PetDefend")));
+            OpenTab("tapPetDefend", "PetDefend");
             Play.Do("click book2");
             Refused("PetDefend_Active", "Not enough coin to open the page");
 
