@@ -81,7 +81,7 @@ static class CounterpartReplies
 			session.Refuse(lib.LogicError.Pve_StartMatch_Daily_Limit);
 			return;
 		}
-		Dictionary<string, object> row = Tables.Rows("SELECT scene, costStamina FROM s_pve_info WHERE id = @p", stage).First();
+		Dictionary<string, object> row = Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", stage).First();
 		int cost = Tables.Int(row["costStamina"]);
 		if (role.stamina < cost)
 		{
@@ -89,13 +89,19 @@ static class CounterpartReplies
 			return;
 		}
 		own.entered++;
-		own.stage = stage;
 		role.stamina -= cost;
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Stamina, value = role.stamina, change = -cost });
 		session.Send(Packages.Pve, Messages.PveStartMatchResponse, new pve.StartMatchResponse { match = true });
+		Enter(session, stage);
+	}
 
+	// The stage begun for the role (matched, or started from a room of TeamReplies').
+	public static BattleReplies.Fight Enter(GameSession session, int stage)
+	{
+		Progress own = ProgressOf(session.role);
+		own.stage = stage;
 		BattleReplies.Fight fight = BattleReplies.Begin(session);
-		string scene = ((string)row["scene"]).Split(',')[0];
+		string scene = ((string)Tables.Rows("SELECT scene FROM s_pve_info WHERE id = @p", stage).First()["scene"]).Split(',')[0];
 		long nextId = 9201;
 		own.damage = 0;
 		List<raid.RefreshActorGroup> waves = new List<raid.RefreshActorGroup>();
@@ -126,6 +132,7 @@ static class CounterpartReplies
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = won, map_type = 3, map_id = stage });
 		};
 		session.Send(Packages.Pve, Messages.PveStartResponse, new pve.StartResponse { map_id = stage });
+		return fight;
 	}
 
 	static int[] CardsOf(int stage)
@@ -139,13 +146,14 @@ static class CounterpartReplies
 		return new int[0];
 	}
 
-	// The cleared stage's three cards, and the role with the damage it dealt (its enemies' HP); after a first clear,
+	// The cleared stage's three cards, and the role with the damage it dealt (its enemies' HP), with the others of its room; after a first clear,
 	// all three are given as its first reward.
 	static void Cards(GameSession session, byte[] body)
 	{
 		Progress own = ProgressOf(session.role);
 		pve.MatchRequestRewardResponse reply = new pve.MatchRequestRewardResponse();
 		reply.roles.Add(new pve.MatchRequestRewardResponse.RoleDetail { role_id = session.role.Id, nickname = session.role.info.name, career = session.role.info.career, damage = own.damage });
+		reply.roles.AddRange(TeamReplies.Finished(session.role));
 		reply.current.AddRange(CardsOf(own.stage));
 		if (own.first)
 			foreach (int card in CardsOf(own.stage))
