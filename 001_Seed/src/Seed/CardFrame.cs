@@ -29,6 +29,7 @@ namespace Seed
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("Card_Close", Card_Close);
 			App.game.guiMgr.RegisterEvent("Card_Extract", Card_Extract);
+			App.game.guiMgr.RegisterEvent("Card_Partner", Card_Partner);
 			App.game.guiMgr.RegisterEvent("Card_Treat", Card_Treat);
 			App.game.guiMgr.RegisterEvent("Card_TreatTen", Card_TreatTen);
 			App.game.guiMgr.RegisterEvent("CardFinishEvent", CardFinishEvent);
@@ -40,6 +41,7 @@ namespace Seed
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("Card_Close");
 			App.game.guiMgr.UnRegisterEvent("Card_Extract");
+			App.game.guiMgr.UnRegisterEvent("Card_Partner");
 			App.game.guiMgr.UnRegisterEvent("Card_Treat");
 			App.game.guiMgr.UnRegisterEvent("Card_TreatTen");
 			App.game.guiMgr.UnRegisterEvent("CardFinishEvent");
@@ -55,6 +57,12 @@ namespace Seed
 		private void Card_Extract(string msg)
 		{
 			MsgCard.SendExtractCard();
+		}
+		
+		// The partners that protect the player.
+		private void Card_Partner(string msg)
+		{
+			MsgCard.SendFindCardInfo();
 		}
 		
 		/// <summary>
