@@ -20,7 +20,7 @@ static class CardReplies
 
 	class Cards
 	{
-		public List<int> table = new List<int> { 1, 2, 3 };
+		public List<int> table = new List<int> { 2, 3, 1 };
 		public List<CardInfo> partners = new List<CardInfo>
 		{
 			new CardInfo { id = 1, card_id = 1, level = 1, is_use = true },
