@@ -554,3 +554,12 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22004
  (21000077, '', 'Spend # diamonds for # boss stamina?', 'Spend # diamonds for # boss stamina?'), (700437, '', ' damage', ' damage'), (700439, '', 'Courage raises your damage by a tenth', 'Courage raises your damage by a tenth'),
  (700441, '', 'You dealt # damage (#%)', 'You dealt # damage (#%)'), (700442, '', 'Rank #', 'Rank #'), (700444, '', 'Damage reward', 'Damage reward'), (700445, '', 'Rank reward', 'Rank reward'), (10000075, '', 'Revived for # diamonds', 'Revived for # diamonds');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270203, 'Not enough boss stamina');
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2261, 'pvp', 2260001, 2260002, 21000203, 2261);
+INSERT OR IGNORE INTO s_league_info (id, name, icon, darkIcon, integralMin, integralMax, integral, dropPacket1) VALUES (1, 2260011, 'league_1', 'league_1_gray', 0, 999, 0, '2261'), (2, 2260012, 'league_2', 'league_2_gray', 1000, 1999, 0, '2262,2263'), (3, 2260013, 'league_3', 'league_3_gray', 2000, 2999, 0, '2262,2263'), (4, 2260014, 'league_4', 'league_4_gray', 3000, 99999, 0, '2262,2263');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2261, '2,0,100,200'), (2262, '2,0,300,500'), (2263, '5,4001,1,2');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2261, 'pvp_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2261, 'PvpReviveWaitTime', 'int', '5');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260001, '', 'Peak duel', 'Peak duel'), (2260002, '', 'Duel the heroes of your league', 'Duel the heroes of your league'),
+ (2260011, '', 'Bronze league', 'Bronze league'), (2260012, '', 'Silver league', 'Silver league'), (2260013, '', 'Gold league', 'Gold league'), (2260014, '', 'King league', 'King league'),
+ (2260021, 'hint_siglepvp_opentime', 'Duels open #', 'Duels open #'), (2260022, 'singlepvp_out_rank', 'Not ranked', 'Not ranked'), (2260023, 'PVP_finishmatch', 'Match found', 'Match found'),
+ (2260024, 'score', 'Cups', 'Cups'), (2260025, 'denouce', 'Denounce', 'Denounce'), (2260026, 'hint_siglepvp_getaward', 'No rank reward to claim', 'No rank reward to claim');
