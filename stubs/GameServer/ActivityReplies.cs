@@ -69,7 +69,7 @@ static class ActivityReplies
 				+ " {\"id\": 1801, \"type\": \"18\", \"name\": \"Level race\", \"describe\": \"The highest levels win\", \"base_pic\": \"banner_level\", \"size\": \"1\", \"order_num\": 1, \"open_level\": 1, " + times + ","
 				+ " \"packages\": [{\"name\": \"First place\", \"package\": [[\"5\", \"20211\", \"2\"]]}, {\"name\": \"Second place\", \"package\": [[\"5\", \"20212\", \"2\"]]}, {\"name\": \"Third place\", \"package\": [[\"2\", \"0\", \"500\"]]}]},"
 				+ " {\"id\": 2301, \"type\": \"23\", \"name\": \"Samsara tower\", \"describe\": \"Climb the tower floor by floor\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
-				+ WorldBossReplies.Banner(times) + "]",
+				+ WorldBossReplies.Banner(times) + ", " + PvpReplies.Banner(times) + "]",
 		};
 		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_battle_activities_info ORDER BY id"))
 			reply.battles.Add(new battle.ListResponse.Detail { id = Tables.Int(row["id"]), open_time = { 0, 0, 24, 0 }, level = 1, value1 = -1, join = true });

@@ -3,6 +3,11 @@
 // a match found three seconds after the role asks (none once it cancels), fought in the arena against a copy of the
 // matched role (a robot the client drives with its AI, the role its master) on BattleReplies; the finish and its
 // reward, asked for by the client: 25 cups won or lost, 20 denounce points on a win; leaving goes back to the city.
+// The tournament (the contest): its event in the events list (the win-streak rewards, the rank rewards of the room,
+// s_pvp_biwu_info's row 1), each role's score, wins, rounds and records, ranked among the other roles; a match in
+// three seconds unless cancelled, the fight against the matched role's copy on BattleReplies, its score on the
+// battle's board and its accounts (20 points a win, 5 more for each win in a row); the day's three rewards (a win,
+// three rounds, five wins in a row), each 300 gold once earned, refused before and after.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +27,28 @@ static class PvpReplies
 
 	static readonly Dictionary<long, League> leagues = new Dictionary<long, League>();
 
+	// s_scene_list's tournament arena; the room (s_pvp_biwu_info); a win's points and the streak's; a day reward.
+	const int ContestArena = 2262, Room = 1, WinScore = 20, StreakScore = 5, DayGold = 300;
+
+	class Contest
+	{
+		public int score, win, all, streak;
+		public bool matching;
+		public readonly int[] rewards = new int[3];
+		public readonly List<pvp.ContestShowResponse.Record> records = new List<pvp.ContestShowResponse.Record>();
+	}
+
+	static readonly Dictionary<long, Contest> contests = new Dictionary<long, Contest>();
+
+	// The tournament's event (type 22) for the events list: the streak rewards and the room's rank rewards.
+	public static string Banner(string times)
+	{
+		return "{\"id\": 2261, \"type\": \"22\", \"name\": \"Tournament\", \"describe\": \"Duel in your room for points\", \"base_pic\": \"banner_tournament\", \"size\": \"1\", \"order_num\": 5, \"open_level\": 1, " + times + ", "
+			+ "\"pvp\": {\"win\": [{\"times\": \"2\", \"reward\": \"200 gold\"}, {\"times\": \"5\", \"reward\": \"1000 gold\"}]}, "
+			+ "\"packages\": {\"1\": {\"rank_map\": [{\"rank\": [\"1\", \"1\"], \"package\": [[\"2\", \"0\", \"3000\"], [\"5\", \"4001\", \"3\"]]}, "
+			+ "{\"rank\": [\"2\", \"3\"], \"package\": [[\"2\", \"0\", \"2000\"], [\"5\", \"4001\", \"2\"]]}, {\"rank\": [\"4\", \"10\"], \"package\": [[\"2\", \"0\", \"1000\"]]}]}}}";
+	}
+
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpLeagueInfo), (s, b) => s.Send(Packages.Pvp, Messages.PvpLeagueInfoResponse, Info(s.role)) },
@@ -29,6 +56,10 @@ static class PvpReplies
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpSingleStartMatch), Match },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpRequestReward), (s, b) => s.Send(Packages.Pvp, Messages.PvpRequestRewardResponse, Of(s.role).last) },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpLeaveRoom), (s, b) => s.Send(Packages.Pvp, Messages.PvpLeaveRoomResponse, new pvp.LeaveRoomResponse { role_id = s.role.Id }) },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestShow), (s, b) => s.Send(Packages.Pvp, Messages.PvpContestShowResponse, Show(ContestOf(s.role))) },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestRanking), (s, b) => s.Send(Packages.Pvp, Messages.PvpContestRankingResponse, Rankings(s.role)) },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestMatch), ContestMatch },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestReward), ContestReward },
 	};
 
 	static League Of(Role role)
@@ -91,14 +122,14 @@ static class PvpReplies
 				return;
 			league.matching = false;
 			FriendReplies.Other rival = FriendReplies.Others.OrderBy(o => Math.Abs(ScoreOf(o) - league.score)).First();
-			Fight(session, league, rival);
+			Fight(session, rival, (s, won) => Finish(s, league, rival, won));
 			session.Send(Packages.Pvp, Messages.PvpMatchGameSuccess, new pvp.MatchGameSuccess());
 			session.Send(Packages.Pvp, Messages.PvpStartResponse, new pvp.StartResponse { scene_id = Arena, mode = pvp.Mode.Live });
 		});
 	}
 
 	// The arena: the role against the rival's copy, who starts when the countdown ends.
-	static void Fight(GameSession session, League league, FriendReplies.Other rival)
+	static void Fight(GameSession session, FriendReplies.Other rival, Action<GameSession, bool> over)
 	{
 		BattleReplies.Fight fight = BattleReplies.Begin(session);
 		fight.Add(RivalId, lib.Actor.Type.PLAYER, BattleReplies.EnemyGroup, 500, 30, 50);
@@ -116,28 +147,125 @@ static class PvpReplies
 			s.Send(Packages.Raid, Messages.RaidChangeRobotMaster, new raid.ChangeRobotMaster { robot_id = RivalId, master_id = s.role.Id });
 			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart { escape_time = 180 });
 		};
-		fight.over = (s, won) =>
+		fight.over = over;
+	}
+
+	// The duel's end: the cups won or lost, the report kept for the client's request.
+	static void Finish(GameSession s, League league, FriendReplies.Other rival, bool won)
+	{
+		int trophy = won ? Cups : -Math.Min(Cups, league.score);
+		league.score += trophy;
+		pvp.RequestRewardResponse reward = new pvp.RequestRewardResponse { is_single = true, win_group = won ? BattleReplies.RoleGroup : BattleReplies.EnemyGroup };
+		reward.list.Add(new pvp.RequestRewardResponse.RoleDetail
 		{
-			int trophy = won ? Cups : -Math.Min(Cups, league.score);
-			league.score += trophy;
-			pvp.RequestRewardResponse reward = new pvp.RequestRewardResponse { is_single = true, win_group = won ? BattleReplies.RoleGroup : BattleReplies.EnemyGroup };
-			reward.list.Add(new pvp.RequestRewardResponse.RoleDetail
-			{
-				role_id = s.role.Id, nickname = s.role.info.name, group = BattleReplies.RoleGroup, kill = won ? 1 : 0, dead = won ? 0 : 1,
-				score = league.score, trophy = trophy, denounce = won ? Denounce : 0,
-			});
-			reward.list.Add(new pvp.RequestRewardResponse.RoleDetail
-			{
-				role_id = RivalId, nickname = rival.name, group = BattleReplies.EnemyGroup, kill = won ? 0 : 1, dead = won ? 1 : 0, score = ScoreOf(rival),
-			});
-			league.last = reward;
+			role_id = s.role.Id, nickname = s.role.info.name, group = BattleReplies.RoleGroup, kill = won ? 1 : 0, dead = won ? 0 : 1,
+			score = league.score, trophy = trophy, denounce = won ? Denounce : 0,
+		});
+		reward.list.Add(new pvp.RequestRewardResponse.RoleDetail
+		{
+			role_id = RivalId, nickname = rival.name, group = BattleReplies.EnemyGroup, kill = won ? 0 : 1, dead = won ? 1 : 0, score = ScoreOf(rival),
+		});
+		league.last = reward;
+		if (won)
+		{
+			s.role.denounce += Denounce;
+			s.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Denounce, value = s.role.denounce, change = Denounce });
+		}
+		// The finish (pvp 17) carries nothing the client reads: an empty message.
+		s.Send(Packages.Pvp, Messages.PvpFinish, new pvp.RequestReward());
+	}
+
+	static Contest ContestOf(Role role)
+	{
+		Contest contest;
+		lock (contests)
+			if (!contests.TryGetValue(role.Id, out contest))
+				contests[role.Id] = contest = new Contest();
+		return contest;
+	}
+
+	// The event runs the hour out; the newest record first.
+	static pvp.ContestShowResponse Show(Contest contest)
+	{
+		pvp.ContestShowResponse reply = new pvp.ContestShowResponse { groupId = Room, time = 0, escape_time = 3600, reward1 = contest.rewards[0], reward2 = contest.rewards[1], reward3 = contest.rewards[2] };
+		for (int i = contest.records.Count - 1; i >= 0; i--)
+			reply.records.Add(contest.records[i]);
+		return reply;
+	}
+
+	// The room's roles by score: the other roles' scores are their combat power's tenth, with as many rounds as their level.
+	static pvp.ContestRankingResponse Rankings(Role role)
+	{
+		Contest contest = ContestOf(role);
+		var scores = FriendReplies.Others.Select(o => new { id = o.id, name = o.name, score = o.combat / 10, win = o.level / 2, all = o.level }).ToList();
+		scores.Add(new { id = role.Id, name = role.info.name, score = contest.score, win = contest.win, all = contest.all });
+		pvp.ContestRankingResponse reply = new pvp.ContestRankingResponse();
+		foreach (var r in scores.OrderByDescending(r => r.score))
+		{
+			pvp.ContestRankingResponse.Ranking ranking = new pvp.ContestRankingResponse.Ranking { ranking = reply.rankings.Count + 1, nickname = r.name, score = r.score, win = r.win, all = r.all };
+			reply.rankings.Add(ranking);
+			if (r.id == role.Id)
+				reply.self = ranking;
+		}
+		return reply;
+	}
+
+	static void ContestMatch(GameSession session, byte[] body)
+	{
+		Contest contest = ContestOf(session.role);
+		contest.matching = SysUtil.DeserializeProtobuf<pvp.ContestMatch>(body).match;
+		session.Send(Packages.Pvp, Messages.PvpContestMatchResponse, new pvp.ContestMatchResponse { second = contest.matching ? 10 : 0 });
+		if (!contest.matching)
+			return;
+		System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
+		{
+			if (!contest.matching)
+				return;
+			contest.matching = false;
+			FriendReplies.Other rival = FriendReplies.Others[contest.all % FriendReplies.Others.Length];
+			ContestFight(session, contest, rival);
+			session.Send(Packages.Pvp, Messages.PvpContestStartResponse, new pvp.ContestStartResponse { scene_id = ContestArena });
+		});
+	}
+
+	// The round: the role against the rival's copy; a win's points, the round's record, the day's rewards earned.
+	static void ContestFight(GameSession session, Contest contest, FriendReplies.Other rival)
+	{
+		Fight(session, rival, (s, won) =>
+		{
+			int score = won ? WinScore + StreakScore * contest.streak : 0;
+			contest.all++;
+			contest.streak = won ? contest.streak + 1 : 0;
 			if (won)
+				contest.win++;
+			contest.score += score;
+			contest.records.Add(new pvp.ContestShowResponse.Record { win = won, combat = contest.streak, screening = contest.all, name = rival.name, score = score });
+			bool[] earned = { contest.win >= 1, contest.all >= 3, contest.streak >= 5 };
+			for (int i = 0; i < earned.Length; i++)
+				if (earned[i] && contest.rewards[i] == (int)pvp.ContestShowResponse.RewardStat.NOT_COMPLETE)
+					contest.rewards[i] = (int)pvp.ContestShowResponse.RewardStat.CAN_GET;
+			s.Send(Packages.Pvp, Messages.PvpSyncScore, new pvp.SyncScore { group = won ? BattleReplies.RoleGroup : BattleReplies.EnemyGroup, score = 1 });
+			s.Send(Packages.Pvp, Messages.PvpContestFinish, new pvp.ContestFinish
 			{
-				s.role.denounce += Denounce;
-				s.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Denounce, value = s.role.denounce, change = Denounce });
-			}
-			// The finish (pvp 17) carries nothing the client reads: an empty message.
-			s.Send(Packages.Pvp, Messages.PvpFinish, new pvp.RequestReward());
-		};
+				win = won, target_career = rival.career, target_name = rival.name, target_level = rival.level, target_server_name = "Local",
+				score = score, all_score = contest.score, ranking = Rankings(s.role).self.ranking,
+			});
+		});
+	}
+
+	static void ContestReward(GameSession session, byte[] body)
+	{
+		int index = SysUtil.DeserializeProtobuf<pvp.ContestReward>(body).index - 1;
+		Contest contest = ContestOf(session.role);
+		if (contest.rewards[index] == (int)pvp.ContestShowResponse.RewardStat.GOT)
+			session.Refuse(lib.LogicError.Pvp_ContestReward_Reward_Yet);
+		else if (contest.rewards[index] != (int)pvp.ContestShowResponse.RewardStat.CAN_GET)
+			session.Refuse(lib.LogicError.Pvp_ContestReward_Cant_Reward);
+		else
+		{
+			contest.rewards[index] = (int)pvp.ContestShowResponse.RewardStat.GOT;
+			session.role.AddCoin(session, DayGold);
+			session.Send(Packages.Pvp, Messages.PvpContestRewardResponse, new pvp.ContestRewardResponse());
+		}
 	}
 }
