@@ -45,5 +45,47 @@ namespace Seed.Tests
             Assert.Contains("rankScores0: 1025", Play.Do("show SinglePvp"));
             Play.Do("click SinglePvp_Close");
         }
+    
+        // The tournament from the city's button: the room's ranking and rank rewards; a day reward not yet earned is
+        // refused; a match sets the round against the matched role's copy, whose win shows on the board and in the
+        // accounts; back on the page the round's record and score show, the earned day reward gives 300 coin, and a
+        // second claim of it is refused.
+        [Fact]
+        public void ATournamentRoundIsWonForPointsAndTheDayReward()
+        {
+            Play.Do("click MainCityFunc_Tournament");
+            Assert.True(Play.RunUntil(() => Play.Shown("Tournament")));
+            string page = Play.Do("show Tournament");
+            Assert.Contains("roomNameLab: Novice room", page);
+            Assert.Contains("ranks/rankRow(Clone)/nameLab: Ayla", page);
+            Assert.Contains("myRankItem/winrateLab: 0/0", page);
+            Play.Do("click Tournament_RankReward");
+            Assert.Contains("rewardRow(Clone)/indexLab: 4-10", Play.Do("show TournamentRankRewardList"));
+            Play.Do("click TournamentRankRewardList_Close");
+            Play.Do("click dayRewardItem0");
+            Assert.Contains("desc2: That reward is not earned yet", Play.Do("show ObtainTips"));
+
+            Play.Do("click Tournament_Matching");
+            Assert.Contains("matchingNeedTimeLab: 00:00:10", Play.Do("show Tournament"));
+            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Play.Do("click joystick_Auto");
+            Assert.True(Play.RunUntil(() => Play.Shown("TournamentAccounts")) || Play.RunUntil(() => Play.Shown("TournamentAccounts")));
+            Assert.Contains("OursScore: 1", Play.Do("show Battle_PVP_Score"));
+            string accounts = Play.Do("show TournamentAccounts");
+            Assert.Contains("enemyNameLab: Ayla", accounts);
+            Assert.Contains("getScoreLab: 20", accounts);
+
+            Play.Do("click TournamentAccounts_Close");
+            Assert.True(Play.RunUntil(() => Play.Shown("Tournament") && Play.Shown("MainCityFunc")));
+            page = Play.Do("show Tournament");
+            Assert.Contains("newsLabs0: Round 1: beat Ayla for 20 points", page);
+            Assert.Contains("myRankItem/winrateLab: 1/1", page);
+            long coin = App.game.localUserData.Coin;
+            Play.Do("click dayRewardItem0");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 300));
+            Play.Do("click dayRewardItem0");
+            Assert.Contains("desc2: That reward is already claimed", Play.Do("show ObtainTips"));
+            Play.Do("click Tournament_Close");
+        }
     }
 }
