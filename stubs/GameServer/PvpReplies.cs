@@ -8,6 +8,9 @@
 // three seconds unless cancelled, the fight against the matched role's copy on BattleReplies, its score on the
 // battle's board and its accounts (20 points a win, 5 more for each win in a row); the day's three rewards (a win,
 // three rounds, five wins in a row), each 300 gold once earned, refused before and after.
+// The chaos brawl: each role's score, kills and bouts; a match in three seconds unless cancelled, then the brawl
+// against the copies of three other roles at once on BattleReplies: each copy felled is a kill (10 points) with its
+// streak notice, the score and the live ranking pushed; when all are down, or the role is, the final report.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +41,18 @@ static class PvpReplies
 		public readonly List<pvp.ContestShowResponse.Record> records = new List<pvp.ContestShowResponse.Record>();
 	}
 
+	// s_scene_list's brawl map is the config's pvp_daluandou_scene; the copies' ids in the map; a kill's points.
+	const int ChaosFirstId = 9271, KillScore = 10;
+
+	class Chaos
+	{
+		public int score, kills, bouts;
+		public bool matching;
+		public readonly List<pvp.ChaosPageResponse.Log> logs = new List<pvp.ChaosPageResponse.Log>();
+	}
+
+	static readonly Dictionary<long, Chaos> chaoses = new Dictionary<long, Chaos>();
+
 	static readonly Dictionary<long, Contest> contests = new Dictionary<long, Contest>();
 
 	// The tournament's event (type 22) for the events list: the streak rewards and the room's rank rewards.
@@ -60,6 +75,8 @@ static class PvpReplies
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestRanking), (s, b) => s.Send(Packages.Pvp, Messages.PvpContestRankingResponse, Rankings(s.role)) },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestMatch), ContestMatch },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestReward), ContestReward },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpChaosPage), ChaosPage },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpChaosMatch), ChaosMatch },
 	};
 
 	static League Of(Role role)
@@ -267,5 +284,108 @@ static class PvpReplies
 			session.role.AddCoin(session, DayGold);
 			session.Send(Packages.Pvp, Messages.PvpContestRewardResponse, new pvp.ContestRewardResponse());
 		}
+	}
+
+	static Chaos ChaosOf(Role role)
+	{
+		Chaos chaos;
+		lock (chaoses)
+			if (!chaoses.TryGetValue(role.Id, out chaos))
+				chaoses[role.Id] = chaos = new Chaos();
+		return chaos;
+	}
+
+	// The brawl's page: the ranking of the day (the other roles' scores their level's tenfold), the role's bouts.
+	static void ChaosPage(GameSession session, byte[] body)
+	{
+		Chaos chaos = ChaosOf(session.role);
+		var scores = FriendReplies.Others.Select(o => new { id = o.id, name = o.name, score = o.level * 10, kills = o.level }).ToList();
+		if (chaos.bouts > 0)
+			scores.Add(new { id = session.role.Id, name = session.role.info.name, score = chaos.score, kills = chaos.kills });
+		pvp.ChaosPageResponse reply = new pvp.ChaosPageResponse { score = chaos.score, kills = chaos.kills, escape_time = 3600 };
+		foreach (var r in scores.OrderByDescending(r => r.score))
+			reply.rankings.Add(new pvp.ChaosPageResponse.Ranking { role_id = r.id, ranking = reply.rankings.Count + 1, nickname = r.name, score = r.score, kills = r.kills });
+		reply.logs.AddRange(chaos.logs);
+		session.Send(Packages.Pvp, Messages.PvpChaosPageResponse, reply);
+	}
+
+	static void ChaosMatch(GameSession session, byte[] body)
+	{
+		Chaos chaos = ChaosOf(session.role);
+		chaos.matching = SysUtil.DeserializeProtobuf<pvp.ChaosMatch>(body).match;
+		session.Send(Packages.Pvp, Messages.PvpChaosMatchResponse, new pvp.ChaosMatchResponse());
+		if (!chaos.matching)
+			return;
+		System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
+		{
+			if (!chaos.matching)
+				return;
+			chaos.matching = false;
+			Brawl(session, chaos);
+			session.Send(Packages.Pvp, Messages.PvpChaosStart, new pvp.ChaosStart());
+		});
+	}
+
+	// The brawl: the role against three copies; the bout's kills and score, pushed as they come.
+	static void Brawl(GameSession session, Chaos chaos)
+	{
+		FriendReplies.Other[] rivals = FriendReplies.Others.Take(3).ToArray();
+		int kills = 0, score = 0;
+		BattleReplies.Fight fight = BattleReplies.Begin(session);
+		for (int i = 0; i < rivals.Length; i++)
+			fight.Add(ChaosFirstId + i, lib.Actor.Type.PLAYER, BattleReplies.EnemyGroup, 300, 20, 50);
+		Func<GameSession, pvp.ChaosSyncList> ranking = s =>
+		{
+			pvp.ChaosSyncList list = new pvp.ChaosSyncList();
+			list.list.Add(new pvp.ChaosSyncList.Info { role_id = s.role.Id, nickname = s.role.info.name, kills = kills });
+			for (int i = 0; i < rivals.Length; i++)
+				list.list.Add(new pvp.ChaosSyncList.Info { role_id = ChaosFirstId + i, nickname = rivals[i].name, kills = 0 });
+			list.list.Sort((a, b) => b.kills.CompareTo(a.kills));
+			for (int i = 0; i < list.list.Count; i++)
+				list.list[i].ranking = i + 1;
+			return list;
+		};
+		fight.loaded = s =>
+		{
+			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
+			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, 0));
+			for (int i = 0; i < rivals.Length; i++)
+				roles.list.Add(new raid.NewRoleInitialize.RoleInfo
+				{
+					role_id = ChaosFirstId + i, career = rivals[i].career, name = rivals[i].name, level = rivals[i].level, group = BattleReplies.EnemyGroup,
+					hp = 300, hp_max = 300, mp = 100, mp_max = 100, robot_ai = RivalAi,
+					position = new lib.Position { x = 200 * (i - 1), z = 200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
+				});
+			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
+			for (int i = 0; i < rivals.Length; i++)
+				s.Send(Packages.Raid, Messages.RaidChangeRobotMaster, new raid.ChangeRobotMaster { robot_id = ChaosFirstId + i, master_id = s.role.Id });
+			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart { escape_time = 180 });
+			s.Send(Packages.Pvp, Messages.PvpChaosSyncList, ranking(s));
+		};
+		fight.hit = (s, attacker, defender, damage) =>
+		{
+			if (defender.hp > 0 || attacker.actor.id != s.role.Id)
+				return;
+			kills++;
+			score += KillScore;
+			s.Send(Packages.Pvp, Messages.PvpChaosScore, new pvp.ChaosScore { score = score });
+			s.Send(Packages.Pvp, Messages.PvpChaosContinuousKill, new pvp.ChaosContinuousKill { role_id = s.role.Id, nickname = s.role.info.name, number = kills });
+			s.Send(Packages.Pvp, Messages.PvpChaosSyncList, ranking(s));
+		};
+		fight.over = (s, won) =>
+		{
+			chaos.bouts++;
+			chaos.kills += kills;
+			chaos.score += score;
+			chaos.logs.Add(new pvp.ChaosPageResponse.Log { number = chaos.bouts, kills = kills, dead = won ? 0 : 1, score = score });
+			pvp.ChaosFinalReport report = new pvp.ChaosFinalReport();
+			foreach (pvp.ChaosSyncList.Info info in ranking(s).list)
+				report.list.Add(new pvp.ChaosFinalReport.Info
+				{
+					role_id = info.role_id, ranking = info.ranking, nickname = info.nickname, kills = info.kills, score = info.kills * KillScore, @in = true,
+					dead = info.role_id == s.role.Id ? (won ? 0 : 1) : (fight.fighters[info.role_id].hp <= 0 ? 1 : 0),
+				});
+			s.Send(Packages.Pvp, Messages.PvpChaosFinalReport, report);
+		};
 	}
 }
