@@ -87,5 +87,32 @@ namespace Seed.Tests
             Assert.Contains("desc2: That reward is already claimed", Play.Do("show ObtainTips"));
             Play.Do("click Tournament_Close");
         }
+    
+        // The chaos brawl from the city's button: the day's ranking; a match puts the role in the brawl against three
+        // copies, whose falls raise the score on the brawl's panel with its live ranking and streak notice; the final
+        // report ranks the role first, and back on the page the bout is logged.
+        [Fact]
+        public void ABrawlIsWonAndLogged()
+        {
+            Play.Do("click MainCityFunc_Chaos");
+            Assert.True(Play.RunUntil(() => Play.Shown("MultiFightEnter")));
+            Assert.Contains("copyRankItem(Clone)/Name: Ayla", Play.Do("show MultiFightEnter"));
+            Play.Do("click MultiFight_startMatch");
+            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Play.Do("click joystick_Auto");
+            Assert.True(Play.RunUntil(() => Play.Shown("MultiFightFinish")) || Play.RunUntil(() => Play.Shown("MultiFightFinish")));
+            string panel = Play.Do("show MultiFightUI");
+            Assert.Contains("curInter: 30", panel);
+            Assert.Contains("rankRow(Clone)/desc1: 1 " + App.game.localUserData.Nickname, panel);
+            Assert.Contains("felled 3 in a row", Play.Do("show Notice"));
+            string report = Play.Do("show MultiFightFinish");
+            Assert.Contains("copyItem(Clone)/Kills: 3", report);
+            Assert.Contains("copyItem(Clone)/Score: 30", report);
+
+            Play.Do("click MultiFightFinish_Leave");
+            Assert.True(Play.RunUntil(() => Play.Shown("MultiFightEnter") && Play.Shown("MainCityFunc")));
+            Assert.Contains("newsRow(Clone)/text: Bout 1: 3 kills, 0 deaths, 30 points", Play.Do("show MultiFightEnter"));
+            Play.Do("click MultiFightEnter_Close");
+        }
     }
 }
