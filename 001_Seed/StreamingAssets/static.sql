@@ -564,8 +564,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22600
  (2260021, 'hint_siglepvp_opentime', 'Duels open #', 'Duels open #'), (2260022, 'singlepvp_out_rank', 'Not ranked', 'Not ranked'), (2260023, 'PVP_finishmatch', 'Match found', 'Match found'),
  (2260024, 'score', 'Cups', 'Cups'), (2260025, 'denouce', 'Denounce', 'Denounce'), (2260026, 'hint_siglepvp_getaward', 'No rank reward to claim', 'No rank reward to claim');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2262, 'tournament_arena', 'pve_bgm');
-INSERT OR IGNORE INTO s_pvp_biwu_info (id, multi_language, allwin_number, rank, title) VALUES (1, 2260031, 5, '1,3,10', '2261,2262');
-INSERT OR IGNORE INTO s_title_info (id, type, describe2) VALUES (2261, 8, 'title_tournament_1'), (2262, 8, 'title_tournament_2');
+INSERT OR IGNORE INTO s_pvp_biwu_info (id, multi_language, allwin_number, rank, title) VALUES (1, 2260031, 5, '1,3,10', '1,2');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (40900, 'That reward is already claimed'), (40901, 'That reward is not earned yet');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260031, '', 'Novice room', 'Novice room'), (7400525, '', '# wins in a row: #', '# wins in a row: #'),
  (700690, '', 'Round #: beat # for # points', 'Round #: beat # for # points'), (700691, '', 'Round #: lost to #', 'Round #: lost to #'), (700692, '', 'Win a round', 'Win a round'),
