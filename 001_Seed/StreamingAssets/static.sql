@@ -641,3 +641,24 @@ INSERT OR IGNORE INTO s_card_partner_info (id, partnerType, cardBackground, card
 INSERT OR IGNORE INTO s_card_draw_info (id, costGold) VALUES (1, 100), (2, 300), (3, 500), (4, 1000), (5, 2000);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1700501, '', 'Swordsman', 'Swordsman'), (1700502, '', 'Archer', 'Archer'), (1700503, '', 'Healer', 'Healer'), (1700504, '', 'Knight', 'Knight'), (1700511, '', 'Attack +5', 'Attack +5'), (1700512, '', 'Crit +3', 'Crit +3'), (1700513, '', 'HP +50', 'HP +50'), (1700514, '', 'Defence +8', 'Defence +8'), (12033, '', 'The table is full', 'The table is full'), (12028, '', 'A partner of this kind protects you already', 'A partner of this kind protects you already');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170000, 'No card to pick up'), (170100, 'The table is full'), (170105, 'Not enough coin for the treat');
+INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2261, 'pvp', 2260001, 2260002, 21000203, 2261);
+INSERT OR IGNORE INTO s_league_info (id, name, icon, darkIcon, integralMin, integralMax, integral, dropPacket1) VALUES (1, 2260011, 'league_1', 'league_1_gray', 0, 999, 0, '2261'), (2, 2260012, 'league_2', 'league_2_gray', 1000, 1999, 0, '2262,2263'), (3, 2260013, 'league_3', 'league_3_gray', 2000, 2999, 0, '2262,2263'), (4, 2260014, 'league_4', 'league_4_gray', 3000, 99999, 0, '2262,2263');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2261, '2,0,100,200'), (2262, '2,0,300,500'), (2263, '5,4001,1,2');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2261, 'pvp_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2261, 'PvpReviveWaitTime', 'int', '5');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260001, '', 'Peak duel', 'Peak duel'), (2260002, '', 'Duel the heroes of your league', 'Duel the heroes of your league'),
+ (2260011, '', 'Bronze league', 'Bronze league'), (2260012, '', 'Silver league', 'Silver league'), (2260013, '', 'Gold league', 'Gold league'), (2260014, '', 'King league', 'King league'),
+ (2260021, 'hint_siglepvp_opentime', 'Duels open #', 'Duels open #'), (2260022, 'singlepvp_out_rank', 'Not ranked', 'Not ranked'), (2260023, 'PVP_finishmatch', 'Match found', 'Match found'),
+ (2260024, 'score', 'Cups', 'Cups'), (2260025, 'denouce', 'Denounce', 'Denounce'), (2260026, 'hint_siglepvp_getaward', 'No rank reward to claim', 'No rank reward to claim');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2262, 'tournament_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_pvp_biwu_info (id, multi_language, allwin_number, rank, title) VALUES (1, 2260031, 5, '1,3,10', '1,2');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (40900, 'That reward is already claimed'), (40901, 'That reward is not earned yet');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260031, '', 'Novice room', 'Novice room'), (7400525, '', '# wins in a row: #', '# wins in a row: #'),
+ (700690, '', 'Round #: beat # for # points', 'Round #: beat # for # points'), (700691, '', 'Round #: lost to #', 'Round #: lost to #'), (700692, '', 'Win a round', 'Win a round'),
+ (700693, '', 'Fight three rounds', 'Fight three rounds'), (700694, '', 'Win # rounds in a row', 'Win # rounds in a row'), (700696, '', 'Each win scores 20 points and 5 more for each win before it in a row', 'Each win scores 20 points and 5 more for each win before it in a row'),
+ (5711, '', 'Ends in', 'Ends in'), (21000073, '', 'Starts in', 'Starts in');
+INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2263, 'chaos_arena', 'pve_bgm');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2262, 'pvp_daluandou_scene', 'int', '2263');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (10000151, '', 'Ends in #', 'Ends in #'), (700461, '', 'Over for today', 'Over for today'),
+ (10000148, '', 'Bout #: # kills, # deaths, # points', 'Bout #: # kills, # deaths, # points'), (10000154, '', '# kills', '# kills'), (10000155, '', '# felled 3 in a row', '# felled 3 in a row'), (21000495, '', 'The brawl is over for today', 'The brawl is over for today');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2263, 'war_time', 'int', '3');
