@@ -662,3 +662,6 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2262, 'pvp_
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (10000151, '', 'Ends in #', 'Ends in #'), (700461, '', 'Over for today', 'Over for today'),
  (10000148, '', 'Bout #: # kills, # deaths, # points', 'Bout #: # kills, # deaths, # points'), (10000154, '', '# kills', '# kills'), (10000155, '', '# felled 3 in a row', '# felled 3 in a row'), (21000495, '', 'The brawl is over for today', 'The brawl is over for today');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2263, 'war_time', 'int', '3');
+-- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
+-- "" a key for whichever row came first.
+UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';
