@@ -641,3 +641,8 @@ INSERT OR IGNORE INTO s_card_partner_info (id, partnerType, cardBackground, card
 INSERT OR IGNORE INTO s_card_draw_info (id, costGold) VALUES (1, 100), (2, 300), (3, 500), (4, 1000), (5, 2000);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1700501, '', 'Swordsman', 'Swordsman'), (1700502, '', 'Archer', 'Archer'), (1700503, '', 'Healer', 'Healer'), (1700504, '', 'Knight', 'Knight'), (1700511, '', 'Attack +5', 'Attack +5'), (1700512, '', 'Crit +3', 'Crit +3'), (1700513, '', 'HP +50', 'HP +50'), (1700514, '', 'Defence +8', 'Defence +8'), (12033, '', 'The table is full', 'The table is full'), (12028, '', 'A partner of this kind protects you already', 'A partner of this kind protects you already');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170000, 'No card to pick up'), (170100, 'The table is full'), (170105, 'Not enough coin for the treat');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1601601, 'spirit_level_open', 'int', '1');
+INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text) VALUES (1, 1601601, 'jingling01', 'jingling01', 1, 1, 1601602), (2, 1601603, 'jingling02', 'jingling02', 1, 2, 1601602);
+INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
+INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');

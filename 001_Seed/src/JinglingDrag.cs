@@ -16,6 +16,7 @@ public class JinglingDrag : MonoBehaviour
 
 	private Dictionary<int, GameObject> items = new Dictionary<int, GameObject>();
 	private Vector3 target;
+	private string notifyGroup;
 
 	void Awake()
 	{
@@ -26,6 +27,11 @@ public class JinglingDrag : MonoBehaviour
 
 	void Update()
 	{
+		if (notifyGroup != null)
+		{
+			Seed.App.game.guiMgr.sendEvnet("Jingling_Tun", notifyGroup);
+			notifyGroup = null;
+		}
 		content.localPosition = Vector3.Lerp(content.localPosition, target, Mathf.Clamp01(mMoveSpeed * Time.deltaTime));
 	}
 
@@ -46,7 +52,8 @@ public class JinglingDrag : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Slides to the group; with notify the frame is told, as a click on it would.
+	/// Slides to the group; with notify the frame is told on the next frame, as a click on it would (the page's
+	/// response builds the row while its connecting state still drops events).
 	/// </summary>
 	public void SelectGroup(int groupId, bool notify)
 	{
@@ -56,7 +63,7 @@ public class JinglingDrag : MonoBehaviour
 		}
 		if (notify)
 		{
-			Seed.App.game.guiMgr.sendEvnet("Jingling_Tun", groupId.ToString());
+			notifyGroup = groupId.ToString();
 		}
 	}
 }

@@ -1,0 +1,33 @@
+using Xunit;
+
+namespace Seed.Tests
+{
+    public class SpiritTests : IClassFixture<City>
+    {
+        // From the wing screen's spirit tab: the page shows the first spirit and its group's next level for 100 coin;
+        // the level-up takes the coin, shows the next cost, and once its star has flown the page read again shows
+        // spirit level 1 with its hp, which meets the first spirit's condition.
+        [Fact]
+        public void TheSpiritScreenOpensAndAGroupLevelsUp()
+        {
+            WingTests.OpenWing();
+            Play.Do("click WinTap_Jingling");
+            Assert.True(Play.RunUntil(() => Play.Shown("Jingling")));
+            string shown = Play.Do("show Jingling");
+            Assert.Contains("nickname: Ember", shown);
+            Assert.Contains("receiveOtherLabel: Spirit level 0/1", shown);
+            Assert.Contains("res0/number: 100", shown);
+            long coin = App.game.localUserData.Coin;
+
+            Play.Do("click jingling_Evolution");
+            Assert.True(Play.RunUntil(() => Play.Do("show Jingling").Contains("level: 1")));
+            shown = Play.Do("show Jingling");
+            Assert.Contains("res0/number: 200", shown);
+            Assert.Contains("props/p0: 50", shown);
+            Assert.Contains("receiveOtherLabel: Spirit level 1/1", shown);
+            Assert.Equal(coin - 100, App.game.localUserData.Coin);
+            Play.Do("click WinTap_Close");
+            Assert.True(Play.RunUntil(() => !Play.Shown("Jingling")));
+        }
+    }
+}
