@@ -662,11 +662,11 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2262, 'pvp_
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (10000151, '', 'Ends in #', 'Ends in #'), (700461, '', 'Over for today', 'Over for today'),
  (10000148, '', 'Bout #: # kills, # deaths, # points', 'Bout #: # kills, # deaths, # points'), (10000154, '', '# kills', '# kills'), (10000155, '', '# felled 3 in a row', '# felled 3 in a row'), (21000495, '', 'The brawl is over for today', 'The brawl is over for today');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2263, 'war_time', 'int', '3');
--- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
--- "" a key for whichever row came first.
-UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1601601, 'spirit_level_open', 'int', '1');
 INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text) VALUES (1, 1601601, 'jingling01', 'jingling01', 1, 1, 1601602), (2, 1601603, 'jingling02', 'jingling02', 1, 2, 1601602);
 INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
 INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');
+-- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
+-- "" a key for whichever row came first.
+UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';
