@@ -76,6 +76,29 @@ static class BattleReplies
 		return fight;
 	}
 
+	// The role's fight in an arena against a copy of another role (a robot the client's own AI drives, the role its
+	// master), who starts when the countdown ends.
+	public static Fight AgainstCopy(GameSession session, long copyId, int career, string name, int level, int ai)
+	{
+		Fight fight = Begin(session);
+		fight.Add(copyId, lib.Actor.Type.PLAYER, EnemyGroup, 500, 30, 50);
+		fight.loaded = s =>
+		{
+			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
+			roles.list.Add(RoleInMap(s.role, 0, -200));
+			roles.list.Add(new raid.NewRoleInitialize.RoleInfo
+			{
+				role_id = copyId, career = career, name = name, level = level, group = EnemyGroup,
+				hp = 500, hp_max = 500, mp = 100, mp_max = 100, robot_ai = ai,
+				position = new lib.Position { z = 200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
+			});
+			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
+			s.Send(Packages.Raid, Messages.RaidChangeRobotMaster, new raid.ChangeRobotMaster { robot_id = copyId, master_id = s.role.Id });
+			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart { escape_time = 180 });
+		};
+		return fight;
+	}
+
 	static Fight FightOf(GameSession session)
 	{
 		Fight fight;

@@ -95,22 +95,7 @@ static class WantedReplies
 	{
 		list.challenges--;
 		list.cooldownUntil = DateTime.UtcNow.AddSeconds(Cooldown);
-		BattleReplies.Fight fight = BattleReplies.Begin(session);
-		fight.Add(RivalId, lib.Actor.Type.PLAYER, BattleReplies.EnemyGroup, 500, 30, 50);
-		fight.loaded = s =>
-		{
-			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
-			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -200));
-			roles.list.Add(new raid.NewRoleInitialize.RoleInfo
-			{
-				role_id = RivalId, career = rival.career, name = rival.name, level = rival.level, group = BattleReplies.EnemyGroup,
-				hp = 500, hp_max = 500, mp = 100, mp_max = 100, robot_ai = RivalAi,
-				position = new lib.Position { z = 200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
-			});
-			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
-			s.Send(Packages.Raid, Messages.RaidChangeRobotMaster, new raid.ChangeRobotMaster { robot_id = RivalId, master_id = s.role.Id });
-			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart { escape_time = 180 });
-		};
+		BattleReplies.Fight fight = BattleReplies.AgainstCopy(session, RivalId, rival.career, rival.name, rival.level, RivalAi);
 		fight.over = (s, won) =>
 		{
 			int origin = list.rank, rivalRank = list.rivals[rival.id];
