@@ -667,6 +667,14 @@ INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text)
 INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
 INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');
+INSERT OR IGNORE INTO s_resource_fuben_info (id, pvemap) VALUES (4, '2601'), (5, '2701');
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value, settlement_droppacketid) VALUES
+ (2601, 21000246, 'trial_1', '2101', 10, 1, 0, '0', '0', '1,1,1', '0,0,0', '2601'), (2701, 21000247, 'trial_2', '2101', 10, 1, 0, '0', '0', '1,1,1', '0,0,0', '2701');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2601, '2,0,300;5,4001,1'), (2701, '2,0,500;5,4002,1');
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2601, 'boss_room_size_26', 'int', '4'), (2701, 'boss_room_size_27', 'int', '4');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270909, 'No entries left today'), (270910, 'There is no such room'), (270911, 'You are not in a room'), (270914, 'The room is full');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000246, '', 'Shadow trial', 'Shadow trial'), (21000247, '', 'Storm trial', 'Storm trial'),
+ (21000335, '', 'Clear the trial with your team', 'Clear the trial with your team'), (21000336, '', 'A harder trial for a stronger team', 'A harder trial for a stronger team');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

@@ -98,6 +98,14 @@ static class CounterpartReplies
 	// The stage begun for the role (matched, or started from a room of TeamReplies').
 	public static BattleReplies.Fight Enter(GameSession session, int stage)
 	{
+		BattleReplies.Fight fight = Stage(session, stage);
+		session.Send(Packages.Pve, Messages.PveStartResponse, new pve.StartResponse { map_id = stage });
+		return fight;
+	}
+
+	// The fight of a stage of s_pve_info: its scene's waves (the events' trials of BattleRoomReplies fight them too).
+	public static BattleReplies.Fight Stage(GameSession session, int stage)
+	{
 		Progress own = ProgressOf(session.role);
 		own.stage = stage;
 		BattleReplies.Fight fight = BattleReplies.Begin(session);
@@ -131,7 +139,6 @@ static class CounterpartReplies
 			own.first = won && own.passed.Add(stage);
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = won, map_type = 3, map_id = stage });
 		};
-		session.Send(Packages.Pve, Messages.PveStartResponse, new pve.StartResponse { map_id = stage });
 		return fight;
 	}
 
@@ -165,7 +172,7 @@ static class CounterpartReplies
 		session.Send(Packages.Pve, Messages.PveMatchRequestRewardResponse, reply);
 	}
 
-	static void Give(GameSession session, int packet)
+	public static void Give(GameSession session, int packet)
 	{
 		string drops = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = @p", packet).First()["packet"];
 		foreach (int[] drop in drops.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))

@@ -109,10 +109,15 @@ static class TeamReplies
 		}
 	}
 
-	// The invited friend accepts at once: it joins the role's room, which is sent again.
+	// The invited friend accepts at once: it joins the role's room, which is sent again (the battle package's rooms: BattleRoomReplies).
 	static void Invite(GameSession session, byte[] body)
 	{
 		battle.InviteRole request = SysUtil.DeserializeProtobuf<battle.InviteRole>(body);
+		if (request.type != gift.ActivityType.Default)
+		{
+			BattleRoomReplies.Invite(session, request);
+			return;
+		}
 		Room room = RoomOf(session.role);
 		FriendReplies.Other other = FriendReplies.Others.FirstOrDefault(o => o.id == request.role_id);
 		if (room == null || other == null)

@@ -1,0 +1,246 @@
+// Stand-in for the game server's rooms of the battle package (MsgTeam's rooms), for every activity that has them: each
+// activity lists two rooms of the stand-in's other roles (FriendReplies'), Ayla's with places left and Bram's full
+// (refused); the role creates a room or joins one, a friend it invites joins it at once, and each change pushes the room
+// (the others ready). The master's start begins the room's activity, by its type. The events' trials (26 and 27): the
+// room's map, a stage of s_pve_info (map type 10), is fought on BattleReplies as CounterpartReplies fights a stage, the
+// room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
+// for its reward, and uses one of the role's entries of the day.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Seed;
+
+static class BattleRoomReplies
+{
+	const int EntriesADay = 3;
+
+	public class Room
+	{
+		public gift.ActivityType type;
+		public int map;
+		public long id;
+		public readonly List<battle.RoleInfo> roles = new List<battle.RoleInfo>();
+	}
+
+	// role id -> the room it is in; role id -> activity type -> its entries today; role id -> the trial it has won
+	static readonly Dictionary<long, Room> rooms = new Dictionary<long, Room>();
+	static readonly Dictionary<long, Dictionary<gift.ActivityType, int>> entries = new Dictionary<long, Dictionary<gift.ActivityType, int>>();
+	static readonly Dictionary<long, int> won = new Dictionary<long, int>();
+	static long lastId = 40000;
+
+	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
+	{
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleRoomList), List },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleCreateRoom), Create },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleJoinRoom), Join },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleExistRoom), Leave },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleBattleRoomStart), Start },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleFindBattleResource), Resource },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattlePveRequestReward), Reward },
+	};
+
+	public static Room RoomOf(Role role)
+	{
+		Room room;
+		lock (rooms)
+			return rooms.TryGetValue(role.Id, out room) ? room : null;
+	}
+
+	static Dictionary<gift.ActivityType, int> EntriesOf(Role role)
+	{
+		Dictionary<gift.ActivityType, int> own;
+		lock (entries)
+			if (!entries.TryGetValue(role.Id, out own))
+				entries[role.Id] = own = new Dictionary<gift.ActivityType, int>();
+		return own;
+	}
+
+	// The room's size: boss_room_size_<type> (s_config_info), as the client reads it.
+	public static int Size(gift.ActivityType type)
+	{
+		Dictionary<string, object> row = Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", "boss_room_size_" + (int)type).FirstOrDefault();
+		return row == null ? 4 : int.Parse((string)row["number"]);
+	}
+
+	public static battle.RoleInfo Member(FriendReplies.Other other, bool master)
+	{
+		return new battle.RoleInfo { role_id = other.id, nick_name = other.name, career = other.career, level = other.level, combat = other.combat, master = master, status = battle.PveMatchStatus.Preparing_at };
+	}
+
+	static battle.RoleInfo Member(Role role, bool master)
+	{
+		return new battle.RoleInfo { role_id = role.Id, nick_name = role.info.name, career = role.info.career, level = role.info.level, master = master };
+	}
+
+	// The others' rooms of an activity: Ayla's with places left, Bram's full.
+	static List<Room> Listed(gift.ActivityType type, int map)
+	{
+		Room open = new Room { type = type, map = map, id = (int)type * 100 + 1 }, full = new Room { type = type, map = map, id = (int)type * 100 + 2 };
+		open.roles.Add(Member(FriendReplies.Others[0], true));
+		full.roles.AddRange(FriendReplies.Others.Skip(1).Take(Size(type)).Select((o, i) => Member(o, i == 0)));
+		return new List<Room> { open, full };
+	}
+
+	static void List(GameSession session, byte[] body)
+	{
+		battle.RoomList request = SysUtil.DeserializeProtobuf<battle.RoomList>(body);
+		battle.RoomListResponse reply = new battle.RoomListResponse();
+		foreach (Room room in Listed(request.type, request.map_id))
+			reply.rooms.Add(new battle.RoomListResponse.RoomInfo { room_id = room.id, player_num = room.roles.Count, master = room.roles[0] });
+		session.Send(Packages.Battle, Messages.BattleRoomListResponse, reply);
+	}
+
+	// The room as the client shows it, pushed after each change.
+	public static void SendRoom(GameSession session, Room room)
+	{
+		battle.BattleRoomReponse reply = new battle.BattleRoomReponse { room_id = room.id, type = (int)room.type, map_id = room.map };
+		reply.roles.AddRange(room.roles);
+		session.Send(Packages.Battle, Messages.BattleBattleRoomReponse, reply);
+	}
+
+	static void Create(GameSession session, byte[] body)
+	{
+		battle.CreateRoom request = SysUtil.DeserializeProtobuf<battle.CreateRoom>(body);
+		Room room = new Room { type = request.type, map = request.map_id, id = System.Threading.Interlocked.Increment(ref lastId) };
+		room.roles.Add(Member(session.role, true));
+		lock (rooms)
+			rooms[session.role.Id] = room;
+		session.Send(Packages.Battle, Messages.BattleCreateRoomResponse, new battle.CreateRoomResponse());
+		SendRoom(session, room);
+	}
+
+	static void Join(GameSession session, byte[] body)
+	{
+		battle.JoinRoom request = SysUtil.DeserializeProtobuf<battle.JoinRoom>(body);
+		Room room = Listed(request.type, request.map_id).FirstOrDefault(r => r.id == request.room_id);
+		if (room == null)
+			session.Refuse(lib.LogicError.Battle_Activity_Room_Not_Found);
+		else if (room.roles.Count >= Size(room.type))
+			session.Refuse(lib.LogicError.Battle_Activity_Role_Is_Max);
+		else
+		{
+			room.roles.Add(Member(session.role, false));
+			lock (rooms)
+				rooms[session.role.Id] = room;
+			session.Send(Packages.Battle, Messages.BattleJoinRoomResponse, new battle.JoinRoomResponse());
+			SendRoom(session, room);
+		}
+	}
+
+	// The invited friend accepts at once (TeamReplies.Invite hands on the invitations of these rooms).
+	public static void Invite(GameSession session, battle.InviteRole request)
+	{
+		Room room = RoomOf(session.role);
+		FriendReplies.Other other = FriendReplies.Others.FirstOrDefault(o => o.id == request.role_id);
+		if (room == null || other == null)
+			session.Refuse(lib.LogicError.Battle_Activity_Not_In_Room);
+		else if (room.roles.Count >= Size(room.type))
+			session.Refuse(lib.LogicError.Battle_Activity_Role_Is_Max);
+		else
+		{
+			session.Send(Packages.Battle, Messages.BattleInviteRoleResponse, new battle.InviteRoleResponse());
+			if (room.roles.All(r => r.role_id != other.id))
+				room.roles.Add(Member(other, false));
+			SendRoom(session, room);
+		}
+	}
+
+	static void Leave(GameSession session, byte[] body)
+	{
+		lock (rooms)
+			rooms.Remove(session.role.Id);
+		session.Send(Packages.Battle, Messages.BattleExistRoomResponse, new battle.ExistRoomResponse());
+	}
+
+	// The entries of the activity left today.
+	static void Resource(GameSession session, byte[] body)
+	{
+		gift.ActivityType type = SysUtil.DeserializeProtobuf<battle.FindBattleResource>(body).type;
+		int used;
+		EntriesOf(session.role).TryGetValue(type, out used);
+		session.Send(Packages.Battle, Messages.BattleFindBattleResourceResponse, new battle.FindBattleResourceResponse { value = EntriesADay - used });
+	}
+
+	// The master's start: the room's activity begins.
+	static void Start(GameSession session, byte[] body)
+	{
+		Room room = RoomOf(session.role);
+		if (room == null)
+		{
+			session.Refuse(lib.LogicError.Battle_Activity_Not_In_Room);
+			return;
+		}
+		switch (room.type)
+		{
+			case gift.ActivityType.PveSingleCommon:
+			case gift.ActivityType.PveSingleAdvance:
+				Trial(session, room);
+				break;
+			default:
+				session.Refuse(lib.LogicError.Battle_Activity_Not_Open);
+				break;
+		}
+	}
+
+	// An event's trial: an entry of the day used, the map's stage fought with the room's other roles beside the role.
+	static void Trial(GameSession session, Room room)
+	{
+		Dictionary<gift.ActivityType, int> own = EntriesOf(session.role);
+		int used;
+		own.TryGetValue(room.type, out used);
+		if (used >= EntriesADay)
+		{
+			session.Refuse(lib.LogicError.Battle_Activity_Resource_Not_Enough);
+			return;
+		}
+		own[room.type] = used + 1;
+		lock (rooms)
+			rooms.Remove(session.role.Id);
+		// The client reads no body (the game has no BattleRoomStartResponse message).
+		session.Send(Packages.Battle, Messages.BattleBattleRoomStartResponse, new battle.JoinRoomResponse());
+		BattleReplies.Fight fight = CounterpartReplies.Stage(session, room.map);
+		fight.over = (s, win) =>
+		{
+			lock (won)
+				won[s.role.Id] = win ? room.map : 0;
+			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = win, map_type = 10, map_id = room.map });
+		};
+		List<battle.RoleInfo> others = room.roles.Where(r => r.role_id != session.role.Id).ToList();
+		foreach (battle.RoleInfo member in others)
+			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
+		Action<GameSession> laid = fight.loaded;
+		fight.loaded = s =>
+		{
+			laid(s);
+			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
+			roles.list.AddRange(others.Select((member, i) => new raid.NewRoleInitialize.RoleInfo
+			{
+				role_id = member.role_id, career = member.career, name = member.nick_name, level = member.level, group = BattleReplies.RoleGroup,
+				hp = 1000, hp_max = 1000, mp = 200, mp_max = 200, position = new lib.Position { x = 200 * (i + 1), z = -200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
+			}));
+			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
+		};
+		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
+	}
+
+	// A won trial's settlement drop packet, given once.
+	static void Reward(GameSession session, byte[] body)
+	{
+		int map = SysUtil.DeserializeProtobuf<battle.PveRequestReward>(body).map_id, trial;
+		lock (won)
+		{
+			won.TryGetValue(session.role.Id, out trial);
+			won.Remove(session.role.Id);
+		}
+		battle.PveRequestRewardResponse reply = new battle.PveRequestRewardResponse { drop_times = 1 };
+		if (trial == map && map != 0)
+		{
+			string packet = (string)Tables.Rows("SELECT settlement_droppacketid FROM s_pve_info WHERE id = @p", map).First()["settlement_droppacketid"];
+			string drops = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = @p", int.Parse(packet)).First()["packet"];
+			foreach (int[] drop in drops.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))
+				reply.list.Add(new lib.Item { type = (lib.ItemType)drop[0], item_id = drop[1], num = drop[2] });
+			CounterpartReplies.Give(session, int.Parse(packet));
+		}
+		session.Send(Packages.Battle, Messages.BattlePveRequestRewardResponse, reply);
+	}
+}
