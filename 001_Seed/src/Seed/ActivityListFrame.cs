@@ -173,14 +173,12 @@ namespace Seed
 					
 						break;
 					case "26":
-						ResourceTaskFrame.type = resourceTaskType.singleActivity;
+						TeamCustomListFrame.resType = resourceTaskType.singleActivity;
 						TeamCustomListFrame.mapIDs = mapIDs[4];
 						MsgTeam.RequestBattleResource (activityType);
 						UnRegister();
 						break;
 					case "27":
-						// Unlike "26", this sets TeamCustomListFrame.resType, not
-						// ResourceTaskFrame.type.
 						TeamCustomListFrame.resType = resourceTaskType.multiActivity;
 						TeamCustomListFrame.mapIDs = mapIDs[5];
 						MsgTeam.RequestBattleResource (activityType);
