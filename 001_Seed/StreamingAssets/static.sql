@@ -667,6 +667,9 @@ INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text)
 INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
 INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');
+-- The team rooms of the world boss (type 21) and the samsara tower's team mode (type 24): their sizes and the texts they show.
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2281, 'boss_room_size_21', 'int', '4'), (2282, 'boss_room_size_24', 'int', '3');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (21000180, '', 'World boss rooms'), (21000332, '', 'Samsara tower'), (21000333, '', 'Create a room or join one'), (21000350, '', 'The team is not ready to start');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

@@ -37,6 +37,7 @@ namespace Seed
 			App.game.guiMgr.RegisterEvent("TeamMultiRoom_roleTips", TeamMultiRoom_roleTips);
 			App.game.guiMgr.RegisterEvent("TeamMultiRoom_closeRoleTips", TeamMultiRoom_closeRoleTips);
 			App.game.guiMgr.RegisterEvent("TeamMultiRoom_kickRole", TeamMultiRoom_kickRole);
+			App.game.guiMgr.RegisterEvent("TeamMultiRoom_moveMaster", TeamMultiRoom_moveMaster);
 			App.game.guiMgr.RegisterEvent("TeamMultiRoom_close", TeamMultiRoom_close);
 		}
 		
@@ -49,6 +50,7 @@ namespace Seed
 			App.game.guiMgr.UnRegisterEvent("TeamMultiRoom_roleTips");
 			App.game.guiMgr.UnRegisterEvent("TeamMultiRoom_closeRoleTips");
 			App.game.guiMgr.UnRegisterEvent("TeamMultiRoom_kickRole");
+			App.game.guiMgr.UnRegisterEvent("TeamMultiRoom_moveMaster");
 			App.game.guiMgr.UnRegisterEvent("TeamMultiRoom_close");
 			Instance = null;
 		}
@@ -113,6 +115,11 @@ namespace Seed
 		private void TeamMultiRoom_kickRole(string msg)
 		{
 			MsgTeam.KickRole(long.Parse(msg), (ActivityType)TeamMgr.Instance.Type);
+		}
+		
+		private void TeamMultiRoom_moveMaster(string msg)
+		{
+			MsgTeam.MoveRoomMaster((ActivityType)TeamMgr.Instance.Type, long.Parse(msg));
 		}
 		
 		private void TeamMultiRoom_close(string msg)
