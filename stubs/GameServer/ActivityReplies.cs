@@ -1,5 +1,5 @@
 // Stand-in for the game server's events: the list the city asks for (the banner events as JSON: the sweet
-// exchange, the level race, the samsara tower (SamsaraReplies) and the events' two trials (BattleRoomReplies), and those of WorldBossReplies and PvpReplies; the battle activities from
+// exchange, the level race, the samsara tower alone and as a team (SamsaraReplies) and the events' two trials (BattleRoomReplies), and those of WorldBossReplies and PvpReplies; the battle activities from
 // s_battle_activities_info, all day, open to every level), the pet dig (the role's pets, PetReplies', dig in a slot;
 // after pet_treasure_time_min seconds the box's drop, s_drop_packet_info, is taken once), the sweet exchange
 // (s_exchange_activities_info: its items go, one of its
@@ -69,6 +69,7 @@ static class ActivityReplies
 				+ " {\"id\": 1801, \"type\": \"18\", \"name\": \"Level race\", \"describe\": \"The highest levels win\", \"base_pic\": \"banner_level\", \"size\": \"1\", \"order_num\": 1, \"open_level\": 1, " + times + ","
 				+ " \"packages\": [{\"name\": \"First place\", \"package\": [[\"5\", \"20211\", \"2\"]]}, {\"name\": \"Second place\", \"package\": [[\"5\", \"20212\", \"2\"]]}, {\"name\": \"Third place\", \"package\": [[\"2\", \"0\", \"500\"]]}]},"
 				+ " {\"id\": 2301, \"type\": \"23\", \"name\": \"Samsara tower\", \"describe\": \"Climb the tower floor by floor\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
+				+ " {\"id\": 2401, \"type\": \"24\", \"name\": \"Team tower\", \"describe\": \"Climb the tower as a team\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
 				+ " {\"id\": 2601, \"type\": \"26\", \"name\": \"Shadow trial\", \"describe\": \"Clear the trial with your team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 4, \"open_level\": 1, " + times + "},"
 				+ " {\"id\": 2701, \"type\": \"27\", \"name\": \"Storm trial\", \"describe\": \"A harder trial for a stronger team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 5, \"open_level\": 1, " + times + "}, "
 				+ WorldBossReplies.Banner(times) + ", " + PvpReplies.Banner(times) + "]",

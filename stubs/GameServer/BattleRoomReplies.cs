@@ -35,6 +35,9 @@ static class BattleRoomReplies
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleJoinRoom), Join },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleExistRoom), Leave },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleBattleRoomStart), Start },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleBattleRoomPrepare), Prepare },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleKickRole), Kick },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleMoveRoomMaster), MoveMaster },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleFindBattleResource), Resource },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattlePveRequestReward), Reward },
 	};
@@ -152,6 +155,51 @@ static class BattleRoomReplies
 		session.Send(Packages.Battle, Messages.BattleExistRoomResponse, new battle.ExistRoomResponse());
 	}
 
+	// The role is ready (the world boss room's), the room pushed again. The client reads no body (the game has no
+	// BattleRoomPrepareResponse message, nor MoveRoomMasterResponse).
+	static void Prepare(GameSession session, byte[] body)
+	{
+		Room room = RoomOf(session.role);
+		if (room == null)
+		{
+			session.Refuse(lib.LogicError.Battle_Activity_Not_In_Room);
+			return;
+		}
+		room.roles.First(r => r.role_id == session.role.Id).status = battle.PveMatchStatus.Preparing_at;
+		session.Send(Packages.Battle, Messages.BattleBattleRoomPrepareResponse, new battle.JoinRoomResponse());
+		SendRoom(session, room);
+	}
+
+	// The master sends a role out of its room.
+	static void Kick(GameSession session, byte[] body)
+	{
+		long id = SysUtil.DeserializeProtobuf<battle.KickRole>(body).role_id;
+		Room room = RoomOf(session.role);
+		if (room == null || room.roles.RemoveAll(r => r.role_id == id) == 0)
+		{
+			session.Refuse(lib.LogicError.Battle_Activity_Not_In_Room);
+			return;
+		}
+		session.Send(Packages.Battle, Messages.BattleKickRoleResponse, new battle.KickRoleResponse { role_id = id });
+		SendRoom(session, room);
+	}
+
+	// The master hands the room on to another of its roles.
+	static void MoveMaster(GameSession session, byte[] body)
+	{
+		long id = SysUtil.DeserializeProtobuf<battle.MoveRoomMaster>(body).target_id;
+		Room room = RoomOf(session.role);
+		if (room == null || room.roles.All(r => r.role_id != id))
+		{
+			session.Refuse(lib.LogicError.Battle_Activity_Not_In_Room);
+			return;
+		}
+		foreach (battle.RoleInfo member in room.roles)
+			member.master = member.role_id == id;
+		session.Send(Packages.Battle, Messages.BattleMoveRoomMasterResponse, new battle.JoinRoomResponse());
+		SendRoom(session, room);
+	}
+
 	// The entries of the activity left today.
 	static void Resource(GameSession session, byte[] body)
 	{
@@ -175,6 +223,12 @@ static class BattleRoomReplies
 			case gift.ActivityType.PveSingleCommon:
 			case gift.ActivityType.PveSingleAdvance:
 				Trial(session, room);
+				break;
+			case gift.ActivityType.WorldBoss:
+				WorldBossReplies.TeamStart(session, room);
+				break;
+			case gift.ActivityType.SamsaraAdvance:
+				SamsaraReplies.TeamStart(session, room);
 				break;
 			default:
 				session.Refuse(lib.LogicError.Battle_Activity_Not_Open);

@@ -2,7 +2,8 @@
 // (s_samsara_tower_floor) with its tower stamina (one a climb); a floor is a fight on BattleReplies with the floor's
 // monsters, sent after the floor's refreshDelay; clearing it gives the floor's reward ("type,id,number") and the next
 // floor can follow in the same map; the role's death ends the climb. The ranking holds two other roles and the role
-// by its highest floor.
+// by its highest floor. The team mode (type 24) has its own stamina; a team room's start (BattleRoomReplies) climbs its
+// floor with the room's other roles beside the role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,7 @@ static class SamsaraReplies
 
 	class Climb
 	{
-		public int stamina = Stamina, floor, best;
+		public int stamina = Stamina, teamStamina = Stamina, floor, best;
 	}
 
 	static readonly Dictionary<long, Climb> climbs = new Dictionary<long, Climb>();
@@ -47,19 +48,37 @@ static class SamsaraReplies
 	static void Tower(GameSession session, byte[] body)
 	{
 		Climb climb = ClimbOf(session.role);
-		session.Send(Packages.Pve, Messages.PveGetSamsaraResponse, new pve.GetSamsaraResponse { stamina = climb.stamina, now_floor = climb.floor, max_floor = climb.best, time = -3600, interval_time = 3600 });
+		int stamina = SysUtil.DeserializeProtobuf<pve.GetSamsara>(body).type == gift.ActivityType.SamsaraAdvance ? climb.teamStamina : climb.stamina;
+		session.Send(Packages.Pve, Messages.PveGetSamsaraResponse, new pve.GetSamsaraResponse { stamina = stamina, now_floor = climb.floor, max_floor = climb.best, time = -3600, interval_time = 3600 });
 	}
 
 	static void Fight(GameSession session, byte[] body)
 	{
-		pve.SamsaraFight request = SysUtil.DeserializeProtobuf<pve.SamsaraFight>(body);
+		ClimbOf(session.role).stamina--;
+		Begin(session, SysUtil.DeserializeProtobuf<pve.SamsaraFight>(body).floor, new List<battle.RoleInfo>());
+	}
+
+	// A team tower room's start (BattleRoomReplies): its floor as Fight begins it, for the team's stamina, with the
+	// room's other roles beside the role (they stand by).
+	public static void TeamStart(GameSession session, BattleRoomReplies.Room room)
+	{
+		session.Send(Packages.Battle, Messages.BattleBattleRoomStartResponse, new battle.JoinRoomResponse());
+		ClimbOf(session.role).teamStamina--;
+		Begin(session, room.map, room.roles.Where(r => r.role_id != session.role.Id).ToList());
+	}
+
+	static void Begin(GameSession session, int floor, List<battle.RoleInfo> others)
+	{
 		Climb climb = ClimbOf(session.role);
-		climb.stamina--;
-		climb.floor = request.floor;
-		FloorFight(climb.floor, session).loaded = s =>
+		climb.floor = floor;
+		BattleReplies.Fight fight = FloorFight(climb.floor, session);
+		foreach (battle.RoleInfo member in others)
+			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
+		fight.loaded = s =>
 		{
 			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
 			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -200));
+			roles.list.AddRange(others.Select((member, i) => WorldBossReplies.Beside(s, member, i, -200)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart());
 			SendMonsters(s, climb.floor);

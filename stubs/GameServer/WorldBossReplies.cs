@@ -4,7 +4,8 @@
 // every two seconds, which reaches the client as the boss's HP and the damage ranking), courage bought for diamonds
 // (five times at most, each a tenth more damage), the role revived for diamonds when it falls, a chest for
 // each fifth of the boss's HP the role takes, and, once the boss is down, the finish with the role's rewards and the
-// final ranking. Stamina is bought for diamonds. Each role's boss stamina and damage live in memory.
+// final ranking. Stamina is bought for diamonds. Each role's boss stamina and damage live in memory. A world boss
+// room's start (BattleRoomReplies) begins the same fight with the room's other roles beside the role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -94,6 +95,29 @@ static class WorldBossReplies
 
 	static void Enter(GameSession session, byte[] body)
 	{
+		Begin(session, new List<battle.RoleInfo>());
+	}
+
+	// A world boss room's start (BattleRoomReplies): the fight as Enter begins it, with the room's other roles beside
+	// the role (they stand by).
+	public static void TeamStart(GameSession session, BattleRoomReplies.Room room)
+	{
+		session.Send(Packages.Battle, Messages.BattleBattleRoomStartResponse, new battle.JoinRoomResponse());
+		Begin(session, room.roles.Where(r => r.role_id != session.role.Id).ToList());
+	}
+
+	// A room's other role, the i-th beside the role (its equipment the role's).
+	public static raid.NewRoleInitialize.RoleInfo Beside(GameSession session, battle.RoleInfo member, int i, int z)
+	{
+		return new raid.NewRoleInitialize.RoleInfo
+		{
+			role_id = member.role_id, career = member.career, name = member.nick_name, level = member.level, group = BattleReplies.RoleGroup,
+			hp = 1000, hp_max = 1000, mp = 200, mp_max = 200, position = new lib.Position { x = 200 * (i + 1), z = z }, rotation = new lib.Rotation(), equipment = session.role.info.equipment,
+		};
+	}
+
+	static void Begin(GameSession session, List<battle.RoleInfo> others)
+	{
 		Boss boss = Of(session.role);
 		if (boss.stamina < EnterStamina)
 		{
@@ -107,12 +131,15 @@ static class WorldBossReplies
 		BattleReplies.Fight fight = boss.fight = BattleReplies.Begin(session);
 		BattleReplies.Fighter monster = fight.AddMonster(BossId, BossNpc);
 		int hpMax = monster.hp;
+		foreach (battle.RoleInfo member in others)
+			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
 		fight.loaded = s =>
 		{
 			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
 			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -300));
+			roles.list.AddRange(others.Select((member, i) => Beside(s, member, i, -300)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
-			s.Send(Packages.Battle, Messages.BattleWorldBossStart, new battle.WorldBossStart { member = 3, escape_timeout = 600, prepare_escape_time = 3 });
+			s.Send(Packages.Battle, Messages.BattleWorldBossStart, new battle.WorldBossStart { member = 3 + others.Count, escape_timeout = 600, prepare_escape_time = 3 });
 			System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
 			{
 				s.Send(Packages.Battle, Messages.BattleWorldBossRefresh, new battle.WorldBossRefresh { id = BossId, npc_id = BossNpc, position = new lib.Position(), group = BattleReplies.EnemyGroup, hp = monster.hp, hp_max = hpMax });
