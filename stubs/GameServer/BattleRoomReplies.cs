@@ -5,6 +5,8 @@
 // room's map, a stage of s_pve_info (map type 10), is fought on BattleReplies as CounterpartReplies fights a stage, the
 // room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
 // for its reward, and uses one of the role's entries of the day.
+// The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
+// tower's (24) start their fights in WorldBossReplies and SamsaraReplies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
