@@ -4,7 +4,7 @@
 // (the others ready). The master's start begins the room's activity, by its type. The events' trials (26 and 27): the
 // room's map, a stage of s_pve_info (map type 10), is fought on BattleReplies as CounterpartReplies fights a stage, the
 // room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
-// for its reward, and uses one of the role's entries of the day.
+// for its reward, and uses one of the role's entries of the day (more are bought for diamonds).
 // The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
 // tower's (24) start their fights in WorldBossReplies and SamsaraReplies.
 using System;
@@ -14,7 +14,7 @@ using Seed;
 
 static class BattleRoomReplies
 {
-	const int EntriesADay = 3;
+	const int EntriesADay = 3, EntryPrice = 20;
 
 	public class Room
 	{
@@ -211,6 +211,21 @@ static class BattleRoomReplies
 		session.Send(Packages.Battle, Messages.BattleFindBattleResourceResponse, new battle.FindBattleResourceResponse { value = EntriesADay - used });
 	}
 
+	// An entry of a trial bought for diamonds (the trials' buy is the world boss's stamina buy, handed on by its type).
+	public static void BuyEntry(GameSession session, gift.ActivityType type)
+	{
+		Dictionary<gift.ActivityType, int> own = EntriesOf(session.role);
+		int used;
+		own.TryGetValue(type, out used);
+		if (!session.role.AddDiamonds(session, -EntryPrice))
+		{
+			session.Refuse(lib.LogicError.Battle_WorldBoss_Resource_Buy_Diamond_Not_Enough);
+			return;
+		}
+		own[type] = used - 1;
+		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = type, value = EntriesADay - own[type] });
+	}
+
 	// The master's start: the room's activity begins.
 	static void Start(GameSession session, byte[] body)
 	{
@@ -236,6 +251,16 @@ static class BattleRoomReplies
 				session.Refuse(lib.LogicError.Battle_Activity_Not_Open);
 				break;
 		}
+	}
+
+	// A room's other role, the i-th beside the role (its equipment the role's).
+	public static raid.NewRoleInitialize.RoleInfo Beside(GameSession session, battle.RoleInfo member, int i, int z)
+	{
+		return new raid.NewRoleInitialize.RoleInfo
+		{
+			role_id = member.role_id, career = member.career, name = member.nick_name, level = member.level, group = BattleReplies.RoleGroup,
+			hp = 1000, hp_max = 1000, mp = 200, mp_max = 200, position = new lib.Position { x = 200 * (i + 1), z = z }, rotation = new lib.Rotation(), equipment = session.role.info.equipment,
+		};
 	}
 
 	// An event's trial: an entry of the day used, the map's stage fought with the room's other roles beside the role.
@@ -269,11 +294,7 @@ static class BattleRoomReplies
 		{
 			laid(s);
 			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
-			roles.list.AddRange(others.Select((member, i) => new raid.NewRoleInitialize.RoleInfo
-			{
-				role_id = member.role_id, career = member.career, name = member.nick_name, level = member.level, group = BattleReplies.RoleGroup,
-				hp = 1000, hp_max = 1000, mp = 200, mp_max = 200, position = new lib.Position { x = 200 * (i + 1), z = -200 }, rotation = new lib.Rotation(), equipment = s.role.info.equipment,
-			}));
+			roles.list.AddRange(others.Select((member, i) => Beside(s, member, i, -200)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 		};
 		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());

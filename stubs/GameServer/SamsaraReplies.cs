@@ -2,8 +2,8 @@
 // (s_samsara_tower_floor) with its tower stamina (one a climb); a floor is a fight on BattleReplies with the floor's
 // monsters, sent after the floor's refreshDelay; clearing it gives the floor's reward ("type,id,number") and the next
 // floor can follow in the same map; the role's death ends the climb. The ranking holds two other roles and the role
-// by its highest floor. The team mode (type 24) has its own stamina; a team room's start (BattleRoomReplies) climbs its
-// floor with the room's other roles beside the role.
+// by its highest floor. Stamina is bought for diamonds. The team mode (type 24) has its own stamina; a team room's
+// start (BattleRoomReplies) climbs its floor with the room's other roles beside the role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,8 @@ using Seed;
 
 static class SamsaraReplies
 {
-	const int Stamina = 1, FirstMonsterId = 9301;
+	// The stamina a role has at first; its price in diamonds (the events list's entry tells the client).
+	const int Stamina = 1, StaminaPrice = 20, FirstMonsterId = 9301;
 	static readonly int[] monsters = { 2101, 2102 };
 
 	class Climb
@@ -37,6 +38,22 @@ static class SamsaraReplies
 			if (!climbs.TryGetValue(role.Id, out climb))
 				climbs[role.Id] = climb = new Climb();
 		return climb;
+	}
+
+	// A point of tower stamina bought for diamonds (the tower's buy is the world boss's stamina buy, handed on by its type),
+	// pushed as the tower's resource (24 alone, 25 the team mode's).
+	public static void BuyStamina(GameSession session, gift.ActivityType type)
+	{
+		Climb climb = ClimbOf(session.role);
+		if (!session.role.AddDiamonds(session, -StaminaPrice))
+		{
+			session.Refuse(lib.LogicError.Battle_WorldBoss_Resource_Buy_Diamond_Not_Enough);
+			return;
+		}
+		bool team = type == gift.ActivityType.SamsaraAdvance;
+		int stamina = team ? ++climb.teamStamina : ++climb.stamina;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Resource, resource_id = team ? 25 : 24, value = stamina, change = 1 });
+		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = type, value = stamina });
 	}
 
 	static Dictionary<string, object> Floor(int floor)
@@ -78,7 +95,7 @@ static class SamsaraReplies
 		{
 			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
 			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -200));
-			roles.list.AddRange(others.Select((member, i) => WorldBossReplies.Beside(s, member, i, -200)));
+			roles.list.AddRange(others.Select((member, i) => BattleRoomReplies.Beside(s, member, i, -200)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 			s.Send(Packages.Raid, Messages.RaidGameStart, new raid.GameStart());
 			SendMonsters(s, climb.floor);

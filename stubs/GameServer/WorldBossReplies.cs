@@ -106,16 +106,6 @@ static class WorldBossReplies
 		Begin(session, room.roles.Where(r => r.role_id != session.role.Id).ToList());
 	}
 
-	// A room's other role, the i-th beside the role (its equipment the role's).
-	public static raid.NewRoleInitialize.RoleInfo Beside(GameSession session, battle.RoleInfo member, int i, int z)
-	{
-		return new raid.NewRoleInitialize.RoleInfo
-		{
-			role_id = member.role_id, career = member.career, name = member.nick_name, level = member.level, group = BattleReplies.RoleGroup,
-			hp = 1000, hp_max = 1000, mp = 200, mp_max = 200, position = new lib.Position { x = 200 * (i + 1), z = z }, rotation = new lib.Rotation(), equipment = session.role.info.equipment,
-		};
-	}
-
 	static void Begin(GameSession session, List<battle.RoleInfo> others)
 	{
 		Boss boss = Of(session.role);
@@ -137,7 +127,7 @@ static class WorldBossReplies
 		{
 			raid.NewRoleInitialize roles = new raid.NewRoleInitialize();
 			roles.list.Add(BattleReplies.RoleInMap(s.role, 0, -300));
-			roles.list.AddRange(others.Select((member, i) => Beside(s, member, i, -300)));
+			roles.list.AddRange(others.Select((member, i) => BattleRoomReplies.Beside(s, member, i, -300)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 			s.Send(Packages.Battle, Messages.BattleWorldBossStart, new battle.WorldBossStart { member = 3 + others.Count, escape_timeout = 600, prepare_escape_time = 3 });
 			System.Threading.Tasks.Task.Delay(3000).ContinueWith(t =>
@@ -241,6 +231,17 @@ static class WorldBossReplies
 
 	static void BuyStamina(GameSession session, byte[] body)
 	{
+		gift.ActivityType type = SysUtil.DeserializeProtobuf<battle.WorldBossResourceBuy>(body).type;
+		if (type == gift.ActivityType.PveSingleCommon || type == gift.ActivityType.PveSingleAdvance)
+		{
+			BattleRoomReplies.BuyEntry(session, type);
+			return;
+		}
+		if (type == gift.ActivityType.SamsaraCommon || type == gift.ActivityType.SamsaraAdvance)
+		{
+			SamsaraReplies.BuyStamina(session, type);
+			return;
+		}
 		Boss boss = Of(session.role);
 		if (!session.role.AddDiamonds(session, -StaminaPrice))
 		{
@@ -248,6 +249,6 @@ static class WorldBossReplies
 			return;
 		}
 		boss.stamina += StaminaBought;
-		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = SysUtil.DeserializeProtobuf<battle.WorldBossResourceBuy>(body).type, value = boss.stamina });
+		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = type, value = boss.stamina });
 	}
 }

@@ -7,7 +7,7 @@ namespace Seed.Tests
         // The samsara tower from the events: a climb from floor 1 (its monsters after the floor's delay, auto battle
         // clears them for the floor's 200 coin), on to floor 2 in the same map (300 coin), then out; the tower then
         // shows floor 2 reached and the ranking holds the role there; the role's one tower stamina is spent, so the
-        // next climb is refused.
+        // next climb is refused, until a point is bought for diamonds.
         [Fact]
         public void FloorsAreClimbedForTheirRewardsAndRankedUntilTheStaminaIsSpent()
         {
@@ -40,6 +40,10 @@ namespace Seed.Tests
             Play.Do("click SamsaraTowerRank_close");
             Play.Do("click SamsaraTowerEnter_start");
             Assert.Contains("No tower stamina left", Play.Do("show ObtainTips"));
+
+            Play.Do("click SamsaraTowerEnter_buyStrength");
+            Play.Do("click TeamStaminaBuy_buy");
+            Assert.True(Play.RunUntil(() => Play.Do("show SamsaraTowerEnter").Contains("strengthProgress: 1/3")));
         }
     }
 }

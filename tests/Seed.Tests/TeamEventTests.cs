@@ -6,7 +6,7 @@ namespace Seed.Tests
     {
         // The events list's trial opens its rooms (Ayla's, Bram's full one, which is refused by its number); the role
         // creates a room, invites Ayla, who joins, and starts: the trial's stage is fought with Ayla among the members,
-        // and the accounts show the trial's drops, which are given.
+        // and the accounts show the trial's drops, which are given; the entry it used is bought back.
         [Fact]
         public void ATrialRoomIsCreatedAndItsStageWon()
         {
@@ -42,6 +42,14 @@ namespace Seed.Tests
             Assert.Equal(coin + 300, App.game.localUserData.Coin);
             Play.Do("click BattleAccounts_Ensure");
             Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+
+            // The entry used is bought back for diamonds.
+            Play.Do("click MainCityFunc_ActivityItem");
+            Assert.True(Play.RunUntil(() => Play.Shown("ActivityList")));
+            Play.Do("click 26,2601");
+            Assert.True(Play.RunUntil(() => Play.Do("show TeamCustomList").Contains("remainTimes: 2")));
+            Play.Do("click TeamCustomList_Buy");
+            Assert.True(Play.RunUntil(() => Play.Do("show TeamCustomList").Contains("remainTimes: 3")));
         }
     }
 }
