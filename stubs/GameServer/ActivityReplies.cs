@@ -1,5 +1,6 @@
-// Stand-in for the game server's events: the list the city asks for (the banner events as JSON: the sweet
-// exchange, the level race, the samsara tower alone and as a team (SamsaraReplies) and the events' two trials (BattleRoomReplies), and those of WorldBossReplies and PvpReplies; the battle activities from
+// Stand-in for the game server's events: the list the city asks for (the banner events as JSON: the sweet exchange,
+// the level race, the samsara tower alone and as a team (SamsaraReplies), the events' two trials (BattleRoomReplies),
+// and those of WorldBossReplies and PvpReplies; the battle activities from
 // s_battle_activities_info, all day, open to every level), the pet dig (the role's pets, PetReplies', dig in a slot;
 // after pet_treasure_time_min seconds the box's drop, s_drop_packet_info, is taken once), the sweet exchange
 // (s_exchange_activities_info: its items go, one of its

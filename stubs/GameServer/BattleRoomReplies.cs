@@ -44,7 +44,7 @@ static class BattleRoomReplies
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattlePveRequestReward), Reward },
 	};
 
-	public static Room RoomOf(Role role)
+	static Room RoomOf(Role role)
 	{
 		Room room;
 		lock (rooms)
@@ -61,13 +61,13 @@ static class BattleRoomReplies
 	}
 
 	// The room's size: boss_room_size_<type> (s_config_info), as the client reads it.
-	public static int Size(gift.ActivityType type)
+	static int Size(gift.ActivityType type)
 	{
 		Dictionary<string, object> row = Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", "boss_room_size_" + (int)type).FirstOrDefault();
 		return row == null ? 4 : int.Parse((string)row["number"]);
 	}
 
-	public static battle.RoleInfo Member(FriendReplies.Other other, bool master)
+	static battle.RoleInfo Member(FriendReplies.Other other, bool master)
 	{
 		return new battle.RoleInfo { role_id = other.id, nick_name = other.name, career = other.career, level = other.level, combat = other.combat, master = master, status = battle.PveMatchStatus.Preparing_at };
 	}
@@ -96,7 +96,7 @@ static class BattleRoomReplies
 	}
 
 	// The room as the client shows it, pushed after each change.
-	public static void SendRoom(GameSession session, Room room)
+	static void SendRoom(GameSession session, Room room)
 	{
 		battle.BattleRoomReponse reply = new battle.BattleRoomReponse { room_id = room.id, type = (int)room.type, map_id = room.map };
 		reply.roles.AddRange(room.roles);
