@@ -2,8 +2,10 @@
 // game does offline; the server stand-in lets the role in (its stamina taken, too little refused) with its fighting
 // attributes (BattleReplies'), and settles the finish: the stars the client reports are kept per role and stage (the best of them),
 // and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
-// the role has played, by chapter (s_singlepve_info). A resource stage (type 5) counts the role's entries: its free
-// ones first, then each costs the next number of costItemNum of its ticket (too few refused).
+// the role has played, by chapter (s_singlepve_info), with the star boxes it has opened there: a chapter's next box
+// (levelN_stars, levelN_drops) is given once the role's stars in it reach the box's need. A resource stage (type 5)
+// counts the role's entries: its free ones first, then each costs the next number of costItemNum of its ticket (too
+// few refused).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,6 +16,8 @@ static class PveReplies
 	// role id -> stage -> the role's record of it; role id -> the stage it is in.
 	static readonly Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>> played = new Dictionary<long, Dictionary<int, pve.SingleProcessResponse.Stars>>();
 	static readonly Dictionary<long, int> inStage = new Dictionary<long, int>();
+	// role id -> chapter -> the star boxes opened
+	static readonly Dictionary<long, Dictionary<int, int>> boxes = new Dictionary<long, Dictionary<int, int>>();
 	// role id -> resource stage -> its entries
 	static readonly Dictionary<long, Dictionary<int, int>> entries = new Dictionary<long, Dictionary<int, int>>();
 
@@ -23,6 +27,7 @@ static class PveReplies
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCreateSingle), CreateSingle },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveRequestReward), RequestReward },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveResourceChallenge), ResourceChallenge },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveReceiveStarGift), ReceiveStarGift },
 	};
 
 	static Dictionary<int, pve.SingleProcessResponse.Stars> PlayedBy(Role role)
@@ -39,6 +44,43 @@ static class PveReplies
 		if (!entries.TryGetValue(role.Id, out stages))
 			entries[role.Id] = stages = new Dictionary<int, int>();
 		return stages;
+	}
+
+	static Dictionary<int, int> BoxesOf(Role role)
+	{
+		Dictionary<int, int> chapters;
+		if (!boxes.TryGetValue(role.Id, out chapters))
+			boxes[role.Id] = chapters = new Dictionary<int, int>();
+		return chapters;
+	}
+
+	// The chapter's next star box: no such chapter, or no box left, or too few stars in it, is refused.
+	static void ReceiveStarGift(GameSession session, byte[] body)
+	{
+		int id = SysUtil.DeserializeProtobuf<pve.ReceiveStarGift>(body).map_id;
+		Dictionary<string, object> chapter = Tables.Rows("SELECT * FROM s_singlepve_info WHERE id = @p", id).FirstOrDefault();
+		if (chapter == null)
+		{
+			session.Refuse(lib.LogicError.Pve_ReceiveStarGift_Not_Find_Gift);
+			return;
+		}
+		int opened;
+		BoxesOf(session.role).TryGetValue(id, out opened);
+		if (opened == 3 || Tables.Int(chapter["level" + (opened + 1) + "_stars"]) == 0)
+		{
+			session.Refuse(lib.LogicError.Pve_ReceiveStarGift_Not_Find_Better_Gift);
+			return;
+		}
+		pve.SingleProcessResponse.Stars record;
+		if (((string)chapter["maps"]).Split(',').Sum(map => PlayedBy(session.role).TryGetValue(int.Parse(map), out record) ? record.star : 0) < Tables.Int(chapter["level" + (opened + 1) + "_stars"]))
+		{
+			session.Refuse(lib.LogicError.Pve_ReceiveStarGift_Star_Not_Enough);
+			return;
+		}
+		BoxesOf(session.role)[id] = opened + 1;
+		foreach (string packet in ((string)chapter["level" + (opened + 1) + "_drops"]).Split(','))
+			CounterpartReplies.Give(session, int.Parse(packet));
+		session.Send(Packages.Pve, Messages.PveReceiveStarGiftResponse, new pve.ReceiveStarGiftResponse { map_id = id });
 	}
 
 	static void ResourceChallenge(GameSession session, byte[] body)
@@ -61,7 +103,9 @@ static class PveReplies
 		Dictionary<int, pve.SingleProcessResponse.Stars> stages = PlayedBy(session.role);
 		foreach (Dictionary<string, object> chapter in Tables.Rows("SELECT id, maps FROM s_singlepve_info"))
 		{
-			pve.SingleProcessResponse.Group group = new pve.SingleProcessResponse.Group { id = Tables.Int(chapter["id"]) };
+			int opened;
+			BoxesOf(session.role).TryGetValue(Tables.Int(chapter["id"]), out opened);
+			pve.SingleProcessResponse.Group group = new pve.SingleProcessResponse.Group { id = Tables.Int(chapter["id"]), drop_level = opened };
 			foreach (string map in ((string)chapter["maps"]).Split(','))
 				if (stages.ContainsKey(int.Parse(map)))
 					group.ordinary_map_list.Add(stages[int.Parse(map)]);

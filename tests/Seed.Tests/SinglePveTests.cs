@@ -5,17 +5,26 @@ namespace Seed.Tests
     public class SinglePveTests : IClassFixture<City>
     {
         // The city's map opens on chapter 1 with its two stages; the second waits for the first to be passed. The
-        // first (40 of the role's 60 stamina) is fought to the end by auto battle: the finish is sent, the accounts
-        // show its three star conditions met, then its drop (300 coin, one item), and back on the map the stage holds its
-        // three stars and the second stage is open. With 20 stamina left, the first is refused.
+        // chapter's star box shows its first reward (500 coin, two elixirs) for 3 stars and is refused with none. The
+        // first stage shows the drop it gives (40 of the role's 60 stamina) and is fought to the end by auto battle: the
+        // finish is sent, the accounts show its three star conditions met, then its drop (300 coin, one item), and back
+        // on the map the stage holds its three stars and the second stage is open. The box now gives its coin and shows
+        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused.
         [Fact]
         public void AStageIsWonForItsStarsAndRewardsAndRefusedWithoutStamina()
         {
             Play.Do("click MainCityFunc_Map");
             Assert.Contains("chapterLab: Chapter 1", Play.Do("show SinglePveMap"));
+            Play.Do("click SinglePveMap_StarBox");
+            Assert.Contains("starNeed: Needs 3 stars\nitem0/numbLab: 500", Play.Do("show starGiftPop"));
+            Play.Do("click SinglePveMap_ReceiveStarBox");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough stars for the box")));
+            Play.Do("click SinglePveMap_CloseStarBox");
             Assert.Equal("not clickable mapItem1", Play.Do("click mapItem1"));
             Play.Do("click mapItem0");
-            Assert.Contains("titleLab0: Forest Edge", Play.Do("show SinglePveMapInfo"));
+            string info = Play.Do("show SinglePveMapInfo");
+            Assert.Contains("rewardItem0/numbLab: x300", info);
+            Assert.Contains("titleLab0: Forest Edge", info);
             Play.Do("click SinglePveMapInfo_Enter");
             Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
             Play.Do("click joystick_Auto");
@@ -30,6 +39,14 @@ namespace Seed.Tests
             string map = Play.Do("show SinglePveMap");
             Assert.Contains("staminaLab: 20\nstarLab: 3/3", map);
             Assert.Contains("mapItem0/starNumbLab: 3", map);
+            Play.Do("click SinglePveMap_StarBox");
+            Play.Do("click SinglePveMap_ReceiveStarBox");
+            Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 1800")));
+            Assert.Contains("starNeed: Needs 6 stars\nitem0/numbLab: 1\nitem0/nameLab: Elixir", Play.Do("show starGiftPop"));
+            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Play.Do("click SinglePveMap_ReceiveStarBox");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough stars for the box")));
+            Play.Do("click SinglePveMap_CloseStarBox");
             Assert.Equal("clicked mapItem1", Play.Do("click mapItem1"));
 
             Play.Do("click mapItem0");
