@@ -719,6 +719,22 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270907, 'The event is
  (260100, 'The weapon is at its height'), (160100, 'There is no such role'), (160300, 'There is no rest to end'), (160302, 'Not enough diamonds'),
  (310001, 'The wing is at its highest level'), (310002, 'Your level is too low for this'), (310000, 'You have no wing'), (310003, 'Not enough materials'),
  (150401, 'There is no such star');
+-- The items' descriptions (describe1, shown in the bag's tip), each its own text (100000 + the item's id).
+UPDATE s_item_info SET describe1 = 100000 + id WHERE id IN (2151, 4001, 4002, 4003, 16001, 16002, 16011, 16012, 16021, 16031, 16041, 16051, 16052, 16053, 16063);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (102151, '', 'Lets you into the Gold Mine or the Trial Grounds once more', 'Lets you into the Gold Mine or the Trial Grounds once more'),
+ (104001, '', 'The forge takes it to strengthen gear', 'The forge takes it to strengthen gear'),
+ (104002, '', 'A stronger elixir, a reward of trials and events', 'A stronger elixir, a reward of trials and events'),
+ (104003, '', 'The strongest elixir, a rare reward', 'The strongest elixir, a rare reward'),
+ (116001, '', 'Open it for coin and iron ore', 'Open it for coin and iron ore'),
+ (116002, '', 'Feeds gear at the forge; sells for coin', 'Feeds gear at the forge; sells for coin'),
+ (116011, '', 'Set in a socket of gear, it adds attack', 'Set in a socket of gear, it adds attack'),
+ (116012, '', 'Set in a socket of gear, it adds more attack', 'Set in a socket of gear, it adds more attack'),
+ (116021, '', 'Activates the runes of skills', 'Activates the runes of skills'),
+ (116031, '', 'Promotes a pet to its next step', 'Promotes a pet to its next step'),
+ (116041, '', 'Raises wings and gilds gear', 'Raises wings and gilds gear'),
+ (116051, '', 'Gather enough to summon the fox', 'Gather enough to summon the fox'),
+ (116052, '', 'Gather enough to summon the wolf', 'Gather enough to summon the wolf'),
+ (116053, '', 'Gather enough to summon the owl', 'Gather enough to summon the owl'), (116063, '', 'Open it for pet collars', 'Open it for pet collars');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000246, '', 'Shadow trial', 'Shadow trial'), (21000247, '', 'Storm trial', 'Storm trial'),
  (21000335, '', 'Clear the trial with your team', 'Clear the trial with your team'), (21000336, '', 'A harder trial for a stronger team', 'A harder trial for a stronger team');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
