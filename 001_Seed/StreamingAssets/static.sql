@@ -374,6 +374,8 @@ INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLev
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2101, '2,0,500;5,4001,2'), (2102, '2,0,300;5,4001,1');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2111, '2,0,500'), (2112, '5,4001,2'), (2113, '5,4002,1'), (2114, '5,4003,1');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5598, '', 'Needs # stars', 'Needs # stars');
+-- The Small Elixir's sources (its instanceid: the stages that drop it, which the bag's MaterialTip lists).
+UPDATE s_item_info SET instanceid = '21,22,23' WHERE id = 4001;
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2101, 'pve_forest', 'pve_bgm'), (2102, 'pve_den', 'pve_bgm');
 INSERT OR IGNORE INTO s_cameraRoam_info (id, x, y, z, eulerX, time, groupId) VALUES (2101, 0, 600, -600, 3000, 0, 2101), (2102, 0, 300, 0, 3000, 4000, 2101);
 INSERT OR IGNORE INTO s_scene_info (id, info) VALUES (2101, '{"2101":{"wave":[{"id":1,"loop":0,"condition":0,"conditionId":0,"conditionTimeout":0,"finish":0,"bornRoam":0,"npcs":[{"id":1,"x":250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2101","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0},{"id":2,"x":-250,"y":0,"z":100,"rotationX":0,"rotationY":0,"rotationZ":0,"rotationW":100,"npcType":0,"npcId":"2102","npcRate":"100","hateGroup":"","hateValue":"","deadRoam":0,"lockRotation":0}]}],"cliff":[]}}');

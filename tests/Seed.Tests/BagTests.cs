@@ -26,13 +26,19 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Bag") && ModulBagMgr.Instance.GetAllBagItemsCount() > 0));
         }
 
-        // From the city's bag button: three sword pieces compose into a sword, which decomposes into three ore; on
-        // the items tab one ore sells for its price, and the gift box gives coin and one more ore. The tip, the
-        // cells and the coin show each answer.
+        // From the city's bag button: the elixir's tip shows its description and its sources, the stages that drop
+        // it; three sword pieces compose into a sword, which decomposes into three ore; on the items tab one ore
+        // sells for its price, and the gift box gives coin and one more ore. The tip, the cells and the coin show
+        // each answer.
         [Fact]
         public void ItemsAreComposedDecomposedSoldAndUsed()
         {
             OpenBag();
+            Select(4001);
+            Assert.Contains("describeLabel: The forge takes it to strengthen gear", Play.Do("show bagTip"));
+            Play.Do("click Bag_GetMatInfo");
+            Assert.Contains("copyItem(Clone): Forest Edge\ncopyItem(Clone): Wolf Den\ncopyItem(Clone): Hill Path", Play.Do("show MaterialTip"));
+            Play.Do("click MaterialTip_Close");
             Select(16004);
             Assert.Contains("nameLabel: Sword piece", Play.Do("show bagTip"));
             Play.Do("click Bag_Compose");
@@ -56,7 +62,7 @@ namespace Seed.Tests
         }
 
         // What the bag itself refuses (on the equipment tab): wearing a sword above the role's level, composing from
-        // too few pieces; each shows its message.
+        // too few pieces; and the server: decomposing green gear with none. Each shows its message.
         [Fact]
         public void TooHighALevelAndTooFewPiecesAreRefused()
         {
@@ -69,6 +75,9 @@ namespace Seed.Tests
             Select(16006);
             Play.Do("click Bag_Compose");
             Assert.Contains("Not enough Ring piece", Play.Do("show ObtainTips"));
+            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Play.Do("click Bag_DecomposeGreen");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No green gear to decompose")));
             Play.Do("click Bag_Close");
         }
     }
