@@ -26,9 +26,9 @@ namespace Seed.Tests
         }
 
         /// <summary>
-        /// From the login dialog into the city, with a new account and a new role; returns the role's name.
+        /// From the login dialog into the city, with a new account and a new role of the career; returns the role's name.
         /// </summary>
-        public static string LogInToCity()
+        public static string LogInToCity(int career = 1)
         {
             string name = "Hero" + Interlocked.Increment(ref accounts) + "x" + Environment.TickCount % 100000;
             Do("type Login_Name " + name);
@@ -38,7 +38,7 @@ namespace Seed.Tests
             Do("click DynamicAnnouncement_Close");
             Do("click LoginMain_GameStart");
             RunUntil(() => Shown("CreateCharacter"));
-            Do("click CreateCharacter_Tap1");
+            Do("click CreateCharacter_Tap" + career);
             Do("type NickName " + name);
             Do("click CreateCharacter_Create");
             RunUntil(() => Shown("ChangeCharacter"));

@@ -20,6 +20,7 @@ namespace Seed.Tests
             string profile = Play.Do("show Profile");
             Assert.Contains("NickName: " + city.RoleName, profile);
             Assert.Contains("FightingCapacity: 132", profile);
+            Assert.Contains("Career: Career:Monkey", profile);
             Play.Do("click Tabs/Title");
             Assert.True(Play.RunUntil(() => Play.Do("show MyTitles").Contains("nameLab: Star gazer")));
             Play.Do("click MyTitles/Item(Clone)/Wear#2");
@@ -28,7 +29,8 @@ namespace Seed.Tests
             Play.Do("click Profile_close");
         }
 
-        // The rankings' scene lists the level ranking of the six roles, the role last, and the role's own places.
+        // The rankings' scene lists the level ranking of the six roles, the role last with its career's name as the profile
+        // gives it, and the role's own places.
         [Fact]
         public void RankingsListTheRolesAndTheRolesOwnPlaces()
         {
@@ -39,7 +41,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Ranking")));
             string level = Play.Do("show Ranking");
             Assert.Contains("Name: Ayla", level);
-            Assert.Contains("Name: " + city.RoleName, level);
+            Assert.Contains("Name: " + city.RoleName + "\nRows/Row(Clone)/Value1: 1\nRows/Row(Clone)/Value2: Monkey", level);
             Assert.Equal(6, RankMgr.Instance.rankTypeDic[(int)ranking.RankingType.LEVEL].rankDic.Count);
             Play.Do("click Tags/Mine");
             Assert.True(Play.RunUntil(() => RankMgr.Instance.rankTypeDic.ContainsKey(0)));

@@ -51,6 +51,39 @@ namespace Seed.Tests
             }
         }
 
+        // A role of another career (3) enters the city in its own starter gear, opens its profile with its career's name
+        // and its equipment screen's gilding, and wins a stage.
+        [Fact]
+        public void ARoleOfAnotherCareerEntersItsScreensAndAStage()
+        {
+            try
+            {
+                Play.Start();
+                Play.LogInToCity(3);
+                Assert.Equal(125, App.game.localUserData.weapon);
+
+                Play.Do("click MainPlayerInfo_Head");
+                Assert.True(Play.RunUntil(() => Play.Do("show Profile").Contains("Career: Career:Rabbit")));
+                Play.Do("click Profile_close");
+                Play.Do("click MainCityFunc_Equipment");
+                Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+                Play.Do("click EquipTab_Gild");
+                Assert.True(Play.RunUntil(() => EquipmentGild.Instance.curNameLab.text == "Starter sword +0"));
+                Play.Do("click Equipment_Back");
+
+                Play.Do("click MainCityFunc_Map");
+                Play.Do("click mapItem0");
+                Play.Do("click SinglePveMapInfo_Enter");
+                Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+                Play.Do("click joystick_Auto");
+                Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));
+            }
+            finally
+            {
+                Play.Stop();
+            }
+        }
+
         // A second role under a name that is taken is refused with the server's error, which the client's error
         // handler shows from the error table; the role screen stays.
         [Fact]
