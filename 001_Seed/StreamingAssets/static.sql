@@ -650,6 +650,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22600
  (2260011, '', 'Bronze league', 'Bronze league'), (2260012, '', 'Silver league', 'Silver league'), (2260013, '', 'Gold league', 'Gold league'), (2260014, '', 'King league', 'King league'),
  (2260021, 'hint_siglepvp_opentime', 'Duels open #', 'Duels open #'), (2260022, 'singlepvp_out_rank', 'Not ranked', 'Not ranked'), (2260023, 'PVP_finishmatch', 'Match found', 'Match found'),
  (2260024, 'score', 'Cups', 'Cups'), (2260025, 'denouce', 'Denounce', 'Denounce'), (2260026, 'hint_siglepvp_getaward', 'No rank reward to claim', 'No rank reward to claim');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260027, 'matchName', 'League', 'League');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2262, 'tournament_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_pvp_biwu_info (id, multi_language, allwin_number, rank, title) VALUES (1, 2260031, 5, '1,3,10', '1,2');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (40900, 'That reward is already claimed'), (40901, 'That reward is not earned yet');

@@ -1,8 +1,8 @@
 // Stand-in for the game server's profile, titles and rankings: the role's profile (its level, exp, gear and the title
 // it wears), its attributes (a base that grows with the level, plus the stars it lit: WordsReplies) and the combat
 // power they make; the titles every role holds here (s_title_info 1 and 2), one worn at a time; the rankings of the
-// role among the roles the stand-in holds (FriendReplies.Others) by level, combat and pet combat (the others' pets at
-// half their combat, the role's none), each answered with the type asked for, the role's own place in each, and the
+// role among the roles the stand-in holds (FriendReplies.Others) by level, combat, pet combat (the others' pets at
+// half their combat, the role's none) and the cups the PVP league keeps (PvpReplies), each answered with the type asked for, the role's own place in each, and the
 // first three of a ranking as models (in the starter gear of s_equip_xinshou_info).
 using System;
 using System.Collections.Generic;
@@ -95,21 +95,22 @@ static class ProfileReplies
 	{
 		public long id;
 		public string name;
-		public int career, level, combat, petCombat;
+		public int career, level, combat, petCombat, cups;
 	}
 
-	// Everyone of a ranking, best first: value1 the level or combat, value2 the career (none for pets).
+	// Everyone of a ranking, best first: value1 the level, combat or cups, value2 the career (none for pets, the league
+	// for the cups).
 	static List<Ranked> Ranks(GameSession session, ranking.RankingType type)
 	{
 		Role role = session.role;
-		IEnumerable<Ranked> all = FriendReplies.Others.Select(o => new Ranked { id = o.id, name = o.name, career = o.career, level = o.level, combat = o.combat, petCombat = o.combat / 2 })
-			.Append(new Ranked { id = role.Id, name = role.info.name, career = role.info.career, level = role.info.level, combat = Combat(role) });
+		IEnumerable<Ranked> all = FriendReplies.Others.Select(o => new Ranked { id = o.id, name = o.name, career = o.career, level = o.level, combat = o.combat, petCombat = o.combat / 2, cups = PvpReplies.ScoreOf(o) })
+			.Append(new Ranked { id = role.Id, name = role.info.name, career = role.info.career, level = role.info.level, combat = Combat(role), cups = PvpReplies.CupsOf(role) });
 		return all.OrderByDescending(r => Value(r, type)).ToList();
 	}
 
 	static int Value(Ranked r, ranking.RankingType type)
 	{
-		return type == ranking.RankingType.LEVEL ? r.level : type == ranking.RankingType.PETCOMBAT ? r.petCombat : r.combat;
+		return type == ranking.RankingType.LEVEL ? r.level : type == ranking.RankingType.PETCOMBAT ? r.petCombat : type == ranking.RankingType.SINGLEMATCH ? r.cups : r.combat;
 	}
 
 	static void FindRankingByType(GameSession session, byte[] body)
@@ -118,7 +119,7 @@ static class ProfileReplies
 		ranking.FindRankingByTypeResponse reply = new ranking.FindRankingByTypeResponse { type = type };
 		reply.list.AddRange(Ranks(session, type).Select((r, i) => new ranking.RankingInfo
 		{
-			rank = i + 1, id = r.id, name = r.name, value1 = Value(r, type), value2 = type == ranking.RankingType.PETCOMBAT ? 0 : r.career,
+			rank = i + 1, id = r.id, name = r.name, value1 = Value(r, type), value2 = type == ranking.RankingType.PETCOMBAT ? 0 : type == ranking.RankingType.SINGLEMATCH ? PvpReplies.LeagueOf(r.cups) : r.career,
 		}));
 		session.Send(Packages.Ranking, Messages.RankingFindRankingByTypeResponse, reply);
 	}

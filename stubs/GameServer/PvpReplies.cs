@@ -88,13 +88,19 @@ static class PvpReplies
 		return league;
 	}
 
+	// The role's league score (its cups).
+	public static int CupsOf(Role role)
+	{
+		return Of(role).score;
+	}
+
 	// The other roles' league scores: their combat power.
-	static int ScoreOf(FriendReplies.Other other)
+	public static int ScoreOf(FriendReplies.Other other)
 	{
 		return other.combat;
 	}
 
-	static int LeagueOf(int score)
+	public static int LeagueOf(int score)
 	{
 		return Tables.Int(Tables.Rows("SELECT id FROM s_league_info WHERE integralMin <= @p AND integralMax >= @p ORDER BY id", score).First()["id"]);
 	}

@@ -28,7 +28,8 @@ namespace Seed.Tests
             Play.Do("click Profile_close");
         }
 
-        // The rankings' scene lists the level ranking of the six roles, the role last, and the role's own places.
+        // The rankings' scene lists the level ranking of the six roles, the role last, and the role's own places; the
+        // cups ranking shows each role's cups in the PVP league and its league.
         [Fact]
         public void RankingsListTheRolesAndTheRolesOwnPlaces()
         {
@@ -44,6 +45,14 @@ namespace Seed.Tests
             Play.Do("click Tags/Mine");
             Assert.True(Play.RunUntil(() => RankMgr.Instance.rankTypeDic.ContainsKey(0)));
             Assert.Equal(6, RankMgr.Instance.rankTypeDic[0].rankDic[0].rankId);
+            Play.Do("click Rank_close");
+            Play.Do("click Ranking6");
+            Play.Do("click RankingUI_Details");
+            Assert.True(Play.RunUntil(() => Play.Shown("Ranking")));
+            string cups = Play.Do("show Ranking");
+            Assert.Contains("value2Title: League", cups);
+            Assert.Contains("Name: " + city.RoleName + "\nRows/Row(Clone)/Value1: 1000\nRows/Row(Clone)/Value2: Silver league", cups);
+            Assert.Contains("Name: Bram\nRows/Row(Clone)/Value1: 930\nRows/Row(Clone)/Value2: Bronze league", cups);
             Play.Do("click Rank_close");
             Play.Do("click RankingUI_Close");
             Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
