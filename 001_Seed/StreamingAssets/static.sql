@@ -476,6 +476,11 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16063, '', 'Co
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16061, '', 'Collar I'), (16062, '', 'Collar II'), (16540, 'hint_compound_success', '# is made'), (16541, 'hint_no_enough_res_compound', 'Five pieces are needed'), (16542, 'hint_pet_equip_quality_hightest', 'This piece is at its top grade');
 -- Issue 16, the pet treasure: the icons of its currency (crystal, the activity's default) and of spirit.
 INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (7, 7, 'crystal_icon'), (20, 20, 'spirit_icon');
+-- Issue 27, the equipment treasure: the icon of its fragments (resource type 21).
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (21, 21, 'fragment_icon');
+-- Issue 27, the treasures' exchange board: the spirit a rank wins (type 1 the equipment's board, 2 the pets'), its title.
+INSERT OR IGNORE INTO s_integral_info (id, type, level_min, level_max, number) VALUES (1, 1, 1, 1, 300), (2, 1, 2, 3, 200), (3, 1, 4, 10, 100), (4, 2, 1, 1, 300), (5, 2, 2, 3, 200), (6, 2, 4, 10, 100);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700623, '', 'Exchange board', 'Exchange board');
 -- Issue 16, pet evolution: the wolf's skill, one step a quality (the success screen shows its levels).
 UPDATE s_pet_info_info SET skill = '2' WHERE id = 2;
 INSERT OR IGNORE INTO s_pet_active_info (id, type, skillid, stepNum) VALUES (16001, 2, 1621, 1), (16002, 2, 1622, 2);

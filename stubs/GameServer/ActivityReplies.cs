@@ -1,6 +1,6 @@
 // Stand-in for the game server's events: the list the city asks for (the banner events as JSON: the sweet exchange,
-// the level race, the samsara tower alone and as a team (SamsaraReplies), the events' two trials (BattleRoomReplies),
-// and those of WorldBossReplies and PvpReplies; the battle activities from
+// the level race, the equipment treasure (LuckyReplies), the samsara tower alone and as a team (SamsaraReplies), the
+// events' two trials (BattleRoomReplies), and those of WorldBossReplies and PvpReplies; the battle activities from
 // s_battle_activities_info, all day, open to every level), the pet dig (the role's pets, PetReplies', dig in a slot;
 // after pet_treasure_time_min seconds the box's drop, s_drop_packet_info, is taken once), the sweet exchange
 // (s_exchange_activities_info: its items go, one of its
@@ -73,6 +73,7 @@ static class ActivityReplies
 				+ " {\"id\": 2401, \"type\": \"24\", \"name\": \"Team tower\", \"describe\": \"Climb the tower as a team\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
 				+ " {\"id\": 2601, \"type\": \"26\", \"name\": \"Shadow trial\", \"describe\": \"Clear the trial with your team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 4, \"open_level\": 1, " + times + "},"
 				+ " {\"id\": 2701, \"type\": \"27\", \"name\": \"Storm trial\", \"describe\": \"A harder trial for a stronger team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 5, \"open_level\": 1, " + times + "}, "
+				+ " {\"id\": 1501, \"type\": \"15\", \"name\": \"Equipment treasure\", \"describe\": \"Draw gear from the treasure\", \"base_pic\": \"banner_treasure\", \"size\": \"1\", \"order_num\": 6, \"open_level\": 1, " + times + "}, "
 				+ WorldBossReplies.Banner(times) + ", " + PvpReplies.Banner(times) + "]",
 		};
 		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_battle_activities_info ORDER BY id"))

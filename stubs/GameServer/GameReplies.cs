@@ -174,6 +174,7 @@ static class GameReplies
 		Role role = session.role;
 		profile.GetUserInfoResponse reply = new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce };
 		reply.pets.AddRange(PetReplies.Known(role));
+		reply.resource.Add(new profile.GetUserInfoResponse.Resource { id = 20, value = role.spirit });
 		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, reply);
 	}
 

@@ -2,8 +2,9 @@
 // row's one_drop_packet, ten draws its ten_drop_packet; the first single draw of each row is free, then it costs the
 // row's diamonds, the crystal rows' crystal), the lucky cards (nine cards from the drop packets 1911-1919, each
 // opened for lucky_card_cost's next price), the lucky cat (coin for diamonds at s_vip_info.lucky's prices, its level
-// from s_lucky_info) and the lucky runner (coin for diamonds at gold_consume_value's prices). What each role has
-// drawn and opened lives in memory; too little diamond is refused.
+// from s_lucky_info) and the lucky runner (coin for diamonds at gold_consume_value's prices); the treasures' exchange
+// board (its week open, the role's score, 10 a draw, among the other roles', a tenth of their combat, and its spirit).
+// What each role has drawn and opened lives in memory; too little diamond is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,7 +19,7 @@ static class LuckyReplies
 	{
 		public readonly HashSet<int> freeUsed = new HashSet<int>();
 		public readonly List<int> opened = new List<int>();
-		public int catBought, catExp, catLevel = 1, runnerPulls;
+		public int catBought, catExp, catLevel = 1, runnerPulls, score;
 	}
 
 	static readonly Dictionary<long, Drawn> drawn = new Dictionary<long, Drawn>();
@@ -33,6 +34,7 @@ static class LuckyReplies
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftCatPurchase), CatPurchase },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftGoldDrawShow), (s, b) => s.Send(Packages.Gift, Messages.GiftGoldDrawShowResponse, new gift.GoldDrawShowResponse { daily_count = Of(s).runnerPulls, position = 1 }) },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftGoldDraw), RunnerPull },
+		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftActivityIntegral), Board },
 	};
 
 	static Drawn Of(GameSession session)
@@ -87,7 +89,19 @@ static class LuckyReplies
 			session.role.AddItem(session, int.Parse(drop[1]), int.Parse(drop[3]));
 			reply.items.Add(new lib.Item { type = (lib.ItemType)int.Parse(drop[0]), item_id = int.Parse(drop[1]), num = int.Parse(drop[3]) });
 		}
+		Of(session).score += request.ten ? 100 : 10;
 		session.Send(Packages.Gift, Messages.GiftReceiveNormalLuckyResponse, reply);
+	}
+
+	// The same board for either treasure's kind; a role without a score is not on it.
+	static void Board(GameSession session, byte[] body)
+	{
+		int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), day = 86400, score = Of(session).score;
+		gift.ActivityIntegralResponse reply = new gift.ActivityIntegralResponse { start_time = now - day, end_time = now + 6 * day, integral = score, fragment = (int)session.role.spirit };
+		var ranked = FriendReplies.Others.Select(o => new { o.id, o.name, score = o.combat / 10 }).Append(new { id = session.role.Id, name = session.role.info.name, score })
+			.Where(r => r.score > 0).OrderByDescending(r => r.score).ToList();
+		reply.infos.AddRange(ranked.Select((r, i) => new gift.ActivityIntegralResponse.IntegralInfo { rank = i + 1, role_id = r.id, role_name = r.name, integral = r.score }));
+		session.Send(Packages.Gift, Messages.GiftActivityIntegralResponse, reply);
 	}
 
 	// The cards in their order (index 1-9); an opened card keeps its place (position), the others are shuffled.

@@ -1,5 +1,5 @@
 // Stand-in for the game server: one role's own state in memory, the one place the answers read it from and
-// the requests change it (level, exp, coin, diamonds, stamina, soul points, the bag and the equipment worn). The
+// the requests change it (level, exp, coin, diamonds, stamina, soul points, spirit, the bag and the equipment worn). The
 // changes reach the client as the server's pushes do: profile.Sync for a value, pkg.SyncItemChange for an item.
 using System.Collections.Generic;
 using Seed;
@@ -14,6 +14,8 @@ class Role
 	public int stamina = 60;
 	// the soul points weapons take
 	public long denounce = 30;
+	// the spirit (resource 20) the lotteries' exchange shop takes
+	public long spirit = 300;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 
@@ -79,6 +81,15 @@ class Role
 			return false;
 		diamondsBlue += change;
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.BlueDiamond, value = diamondsBlue, change = (int)change, from = from });
+		return true;
+	}
+
+	public bool AddSpirit(GameSession session, long change)
+	{
+		if (spirit + change < 0)
+			return false;
+		spirit += change;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Resource, resource_id = 20, value = spirit, change = (int)change });
 		return true;
 	}
 

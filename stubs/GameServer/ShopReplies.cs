@@ -1,7 +1,7 @@
 // Stand-in for the game server's shops: the base shop and the exchange shops (the labels, the goods of a label,
-// buying), and the secret shop (its goods, buying with blue diamonds; a purchase restocks it, and the server's
-// notice makes the client fetch the new list). The goods are the stand-in's own, their
-// items rows of s_item_info. Coin, diamonds and items go through the role; too little is refused.
+// buying; the lotteries' pet exchange takes spirit), and the secret shop (its goods, buying with blue diamonds; a
+// purchase restocks it, and the server's notice makes the client fetch the new list). The goods are the stand-in's
+// own, their items rows of s_item_info. Coin, diamonds, spirit and items go through the role; too little is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +10,8 @@ using Seed;
 static class ShopReplies
 {
 	// One good: its shop id, the shop (1 base, 2 and 3 the exchanges), the label, the restriction (0 none, 1 a day's
-	// number left), the item and its number, the price's type (2 coin, 3 blue diamond, 5 an item) with its item, and the price.
+	// number left), the item and its number, the price's type (2 coin, 3 blue diamond, 5 an item, 17 a resource) with its
+	// item (the resource: 20 spirit), and the price.
 	class Good
 	{
 		public int id, shop, filter, restrict, item, number, priceType, payItem, price;
@@ -24,6 +25,8 @@ static class ShopReplies
 		new Good { id = 4, shop = 1, filter = 1, item = 4003, number = 2, priceType = 2, price = 300 },
 		new Good { id = 11, shop = 2, filter = 3, item = 4003, number = 1, priceType = 5, payItem = 4001, price = 1 },
 		new Good { id = 12, shop = 2, filter = 3, item = 4002, number = 1, priceType = 5, payItem = 4001, price = 2 },
+		new Good { id = 21, shop = 3, filter = 3, item = 16052, number = 1, priceType = 17, payItem = 20, price = 100 },
+		new Good { id = 22, shop = 3, filter = 3, item = 16031, number = 1, priceType = 17, payItem = 20, price = 500 },
 	};
 
 	// The secret shop's goods (item, price before the discount, the percent paid), listed under the ids
@@ -75,6 +78,7 @@ static class ShopReplies
 		long price = (long)good.price * request.number;
 		bool paid = good.priceType == 2 ? session.role.AddCoin(session, -price)
 			: good.priceType == 3 ? session.role.AddDiamonds(session, -price)
+			: good.priceType == 17 ? session.role.AddSpirit(session, -price)
 			: session.role.AddItem(session, good.payItem, (int)-price);
 		if (!paid)
 		{

@@ -252,9 +252,12 @@ namespace Seed.Tests
             ClosePets();
         }
 
-        // The pet treasure opens from its tab button; its first single diamond draw is free and gives the drop.
+        // The pet treasure opens from its tab button; its first single diamond draw is free and gives the drop. Its
+        // exchange board, in its week, ranks the others' scores and shows the role's spirit; the exchange shop sells a
+        // good for spirit (the open board shows what is left) and refuses a dearer one; the equipment treasure it leads
+        // to draws too.
         [Fact]
-        public void TheTreasuresFirstDrawIsFree()
+        public void TheTreasuresFirstDrawIsFreeAndItsSpiritBuysAGood()
         {
             OpenTab("WinTap_PetOpenTreasure", "PetOpenTreasure");
             Assert.Contains("oneCostDiamondlabel: 100", Play.Do("show PetOpenTreasure"));
@@ -264,6 +267,31 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(4001) == stones + 1));
             Assert.Equal(diamonds, App.game.localUserData.Diaminds_Blue);
             Play.Do("click JPTreasureEffect_Sure");
+
+            Play.Do("click EXCHANGE_JOIN");
+            Assert.True(Play.RunUntil(() => Play.Shown("Exchange")));
+            string board = Play.Do("show Exchange");
+            Assert.Contains("Name: Ayla", board);
+            Assert.Contains("lblSpirit: 300", board);
+            Play.Do("click LOTTERY_EXCHANGE");
+            Assert.True(Play.RunUntil(() => Play.Shown("Shop")));
+            int souls = BagMgr.Instance.GetItemNumById(16052);
+            Play.Do("click ShopGood2Buy");
+            Play.Do("click shop_itemBuyConfim");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16052) == souls + 1));
+            Assert.Contains("lblSpirit: 200", Play.Do("show Exchange"));
+            Play.Do("click ShopGood1Buy");
+            Refused("shop_itemBuyConfim", "Not enough coin");
+            Play.Do("click shop_confirmUIClose");
+            Play.Do("click shop_close");
+            Play.Do("click EXCHANGE_CLOSE");
+
+            Play.Do("click PetOpenTreasure_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("OpenTreasure")));
+            Play.Do("click OpenTreasure_One");
+            Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(4001) == stones + 2));
+            Play.Do("click JPTreasureEffect_Sure");
+            Play.Do("click OpenTreasure_Close");
             ClosePets();
         }
 
