@@ -576,6 +576,8 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000401, 'samsara_floor', 'Floor #', 'Floor #'), (700515, '', 'HP left: #%', 'HP left: #%'), (21000338, '', 'Open #/# to #/#', 'Open #/# to #/#'),
  (21000353, '', 'Opens in', 'Opens in'), (21000354, '', 'Open for', 'Open for'), (21000352, '', 'No tower stamina left', 'No tower stamina left'),
  (21000387, '', 'Tower ranking', 'Tower ranking');
+-- Issue 27, the tower's stamina bought: the price the prompt names.
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000378, '', 'Buy a point of stamina for # diamonds?', 'Buy a point of stamina for # diamonds?');
 -- Issue 22, wanted: the arena, the rank rewards (s_drop_packet_info: type, id, number, weight), the settings and the texts the screens show.
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2201, 'wanted_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_wanted_reward_info (id, rank_range_min, rank_range_max, reward, drop_packet) VALUES (1, 1, 1, 500, 2201), (2, 2, 10, 300, 2202), (3, 11, 1000, 100, 2203);

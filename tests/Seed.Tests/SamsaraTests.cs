@@ -7,7 +7,7 @@ namespace Seed.Tests
         // The samsara tower from the events: a climb from floor 1 (its monsters after the floor's delay, auto battle
         // clears them for the floor's 200 coin), on to floor 2 in the same map (300 coin), then out; the tower then
         // shows floor 2 reached and the ranking holds the role there; the role's one tower stamina is spent, so the
-        // next climb is refused, until a point is bought for diamonds.
+        // next climb is refused, until a point is bought for diamonds at the price the prompt names.
         [Fact]
         public void FloorsAreClimbedForTheirRewardsAndRankedUntilTheStaminaIsSpent()
         {
@@ -42,6 +42,7 @@ namespace Seed.Tests
             Assert.Contains("No tower stamina left", Play.Do("show ObtainTips"));
 
             Play.Do("click SamsaraTowerEnter_buyStrength");
+            Assert.Contains("describeLabel: Buy a point of stamina for 20 diamonds?", Play.Do("show TeamStaminaBuy"));
             Play.Do("click TeamStaminaBuy_buy");
             Assert.True(Play.RunUntil(() => Play.Do("show SamsaraTowerEnter").Contains("strengthProgress: 1/3")));
         }

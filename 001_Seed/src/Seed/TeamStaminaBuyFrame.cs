@@ -36,8 +36,9 @@ namespace Seed
         }
 
         /// <summary>
-        /// Only the four boss types get text. Any other type leaves the label empty. The world and
-        /// camp boss text shows both cost and stamina, while the other two show the cost only.
+        /// Only the four boss types and the samsara tower's two get text. Any other type leaves the
+        /// label empty. The world and camp boss text shows both cost and stamina, while the others
+        /// show the cost only.
         /// </summary>
         public void Init(int cost,int stamina)
         {
@@ -54,6 +55,8 @@ namespace Seed
                     content = App.game.multiLangMgr.GetText(21000378, cost.ToString());
                     break;
                 case (int)gift.ActivityType.ACTIVITY_TOWER_BOSS:
+                case (int)gift.ActivityType.SamsaraCommon:
+                case (int)gift.ActivityType.SamsaraAdvance:
                     content = App.game.multiLangMgr.GetText(21000378, cost.ToString());
                     break;
                 default:
