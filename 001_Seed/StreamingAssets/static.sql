@@ -485,6 +485,11 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16063, '', 'Co
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16061, '', 'Collar I'), (16062, '', 'Collar II'), (16540, 'hint_compound_success', '# is made'), (16541, 'hint_no_enough_res_compound', 'Five pieces are needed'), (16542, 'hint_pet_equip_quality_hightest', 'This piece is at its top grade');
 -- Issue 16, the pet treasure: the icons of its currency (crystal, the activity's default) and of spirit.
 INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (7, 7, 'crystal_icon'), (20, 20, 'spirit_icon');
+-- Issue 27, the equipment treasure: the icon of its fragments (resource type 21).
+INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (21, 21, 'fragment_icon');
+-- Issue 27, the treasures' exchange board: the spirit a rank wins (type 1 the equipment's board, 2 the pets'), its title.
+INSERT OR IGNORE INTO s_integral_info (id, type, level_min, level_max, number) VALUES (1, 1, 1, 1, 300), (2, 1, 2, 3, 200), (3, 1, 4, 10, 100), (4, 2, 1, 1, 300), (5, 2, 2, 3, 200), (6, 2, 4, 10, 100);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700623, '', 'Exchange board', 'Exchange board');
 -- Issue 16, pet evolution: the wolf's skill, one step a quality (the success screen shows its levels).
 UPDATE s_pet_info_info SET skill = '2' WHERE id = 2;
 INSERT OR IGNORE INTO s_pet_active_info (id, type, skillid, stepNum) VALUES (16001, 2, 1621, 1), (16002, 2, 1622, 2);
@@ -582,6 +587,8 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000401, 'samsara_floor', 'Floor #', 'Floor #'), (700515, '', 'HP left: #%', 'HP left: #%'), (21000338, '', 'Open #/# to #/#', 'Open #/# to #/#'),
  (21000353, '', 'Opens in', 'Opens in'), (21000354, '', 'Open for', 'Open for'), (21000352, '', 'No tower stamina left', 'No tower stamina left'),
  (21000387, '', 'Tower ranking', 'Tower ranking');
+-- Issue 27, the tower's stamina bought: the price the prompt names.
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000378, '', 'Buy a point of stamina for # diamonds?', 'Buy a point of stamina for # diamonds?');
 -- Issue 22, wanted: the arena, the rank rewards (s_drop_packet_info: type, id, number, weight), the settings and the texts the screens show.
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2201, 'wanted_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_wanted_reward_info (id, rank_range_min, rank_range_max, reward, drop_packet) VALUES (1, 1, 1, 500, 2201), (2, 2, 10, 300, 2202), (3, 11, 1000, 100, 2203);
@@ -664,6 +671,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22600
  (2260011, '', 'Bronze league', 'Bronze league'), (2260012, '', 'Silver league', 'Silver league'), (2260013, '', 'Gold league', 'Gold league'), (2260014, '', 'King league', 'King league'),
  (2260021, 'hint_siglepvp_opentime', 'Duels open #', 'Duels open #'), (2260022, 'singlepvp_out_rank', 'Not ranked', 'Not ranked'), (2260023, 'PVP_finishmatch', 'Match found', 'Match found'),
  (2260024, 'score', 'Cups', 'Cups'), (2260025, 'denouce', 'Denounce', 'Denounce'), (2260026, 'hint_siglepvp_getaward', 'No rank reward to claim', 'No rank reward to claim');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260027, 'matchName', 'League', 'League');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2262, 'tournament_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_pvp_biwu_info (id, multi_language, allwin_number, rank, title) VALUES (1, 2260031, 5, '1,3,10', '1,2');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (40900, 'That reward is already claimed'), (40901, 'That reward is not earned yet');
