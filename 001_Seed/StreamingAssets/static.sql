@@ -678,6 +678,9 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2601, 'boss
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270909, 'No entries left today'), (270910, 'There is no such room'), (270911, 'You are not in a room'), (270914, 'The room is full');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000246, '', 'Shadow trial', 'Shadow trial'), (21000247, '', 'Storm trial', 'Storm trial'),
  (21000335, '', 'Clear the trial with your team', 'Clear the trial with your team'), (21000336, '', 'A harder trial for a stronger team', 'A harder trial for a stronger team');
+INSERT OR IGNORE INTO s_sha1_info (id, sha1) VALUES (1, '10f40af5bec20d820a24f2d13b9b3a0fc338f7d0');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (220000, 'No such GM command');
+INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (11, 700), (12, 800), (13, 900), (14, 1000), (15, 1100), (16, 1200), (17, 1300), (18, 1400), (19, 1500), (20, 1600);
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

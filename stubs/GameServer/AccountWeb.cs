@@ -22,6 +22,8 @@ static class AccountWeb
 
 	static readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
 	static readonly Dictionary<string, int> tokens = new Dictionary<string, int>();
+	// The names of the GM accounts (the server's command line), whose login says gm.
+	public static readonly HashSet<string> gms = new HashSet<string>();
 	static string gameAddress;
 
 	// The announcements, as the web service and the game server's announcement package give them.
@@ -52,6 +54,17 @@ static class AccountWeb
 		{
 			int id;
 			return tokens.TryGetValue(token ?? string.Empty, out id) ? id : 0;
+		}
+	}
+
+	public static bool IsGm(int id)
+	{
+		lock (accounts)
+		{
+			foreach (KeyValuePair<string, Account> account in accounts)
+				if (account.Value.id == id)
+					return gms.Contains(account.Key);
+			return false;
 		}
 	}
 

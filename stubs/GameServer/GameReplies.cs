@@ -40,7 +40,7 @@ static class GameReplies
 	};
 
 	// The answers written by hand: the start's above, then each job's own.
-	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BattleReplies.replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies, InviteReplies.replies, LuckyReplies.replies, ActivityReplies.replies, PassReplies.replies, ExceedLimitReplies.replies, ProfileReplies.replies, WordsReplies.replies, HomelandReplies.replies, WantedReplies.replies, SamsaraReplies.replies, WorldBossReplies.replies, CounterpartReplies.replies, TeamReplies.replies, BattleRoomReplies.replies, CardReplies.replies, PvpReplies.replies, SpiritReplies.replies };
+	static readonly Dictionary<int, Action<GameSession, byte[]>>[] handWritten = { replies, BattleReplies.replies, AccountReplies.replies, CityReplies.replies, BagReplies.replies, TaskReplies.replies, GuideReplies.replies, FriendReplies.replies, ShopReplies.replies, PaymentReplies.replies, GiftReplies.replies, EquipReplies.replies, ChatReplies.replies, MailReplies.replies, GuildReplies.replies, StatisticsReplies.replies, GuildBattleReplies.replies, PveReplies.replies, SkillReplies.replies, PetReplies.replies, WingReplies.replies, WeaponReplies.replies, InviteReplies.replies, LuckyReplies.replies, ActivityReplies.replies, PassReplies.replies, ExceedLimitReplies.replies, ProfileReplies.replies, WordsReplies.replies, HomelandReplies.replies, WantedReplies.replies, SamsaraReplies.replies, WorldBossReplies.replies, CounterpartReplies.replies, TeamReplies.replies, BattleRoomReplies.replies, CardReplies.replies, PvpReplies.replies, SpiritReplies.replies, GmReplies.replies };
 
 	// False when the request has no answer here.
 	public static bool Answer(GameSession session, int id, byte[] body)
@@ -93,7 +93,7 @@ static class GameReplies
 	{
 		Console.WriteLine("  server " + SysUtil.DeserializeProtobuf<shared.OnStart>(body).server_id);
 		string key = new string(Enumerable.Range(0, 8).Select(i => (char)('a' + Random.Shared.Next(26))).ToArray());
-		session.Send(Packages.Shared, Messages.SharedOnStartResponse, new shared.OnStartResponse { server_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), private_key = key, support = true });
+		session.Send(Packages.Shared, Messages.SharedOnStartResponse, new shared.OnStartResponse { server_time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), private_key = key, support = true, data_sha1 = (string)Tables.Rows("SELECT sha1 FROM s_sha1_info WHERE id = 1")[0]["sha1"] });
 		session.SetPrivateKey(key);
 	}
 
@@ -104,7 +104,7 @@ static class GameReplies
 		if (session.accountId == 0)
 			session.Refuse(lib.LogicError.Account_Login_Not_Exists);
 		else
-			session.Send(Packages.Account, Messages.AccountLoginResponse, new account.LoginResponse { account_id = session.accountId });
+			session.Send(Packages.Account, Messages.AccountLoginResponse, new account.LoginResponse { account_id = session.accountId, gm = AccountWeb.IsGm(session.accountId) });
 	}
 
 	public static List<Role> RolesOf(GameSession session)

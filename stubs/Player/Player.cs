@@ -18,6 +18,9 @@
 //                              its OnPress and OnDrag)
 //   tap <object path>          a finger put down where the object shows through the game's world camera, and
 //                              lifted a frame later (the touches the game reads itself: Input.touches)
+//   press <text>               presses the on-screen (immediate-mode GUI) button with that text, its line breaks as
+//                              spaces, in the next OnGUI pass
+//   show                       without an object: the texts the immediate-mode GUI's labels drew in the last pass
 //   frames                     lists the frames shown
 //   wait <seconds>             runs the game that long
 //   fast <seconds>             runs that much game time as fast as the machine can, unpaced (a device whose clock
@@ -110,6 +113,13 @@ public static class Player
 		string[] word = line.Trim().Split(new char[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
+			case "press":
+				string caption = line.Trim().Substring(5).Trim();
+				GUI.Press(caption);
+				PlayerLoop.Step(FrameTime);
+				return (GUI.Pressed ? "pressed " : "no button ") + caption;
+			case "show" when word.Length == 1:
+				return string.Join("\n", GUI.Labels.Select(drawn => "GUI.Label: " + drawn));
 			case "click":
 				GameObject button = word.Length > 1 ? Find(word[1]) ?? UnderFrame(word[1]) : null;
 				if (button == null)

@@ -142,7 +142,7 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			Component c = GetComponent(typeof(T));
-			if (c == null && placeholder && !typeof(T).IsAbstract)
+			if (c == null && placeholder && !typeof(T).IsAbstract && Array.IndexOf(Placeholder.AddedByCode, typeof(T).Name) < 0)
 				c = AddComponent(typeof(T));
 			return (T)c;
 		}

@@ -71,7 +71,9 @@ namespace UnityEngine
 					c.Advance();
 			routines.RemoveAll(c => c.done);
 			Each("LateUpdate");
+			GUI.Pass(true);
 			Each("OnGUI");
+			GUI.Pass(false);
 			List<KeyValuePair<Object, float>> due = doomed.FindAll(d => d.Value <= Time.time);
 			doomed.RemoveAll(d => d.Value <= Time.time);
 			foreach (KeyValuePair<Object, float> d in due)

@@ -14,23 +14,25 @@ namespace Seed.Tests
         static int accounts;
 
         /// <summary>
-        /// Starts the servers' stand-in on free ports and the game in the player, up to the login dialog.
+        /// Starts the servers' stand-in on free ports (the accounts of those names GMs) and the game in the player, up
+        /// to the login dialog.
         /// </summary>
-        public static void Start()
+        public static void Start(params string[] gms)
         {
             int webPort = FreePort(), gamePort = FreePort();
-            GameServer.Start("127.0.0.1", webPort, gamePort);
+            GameServer.Start("127.0.0.1", webPort, gamePort, gms);
             global::Player.Start(AppContext.BaseDirectory);
             global::Player.Run(0.5f);
             SysDef.InitServerUrl("127.0.0.1", webPort.ToString());
         }
 
         /// <summary>
-        /// From the login dialog into the city, with a new account and a new role; returns the role's name.
+        /// From the login dialog into the city, with a new account and a new role (of the name given, or a new one);
+        /// returns the role's name.
         /// </summary>
-        public static string LogInToCity()
+        public static string LogInToCity(string name = null)
         {
-            string name = "Hero" + Interlocked.Increment(ref accounts) + "x" + Environment.TickCount % 100000;
+            name = name ?? "Hero" + Interlocked.Increment(ref accounts) + "x" + Environment.TickCount % 100000;
             Do("type Login_Name " + name);
             Do("type Login_Password secret");
             Do("click LoginAndRegisterDialog_Login");
