@@ -681,6 +681,14 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000
 INSERT OR IGNORE INTO s_sha1_info (id, sha1) VALUES (1, '10f40af5bec20d820a24f2d13b9b3a0fc338f7d0');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (220000, 'No such GM command');
 INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (11, 700), (12, 800), (13, 900), (14, 1000), (15, 1100), (16, 1200), (17, 1300), (18, 1400), (19, 1500), (20, 1600);
+INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (14, 'sub_reward_mail_attachment', 'string', '2901');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2901, '2,0,1000,100;5,4001,2,100');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700531, '', 'Download the rest of the game and get a reward', 'Download the rest of the game and get a reward');
+-- The promotion screen of levels 10 and 20 (LevelUpFrame): each career's properties there and its three stages.
+INSERT OR IGNORE INTO s_role_properties_info (id, career, level, movementSpeed, dropPacket, fighting) VALUES (2, 1, 10, 350, '2902', 100), (3, 2, 10, 350, '2902', 100), (4, 3, 10, 350, '2902', 100), (5, 4, 10, 350, '2902', 100), (6, 1, 20, 350, '2902', 200), (7, 2, 20, 350, '2902', 200), (8, 3, 20, 350, '2902', 200), (9, 4, 20, 350, '2902', 200);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2902, '14,0,10');
+INSERT OR IGNORE INTO s_promotion_info (id, career, careerName, stage) VALUES (1, 1, 9200211, 1), (2, 1, 9202902, 2), (3, 1, 9202903, 3), (4, 2, 9200211, 1), (5, 2, 9202902, 2), (6, 2, 9202903, 3), (7, 3, 9200211, 1), (8, 3, 9202902, 2), (9, 3, 9202903, 3), (10, 4, 9200211, 1), (11, 4, 9202902, 2), (12, 4, 9202903, 3);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9202902, '', 'Knight', 'Knight'), (9202903, '', 'Champion', 'Champion');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

@@ -4,7 +4,8 @@
 //                         address /res/, and, when the package's version V is older than codeversion.txt's, an app
 //                         upgrade to that version (optional, -1) with its package at /app/seed.apk (the game's assembly)
 //   /res/<chunk index>    the file index of a chunk of chunkconfig.txt ("name:MD5|size|packed size|version|zip" a line,
-//                         as ChunkEntity reads it): chunk 1 (res_index.txt) holds the resource indexes; the chunk's
+//                         as ChunkEntity reads it): chunk 1 (res_index.txt) holds the resource indexes, chunk 2
+//                         (res_index2.txt, the sub-package the game offers from level 20) the models; a chunk's
 //                         files also come in one zip, the index's last line
 //   /res/<file or zip>    LZMA-packed as LzmaHelper unpacks it; a zip holds, for each file, its index line (4 fields)
 //                         as a BinaryWriter string, then its bytes
@@ -27,6 +28,7 @@ static class PhoneWeb
 	static readonly Dictionary<string, string[]> chunks = new Dictionary<string, string[]>
 	{
 		{ "res_index.txt", new string[] { "res_idx.pfb_idx", "bundler_dep.dep_idx", "asset_dep.asset_dep_idx" } },
+		{ "res_index2.txt", new string[] { "ch_pc_hou_base.prefab", "ch_pc_hu_base.prefab", "ch_pc_niu_base.prefab", "ch_pc_tu_base.prefab", "monster_boar.prefab", "monster_wolf.prefab" } },
 	};
 
 	static string Cdn(string name) { return Path.Combine(AppContext.BaseDirectory, "cdn", name); }

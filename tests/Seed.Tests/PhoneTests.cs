@@ -14,10 +14,10 @@ namespace Seed.Tests
     {
         readonly string install = Path.Combine(Path.GetTempPath(), "seed-phone-" + Guid.NewGuid().ToString("N"));
 
-        void StartPhone(string account)
+        void StartPhone(string account, params string[] gms)
         {
             int webPort = Play.FreePort();
-            GameServer.Start("127.0.0.1", webPort, Play.FreePort());
+            GameServer.Start("127.0.0.1", webPort, Play.FreePort(), gms);
             foreach (string file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
             {
                 string part = Path.GetRelativePath(AppContext.BaseDirectory, file);
@@ -48,6 +48,16 @@ namespace Seed.Tests
             string index = File.ReadAllText(Path.Combine(install, "android", "local_res_index.txt"));
             Assert.Contains("res_idx.pfb_idx:", index);
             Assert.Equal(File.ReadAllText(Path.Combine(install, "StreamingAssets", "res_idx.pfb_idx")), File.ReadAllText(Path.Combine(install, "android", "res_idx.pfb_idx")));
+            Assert.Equal(EnterCity(), App.game.localUserData.Nickname);
+            Assert.False(string.IsNullOrEmpty(PlatformDefine.deviceToken));
+            string background = Play.Do("background 0");
+            Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
+            Assert.EndsWith("back, notifications held: ", background);
+        }
+
+        // From the platform choice to the city with the Google sign-in and a new role; returns the role's name.
+        string EnterCity()
+        {
             Play.Do("click LoginPlatformSelect_Google");
             Assert.True(Play.RunUntil(() => Play.Shown("DynamicAnnouncement")));
             string name = "Droid" + Environment.TickCount % 100000;
@@ -60,12 +70,44 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("ChangeCharacter")));
             Play.Do("click ChangeCharacter_GameStart");
             Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+            return name;
+        }
 
-            Assert.Equal(name, App.game.localUserData.Nickname);
-            Assert.False(string.IsNullOrEmpty(PlatformDefine.deviceToken));
-            string background = Play.Do("background 0");
-            Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
-            Assert.EndsWith("back, notifications held: ", background);
+        void LevelTo20()
+        {
+            Play.Do("press GM");
+            Play.Do("type input role level 20");
+            Play.Do("click CommonInput_Ensure");
+            Assert.True(Play.RunUntil(() => Play.Shown("LevelUp")));
+            Play.Do("click levelup_close");
+        }
+
+        // The sub-package (chunk 2), not on a fresh install, is offered with its reward once the role is level 20 (a GM's
+        // role level 20, its promotion screen closed); the download fetches its files, and level 20 again offers nothing.
+        [Fact]
+        public void TheSubPackageIsOfferedAtLevel20AndDownloadedOnce()
+        {
+            string account = "droid" + Environment.TickCount % 1000000;
+            StartPhone(account, "google:" + account);
+            Assert.True(Play.RunUntil(() => MsgBox.Instance != null && MsgBox.Instance.gameObject.activeSelf));
+            Play.Do("click MsgBox_Button1");
+            Assert.True(Play.RunUntil(() => Play.Shown("LoginPlatformSelect")));
+            EnterCity();
+            string index = Path.Combine(install, "android", "local_res_index.txt");
+            Assert.DoesNotContain("monster_wolf.prefab:", File.ReadAllText(index));
+
+            LevelTo20();
+            Assert.True(Play.RunUntil(() => Play.Shown("PackageDownLoad")));
+            string offer = Play.Do("show PackageDownLoad");
+            Assert.Contains("item(Clone)/count: 1000", offer);
+            Assert.Contains("item(Clone)/count: 2", offer);
+            Play.Do("click PackageDownLoad_DownLoad");
+            Assert.True(Play.RunUntil(() => App.game.assetManager.IsChunkDownLoadOver(2)));
+            Assert.Contains("monster_wolf.prefab:", File.ReadAllText(index));
+
+            LevelTo20();
+            Play.Do("wait 2");
+            Assert.False(Play.Shown("PackageDownLoad"));
         }
 
         // A phone without a Google account: the SDK answers LOGINFAILED and the game shows its failure dialog. A token
