@@ -61,6 +61,7 @@ namespace Seed.Tests
 
             Play.Do("click equipItems/copyItem(Clone)#2");
             Play.Do("click Equipment_OneKeyStrength");
+            Play.Do("click EquipOneKeyStrength_Strength");
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4001) == 0));
             Play.Do("click equipItems/copyItem(Clone)#3");
             Play.Do("click Equipment_Strength");
@@ -69,6 +70,52 @@ namespace Seed.Tests
 
             Play.Do("click EquipTab_Promote");
             Assert.Contains("Opens at level 20", Play.Do("show ObtainTips"));
+            Play.Do("click Equipment_Back");
+        }
+    }
+
+    public class EquipmentOneKeyTests : IClassFixture<City>
+    {
+        // Ten treats spend the coin: one-key strengthening is refused; the first task's level, coin and stones let the
+        // weapon's one-key take levels 1 and 2 at once: the frame shows their summed coin and stones and the rank
+        // reached, its confirm strengthens and closes it.
+        [Fact]
+        public void OneKeyShowsTheSumsAndStrengthensTwoLevels()
+        {
+            Play.Do("click MainCityFunc_Cards");
+            Assert.True(Play.RunUntil(() => Play.Shown("Card")));
+            Play.Do("click treat1/Card_TreatTen");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == 0));
+            Play.Do("click Card_Close");
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+            Play.Do("click Equipment_OneKeyStrength");
+            Assert.Contains("Text: Not enough coin", Play.Do("show CommonBuy"));
+            Play.Do("click CommonBuy_close");
+            Play.Do("click Equipment_Back");
+
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => Play.Shown("TaskAward")));
+            Play.Do("click TaskAward_GetAward");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Level == 2 && App.game.localUserData.Coin == 500));
+
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
+            Play.Do("click Equipment_OneKeyStrength");
+            string shown = Play.Do("show EquipOneKeyStrength");
+            Assert.Contains("CoinLab: 300\nResLab: Small Elixirx2", shown);
+            Assert.Contains("CurRankLab: Rank 0 star 0\nNextRankLab: Rank 0 star 2", shown);
+            Play.Do("click EquipOneKeyStrength_Strength");
+            Assert.True(Play.RunUntil(() => !Play.Shown("EquipOneKeyStrength") && Equipment.Instance.strength.StrengthLevelLab.text == "2"));
+            Assert.Contains("MoneyLab: 200", Play.Do("show MainPlayerInfo"));
             Play.Do("click Equipment_Back");
         }
     }

@@ -625,10 +625,11 @@ namespace Seed
 				return;
 			}
 			// Running totals: num is the coin sum and num3 the material sum. num8 is the offset of
-			// the level being tested, starting at powerLv + 2.
+			// the level being tested, starting at powerLv + 2. num5 and num6 are the material of
+			// the last level looked at, the first one's until the walk reads another.
 			int num4 = 0;
-			int num5 = 0;
-			int num6 = 0;
+			int num5 = num2;
+			int num6 = num3;
 			int num7 = equipInfo.powerLv + 1;
 			int num8 = 2;
 			// The walk stops at the first level that is above the player's level, lacks material
@@ -676,14 +677,17 @@ namespace Seed
 					num3 += num6;
 				}
 				// Tier boundaries are 21, 31, 41 and so on, where (level - 1) % 10 == 0. The walk
-				// never crosses one, so each one-key request ends on a tier start at most.
+				// never crosses one, so each one-key request ends on a tier start at most. num8 is
+				// counted first, so powerLv + num8 - 1 is the level reached either way.
+				num8++;
 				if (num7 > 10 && (num7 - 1) % 10 == 0)
 				{
 					break;
 				}
-				num8++;
 			}
-			MsgEquipment.SendOneKeyPowerEquip(equipInfo.itemId, isRole);
+			EquipOneKeyStrengthFrame.Register();
+			App.game.guiMgr.ShowFrame("EquipOneKeyStrength", false);
+			EquipOneKeyStrengthFrame.Instance.Init(equipInfo.itemId, isRole, num, num2, num3, num5, num6, equipInfo.powerLv, equipInfo.powerLv + num8 - 1);
 		}
 		/// <summary>
 		/// Upgrade tab. The list of upgradable gear is fetched from the server only when it is

@@ -236,6 +236,7 @@ namespace Seed
 			response = SysUtil.DeserializeProtobuf<OneKeyPowerResponse>(msg.Value);
 			// No success flag is checked; the returned power level is always passed to the frame.
 			EquipmentFrame.Instance.ResponseOneKeyStrength (response.power_lv);
+			EquipOneKeyStrengthFrame.Instance.ResponseOneKeyStrength();
 			s_menu_playersound_info.s_menu_playersound_info_data data = s_menu_playersound_info.GetDataById(15);
 			string path = string.Empty;
 			switch (App.game.localUserData.Career)
