@@ -339,6 +339,12 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (181700, 'Not enough d
 UPDATE s_item_info SET name = 1900151 WHERE id = 4001 AND name = 0;
 UPDATE s_item_info SET name = 1900152 WHERE id = 4002 AND name = 0;
 UPDATE s_item_info SET name = 1900153 WHERE id = 4003 AND name = 0;
+-- Issue 28, the stamina elixirs (gift_stamina_elixir_of_life): each used gives its stamina (drop type 14).
+UPDATE s_item_info SET giftSum = '2809001' WHERE id = 4001;
+UPDATE s_item_info SET giftSum = '2809002' WHERE id = 4002;
+UPDATE s_item_info SET giftSum = '2809003' WHERE id = 4003;
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2809001, '14,0,0,20'), (2809002, '14,0,0,50'), (2809003, '14,0,0,100');
+INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (10292, '', 'Stamina');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900151, '', 'Small Elixir', 'Small Elixir'), (1900152, '', 'Elixir', 'Elixir'), (1900153, '', 'Great Elixir', 'Great Elixir');
 INSERT OR IGNORE INTO s_gacha_show_info (id, type, item_id, quality, requireCareer) VALUES (1901, 3, 4001, 1, 1), (1902, 3, 4003, 3, 1), (1903, 2, 4002, 2, 1);
 -- Issue 18, guild: the guild button in the city's menu, the positions' rights (1 master .. 4 member) and the

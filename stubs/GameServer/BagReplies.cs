@@ -115,7 +115,7 @@ static class BagReplies
 	}
 
 	// Drop packets (ids separated by commas) of entries "type,data,chance,count" separated by ";": type 2 is coin,
-	// 5 an item; each entry is given whole.
+	// 5 an item, 14 stamina; each entry is given whole.
 	public static void Give(GameSession session, string packets)
 	{
 		foreach (string packet in packets.Split(','))
@@ -127,6 +127,8 @@ static class BagReplies
 						session.role.AddCoin(session, part[3]);
 					else if (part[0] == 5)
 						session.role.AddItem(session, part[1], part[3]);
+					else if (part[0] == 14)
+						GiftReplies.SetStamina(session, session.role.stamina + part[3]);
 				}
 	}
 }

@@ -80,7 +80,7 @@ static class GiftReplies
 			}
 	}
 
-	static void SetStamina(GameSession session, int stamina)
+	public static void SetStamina(GameSession session, int stamina)
 	{
 		int change = stamina - session.role.stamina;
 		session.role.stamina = stamina;

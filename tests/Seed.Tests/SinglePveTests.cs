@@ -38,4 +38,33 @@ namespace Seed.Tests
             Assert.IsType<NpcSceneState>(App.game.sceneMgr.State);
         }
     }
+
+    public class StaminaTipsTests : IClassFixture<City>
+    {
+        // The first stage won leaves 20 stamina; its sweep (40) with the elixirs of gift_stamina_elixir_of_life in the bag
+        // shows the stamina tips with each elixir's count; a small elixir used gives 20 stamina and is gone from the count.
+        [Fact]
+        public void ASweepWithTooLittleStaminaOffersTheElixirs()
+        {
+            Play.Do("click MainCityFunc_Map");
+            Play.Do("click mapItem0");
+            Play.Do("click SinglePveMapInfo_Enter");
+            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Play.Do("click joystick_Auto");
+            Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));
+            Assert.True(Play.RunUntil(() => global::Player.Command("show BattleAccounts").Contains("gift1/numbLab: x1")));
+            Play.Do("click BattleAccounts_Ensure");
+            Assert.True(Play.RunUntil(() => Play.Shown("SinglePveMap")));
+
+            Play.Do("click mapItem0");
+            Play.Do("click SinglePveMapInfo_Sweep");
+            string tips = Play.Do("show StaminaTips");
+            Assert.Contains("items0/itemname: Small Elixir\nitems0/title: \nitems0/num: 3", tips);
+            Assert.Contains("items1/itemname: Elixir\nitems1/title: \nitems1/num: 1", tips);
+            Play.Do("click items0/evt");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Stamina == 40));
+            Assert.Contains("items0/num: 2", Play.Do("show StaminaTips"));
+            Assert.Contains("EnergyLab: 40/100", Play.Do("show MainPlayerInfo"));
+        }
+    }
 }

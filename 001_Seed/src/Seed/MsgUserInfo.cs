@@ -108,10 +108,11 @@ namespace Seed
             ConnectingFrame.StartConnect(string.Empty);
             Debuger.Log("SendUseItem");
             // Pending newly-added markers are cleared before the request, so the items the server
-            // syncs back for this use are the only ones collected.
-            ModulBagMgr.Instance.ClearAddBagItems();
+            // syncs back for this use are the only ones collected; only the open bag has them (an
+            // item is also used from the stamina tips).
             if (BagFrame.Instance != null)
             {
+                ModulBagMgr.Instance.ClearAddBagItems();
                 BagFrame.Instance.isCLicked = true;
             }
             UseItem use = new UseItem();
