@@ -646,6 +646,14 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16611, '', 'Br
 -- treats that lay new cards on the table (costGold a card), the card screen's texts and refusals.
 INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (1607, 2, 'cards', 'MainCityFunc_Cards');
 INSERT OR IGNORE INTO s_card_partner_info (id, partnerType, cardBackground, cardModel, quality, wordName, starIcon, starNum, wordShow, strengthenLevelUp, Exp, fighting) VALUES (1, 1, 'cardbg_green', 'partner_sword', 1, 1700501, 'star', 1, 1700511, 10, 100, 50), (2, 2, 'cardbg_green', 'partner_bow', 1, 1700502, 'star', 1, 1700512, 10, 100, 40), (3, 3, 'cardbg_blue', 'partner_healer', 2, 1700503, 'star', 2, 1700513, 20, 200, 60), (4, 1, 'cardbg_blue', 'partner_knight', 2, 1700504, 'star', 2, 1700514, 20, 200, 90);
+-- Issue 28, a partner's level-up (Swallow: the fed partners' strengthenExp, each level's exp in s_card_partner_exp_info, up to
+-- strengthenLevelUp) and fly-up (FlyUp: the fed partners' qualityExp; Exp full makes it its type's next quality).
+UPDATE s_card_partner_info SET properties = '20,10', strengthenPropertiesUp = '4,2', strengthenExp = 100, qualityExp = 50 WHERE id = 1;
+UPDATE s_card_partner_info SET properties = '18,8', strengthenPropertiesUp = '3,2', strengthenExp = 100, qualityExp = 50 WHERE id = 2;
+UPDATE s_card_partner_info SET properties = '12,16', strengthenPropertiesUp = '2,3', strengthenExp = 200, qualityExp = 100 WHERE id = 3;
+UPDATE s_card_partner_info SET properties = '30,20', strengthenPropertiesUp = '5,3', strengthenExp = 200, qualityExp = 100 WHERE id = 4;
+INSERT OR IGNORE INTO s_card_partner_exp_info (id, level, exp) VALUES (1, 1, 100), (2, 2, 100), (3, 3, 100), (4, 4, 100), (5, 5, 100), (6, 6, 100), (7, 7, 100), (8, 8, 100), (9, 9, 100), (10, 10, 100), (11, 11, 100), (12, 12, 100), (13, 13, 100), (14, 14, 100), (15, 15, 100), (16, 16, 100), (17, 17, 100), (18, 18, 100), (19, 19, 100), (20, 20, 100);
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170200, 'Pick the partners to feed'), (170301, 'Pick the partners to feed');
 INSERT OR IGNORE INTO s_card_draw_info (id, costGold) VALUES (1, 100), (2, 300), (3, 500), (4, 1000), (5, 2000);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1700501, '', 'Swordsman', 'Swordsman'), (1700502, '', 'Archer', 'Archer'), (1700503, '', 'Healer', 'Healer'), (1700504, '', 'Knight', 'Knight'), (1700511, '', 'Attack +5', 'Attack +5'), (1700512, '', 'Crit +3', 'Crit +3'), (1700513, '', 'HP +50', 'HP +50'), (1700514, '', 'Defence +8', 'Defence +8'), (12033, '', 'The table is full', 'The table is full'), (12028, '', 'A partner of this kind protects you already', 'A partner of this kind protects you already');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170000, 'No card to pick up'), (170100, 'The table is full'), (170105, 'Not enough coin for the treat');

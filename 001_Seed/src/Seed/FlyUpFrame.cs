@@ -12,14 +12,84 @@ namespace Seed
         
         private const int pageSize = 18;
         
+        public static void Register()
+        {
+            App.game.guiMgr.RegisterFrame<FlyUpFrame>("FlyUp");
+        }
+        
+        public static void UnRegister()
+        {
+            App.game.guiMgr.UnRegisterFrame("FlyUp", false);
+        }
+        
         public override void RegisterEvents()
         {
             Instance = this;
+            App.game.guiMgr.RegisterEvent("FlyUp_Close", FlyUp_Close);
+            App.game.guiMgr.RegisterEvent("FlyUp_ClickItem", FlyUp_ClickItem);
+            App.game.guiMgr.RegisterEvent("FlyUp_Sure", FlyUp_Sure);
+            App.game.guiMgr.RegisterCloseEvent("FlyUp", FlyUp_Close);
         }
         
         public override void UnRegisteEvents()
         {
             Instance = null;
+            App.game.guiMgr.UnRegisterEvent("FlyUp_Close");
+            App.game.guiMgr.UnRegisterEvent("FlyUp_ClickItem");
+            App.game.guiMgr.UnRegisterEvent("FlyUp_Sure");
+            App.game.guiMgr.UnRegisterCloseEvent("FlyUp");
+        }
+        
+        public override void Start()
+        {
+            base.Start();
+            CardMgr.Instance.ClearFlyMatItem();
+            UpdateParnters(true);
+            UpdateProps();
+            UpdateCurPartnerItem();
+            UpdateAfterPartnerItem();
+        }
+        
+        /// <summary>
+        /// The partners picked and the preview go back to none.
+        /// </summary>
+        private void FlyUp_Close(string msg)
+        {
+            CardMgr.Instance.ResetPartnerState();
+            PartnerInfo info = CurPartner();
+            if (info != null)
+            {
+                info.power_tempexp = info.power_exp;
+            }
+            App.game.guiMgr.CloseFrame("FlyUp");
+            UnRegister();
+        }
+        
+        /// <summary>
+        /// msg is the card's index, the same in CardMgr's fly-up partners: its partner is picked to be
+        /// fed, or put back.
+        /// </summary>
+        private void FlyUp_ClickItem(string msg)
+        {
+            int index = int.Parse(msg);
+            PartnerInfo info = CardMgr.Instance.GetFlyMatItemByIndex(index);
+            info.state = info.state == 1 ? 0 : 1;
+            FlyUp.Instance.GetPartnerItemById(index).mask.gameObject.SetActive(info.state == 1);
+            CardMgr.Instance.UpdateFlyMatItemCount(index, info.state == 1);
+        }
+        
+        /// <summary>
+        /// The partners picked are what MsgCard.SendPowerUp sends; IsCanFlyUp counts CardMgr's fly-up
+        /// materials, which nothing fills, so IsCanPower tells whether one is picked.
+        /// </summary>
+        private void FlyUp_Sure(string msg)
+        {
+            if (!CardMgr.Instance.IsCanPower())
+            {
+                ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(12036));
+                return;
+            }
+            MsgCard.SendPowerUp(CardMgr.Instance.CurPartnerID);
         }
         
         private PartnerInfo CurPartner()
@@ -113,6 +183,7 @@ namespace Seed
                     s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
                     FlyUp.Instance.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
                         data.starNum, info.level, data.fighting, info.severid);
+                    CardMgr.Instance.AddFlyMatItem(info);
                 }
                 else if (item != null)
                 {

@@ -4,7 +4,8 @@ namespace Seed
 {
 	/// <summary>
 	/// The partners that protect the player: each PartnerItem slot under the root shows one partner
-	/// in use; clicking a slot opens the partner bag to swap it.
+	/// in use; clicking a slot opens the partner bag to swap it, its buttons the partner's level-up
+	/// and fly-up.
 	/// </summary>
 	class ProtectPartnerFrame : GUIFrame
 	{
@@ -25,6 +26,8 @@ namespace Seed
 			Instance = this;
 			App.game.guiMgr.RegisterEvent("ProtectPartner_Close", ProtectPartner_Close);
 			App.game.guiMgr.RegisterEvent("ProtectPartner_ClickItem", ProtectPartner_ClickItem);
+			App.game.guiMgr.RegisterEvent("ProtectPartner_Swallow", ProtectPartner_Swallow);
+			App.game.guiMgr.RegisterEvent("ProtectPartner_FlyUp", ProtectPartner_FlyUp);
 			App.game.guiMgr.RegisterCloseEvent("ProtectPartner", ProtectPartner_Close);
 		}
 		
@@ -33,6 +36,8 @@ namespace Seed
 			Instance = null;
 			App.game.guiMgr.UnRegisterEvent("ProtectPartner_Close");
 			App.game.guiMgr.UnRegisterEvent("ProtectPartner_ClickItem");
+			App.game.guiMgr.UnRegisterEvent("ProtectPartner_Swallow");
+			App.game.guiMgr.UnRegisterEvent("ProtectPartner_FlyUp");
 			App.game.guiMgr.UnRegisterCloseEvent("ProtectPartner");
 		}
 		
@@ -52,6 +57,26 @@ namespace Seed
 			CardMgr.Instance.CurPartnerID = Root.GetComponentsInChildren<PartnerItem>(true)[index].id;
 			PartnerBagFrame.Register();
 			App.game.guiMgr.ShowFrame("PartnerBag", false);
+		}
+		
+		/// <summary>
+		/// msg is the slot index: its partner levels up.
+		/// </summary>
+		private void ProtectPartner_Swallow(string msg)
+		{
+			CardMgr.Instance.CurPartnerID = Root.GetComponentsInChildren<PartnerItem>(true)[int.Parse(msg)].id;
+			SwallowFrame.Register();
+			App.game.guiMgr.ShowFrame("Swallow", false);
+		}
+		
+		/// <summary>
+		/// msg is the slot index: its partner flies up.
+		/// </summary>
+		private void ProtectPartner_FlyUp(string msg)
+		{
+			CardMgr.Instance.CurPartnerID = Root.GetComponentsInChildren<PartnerItem>(true)[int.Parse(msg)].id;
+			FlyUpFrame.Register();
+			App.game.guiMgr.ShowFrame("FlyUp", false);
 		}
 		
 		/// <summary>
