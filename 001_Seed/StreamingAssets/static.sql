@@ -670,7 +670,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', '
 -- The team rooms of the world boss (type 21) and the samsara tower's team mode (type 24): their sizes and the texts they show.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2281, 'boss_room_size_21', 'int', '4'), (2282, 'boss_room_size_24', 'int', '3');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (21000180, '', 'World boss rooms'), (21000332, '', 'Samsara tower'), (21000333, '', 'Create a room or join one'), (21000350, '', 'The team is not ready to start');
-INSERT OR IGNORE INTO s_resource_fuben_info (id, pvemap) VALUES (4, '2601'), (5, '2701');
+INSERT OR IGNORE INTO s_resource_fuben_info (id, name, describe, pvemap, dropout) VALUES (4, 21000246, 21000335, '2601', '2601'), (5, 21000247, 21000336, '2701', '2701');
 INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value, settlement_droppacketid) VALUES
  (2601, 21000246, 'trial_1', '2101', 10, 1, 0, '0', '0', '1,1,1', '0,0,0', '2601'), (2701, 21000247, 'trial_2', '2101', 10, 1, 0, '0', '0', '1,1,1', '0,0,0', '2701');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2601, '2,0,300;5,4001,1'), (2701, '2,0,500;5,4002,1');
@@ -678,6 +678,21 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2601, 'boss
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270909, 'No entries left today'), (270910, 'There is no such room'), (270911, 'You are not in a room'), (270914, 'The room is full');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000246, '', 'Shadow trial', 'Shadow trial'), (21000247, '', 'Storm trial', 'Storm trial'),
  (21000335, '', 'Clear the trial with your team', 'Clear the trial with your team'), (21000336, '', 'A harder trial for a stronger team', 'A harder trial for a stronger team');
+-- The resource tasks: the events' gold, stone and exp maps (types 12 to 14, s_resource_fuben_info's rows 1 to 3) and
+-- their stages (types 6 to 8), their drops and texts.
+INSERT OR IGNORE INTO s_resource_fuben_info (id, name, showimages, describe, pvemap, dropout, requirdlevel) VALUES (1, 21280001, 'res_gold', 21280002, '2811,2812', '2811', 1),
+ (2, 21280003, 'res_stone', 21280004, '2821,2822', '2821', 1), (3, 21280005, 'res_exp', 21280006, '2831,2832', '2831', 5);
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, stars, startX, startY, startZ, rotationX, rotationY, rotationZ, rotationW, goal, goalcondition, limitedTime, star_type, star_value, text01, text02, text03, settlement_droppacketid) VALUES
+ (2811, 21280001, 'res_gold_1', '2101', 6, 1, 10, 1, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2811'),
+ (2812, 21280001, 'res_gold_2', '2101', 6, 5, 10, 2, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2812'),
+ (2821, 21280003, 'res_stone_1', '2101', 7, 1, 10, 1, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2821'),
+ (2822, 21280003, 'res_stone_2', '2101', 7, 5, 10, 2, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2822'),
+ (2831, 21280005, 'res_exp_1', '2101', 8, 1, 10, 1, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2831'),
+ (2832, 21280005, 'res_exp_2', '2101', 8, 5, 10, 2, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2832');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2811, '2,0,400'), (2812, '2,0,800'), (2821, '5,4002,1'), (2822, '5,4003,1'), (2831, '1,0,300'), (2832, '1,0,600');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280001, '', 'Gold mine', 'Gold mine'), (21280002, '', 'Dig gold with the goblins', 'Dig gold with the goblins'),
+ (21280003, '', 'Stone quarry', 'Stone quarry'), (21280004, '', 'Break stones for gems', 'Break stones for gems'), (21280005, '', 'Training grounds', 'Training grounds'),
+ (21280006, '', 'Train for experience', 'Train for experience'), (10185, '', 'Opens at level #', 'Opens at level #');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

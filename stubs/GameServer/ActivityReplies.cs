@@ -1,6 +1,7 @@
 // Stand-in for the game server's events: the list the city asks for (the banner events as JSON: the sweet exchange,
-// the level race, the samsara tower alone and as a team (SamsaraReplies), the events' two trials (BattleRoomReplies),
-// and those of WorldBossReplies and PvpReplies; the battle activities from
+// the level race, the resource maps (gold, stone and exp; PveReplies counts their entries), the samsara tower alone
+// and as a team (SamsaraReplies), the events' two trials (BattleRoomReplies), and those of WorldBossReplies and
+// PvpReplies; the battle activities from
 // s_battle_activities_info, all day, open to every level), the pet dig (the role's pets, PetReplies', dig in a slot;
 // after pet_treasure_time_min seconds the box's drop, s_drop_packet_info, is taken once), the sweet exchange
 // (s_exchange_activities_info: its items go, one of its
@@ -71,6 +72,10 @@ static class ActivityReplies
 				+ " \"packages\": [{\"name\": \"First place\", \"package\": [[\"5\", \"20211\", \"2\"]]}, {\"name\": \"Second place\", \"package\": [[\"5\", \"20212\", \"2\"]]}, {\"name\": \"Third place\", \"package\": [[\"2\", \"0\", \"500\"]]}]},"
 				+ " {\"id\": 2301, \"type\": \"23\", \"name\": \"Samsara tower\", \"describe\": \"Climb the tower floor by floor\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
 				+ " {\"id\": 2401, \"type\": \"24\", \"name\": \"Team tower\", \"describe\": \"Climb the tower as a team\", \"base_pic\": \"banner_samsara\", \"size\": \"1\", \"order_num\": 3, \"open_level\": 1, " + times + ", \"stamina\": [3, 1], \"price\": [20, 50]}, "
+				+ " {\"id\": 1201, \"type\": \"12\", \"name\": \"Gold mine\", \"describe\": \"Dig gold with the goblins\", \"base_pic\": \"banner_gold\", \"size\": \"1\", \"order_num\": 6, \"open_level\": 1, " + times + "},"
+				+ " {\"id\": 1301, \"type\": \"13\", \"name\": \"Stone quarry\", \"describe\": \"Break stones for gems\", \"base_pic\": \"banner_stone\", \"size\": \"1\", \"order_num\": 7, \"open_level\": 1, " + times + "},"
+				+ " {\"id\": 1401, \"type\": \"14\", \"name\": \"Training grounds\", \"describe\": \"Train for experience\", \"base_pic\": \"banner_exp\", \"size\": \"1\", \"order_num\": 8, \"open_level\": 1, " + times + ","
+				+ " \"fall_map\": [{\"map_id\": 2831}, {\"map_id\": 2832}], \"show_fall_type\": \"1\", \"show_fall_id\": \"0\"},"
 				+ " {\"id\": 2601, \"type\": \"26\", \"name\": \"Shadow trial\", \"describe\": \"Clear the trial with your team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 4, \"open_level\": 1, " + times + "},"
 				+ " {\"id\": 2701, \"type\": \"27\", \"name\": \"Storm trial\", \"describe\": \"A harder trial for a stronger team\", \"base_pic\": \"banner_trial\", \"size\": \"1\", \"order_num\": 5, \"open_level\": 1, " + times + "}, "
 				+ WorldBossReplies.Banner(times) + ", " + PvpReplies.Banner(times) + "]",

@@ -3,7 +3,9 @@
 // attributes (BattleReplies'), and settles the finish: the stars the client reports are kept per role and stage (the best of them),
 // and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
 // the role has played, by chapter (s_singlepve_info). A resource stage (type 5) counts the role's entries: its free
-// ones first, then each costs the next number of costItemNum of its ticket (too few refused).
+// ones first, then each costs the next number of costItemNum of its ticket (too few refused). The resource tasks'
+// stages (types 6 to 8, the events' gold, stone and exp maps) share the role's entries of a day: EnterResource
+// answers those left, and each such stage won takes one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +18,9 @@ static class PveReplies
 	static readonly Dictionary<long, int> inStage = new Dictionary<long, int>();
 	// role id -> resource stage -> its entries
 	static readonly Dictionary<long, Dictionary<int, int>> entries = new Dictionary<long, Dictionary<int, int>>();
+	// role id -> the resource tasks' stages it has won
+	static readonly Dictionary<long, int> resourceWins = new Dictionary<long, int>();
+	const int ResourceEntries = 1;
 
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
@@ -23,6 +28,7 @@ static class PveReplies
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCreateSingle), CreateSingle },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveRequestReward), RequestReward },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveResourceChallenge), ResourceChallenge },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveEnterResource), EnterResource },
 	};
 
 	static Dictionary<int, pve.SingleProcessResponse.Stars> PlayedBy(Role role)
@@ -52,6 +58,13 @@ static class PveReplies
 			reply.item_num = session.role.Count(Tables.Int(stage["costItemId"]));
 		}
 		session.Send(Packages.Pve, Messages.PveResourceChallengeResponse, reply);
+	}
+
+	static void EnterResource(GameSession session, byte[] body)
+	{
+		int won;
+		resourceWins.TryGetValue(session.role.Id, out won);
+		session.Send(Packages.Pve, Messages.PveEnterResourceResponse, new pve.EnterResourceResponse { number = ResourceEntries - won });
 	}
 
 	// Asked for, and pushed when the role enters the game.
@@ -119,11 +132,20 @@ static class PveReplies
 			record.star3 |= request.star3;
 			record.star = (record.star1 ? 1 : 0) + (record.star2 ? 1 : 0) + (record.star3 ? 1 : 0);
 			reply.star = (request.star1 ? 1 : 0) + (request.star2 ? 1 : 0) + (request.star3 ? 1 : 0);
+			int type = Tables.Int(Tables.Rows("SELECT type FROM s_pve_info WHERE id = @p", stage).First()["type"]);
+			if (type >= 6 && type <= 8)
+			{
+				int won;
+				resourceWins.TryGetValue(role.Id, out won);
+				resourceWins[role.Id] = won + 1;
+			}
 			string packet = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = (SELECT settlement_droppacketid FROM s_pve_info WHERE id = @p)", stage).First()["packet"];
 			foreach (int[] drop in packet.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))
 			{
 				if (drop[0] == (int)lib.ItemType.Gold)
 					role.AddCoin(session, drop[2]);
+				else if (drop[0] == (int)lib.ItemType.Exp)
+					role.AddExp(session, drop[2]);
 				else
 					role.AddItem(session, drop[1], drop[2]);
 				reply.list.Add(new lib.Item { type = (lib.ItemType)drop[0], item_id = drop[1], num = drop[2] });

@@ -47,6 +47,7 @@ namespace Seed
         public override void Start()
         {
             base.Start();
+            Init();
         }
         /*
         // cool update
