@@ -270,7 +270,7 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (1700, 'main
 INSERT INTO s_npc_info (id, name, citymap, model, shadowId) VALUES (2001, 17000001, 1, 'npc_elder', 10001), (2002, 17000002, 1, 'npc_smith', 10001);
 INSERT INTO s_npc_info (id, citymap, model, shadowId) VALUES (2999, 1, 'npc_gate', 10001);
 INSERT INTO s_task_info (id, name, type, describe1, describe2, startNpcId, startDialogueId, pendingDialogueConditions1, pendingDialogueId1, endNpcId, endDialogueId, nextTaskId, completeConditions, rewardExp, rewardGold, rewardItem) VALUES
- (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1002', '9|2002|1', 100, 500, '4001|2'),
+ (1001, 17000101, 1, 17000102, 17000103, 2001, '1|2', '2002', '3', 2001, '4', '1003', '9|2002|1', 100, 500, '4001|2'),
  (1002, 17000201, 1, 17000202, 17000203, 0, '', '', '', 0, '', '', '8|10|0', 200, 800, '');
 INSERT INTO s_task_info (id, name, type, describe1, describe2, completeConditions, rewardExp, rewardGold) VALUES (1101, 17000301, 2, 17000302, 17000303, '8|5|0', 50, 300);
 INSERT INTO s_task_info (id, name, type, describe2, completeConditions, droppacketid, rewardGold, rewardItem) VALUES (3001, 17000401, 3, 17000403, '8|1|0', '1701', 200, '4001|1'), (3002, 17000501, 3, 17000503, '8|10|0', '1702', 300, '4002|1');
@@ -496,7 +496,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Ir
 INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');
 -- Issue 18, invitations: the team dungeon a friend invites to, and the texts of the invitation screens.
-INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', 3, 1, 5);
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', '2101', 3, 1, 5);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800401, '', 'The wolves'' den', 'The wolves'' den'), (1800402, '7400353', 'Room of #', 'Room of #');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700707, '', 'Online award ready', 'Online award ready');
 INSERT OR IGNORE INTO s_battle_activities_info (id, "function", name, image, icon, details, rewards) VALUES (1, 'dig', 9200001, 'activity_dig', 'icon_dig', 9200011, 20202), (3, 'boss_one', 9200003, 'activity_boss', 'icon_boss', 9200013, 20204);
@@ -693,6 +693,26 @@ INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2811, '2,0,400'), 
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280001, '', 'Gold mine', 'Gold mine'), (21280002, '', 'Dig gold with the goblins', 'Dig gold with the goblins'),
  (21280003, '', 'Stone quarry', 'Stone quarry'), (21280004, '', 'Break stones for gems', 'Break stones for gems'), (21280005, '', 'Training grounds', 'Training grounds'),
  (21280006, '', 'Train for experience', 'Train for experience'), (10185, '', 'Opens at level #', 'Opens at level #');
+-- The first chapter's stage task: the Forest Edge won, its talk at the stage's end and its two pictures, then the
+-- task that needs level 10; the tenth level's promotion (s_role_properties_info, s_promotion_info, read by id from 1).
+-- A branch task whose stage is a challenge (type 4) opens the challenge room.
+INSERT OR IGNORE INTO s_task_info (id, name, type, describe1, describe2, pendingDialogueConditions1, pendingDialogueId1, nextTaskId, completeConditions, rewardExp, rewardGold, illustration, targetMap) VALUES
+ (1003, 21280101, 1, 21280102, 21280103, '21', '21281|21282', '1002', '6|1|21', 2600, 600, '21281,21282', 21), (1102, 21280141, 2, 21280142, 21280143, '', '', '', '6|1|2141', 300, 500, '', 2141);
+INSERT OR IGNORE INTO s_task_dialogue_info (id, npcIcon, dialogueId) VALUES (21281, '2001', 21280111), (21282, '0', 21280112);
+INSERT OR IGNORE INTO s_illustration_info (id, text, image, ogg, time) VALUES (21281, 21280121, 'illu_forest_1', 'voice_forest_1', 3000), (21282, 21280122, 'illu_forest_2', 'voice_forest_2', 3000);
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value) VALUES (2141, 21280144, 'beast_den', '2101', 4, 1, 10, '0', '0', '1,1,1', '0,0,0'),
+ (2124, 21280145, 'cp_4', '2101', 3, 5, 10, '0', '0', '1,1,1', '0,0,0');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33203, 'Your level is too low for this stage');
+INSERT OR IGNORE INTO s_role_properties_info (id, career, level, movementSpeed, dropPacket, fighting) VALUES (2, 1, 10, 350, '21291', 120);
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (21291, '14,0,10');
+INSERT OR IGNORE INTO s_promotion_info (id, career, careerName, stage) VALUES (1, 1, 9200211, 1), (2, 1, 21280131, 2);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280101, '', 'Into the forest', 'Into the forest'),
+ (21280102, '', 'The elder asks you to clear the forest edge.', 'The elder asks you to clear the forest edge.'), (21280103, '', 'Clear the Forest Edge', 'Clear the Forest Edge'),
+ (21280111, '', 'The beasts are gone. Well fought!', 'The beasts are gone. Well fought!'), (21280112, '', 'The forest is quiet again.', 'The forest is quiet again.'),
+ (21280121, '', 'Dawn breaks over the silent forest.', 'Dawn breaks over the silent forest.'), (21280122, '', 'Far away, the smith lifts his head.', 'Far away, the smith lifts his head.'),
+ (21280131, '', 'Knight', 'Knight'), (21280141, '', 'The beast den', 'The beast den'), (21280142, '', 'A den of beasts waits for a team.', 'A den of beasts waits for a team.'),
+ (21280143, '', 'Clear the beast den', 'Clear the beast den'), (21280144, '', 'Beast den', 'Beast den'), (21280145, '', 'Hollow Depths', 'Hollow Depths'),
+ (700478, '', 'Match', 'Match'), (700479, '', 'Cancel', 'Cancel');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

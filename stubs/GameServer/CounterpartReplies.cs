@@ -4,8 +4,9 @@
 // monsters of the waves of the stage's scene (s_scene_info), each turning on the role when it comes near (BattleReplies
 // answers their target requests). The win finishes the stage, and the role takes one of its three reward cards
 // (zhangjie_fuben_jiangli, a drop packet each); the first clear of a stage gives all three as its first reward. A
-// chapter whose stages are all passed gives its reward (zhangjie_jiangli) once. The role's saved settings (the
-// profile's config) keep which chapters' talks it has seen.
+// chapter whose stages are all passed gives its reward (zhangjie_jiangli) once. The challenge room (a task's
+// challenge stage opens it) lists the type 3 stages with the entries left, and matches them the same way. A stage above
+// the role's level is refused. The role's saved settings (the profile's config) keep which chapters' talks it has seen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +31,7 @@ static class CounterpartReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PvePveMatchPage), Page },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveStartMatch), Match },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetChallengeInfo), ChallengeInfo },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMatchRequestReward), Cards },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchMapReward), TakeCard },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveGetMatchReward), ChapterReward },
@@ -70,6 +72,15 @@ static class CounterpartReplies
 		session.Send(Packages.Pve, Messages.PvePveMatchPageResponse, reply);
 	}
 
+	// The challenge room's stages (s_pve_info's type 3, matched as these are) with the entries the role has left today.
+	static void ChallengeInfo(GameSession session, byte[] body)
+	{
+		pve.GetChallengeInfoResponse reply = new pve.GetChallengeInfoResponse();
+		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_pve_info WHERE type = 3"))
+			reply.list.Add(new pve.GetChallengeInfoResponse.Info { map_id = Tables.Int(row["id"]), challenge = EntriesADay - ProgressOf(session.role).entered });
+		session.Send(Packages.Pve, Messages.PveGetChallengeInfoResponse, reply);
+	}
+
 	// Matched at once, alone: the stage starts; its scene's monsters come once the role has loaded it.
 	static void Match(GameSession session, byte[] body)
 	{
@@ -81,8 +92,13 @@ static class CounterpartReplies
 			session.Refuse(lib.LogicError.Pve_StartMatch_Daily_Limit);
 			return;
 		}
-		Dictionary<string, object> row = Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", stage).First();
+		Dictionary<string, object> row = Tables.Rows("SELECT costStamina, requiredLevel FROM s_pve_info WHERE id = @p", stage).First();
 		int cost = Tables.Int(row["costStamina"]);
+		if (role.info.level < Tables.Int(row["requiredLevel"]))
+		{
+			session.Refuse(lib.LogicError.Pve_StartMatch_Level_Less_Than_Require);
+			return;
+		}
 		if (role.stamina < cost)
 		{
 			session.Refuse(lib.LogicError.Pve_StartMatch_Not_Enough_Stamina);

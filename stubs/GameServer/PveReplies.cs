@@ -152,5 +152,7 @@ static class PveReplies
 			}
 		}
 		session.Send(Packages.Pve, Messages.PveRequestRewardResponse, reply);
+		if (reply.star > 0)
+			TaskReplies.Passed(session, stage, reply.star);
 	}
 }

@@ -1,8 +1,9 @@
 // Stand-in for the game server's tasks (package task) and NPC talk (package dialogue): each role's tasks in memory,
 // from the rows of s_task_info. A new role holds every task no other task leads to (nextTaskId); a task is accepted,
 // its conditions ("type|target|value" in completeConditions) progress (the role's level for a level condition, the
-// NPC talked to for a talk condition) and, once all are met, it is complete and can be handed in for its reward
-// (rewardExp, rewardGold, rewardItem); the task it leads to is then given. Daily tasks need no accepting and stay, submitted.
+// NPC talked to for a talk condition, the stars of the stage won for a pass condition) and, once all are met, it is
+// complete and can be handed in for its reward (rewardExp, rewardGold, rewardItem); the task it leads to is then given.
+// Daily tasks need no accepting and stay, submitted.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +11,7 @@ using Seed;
 
 static class TaskReplies
 {
-	const int LevelCondition = 8, TalkCondition = 9;
+	const int PassCondition = 6, LevelCondition = 8, TalkCondition = 9;
 
 	static readonly Dictionary<long, List<task.RoleTaskInfo>> tasks = new Dictionary<long, List<task.RoleTaskInfo>>();
 
@@ -132,14 +133,32 @@ static class TaskReplies
 					changed = true;
 				}
 			}
-			if (!changed)
-				continue;
-			Accept(info);
-			task.RoleTaskConditionInfo progress = new task.RoleTaskConditionInfo { task_id = info.taskId };
-			progress.list.AddRange(info.conditions);
-			session.Send(Packages.Task, Messages.TaskUpdateTaskAtuoSendResponse, new task.UpdateTaskAtuoSendResponse { info = progress });
+			if (changed)
+				Progress(session, info);
 		}
 		session.Send(Packages.Dialogue, Messages.DialogueDialogueNPCResponse, request);
+	}
+
+	// A stage won (PveReplies) with more stars than before meets the pass conditions of the accepted tasks that name it.
+	public static void Passed(GameSession session, int stage, int stars)
+	{
+		foreach (task.RoleTaskInfo info in TasksOf(session.role).Where(t => t.state == (int)task.TaskState.ACCEPT))
+		{
+			lib.IdNumberVo have = info.conditions.FirstOrDefault(c => c.int1 == PassCondition && c.int3 == stage);
+			if (have == null || have.int2 >= stars)
+				continue;
+			have.int2 = stars;
+			Progress(session, info);
+		}
+	}
+
+	// A condition changed: complete once all are met, and the client hears of it.
+	static void Progress(GameSession session, task.RoleTaskInfo info)
+	{
+		Accept(info);
+		task.RoleTaskConditionInfo progress = new task.RoleTaskConditionInfo { task_id = info.taskId };
+		progress.list.AddRange(info.conditions);
+		session.Send(Packages.Task, Messages.TaskUpdateTaskAtuoSendResponse, new task.UpdateTaskAtuoSendResponse { info = progress });
 	}
 
 	// A complete task gives its reward; a daily one stays submitted, any other goes and the task it leads to comes.

@@ -136,7 +136,7 @@ public static class Player
 					.Concat(screen.GetComponentsInChildren<TextMesh>().Where(text => Drawn(text.transform)).Select(text => PathUnder(screen, text) + ": " + text.text)));
 			case "hold":
 				string[] hold = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) : null;
+				GameObject stick = hold.Length == 5 ? GameObject.Find(hold[1]) ?? UnderFrame(hold[1]) : null;
 				float x, y, held;
 				if (stick == null || !float.TryParse(hold[2], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out x)
 					|| !float.TryParse(hold[3], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out y)

@@ -31,7 +31,7 @@ namespace Seed.Tests
             Play.Do("click TaskAward_GetAward");
 
             Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 500));
-            Assert.Contains("[Main] Grow stronger", Play.Do("show MainCityFunc"));
+            Assert.Contains("[Main] Into the forest", Play.Do("show MainCityFunc"));
         }
 
         // The task tabs' daily list shows a done task with its claim button and one not done with only its go button: the
@@ -57,6 +57,85 @@ namespace Seed.Tests
 
             Play.Do("click TaskGuide_Close");
             Play.Do("click WinTap_Close");
+        }
+
+        // The branch task on the beast den, a challenge stage, opens the challenge room on its stages with the entries
+        // left; the one above the role's level is refused, the one chosen for it is matched and fought, and its cards
+        // lead back to the city.
+        [Fact]
+        public void AChallengeTaskOpensTheRoomAndItsStageIsMatched()
+        {
+            Assert.Contains("TaskRow(Clone)/Name: [Branch] The beast den", Play.Do("show MainCityFunc"));
+            Play.Do("click TaskRow(Clone)#3");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetAcceptBranchById(1102) != null));
+            Play.Do("click TaskRow(Clone)#2");
+            Assert.True(Play.RunUntil(() => Play.Shown("CreateRoom")));
+            string room = Play.Do("show CreateRoom");
+            Assert.Contains("details/Name: Hollow Heart\ncontent/copyMap(Clone)/details/Level: [00ffff]1[-]\ncontent/copyMap(Clone)/details/Stamina: [ffffff]10[-]/60\ncontent/copyMap(Clone)/details/Challenge: [ffffff]3", room);
+            Assert.Contains("details/Name: Hollow Depths\ncontent/copyMap(Clone)/details/Level: [ff0000]5[-]", room);
+
+            Play.Do("hold CreateRoom -100 0 0.5");
+            Play.Do("click CreateRoom_Match");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your level is too low for this stage")));
+            Play.Do("hold CreateRoom 100 0 0.5");
+            Play.Do("click CreateRoom_Match");
+            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Assert.Equal(2123, ((PveSceneState)App.game.sceneMgr.State).DuplicateId);
+            Play.Do("click joystick_Auto");
+            Assert.True(Play.RunUntil(() => Play.Shown("SinglePVEReward")) || Play.RunUntil(() => Play.Shown("SinglePVEReward")));
+            Assert.Contains("rewards/rightReward/Name: Elixir", Play.Do("show SinglePVEReward"));
+            Play.Do("click rewards/leftReward");
+            Play.Do("click SinglePVEReward_get");
+            Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+        }
+    }
+
+    public class TaskStageTests : IClassFixture<City>
+    {
+        // The first main task handed in, the next one sends the role to its stage, the Forest Edge; won, the stage ends
+        // in the task's talk and its two pictures, then the accounts. Handed in, the task's exp raises the role to the
+        // tenth level: its promotion shows, and the task that needs level 10 comes, met.
+        [Fact]
+        public void AStageTaskEndsInItsPicturesAndItsAwardReachesTheTenthLevel()
+        {
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskTalk_Talk");
+            Assert.True(Play.RunUntil(() => Play.Shown("TaskAward")));
+            Play.Do("click TaskAward_GetAward");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).TaskId == 1003));
+
+            Play.Do("click TaskRow(Clone)");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
+            Play.Do("click TaskRow(Clone)");
+            Assert.True(Play.RunUntil(() => Play.Shown("SinglePveMap")));
+            Play.Do("click mapItem0");
+            Play.Do("click SinglePveMapInfo_Enter");
+            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Play.Do("click joystick_Auto");
+            Assert.True(Play.RunUntil(() => Play.Shown("TaskTalk")) || Play.RunUntil(() => Play.Shown("TaskTalk")));
+            Assert.Contains("TalkVal: The beasts are gone. Well fought!", Play.Do("show TaskTalk"));
+            Play.Do("click TaskTalk_Talk");
+            Play.Do("click TaskTalk_Talk");
+            Assert.Contains("text: Dawn breaks over the silent forest.", Play.Do("show Illustration"));
+            Assert.True(Play.RunUntil(() => Play.Do("show Illustration").Contains("text: Far away, the smith lifts his head.")));
+            Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")));
+            Play.Do("click BattleAccounts_Ensure");
+            Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
+            Play.Do("click TaskRow(Clone)");
+            Assert.True(Play.RunUntil(() => Play.Shown("LevelUp")));
+            Assert.Contains("levelLab0: 9\nlevelLab1: 10\nstaminaLab0: 20\nstaminaLab1: 30\ncombatLab0: 0\ncombatLab1: 120\nnameLab0: Warrior\nnameLab1: Knight", Play.Do("show LevelUp"));
+            Assert.Contains("LevelLab: 10", Play.Do("show MainPlayerInfo"));
+            Play.Do("click levelup_close");
+            Assert.Contains("[Main] Grow stronger\nTasks/TaskRow(Clone)/Desc: Level [93DB70]10[-]/10", Play.Do("show MainCityFunc"));
         }
     }
 }

@@ -2254,6 +2254,17 @@ namespace Seed
         /// <returns></returns>
         public bool CheckPVETalk(int duplicateId, int sceneId = -10, int monsterId = -10)
         {
+            for (int i = 0; i < mainList.Count; i++)
+            {
+                if ((mainList[i] as TaskInfo).state == TaskInfo.TaskState.ACCEPT
+                    || (mainList[i] as TaskInfo).state == TaskInfo.TaskState.COMPLETE)
+                {
+                    if (CheckPVETalkCondition(mainList[i] as TaskInfo, duplicateId, sceneId, monsterId))
+                    {
+                        return true;
+                    }
+                }
+            }
             return false;
         }
 
