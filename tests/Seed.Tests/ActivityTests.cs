@@ -4,7 +4,7 @@ namespace Seed.Tests
 {
     public class ActivityTests : IClassFixture<City>
     {
-        // The events list holds the sweet exchange, the level race, the samsara tower alone and as a team, the two trials, the world boss and the tournament. The exchange shows its rules
+        // The events list holds the sweet exchange, the level race, the three resource maps, the samsara tower alone and as a team, the two trials, the world boss and the tournament. The exchange shows its rules
         // and a line's drops, trades two ore for a prize the reward screen names, and a second trade of that line is
         // refused; the race ranks the role among the other roles and its instruction lists the prizes.
         [Fact]
@@ -12,7 +12,7 @@ namespace Seed.Tests
         {
             Play.Do("click MainCityFunc_ActivityItem");
             Assert.True(Play.RunUntil(() => Play.Shown("ActivityList")));
-            Assert.Equal(8, ActivityList.Instance.GetBattleItemCount());
+            Assert.Equal(11, ActivityList.Instance.GetBattleItemCount());
             Assert.Contains("28,2801/activityName: Sweet exchange", Play.Do("show ActivityList"));
 
             Play.Do("click 28,2801");
