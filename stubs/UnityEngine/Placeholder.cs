@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
-//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
-//   file is a TextAsset), and otherwise gets a blank placeholder named after it;
+//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value",
+//   an object's layer as "layer=n"; any other file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField], not
 //   [HideInInspector]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
@@ -89,8 +89,9 @@ namespace UnityEngine
 
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
-		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
-		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
+		// child (made when missing), "layer=n" or "child/path: layer=n" sets that object's layer; a field is set from
+		// text, a number or true/false, or, for an object field, from a path in the prefab (for an array or list of
+		// objects, paths separated by commas), a Vector2 from "x,y",
 		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
 		// (a label's text) from text.
 		static GameObject Prefab(string name, string[] lines)
@@ -104,6 +105,11 @@ namespace UnityEngine
 				if (words.Length == 0)
 					continue;
 				GameObject target = colon < 0 ? prefab : prefab.transform.Search(line.Substring(0, colon).Trim(), true).gameObject;
+				if (words[0].StartsWith("layer="))
+				{
+					target.layer = int.Parse(words[0].Substring(6));
+					continue;
+				}
 				Type type = FindComponentType(words[0]);
 				if (type == null)
 				{
