@@ -6,7 +6,8 @@
 // room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
 // for its reward, and uses one of the role's entries of the day (more are bought for diamonds).
 // The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
-// tower's (24) start their fights in WorldBossReplies and SamsaraReplies.
+// tower's (24) start their fights in WorldBossReplies and SamsaraReplies. In the city the rooms of the first trial stand
+// as doors (pve's current rooms), each at its master's place.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +43,11 @@ static class BattleRoomReplies
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleMoveRoomMaster), MoveMaster },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleFindBattleResource), Resource },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattlePveRequestReward), Reward },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCurrentRoomList), Doors },
 	};
+
+	// Where the rooms' masters stand in the city, their doors there (hundredths, as the client reads positions).
+	static readonly lib.Position[] doorsAt = { new lib.Position { x = -300, z = -300 }, new lib.Position { x = 300, z = -300 } };
 
 	static Room RoomOf(Role role)
 	{
@@ -93,6 +98,21 @@ static class BattleRoomReplies
 		foreach (Room room in Listed(request.type, request.map_id))
 			reply.rooms.Add(new battle.RoomListResponse.RoomInfo { room_id = room.id, player_num = room.roles.Count, master = room.roles[0] });
 		session.Send(Packages.Battle, Messages.BattleRoomListResponse, reply);
+	}
+
+	// The rooms of the first trial (its stage, s_pve_info's first of map type 10) as the city's doors.
+	static void Doors(GameSession session, byte[] body)
+	{
+		int stage = Tables.Int(Tables.Rows("SELECT id FROM s_pve_info WHERE type = 10 ORDER BY id").First()["id"]);
+		pve.CurrentRoomListResponse reply = new pve.CurrentRoomListResponse();
+		List<Room> listed = Listed(gift.ActivityType.PveSingleCommon, stage);
+		for (int i = 0; i < listed.Count; i++)
+		{
+			pve.CurrentRoomListResponse.Info door = new pve.CurrentRoomListResponse.Info { label = (int)listed[i].id, map_id = stage, position = doorsAt[i], rotation = new lib.Rotation(), type = (int)listed[i].type };
+			door.roles.AddRange(listed[i].roles.Select(r => new pve.RoleInfo { role_id = r.role_id, nickname = r.nick_name, career = r.career, level = r.level, master = r.master }));
+			reply.list.Add(door);
+		}
+		session.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, reply);
 	}
 
 	// The room as the client shows it, pushed after each change.

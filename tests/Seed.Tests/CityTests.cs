@@ -68,6 +68,24 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => ((NpcSceneState)App.game.sceneMgr.State).MapId == 1 && ObjectContainer.GetPlayerObject(5001) != null));
         }
 
+        // Entering the city the client asks for its rooms and builds a door for each (the first trial's, Ayla's and
+        // Bram's), its master's name and the trial's over it; Bram's is full and entering it is refused, Ayla's takes
+        // the role into her room.
+        [Fact]
+        public void APortalDoorTakesTheRoleIntoItsRoom()
+        {
+            Assert.True(Play.RunUntil(() => PortalMgr.Instance.doorObjects.Count == 2));
+            Assert.Contains("playerName: Ayla\nplayerLevel: Lv.12\ncustomName: Shadow trial", Play.Do("show " + PortalMgr.Instance.doorUIs[0].name));
+            Play.Do("tap " + PortalMgr.Instance.doorObjects[1].name);
+            Play.Do("click PortalDoor_enter");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("The room is full")));
+
+            Play.Do("tap " + PortalMgr.Instance.doorObjects[0].name);
+            Play.Do("click PortalDoor_enter");
+            Assert.True(Play.RunUntil(() => Play.Do("show TeamRoom").Contains("roles0/roleName: Ayla")));
+            Play.Do("click TeamRoom_close");
+        }
+
         // Tapping an NPC talks to it about the task it has for the role: the smith has none yet, the elder gives the
         // main task (its talk's lines, then accepting it at the server); then the smith has the talk the task asks for,
         // which completes it.
