@@ -3,7 +3,8 @@
 // by name with their JSON, and answers the way the game's PLATFORM_CALLBACK_FUN handlers read them, by
 // UnitySendMessage to OnPlatformCallBack on the object "platform":
 //   systeminfo       -> SYSTEMINFO: the channel (google, id 1), Android, Wi-Fi, the free space of the work folder
-//   init             -> INITFINISHED
+//   init             -> INITFINISHED, with the user center shown (Google's achievements and leaderboards, whose
+//                    displayachieve and displayleaderboard are taken and logged)
 //   assets           -> ASSETS: the files of the package (StreamingAssets), their folders made in the work folder
 //   app_upgrade      fetches the new package from its address; checkAppUpgradeStatus tells how far (status 11 with
 //                    progress and max while it comes, 1 once it is in, 12 when it failed)
@@ -72,7 +73,7 @@ public class PlatformSDK
 					["diskspace"] = new DriveInfo(Path.GetFullPath(workPath)).AvailableFreeSpace, ["isGooglePlay"] = true });
 				break;
 			case "init":
-				Answer("INITFINISHED", new JsonObject { ["show_usercenter"] = false });
+				Answer("INITFINISHED", new JsonObject { ["show_usercenter"] = true });
 				break;
 			case "assets":
 				string package = Application.streamingAssetsPath;

@@ -34,8 +34,9 @@ namespace Seed.Tests
 
         // Splash, the CDN's config and the download of chunk 1 (asked for in the message box), the package moved
         // to the data folder, the SDK's init and its Google sign-in, whose token the platform login takes: the
-        // server list, a new role and the city. In the background the game's local notifications are with the
-        // native side, and coming back takes them away.
+        // server list, a new role and the city, whose menu holds the platform key (the SDK shows its user center):
+        // on the google channel it opens the Google events. In the background the game's local notifications are
+        // with the native side, and coming back takes them away.
         [Fact]
         public void TheSdkStartReachesTheCityThroughTheNativeStandIn()
         {
@@ -63,6 +64,10 @@ namespace Seed.Tests
 
             Assert.Equal(name, App.game.localUserData.Nickname);
             Assert.False(string.IsNullOrEmpty(PlatformDefine.deviceToken));
+            Play.Do("click Menu_platform");
+            Assert.True(Play.Shown("GoogleActivity"));
+            Play.Do("click GoogleActivity_Close");
+            Assert.False(Play.Shown("GoogleActivity"));
             string background = Play.Do("background 0");
             Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
             Assert.EndsWith("back, notifications held: ", background);
@@ -99,6 +104,7 @@ namespace Seed.Tests
         {
             Play.Stop();
             Application.platform = RuntimePlatform.LinuxPlayer;
+            PlatformDefine.show_usercenter = false;
             Directory.Delete(install, true);
         }
     }
