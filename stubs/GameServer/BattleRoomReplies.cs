@@ -7,7 +7,7 @@
 // for its reward, and uses one of the role's entries of the day (more are bought for diamonds).
 // The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
 // tower's (24) start their fights in WorldBossReplies and SamsaraReplies. In the city the rooms of the first trial stand
-// as doors (pve's current rooms), each at its master's place.
+// as doors (pve's current rooms), each at its master's place, and their masters ask the role entering it for help.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -100,10 +100,16 @@ static class BattleRoomReplies
 		session.Send(Packages.Battle, Messages.BattleRoomListResponse, reply);
 	}
 
-	// The rooms of the first trial (its stage, s_pve_info's first of map type 10) as the city's doors.
+	// The first trial's stage: s_pve_info's first of map type 10.
+	static int FirstTrialStage()
+	{
+		return Tables.Int(Tables.Rows("SELECT id FROM s_pve_info WHERE type = 10 ORDER BY id").First()["id"]);
+	}
+
+	// The rooms of the first trial as the city's doors.
 	static void Doors(GameSession session, byte[] body)
 	{
-		int stage = Tables.Int(Tables.Rows("SELECT id FROM s_pve_info WHERE type = 10 ORDER BY id").First()["id"]);
+		int stage = FirstTrialStage();
 		pve.CurrentRoomListResponse reply = new pve.CurrentRoomListResponse();
 		List<Room> listed = Listed(gift.ActivityType.PveSingleCommon, stage);
 		for (int i = 0; i < listed.Count; i++)
@@ -113,6 +119,25 @@ static class BattleRoomReplies
 			reply.list.Add(door);
 		}
 		session.Send(Packages.Pve, Messages.PveCurrentRoomListResponse, reply);
+	}
+
+	// The masters of the first trial's rooms ask the role entering the city for help (the battle package's help push).
+	public static void AskHelp(GameSession session)
+	{
+		int stage = FirstTrialStage();
+		foreach (Room room in Listed(gift.ActivityType.PveSingleCommon, stage))
+		{
+			battle.RoleInfo master = room.roles[0];
+			session.Send(Packages.Battle, Messages.BattleSendHelpResponse, new battle.SendHelpResponse { master_id = master.role_id, type = (int)room.type, room_id = room.id,
+				master_name = master.nick_name, master_career = master.career, master_level = master.level, map_id = stage });
+		}
+	}
+
+	// Whether a room the role was asked to help has a place left for it (InviteReplies' check of the open rooms).
+	public static bool Open(battle.PveMatchRoomList.RoomData asked)
+	{
+		Room room = Listed((gift.ActivityType)asked.type, 0).FirstOrDefault(r => r.id == asked.room_id && r.roles[0].role_id == asked.role_id);
+		return room != null && room.roles.Count < Size(room.type);
 	}
 
 	// The room as the client shows it, pushed after each change.

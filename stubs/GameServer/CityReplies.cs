@@ -1,7 +1,7 @@
 // Stand-in for the game server's cities: entering another city (the role's city is kept), the roles in a city once
 // the client has loaded it (the player's own, and in the first city two stand-in roles, one of which walks a few
-// steps and stops, as another player's moves would come), the city's members list, and the role's own moves and
-// stops (taken and logged: no other live player sees them).
+// steps and stops, as another player's moves would come; the masters of BattleRoomReplies' rooms ask it for help),
+// the city's members list, and the role's own moves and stops (taken and logged: no other live player sees them).
 using System;
 using System.Collections.Generic;
 using Seed;
@@ -38,11 +38,12 @@ static class CityReplies
 	}
 
 	// The player's own role first (the client reads the first as its own), then the others where they are; the
-	// first other walks to walkedTo and stops there a second later.
+	// first other walks to walkedTo and stops there a second later. The rooms' masters ask the role for help.
 	static void CityLoaded(GameSession session, byte[] body)
 	{
 		raid.NewRoleInitialize reply = new raid.NewRoleInitialize();
 		reply.list.Add(InCity(session.role, new lib.Position()));
+		BattleRoomReplies.AskHelp(session);
 		if (CityOf(session.role) != FirstCity)
 		{
 			session.Send(Packages.Raid, Messages.RaidNewRoleInitialize, reply);

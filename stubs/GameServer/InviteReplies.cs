@@ -1,6 +1,7 @@
 // Stand-in for the game server's dungeon invitations (pve's Invite messages, and the battle package's check of
-// which rooms are still open): a friend the role has just taken invites it to its team dungeon (pushed as
-// InviteNotice); the rooms it was invited to stay open until it joins one, which puts it in the inviter's room.
+// which rooms are still open, those whose masters asked for help too): a friend the role has just taken invites it to
+// its team dungeon (pushed as InviteNotice); the rooms it was invited to stay open until it joins one, which puts it
+// in the inviter's room.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,11 +38,12 @@ static class InviteReplies
 		session.Send(Packages.Pve, Messages.PveInviteNotice, new pve.InviteNotice { role_id = from.id, career = from.career, level = from.level, nickname = from.name, map_id = Dungeon, combat = from.combat });
 	}
 
-	// The asked rooms that are still open to the role (a room's id is its inviter's).
+	// The asked rooms that are still open to the role (a room's id is its inviter's; the rooms whose masters asked for
+	// help: BattleRoomReplies').
 	static void Check(GameSession session, byte[] body)
 	{
 		battle.PveMatchRoomList reply = new battle.PveMatchRoomList();
-		reply.list.AddRange(SysUtil.DeserializeProtobuf<battle.PveMatchRoomList>(body).list.Where(room => Of(session.role).Contains(room.role_id)));
+		reply.list.AddRange(SysUtil.DeserializeProtobuf<battle.PveMatchRoomList>(body).list.Where(room => Of(session.role).Contains(room.role_id) || BattleRoomReplies.Open(room)));
 		session.Send(Packages.Battle, Messages.BattlePveMatchRoomList, reply);
 	}
 

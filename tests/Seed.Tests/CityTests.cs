@@ -86,6 +86,23 @@ namespace Seed.Tests
             Play.Do("click TeamRoom_close");
         }
 
+        // The masters of the first trial's rooms asked the role for help as it entered the city: the help button lists
+        // both, Bram's full room can't be joined, Ayla's takes the role into her room. The list seen, no one is asking.
+        [Fact]
+        public void TheHelpListTakesTheRoleIntoAnAskingMastersRoom()
+        {
+            Play.Do("click MainCityFunc_clickHelp");
+            Assert.True(Play.RunUntil(() => Play.Do("show HelpList").Contains("name: Bram")));
+            Assert.Contains("Item(Clone)/name: Ayla\nCamera/Panel/List/Item(Clone)/level: 12\nCamera/Panel/List/Item(Clone)/title: Shadow trial", Play.Do("show HelpList"));
+            Assert.Equal("not clickable Item(Clone)/join#2", Play.Do("click Item(Clone)/join#2"));
+            Play.Do("click Item(Clone)/join");
+            Assert.True(Play.RunUntil(() => Play.Do("show TeamRoom").Contains("roles0/roleName: Ayla")));
+            Play.Do("click TeamRoom_close");
+
+            Play.Do("click MainCityFunc_clickHelp");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No one is asking for help")));
+        }
+
         // Tapping an NPC talks to it about the task it has for the role: the smith has none yet, the elder gives the
         // main task (its talk's lines, then accepting it at the server); then the smith has the talk the task asks for,
         // which completes it.

@@ -6,8 +6,7 @@ namespace Seed.Tests
     public class SettingTests : IClassFixture<City>
     {
         // The music switch turns off and on again, each time kept in PlayerPrefs (the login reads it back); the
-        // settings' comment prompt opens; the delete dialog asks and its cancel closes it; the help button, with no
-        // one asking, says so.
+        // settings' comment prompt opens; the delete dialog asks and its cancel closes it.
         [Fact]
         public void SettingsAreKeptAndTheirDialogsOpen()
         {
@@ -29,9 +28,6 @@ namespace Seed.Tests
             Assert.Contains("Details: Are you sure want to delete this role?", Play.Do("show SelectDialog"));
             Play.Do("click SelectDialog_Choice1");
             Assert.True(Play.RunUntil(() => !Play.Shown("SelectDialog")));
-
-            Play.Do("click MainCityFunc_clickHelp");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No one is asking for help")));
         }
 
         // The first main task's exp (100, the whole of level 1) raises the role to level 2: the level-up shows and
