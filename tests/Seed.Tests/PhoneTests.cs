@@ -34,8 +34,9 @@ namespace Seed.Tests
 
         // Splash, the CDN's config and the download of chunk 1 (asked for in the message box), the package moved
         // to the data folder, the SDK's init and its Google sign-in, whose token the platform login takes: the
-        // server list, a new role and the city. In the background the game's local notifications are with the
-        // native side, and coming back takes them away.
+        // server list, a new role and the city, whose menu holds the platform key (the SDK shows its user center):
+        // on the google channel it opens the Google events. In the background the game's local notifications are
+        // with the native side, and coming back takes them away.
         [Fact]
         public void TheSdkStartReachesTheCityThroughTheNativeStandIn()
         {
@@ -50,6 +51,10 @@ namespace Seed.Tests
             Assert.Equal(File.ReadAllText(Path.Combine(install, "StreamingAssets", "res_idx.pfb_idx")), File.ReadAllText(Path.Combine(install, "android", "res_idx.pfb_idx")));
             Assert.Equal(EnterCity(), App.game.localUserData.Nickname);
             Assert.False(string.IsNullOrEmpty(PlatformDefine.deviceToken));
+            Play.Do("click Menu_platform");
+            Assert.True(Play.Shown("GoogleActivity"));
+            Play.Do("click GoogleActivity_Close");
+            Assert.False(Play.Shown("GoogleActivity"));
             string background = Play.Do("background 0");
             Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
             Assert.EndsWith("back, notifications held: ", background);
@@ -141,6 +146,7 @@ namespace Seed.Tests
         {
             Play.Stop();
             Application.platform = RuntimePlatform.LinuxPlayer;
+            PlatformDefine.show_usercenter = false;
             Directory.Delete(install, true);
         }
     }
