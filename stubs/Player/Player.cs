@@ -111,7 +111,7 @@ public static class Player
 		switch (word.Length > 0 ? word[0] : string.Empty)
 		{
 			case "click":
-				GameObject button = word.Length > 1 ? Find(word[1]) ?? UnderFrame(word[1]) : null;
+				GameObject button = word.Length > 1 ? Find(word[1]) : null;
 				if (button == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return UICamera.Click(button) ? "clicked " + word[1] : "not clickable " + word[1];
@@ -126,9 +126,6 @@ public static class Player
 				return "typed into " + word[1];
 			case "show":
 				GameObject screen = word.Length > 1 ? Find(word[1]) : null;
-				Seed.GUIFrame frame;
-				if (screen == null && word.Length > 1 && Seed.App.game.guiMgr.FrameDic.TryGetValue(word[1], out frame) && frame.Active)
-					screen = frame.Root;
 				if (screen == null)
 					return "no object " + (word.Length > 1 ? word[1] : string.Empty);
 				return string.Join("\n", screen.GetComponentsInChildren<UILabel>().Where(label => label.enabled && Drawn(label.transform)).Select(label => PathUnder(screen, label) + ": " + label.text)
@@ -202,22 +199,9 @@ public static class Player
 		return Application.platform == RuntimePlatform.Android ? ", notifications held: " + string.Join(", ", PlatformSDK.currentActivity.Notifications) : string.Empty;
 	}
 
-	// "Frame/a/b": the first active object of each name on the path down from a shown frame's root.
-	static GameObject UnderFrame(string path)
-	{
-		string[] part = path.Split('/');
-		Seed.GUIFrame frame;
-		if (!Seed.App.game.guiMgr.FrameDic.TryGetValue(part[0], out frame) || !frame.Active)
-			return null;
-		Transform at = frame.Root.transform;
-		for (int i = 1; i < part.Length && at != null; i++)
-			at = at.Cast<Transform>().FirstOrDefault(child => child.name == part[i] && child.gameObject.activeSelf);
-		return at != null ? at.gameObject : null;
-	}
-
-	// The object a touch reaches by that name, or path ending in it ("a/b": b under a): the first active one not
-	// scaled to nothing (a list's hidden template is), or with "#n" appended the n-th of them (unless an object
-	// bears the whole name: pooled objects are named "name#count").
+	// The object a touch reaches by that name, or path ending in it ("a/b": b under a; a path's first name may be a
+	// shown frame's, standing for its root): the first active one not scaled to nothing (a list's hidden template is),
+	// or with "#n" appended the n-th of them (unless an object bears the whole name: pooled objects are named "name#count").
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
@@ -230,12 +214,14 @@ public static class Player
 	static GameObject Nth(string path, int n)
 	{
 		string[] parts = path.Split('/');
+		Seed.GUIFrame frame;
+		GameObject root = Seed.App.game.guiMgr.FrameDic.TryGetValue(parts[0], out frame) && frame.Active ? frame.Root : null;
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType(typeof(GameObject)))
 		{
 			bool found = true;
 			Transform t = go.transform;
 			for (int i = parts.Length - 1; found && i >= 0; i--, t = t.parent)
-				found = t != null && t.name == parts[i];
+				found = t != null && (t.name == parts[i] || i == 0 && t.gameObject == root);
 			for (t = go.transform; found && t != null; t = t.parent)
 				found = t.localScale != Vector3.zero;
 			if (found && --n == 0)
@@ -256,7 +242,7 @@ public static class Player
 	static string PathUnder(GameObject top, Component part)
 	{
 		string path = part.name;
-		for (Transform t = part.transform.parent; t != null && t != top.transform; t = t.parent)
+		for (Transform t = part.transform == top.transform ? null : part.transform.parent; t != null && t != top.transform; t = t.parent)
 			path = t.name + "/" + path;
 		return path;
 	}

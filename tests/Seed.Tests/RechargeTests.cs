@@ -16,9 +16,10 @@ namespace Seed.Tests
             string list = Play.Do("show Recharge");
             Assert.Contains("Name: 60 Diamonds", list);
             Assert.Contains("Name: 300 Diamonds", list);
+            Assert.Equal("yuanBaoNum: " + diamonds, Play.Do("show Recharge/yuanBaoNum"));
 
-            Play.Do("click Recharge/Pack(Clone)");
-            Assert.Contains("Pay $0.99 for 60 diamonds?", Play.Do("show RechargeBuy"));
+            Play.Do("click Recharge/Pack(Clone)#2");
+            Assert.Contains("Pay $4.99 for 300 diamonds?", Play.Do("show RechargeBuy"));
             Play.Do("click YuanBaoLiBao1_Confirm");
 
             Assert.True(Play.RunUntil(() => RechargeFrame.StartConnectTime != 0), "no PAY answer");
