@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): the stand-in's own asset rules (no Unity API). The game's art
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
-//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value"; any other
+//   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value",
+//   an inactive child as "child/path: inactive"; any other
 //   file is a TextAsset), and otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField], not
 //   [HideInInspector]; and the
@@ -89,7 +90,8 @@ namespace UnityEngine
 
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
-		// child (made when missing); a field is set from text, a number or true/false, or, for an object field,
+		// child (made when missing), and "child/path: inactive" leaves that child inactive (a template); a field is
+		// set from text, a number or true/false, or, for an object field,
 		// from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
 		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
 		// (a label's text) from text.
@@ -104,6 +106,11 @@ namespace UnityEngine
 				if (words.Length == 0)
 					continue;
 				GameObject target = colon < 0 ? prefab : prefab.transform.Search(line.Substring(0, colon).Trim(), true).gameObject;
+				if (words[0] == "inactive")
+				{
+					target.SetActive(false);
+					continue;
+				}
 				Type type = FindComponentType(words[0]);
 				if (type == null)
 				{

@@ -46,7 +46,7 @@ namespace Seed.Tests
         }
 
         // A name the code takes for no name shows its message and is not sent; an unknown name finds no one where a
-        // known one is listed.
+        // known one is listed (in a row cloned from the template, which stays hidden).
         [Fact]
         public void ABadNameIsRefusedAndAnUnknownOneFindsNoOne()
         {
@@ -59,6 +59,7 @@ namespace Seed.Tests
             Play.Do("type SearchIpt Bram");
             Play.Do("click FriendsKr_GameFSearch");
             Play.RunUntil(() => Play.Do("show agfPanelCol").Contains("Bram"));
+            Assert.Equal("no object agfCopyItem", Play.Do("show agfCopyItem"));
             Play.Do("type SearchIpt Zed");
             Play.Do("click FriendsKr_GameFSearch");
             Play.Do("wait 1");
