@@ -156,7 +156,7 @@ namespace UnityEngine
 					if (c != null)
 						return (T)c;
 				}
-			return placeholder && !typeof(T).IsAbstract ? (T)AddComponent(typeof(T)) : null;
+			return placeholder && Placeholder.Carried(typeof(T)) ? (T)AddComponent(typeof(T)) : null;
 		}
 
 		public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }

@@ -9,8 +9,9 @@
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
 //   type, before Awake, as the prefab's wiring would have given; its null strings become "", its null arrays and
 //   lists empty ones;
-// - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
-//   adds a missing component and Transform.Find creates a missing child (see GameObject, Transform).
+// - clones of placeholders are placeholders; on a placeholder a singular GetComponent adds a missing component,
+//   GetComponentInChildren a missing one of the prefab's art (Carried), and Transform.Find creates a missing child
+//   (see GameObject, Transform).
 // Instantiate copies the serialized fields (as above, plus auto-property state) the way Unity's clone does.
 using System;
 using System.Collections;
@@ -187,6 +188,20 @@ namespace UnityEngine
 					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType)
 						&& (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || state && f.Name.EndsWith("k__BackingField")))
 						yield return f;
+		}
+
+		// What a lookup in a placeholder's children finds though it is missing there, as the prefab's art: a component of
+		// the engine or of NGUI (a renderer, a camera, a widget) or one derived from them, or one of the game's own filed
+		// under the editor's component menu (its NGUI buttons). The game's other scripts are only where the game puts
+		// them (a speaker's chat bubble): none there gives null, as in Unity.
+		internal static bool Carried(Type type)
+		{
+			if (type.IsAbstract)
+				return false;
+			for (Type t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+				if (t.Assembly == typeof(Component).Assembly || t.Assembly.GetName().Name == "NGUI" || t.IsDefined(typeof(AddComponentMenu), false))
+					return true;
+			return false;
 		}
 
 		static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t); }

@@ -7,9 +7,9 @@ namespace Seed.Tests
 {
     public class ChatTests : IClassFixture<City>
     {
-        // A world line typed in the chat comes back into its list and the city's, with the two roles the stand-in
-        // knows greeting there and a system notice scrolling; a private line to the second of them, picked by the
-        // link on its name in the list, shows in the private chat with that role's answer.
+        // A world line typed in the chat comes back into its list and the city's and over the speaker's head, with the
+        // two roles the stand-in knows greeting there and a system notice scrolling; a private line to the second of
+        // them, picked by the link on its name in the list, shows in the private chat with that role's answer.
         [Fact]
         public void AWorldLineComesBackAndAPrivateLineIsAnswered()
         {
@@ -21,6 +21,7 @@ namespace Seed.Tests
             Assert.Contains("Hello world", chat);
             Assert.Contains("Bram:[ffffff]Hello, ", chat);
             Assert.Contains("Hello world", Play.Do("show MainCityFunc"));
+            Assert.Contains("CopyItem(Clone)/chatBubbleOriginalCopy(Clone)/content: Hello world", Play.Do("show ActorBlood"));
             Assert.Contains("speaks in the world channel for the first time.", Play.Do("show Notice"));
 
             List<ChatMessageEvent> links = Object.FindObjectsOfType(typeof(ChatMessageEvent)).Cast<ChatMessageEvent>().Where(link => link.name == "Link(Clone)").ToList();
