@@ -2,14 +2,16 @@
 // (prefabs, textures, sounds, bundles) is absent, so:
 // - a load finds its asset as a plain file when one exists (a prefab's file names the components of its root,
 //   one class name (with field=value settings) a line, and the components of its children as "child/path: Class field=value",
-//   an object's layer as "layer=n"; any other file is a TextAsset), and otherwise gets a blank placeholder named after it;
+//   an object's layer as "layer=n", an inactive child as "child/path: inactive"; any other file is a TextAsset), and
+//   otherwise gets a blank placeholder named after it;
 // - on a placeholder object, a component's unset serialized object fields (public or [SerializeField], not
 //   [HideInInspector]; and the
 //   null elements of its arrays and lists) get a blank placeholder child named after the field carrying that
 //   type, before Awake, as the prefab's wiring would have given; its null strings become "", its null arrays and
 //   lists empty ones;
-// - clones of placeholders are placeholders; on a placeholder a singular GetComponent / GetComponentInChildren
-//   adds a missing component and Transform.Find creates a missing child (see GameObject, Transform).
+// - clones of placeholders are placeholders; on a placeholder a singular GetComponent adds a missing component,
+//   GetComponentInChildren a missing one of the prefab's art (Carried), and Transform.Find creates a missing child
+//   (see GameObject, Transform).
 // Instantiate copies the serialized fields (as above, plus auto-property state) the way Unity's clone does.
 using System;
 using System.Collections;
@@ -92,9 +94,9 @@ namespace UnityEngine
 
 		// A prefab (out of the scene) carrying the named components on its root.
 		// A line "Class field=value ..." puts a component on the root, "child/path: Class field=value ..." on that
-		// child (made when missing), "layer=n" or "child/path: layer=n" sets that object's layer; a field is set from
-		// text, a number or true/false, or, for an object field, from a path in the prefab (for an array or list of
-		// objects, paths separated by commas), a Vector2 from "x,y",
+		// child (made when missing), "layer=n" or "child/path: layer=n" sets that object's layer, and "child/path: inactive"
+		// leaves that child inactive (a template); a field is set from text, a number or true/false, or, for an object
+		// field, from a path in the prefab (for an array or list of objects, paths separated by commas), a Vector2 from "x,y",
 		// a string array from "a,b"; a Vector3 property (a transform's localPosition) from "x,y,z", another property
 		// (a label's text) from text.
 		static GameObject Prefab(string name, string[] lines)
@@ -111,6 +113,11 @@ namespace UnityEngine
 				if (words[0].StartsWith("layer="))
 				{
 					target.layer = int.Parse(words[0].Substring(6));
+					continue;
+				}
+				if (words[0] == "inactive")
+				{
+					target.SetActive(false);
 					continue;
 				}
 				Type type = FindComponentType(words[0]);
@@ -189,6 +196,20 @@ namespace UnityEngine
 					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType)
 						&& (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || state && f.Name.EndsWith("k__BackingField")))
 						yield return f;
+		}
+
+		// What a lookup in a placeholder's children finds though it is missing there, as the prefab's art: a component of
+		// the engine or of NGUI (a renderer, a camera, a widget) or one derived from them, or one of the game's own filed
+		// under the editor's component menu (its NGUI buttons). The game's other scripts are only where the game puts
+		// them (a speaker's chat bubble): none there gives null, as in Unity.
+		internal static bool Carried(Type type)
+		{
+			if (type.IsAbstract)
+				return false;
+			for (Type t = type; t != typeof(MonoBehaviour); t = t.BaseType)
+				if (t.Assembly == typeof(Component).Assembly || t.Assembly.GetName().Name == "NGUI" || t.IsDefined(typeof(AddComponentMenu), false))
+					return true;
+			return false;
 		}
 
 		static bool IsObject(Type t) { return typeof(Object).IsAssignableFrom(t); }
