@@ -24,9 +24,9 @@ namespace UnityEngine
 	static class Placeholder
 	{
 		const int MaxFillDepth = 8;
-		// The components no prefab carries, that the game adds itself when it finds none: GetComponent on a
-		// placeholder doesn't add them.
-		internal static readonly string[] AddedByCode = { "WebView" };
+		// The components no prefab carries, that the game adds itself (the web view when it finds none, a portal
+		// door's room to the doors it makes): GetComponent on a placeholder doesn't add them.
+		internal static readonly string[] AddedByCode = { "WebView", "PortalDoorInfo" };
 		static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
 
 		internal static Type FindComponentType(string className)
