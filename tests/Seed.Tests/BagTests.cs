@@ -27,9 +27,9 @@ namespace Seed.Tests
         }
 
         // From the city's bag button: the elixir's tip shows its description and its sources, the stages that drop
-        // it; three sword pieces compose into a sword, which decomposes into three ore; on the items tab one ore
-        // sells for its price, and the gift box gives coin and one more ore. The tip, the cells and the coin show
-        // each answer.
+        // it, and its item there opens its tooltip; three sword pieces compose into a sword, which decomposes into
+        // three ore; on the items tab one ore sells for its price, and the gift box gives coin and one more ore. The
+        // tip, the cells and the coin show each answer.
         [Fact]
         public void ItemsAreComposedDecomposedSoldAndUsed()
         {
@@ -38,6 +38,9 @@ namespace Seed.Tests
             Assert.Contains("describeLabel: The forge takes it to strengthen gear", Play.Do("show bagTip"));
             Play.Do("click Bag_GetMatInfo");
             Assert.Contains("copyItem(Clone): Forest Edge\ncopyItem(Clone): Wolf Den\ncopyItem(Clone): Hill Path", Play.Do("show MaterialTip"));
+            Play.Do("click MaterialTip_Item");
+            Assert.Contains("itemTip/Name: Small Elixir", Play.Do("show ToolTips"));
+            Play.Do("click tooltips_close");
             Play.Do("click MaterialTip_Close");
             Select(16004);
             Assert.Contains("nameLabel: Sword piece", Play.Do("show bagTip"));
