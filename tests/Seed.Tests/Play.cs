@@ -86,14 +86,16 @@ namespace Seed.Tests
         /// <summary>
         /// Ends the game as a closed process would: its frames are unregistered first, so their static queues and
         /// instances (the tips' queue among them) don't reach the next test class's game, and the event type last
-        /// opened (which decides the screen the next event page opens) goes back to a new process's, and the portal
-        /// doors' manager, whose tap listener is the ended game's, is made again.
+        /// opened (which decides the screen the next event page opens) and the kind of the room last made or joined
+        /// (which decides the reward screen after a matched stage) go back to a new process's, and the portal doors'
+        /// manager, whose tap listener is the ended game's, is made again.
         /// </summary>
         public static void Stop()
         {
             if (App.game != null)
                 App.game.guiMgr.UnRegisterAllFrame();
             ActivityListFrame.activityType = default(gift.ActivityType);
+            MsgCounterpart.isSingle = true;
             typeof(PortalMgr).GetField("instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             PlayerLoop.Quit();
             PlayerLoop.Reset();
