@@ -94,17 +94,7 @@ namespace Seed.Tests
             Play.Do("click CommonBuy_close");
             Play.Do("click Equipment_Back");
 
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => Play.Shown("TaskAward")));
-            Play.Do("click TaskAward_GetAward");
+            Play.HandInTheFirstTask();
             Assert.True(Play.RunUntil(() => App.game.localUserData.Level == 2 && App.game.localUserData.Coin == 500));
 
             Play.Do("click MainCityFunc_Equipment");

@@ -61,6 +61,37 @@ namespace Seed.Tests
             return printed;
         }
 
+        /// <summary>
+        /// The city's first main task taken in its NPC's talk, done and handed in: its award is taken.
+        /// </summary>
+        public static void HandInTheFirstTask()
+        {
+            Do("click TaskRow(Clone)");
+            Do("click TaskTalk_Talk");
+            Do("click TaskTalk_Talk");
+            RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT);
+            Do("click TaskRow(Clone)");
+            Do("click TaskTalk_Talk");
+            RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE);
+            Do("click TaskRow(Clone)");
+            Do("click TaskTalk_Talk");
+            RunUntil(() => Shown("TaskAward"));
+            Do("click TaskAward_GetAward");
+        }
+
+        /// <summary>
+        /// From the city's map the first stage entered and fought on auto; true when its accounts show.
+        /// </summary>
+        public static bool WinTheFirstStage()
+        {
+            Do("click MainCityFunc_Map");
+            Do("click mapItem0");
+            Do("click SinglePveMapInfo_Enter");
+            RunUntil(() => Shown("joystick"));
+            Do("click joystick_Auto");
+            return RunUntil(() => Shown("BattleAccounts")) || RunUntil(() => Shown("BattleAccounts"));
+        }
+
         public static bool Shown(string frame)
         {
             GUIFrame shown;

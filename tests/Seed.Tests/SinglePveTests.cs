@@ -63,12 +63,7 @@ namespace Seed.Tests
         [Fact]
         public void ASweepWithTooLittleStaminaOffersTheElixirs()
         {
-            Play.Do("click MainCityFunc_Map");
-            Play.Do("click mapItem0");
-            Play.Do("click SinglePveMapInfo_Enter");
-            Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
-            Play.Do("click joystick_Auto");
-            Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));
+            Assert.True(Play.WinTheFirstStage());
             Assert.True(Play.RunUntil(() => global::Player.Command("show BattleAccounts").Contains("gift1/numbLab: x1")));
             Play.Do("click BattleAccounts_Ensure");
             Assert.True(Play.RunUntil(() => Play.Shown("SinglePveMap")));

@@ -71,12 +71,7 @@ namespace Seed.Tests
                 Assert.True(Play.RunUntil(() => EquipmentGild.Instance.curNameLab.text == "Starter sword +0"));
                 Play.Do("click Equipment_Back");
 
-                Play.Do("click MainCityFunc_Map");
-                Play.Do("click mapItem0");
-                Play.Do("click SinglePveMapInfo_Enter");
-                Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
-                Play.Do("click joystick_Auto");
-                Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));
+                Assert.True(Play.WinTheFirstStage());
             }
             finally
             {

@@ -98,17 +98,7 @@ namespace Seed.Tests
         [Fact]
         public void AStageTaskEndsInItsPicturesAndItsAwardReachesTheTenthLevel()
         {
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.ACCEPT));
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).state == TaskInfo.TaskState.COMPLETE));
-            Play.Do("click TaskRow(Clone)");
-            Play.Do("click TaskTalk_Talk");
-            Assert.True(Play.RunUntil(() => Play.Shown("TaskAward")));
-            Play.Do("click TaskAward_GetAward");
+            Play.HandInTheFirstTask();
             Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetMainByIndex(0).TaskId == 1003));
 
             Play.Do("click TaskRow(Clone)");
