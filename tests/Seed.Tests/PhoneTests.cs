@@ -56,7 +56,8 @@ namespace Seed.Tests
             Play.Do("click GoogleActivity_Close");
             Assert.False(Play.Shown("GoogleActivity"));
             string background = Play.Do("background 0");
-            Assert.Contains("in the background 0s, notifications held: StaminaRecover, UserBack3Day", background);
+            // Which of the others are held depends on the hour (StaminaRecover, the clock reminders); the comeback one always is.
+            Assert.Matches("in the background 0s, notifications held: [^;]*UserBack3Day", background);
             Assert.EndsWith("back, notifications held: ", background);
         }
 
