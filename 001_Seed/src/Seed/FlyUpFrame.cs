@@ -164,11 +164,17 @@ namespace Seed
             FlyUp.Instance.PartnerObjsController.AddPages((count + pageSize - 1) / pageSize);
         }
         
-        /// <summary>
-        /// Rebuilds the cards of the partners that can be fed, or with rebuild off only refreshes the
-        /// marks of the cards already there.
-        /// </summary>
         public void UpdateParnters(bool rebuild)
+        {
+            UpdateParnters(FlyUp.Instance, rebuild);
+        }
+        
+        /// <summary>
+        /// Rebuilds the cards of the partners that can be fed on a view laid out like FlyUp (Swallow's too),
+        /// or with rebuild off only refreshes the marks of the cards already there; the fly-up view's cards
+        /// are CardMgr's fly-up materials, in the same order.
+        /// </summary>
+        public static void UpdateParnters(FlyUp view, bool rebuild)
         {
             for (int i = 0; i < CardMgr.Instance.GetPartnerCount(); i++)
             {
@@ -177,13 +183,16 @@ namespace Seed
                 {
                     continue;
                 }
-                PartnerItem item = FlyUp.Instance.GetPartnerItemBySeverId(info.severid);
+                PartnerItem item = view.GetPartnerItemBySeverId(info.severid);
                 if (item == null && rebuild && info.state != -1)
                 {
                     s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-                    FlyUp.Instance.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
+                    view.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
                         data.starNum, info.level, data.fighting, info.severid);
-                    CardMgr.Instance.AddFlyMatItem(info);
+                    if (!(view is Swallow))
+                    {
+                        CardMgr.Instance.AddFlyMatItem(info);
+                    }
                 }
                 else if (item != null)
                 {

@@ -42,7 +42,7 @@ namespace Seed
 		public override void Start()
 		{
 			base.Start();
-			UpdatePartners(true);
+			FlyUpFrame.UpdateParnters(Swallow.Instance, true);
 			UpdateProps();
 			UpdateCurPartnerItem();
 			UpdateAfterPartnerItem();
@@ -164,40 +164,12 @@ namespace Seed
 		}
 		
 		/// <summary>
-		/// Adds a card for each partner that can be fed (not the current one, none that protects), or with
-		/// rebuild off hides the cards of the partners fed.
-		/// </summary>
-		public void UpdatePartners(bool rebuild)
-		{
-			for (int i = 0; i < CardMgr.Instance.GetPartnerCount(); i++)
-			{
-				PartnerInfo info = CardMgr.Instance.GetPartnerInfoByIndex(i);
-				if (info.severid == CardMgr.Instance.CurPartnerID || info.is_use)
-				{
-					continue;
-				}
-				PartnerItem item = Swallow.Instance.GetPartnerItemBySeverId(info.severid);
-				if (item == null && rebuild && info.state != -1)
-				{
-					s_card_partner_info.s_card_partner_info_data data = s_card_partner_info.GetDataById(info.id);
-					Swallow.Instance.AddPartner(data.cardModel, data.cardBackground, data.starIcon, App.game.multiLangMgr.GetText(data.wordName),
-						data.starNum, info.level, data.fighting, info.severid);
-				}
-				else if (item != null)
-				{
-					item.gameObject.SetActive(info.state != -1);
-					item.mask.gameObject.SetActive(info.state == 1);
-				}
-			}
-		}
-		
-		/// <summary>
 		/// After a level up the fed materials are gone from the stock.
 		/// </summary>
 		public void UpdatePartnerLevelUp()
 		{
 			CardMgr.Instance.ReSetPowerMatItem();
-			UpdatePartners(false);
+			FlyUpFrame.UpdateParnters(Swallow.Instance, false);
 		}
 	}
 }
