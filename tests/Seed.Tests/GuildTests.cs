@@ -11,9 +11,9 @@ namespace Seed.Tests
             this.city = city;
         }
 
-        // Two guilds are listed; the role joins Ironwood (its master takes it in), sees the hall and the members,
-        // contributes 100 gold (the coin goes, the contribution shows) and leaves; then a guild under a taken name is
-        // refused and one under its own name is made, the role its master, for 500 gold.
+        // Two guilds are listed; the role joins Ironwood (its master takes it in), sees the hall, the members and
+        // Edda's info, contributes 100 gold (the coin goes, the contribution shows) and leaves; then a guild under a
+        // taken name is refused and one under its own name is made, the role its master, for 500 gold.
         [Fact]
         public void GuildsAreJoinedContributedToLeftAndMade()
         {
@@ -30,6 +30,9 @@ namespace Seed.Tests
             Play.Do("click tab3");
             Play.RunUntil(() => Play.Do("show MyGuild").Contains("nameLab: Edda"));
             Assert.Contains("guildNumbLab: Members 3/30", Play.Do("show MyGuild"));
+            Play.Do("click memberRow(Clone)#2");
+            Assert.Contains("playerNameLab: Edda\nplayerLevelLab: Lv.11", Play.Do("show manageMember/playerInfoFrame"));
+            Play.Do("click MyGuild_ClosePlayer");
 
             Play.Do("click MyGuild_Contribution");
             Play.Do("click goldContribute");
