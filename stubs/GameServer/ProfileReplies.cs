@@ -36,12 +36,12 @@ static class ProfileReplies
 		}
 	}
 
-	// The attributes by index (4 hp, 6 damage, 7 armor, 12 hit, 13 dodge, 14 critical strike, 16 critical damage in
-	// tenths of a percent).
+	// The attributes by index (4 hp, 6 damage, 7 armor, 12 hit, 13 dodge, 14 critical strike, 15 resilience, 16 critical
+	// damage in tenths of a percent).
 	static profile.AttributeResponse Attributes(Role role)
 	{
 		int level = role.info.level;
-		Dictionary<int, int> values = new Dictionary<int, int> { { 4, 500 + 50 * level }, { 6, 50 + 5 * level }, { 7, 20 + 2 * level }, { 12, 100 }, { 13, 20 }, { 14, 30 }, { 16, 1500 } };
+		Dictionary<int, int> values = new Dictionary<int, int> { { 4, 500 + 50 * level }, { 6, 50 + 5 * level }, { 7, 20 + 2 * level }, { 12, 100 }, { 13, 20 }, { 14, 30 }, { 15, 10 }, { 16, 1500 } };
 		foreach (int[] star in WordsReplies.LitAttributes(role))
 			values[star[0]] = (values.ContainsKey(star[0]) ? values[star[0]] : 0) + star[1];
 		profile.AttributeResponse reply = new profile.AttributeResponse();

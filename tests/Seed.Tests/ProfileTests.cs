@@ -11,7 +11,8 @@ namespace Seed.Tests
             this.city = city;
         }
 
-        // The head opens the role's profile with its stats; the titles tab lists the two titles held and one is worn.
+        // The head opens the role's profile with its stats, an attribute's and a worn item's tips; the titles tab lists the
+        // two titles held, one is worn and its tip shows.
         [Fact]
         public void TheProfileShowsItsStatsAndATitleIsWorn()
         {
@@ -21,11 +22,20 @@ namespace Seed.Tests
             Assert.Contains("NickName: " + city.RoleName, profile);
             Assert.Contains("FightingCapacity: 132", profile);
             Assert.Contains("Career: Career:Monkey", profile);
+            Play.Do("click Attrs/A5");
+            Assert.True(Play.RunUntil(() => Play.Do("show ToolTips").Contains("stringTip/Name: Resilience")));
+            Play.Do("click tooltips_close");
+            Play.Do("click Equips/Item(Clone)#3");
+            Assert.True(Play.RunUntil(() => Play.Do("show ToolTips").Contains("equipTip/Name: Starter sword")));
+            Play.Do("click tooltips_close");
             Play.Do("click Tabs/Title");
             Assert.True(Play.RunUntil(() => Play.Do("show MyTitles").Contains("nameLab: Star gazer")));
             Play.Do("click MyTitles/Item(Clone)/Wear#2");
             Assert.True(Play.RunUntil(() => App.game.localUserData.titleId == 2));
             Assert.Contains("titleLab: Star gazer", Play.Do("show titleLab"));
+            Play.Do("click MyTitles/Item(Clone)#2");
+            Assert.True(Play.RunUntil(() => Play.Do("show ToolTips").Contains("titleTip/Attribute: Defense : 5")));
+            Play.Do("click tooltips_close");
             Play.Do("click Profile_close");
         }
 
