@@ -17,7 +17,7 @@ namespace Seed.Tests
         }
 
         // Today's sign-in gives day 1's reward (500 coin); the first seven-day target and the target gift are taken
-        // (their items come), and day 1's login gift gives 300 coin and an item.
+        // (their items come; day 2's tab lists its own target), and day 1's login gift gives 300 coin and an item.
         [Fact]
         public void SignInTargetsAndLoginGiftsAreTaken()
         {
@@ -38,6 +38,8 @@ namespace Seed.Tests
             Play.Do("click SevenTarget/panelCtr/trans/Target(Clone)/TargetGet");
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4002) == item4002 + 1));
             Assert.Equal(Vector3Of(1), SevenTarget.Instance.targetItemList[0].hasGetTra.localScale);
+            Play.Do("click Tap1");
+            Assert.True(Play.RunUntil(() => Play.Do("show SevenTarget").Contains("targetLabel: Reach level 2")));
             Play.Do("click WinTap_Close");
 
             int item4001 = BagMgr.Instance.GetItemNumById(4001);

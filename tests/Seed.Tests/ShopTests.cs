@@ -41,8 +41,8 @@ namespace Seed.Tests
             Play.Do("click SecretShop_Close");
         }
 
-        // Too little coin: the server refuses and the code's message shows; too few diamonds for a secret good: the
-        // frame itself refuses with the same message. Nothing is paid.
+        // Too little coin: the server refuses and the code's message shows; the other label lists its good, whose tip
+        // opens; too few diamonds for a secret good: the frame itself refuses with the same message. Nothing is paid.
         [Fact]
         public void TooLittleCoinOrDiamondIsRefused()
         {
@@ -53,6 +53,11 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("ObtainTips")));
             Assert.Contains("Not enough coin", Play.Do("show ObtainTips"));
             Assert.Equal(coin, App.game.localUserData.Coin);
+            Play.Do("click shopTag0");
+            Assert.True(Play.RunUntil(() => Play.Do("show Shop").Contains("ShopGood1/priceLab: 300")));
+            Play.Do("click ShopGood1Tips");
+            Assert.Contains("itemTip/Name: Great Elixir", Play.Do("show ToolTips"));
+            Play.Do("click tooltips_close");
             Play.Do("click shop_close");
 
             long diamonds = App.game.localUserData.Diaminds_Blue;
