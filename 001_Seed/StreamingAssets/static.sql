@@ -800,12 +800,13 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280
  (21280006, '', 'Train for experience', 'Train for experience'), (10185, '', 'Opens at level #', 'Opens at level #');
 -- The first chapter's stage task: the Forest Edge won, its talk at the stage's end and its two pictures, then the
 -- task that needs level 10.
--- A branch task whose stage is a challenge (type 4) opens the challenge room.
+-- A branch task whose stage (its targetMap) is a challenge room's (type 3) opens the challenge room on it; won there, its
+-- rated pass (42) is met.
 INSERT OR IGNORE INTO s_task_info (id, name, type, describe1, describe2, pendingDialogueConditions1, pendingDialogueId1, nextTaskId, completeConditions, rewardExp, rewardGold, illustration, targetMap) VALUES
- (1003, 21280101, 1, 21280102, 21280103, '21', '21281|21282', '1002', '6|1|21', 2600, 600, '21281,21282', 21), (1102, 21280141, 2, 21280142, 21280143, '', '', '', '6|1|2141', 300, 500, '', 2141);
+ (1003, 21280101, 1, 21280102, 21280103, '21', '21281|21282', '1002', '6|1|21', 2600, 600, '21281,21282', 21), (1102, 21280141, 2, 21280142, 21280143, '', '', '', '42|1|2141', 300, 500, '', 2141);
 INSERT OR IGNORE INTO s_task_dialogue_info (id, npcIcon, dialogueId) VALUES (21281, '2001', 21280111), (21282, '0', 21280112);
 INSERT OR IGNORE INTO s_illustration_info (id, text, image, ogg, time) VALUES (21281, 21280121, 'illu_forest_1', 'voice_forest_1', 3000), (21282, 21280122, 'illu_forest_2', 'voice_forest_2', 3000);
-INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value) VALUES (2141, 21280144, 'beast_den', '2101', 4, 1, 10, '0', '0', '1,1,1', '0,0,0'),
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value) VALUES (2141, 21280144, 'beast_den', '2101', 3, 1, 10, '0', '0', '1,1,1', '0,0,0'),
  (2124, 21280145, 'cp_4', '2101', 3, 5, 10, '0', '0', '1,1,1', '0,0,0');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33203, 'Your level is too low for this stage');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280101, '', 'Into the forest', 'Into the forest'),

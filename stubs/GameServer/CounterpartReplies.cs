@@ -2,11 +2,12 @@
 // s_pve_duorenfuben_info with the stages each role has passed and its entries left today. Matching a stage puts the
 // role into it alone (there are no other live players) and starts it at once: a fight on BattleReplies against the
 // monsters of the waves of the stage's scene (s_scene_info), each turning on the role when it comes near (BattleReplies
-// answers their target requests). The win finishes the stage, and the role takes one of its three reward cards
-// (zhangjie_fuben_jiangli, a drop packet each); the first clear of a stage gives all three as its first reward. A
-// chapter whose stages are all passed gives its reward (zhangjie_jiangli) once. The challenge room (a task's
-// challenge stage opens it) lists the type 3 stages with the entries left, and matches them the same way. A stage above
-// the role's level is refused. The role's saved settings (the profile's config) keep which chapters' talks it has seen.
+// answers their target requests). The win finishes the stage (TaskReplies hears of it), and the role takes one of its
+// three reward cards (zhangjie_fuben_jiangli, a drop packet each); the first clear of a stage gives all three as its
+// first reward. A chapter whose stages are all passed gives its reward (zhangjie_jiangli) once. The challenge room (a
+// task's challenge stage opens it) lists the type 3 stages with the entries left, and matches them the same way. A
+// stage above the role's level is refused. The role's saved settings (the profile's config) keep which chapters' talks
+// it has seen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -154,6 +155,8 @@ static class CounterpartReplies
 		{
 			own.first = won && own.passed.Add(stage);
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = won, map_type = 3, map_id = stage });
+			if (won)
+				TaskReplies.Passed(s, stage, 1);
 		};
 		return fight;
 	}

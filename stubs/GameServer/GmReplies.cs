@@ -27,5 +27,6 @@ static class GmReplies
 		int change = level - session.role.info.level;
 		session.role.info.level = level;
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Level, value = level, change = change });
+		TaskReplies.Leveled(session);
 	}
 }

@@ -107,6 +107,7 @@ class Role
 			info.level++;
 			session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Exp, value = exp, from = from });
 			session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Level, value = info.level, change = 1, from = from });
+			TaskReplies.Leveled(session);
 		}
 	}
 

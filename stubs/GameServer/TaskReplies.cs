@@ -11,7 +11,7 @@ using Seed;
 
 static class TaskReplies
 {
-	const int PassCondition = 6, LevelCondition = 8, TalkCondition = 9;
+	const int PassCondition = 6, LevelCondition = 8, TalkCondition = 9, RatedPassCondition = 42;
 
 	static readonly Dictionary<long, List<task.RoleTaskInfo>> tasks = new Dictionary<long, List<task.RoleTaskInfo>>();
 
@@ -139,12 +139,13 @@ static class TaskReplies
 		session.Send(Packages.Dialogue, Messages.DialogueDialogueNPCResponse, request);
 	}
 
-	// A stage won (PveReplies) with more stars than before meets the pass conditions of the accepted tasks that name it.
+	// A stage won (PveReplies, or a room's of CounterpartReplies) with more stars than before meets the pass conditions
+	// (and rated passes) of the accepted tasks that name it.
 	public static void Passed(GameSession session, int stage, int stars)
 	{
 		foreach (task.RoleTaskInfo info in TasksOf(session.role).Where(t => t.state == (int)task.TaskState.ACCEPT))
 		{
-			lib.IdNumberVo have = info.conditions.FirstOrDefault(c => c.int1 == PassCondition && c.int3 == stage);
+			lib.IdNumberVo have = info.conditions.FirstOrDefault(c => (c.int1 == PassCondition || c.int1 == RatedPassCondition) && c.int3 == stage);
 			if (have == null || have.int2 >= stars)
 				continue;
 			have.int2 = stars;
@@ -152,10 +153,22 @@ static class TaskReplies
 		}
 	}
 
-	// A condition changed: complete once all are met, and the client hears of it.
+	// The role's level changed (a level-up, the GM's "role level"): the level conditions of its tasks follow it.
+	public static void Leveled(GameSession session)
+	{
+		foreach (task.RoleTaskInfo info in TasksOf(session.role).Where(t => t.conditions.Any(c => c.int1 == LevelCondition)))
+		{
+			foreach (lib.IdNumberVo have in info.conditions.Where(c => c.int1 == LevelCondition))
+				have.int2 = session.role.info.level;
+			Progress(session, info);
+		}
+	}
+
+	// A condition changed: an accepted task is complete once all are met, and the client hears of it.
 	static void Progress(GameSession session, task.RoleTaskInfo info)
 	{
-		Accept(info);
+		if (info.state == (int)task.TaskState.ACCEPT)
+			Accept(info);
 		task.RoleTaskConditionInfo progress = new task.RoleTaskConditionInfo { task_id = info.taskId };
 		progress.list.AddRange(info.conditions);
 		session.Send(Packages.Task, Messages.TaskUpdateTaskAtuoSendResponse, new task.UpdateTaskAtuoSendResponse { info = progress });

@@ -60,8 +60,8 @@ namespace Seed.Tests
         }
 
         // The branch task on the beast den, a challenge stage, opens the challenge room on its stages with the entries
-        // left; the one above the role's level is refused, the one chosen for it is matched and fought, and its cards
-        // lead back to the city.
+        // left, the den chosen; the one above the role's level is refused, the den is matched and won: the task is done;
+        // the cards lead back to the city, where it is handed in.
         [Fact]
         public void AChallengeTaskOpensTheRoomAndItsStageIsMatched()
         {
@@ -73,20 +73,23 @@ namespace Seed.Tests
             string room = Play.Do("show CreateRoom");
             Assert.Contains("details/Name: Hollow Heart\ncontent/copyMap(Clone)/details/Level: [00ffff]1[-]\ncontent/copyMap(Clone)/details/Stamina: [ffffff]10[-]/60\ncontent/copyMap(Clone)/details/Challenge: [ffffff]3", room);
             Assert.Contains("details/Name: Hollow Depths\ncontent/copyMap(Clone)/details/Level: [ff0000]5[-]", room);
+            Assert.Equal(2141, CreateRoom.Instance.mapList[CreateRoom.Instance.mapIndex].mapId);
 
-            Play.Do("hold CreateRoom -100 0 0.5");
-            Play.Do("click CreateRoom_Match");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your level is too low for this stage")));
             Play.Do("hold CreateRoom 100 0 0.5");
             Play.Do("click CreateRoom_Match");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your level is too low for this stage")));
+            Play.Do("hold CreateRoom -100 0 0.5");
+            Play.Do("click CreateRoom_Match");
             Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
-            Assert.Equal(2123, ((PveSceneState)App.game.sceneMgr.State).DuplicateId);
+            Assert.Equal(2141, ((PveSceneState)App.game.sceneMgr.State).DuplicateId);
             Play.Do("click joystick_Auto");
             Assert.True(Play.RunUntil(() => Play.Shown("SinglePVEReward")) || Play.RunUntil(() => Play.Shown("SinglePVEReward")));
-            Assert.Contains("rewards/rightReward/Name: Elixir", Play.Do("show SinglePVEReward"));
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetAcceptBranchById(1102).state == TaskInfo.TaskState.COMPLETE));
             Play.Do("click rewards/leftReward");
             Play.Do("click SinglePVEReward_get");
             Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+            Play.Do("click TaskRow(Clone)");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetAcceptBranchById(1102) == null));
         }
     }
 
@@ -94,7 +97,8 @@ namespace Seed.Tests
     {
         // The first main task handed in, the next one sends the role to its stage, the Forest Edge; won, the stage ends
         // in the task's talk and its two pictures, then the accounts. Handed in, the task's exp raises the role to the
-        // tenth level: its promotion shows, and the task that needs level 10 comes, met.
+        // tenth level: its promotion shows, and the task that needs level 10 comes, met; the daily task of level 10 is met
+        // too, and the two daily awards are claimed once.
         [Fact]
         public void AStageTaskEndsInItsPicturesAndItsAwardReachesTheTenthLevel()
         {
@@ -126,6 +130,15 @@ namespace Seed.Tests
             Assert.Contains("LevelLab: 10", Play.Do("show MainPlayerInfo"));
             Play.Do("click levelup_close");
             Assert.Contains("[Main] Grow stronger\nTasks/TaskRow(Clone)/Desc: Level [93DB70]10[-]/10", Play.Do("show MainCityFunc"));
+            long coin = App.game.localUserData.Coin;
+            Play.Do("click MainCityFunc_DailyTask");
+            Assert.True(Play.RunUntil(() => Play.Shown("WinTap")));
+            Play.Do("click tapDailyTask");
+            Assert.Contains("Daily: train hard\nList/Daily(Clone)/GetAward", Play.Do("show DailyTask"));
+            Play.Do("click GetAward");
+            Play.Do("click GetAward");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 500));
+            Assert.Equal("no object GetAward", Play.Do("click GetAward"));
         }
     }
 }

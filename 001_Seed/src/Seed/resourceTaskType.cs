@@ -5,8 +5,8 @@ namespace Seed
     /// </summary>
     enum resourceTaskType
     {
-        exp,
         normal,
+        exp,
         singleActivity,
         multiActivity,
     }
