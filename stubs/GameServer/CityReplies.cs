@@ -4,12 +4,13 @@
 // the city's members list, and the role's own moves and stops (taken and logged: no other live player sees them).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Seed;
 
 static class CityReplies
 {
-	// The two other roles in the city, where they stand (hundredths, as the client sends positions).
-	static readonly Role[] others = { new Role(5001, "Rowan", 1), new Role(5002, "Iris", 1) };
+	// The city's two other roles (of FriendReplies.Others), where they stand (hundredths, as the client sends positions).
+	static readonly Role[] others = FriendReplies.Others.Where(o => o.id < 20000).Select(o => new Role(o.id, o.name, o.career)).ToArray();
 	static readonly lib.Position[] standing = { new lib.Position { x = 300, z = 500 }, new lib.Position { x = -400, z = 600 } };
 	static readonly lib.Position walkedTo = new lib.Position { x = 300, z = 800 };
 	// The first city (s_city_info), where a new role enters and the others stand, and each role's city when it

@@ -24,6 +24,8 @@ static class FriendReplies
 		new Other { id = 20003, name = "Cato", career = 3, level = 10, combat = 1210 },
 		new Other { id = 20004, name = "Dara", career = 1, level = 9, combat = 1005 },
 		new Other { id = 20005, name = "Edda", career = 2, level = 11, combat = 1330 },
+		new Other { id = 5001, name = "Rowan", career = 1, level = 1 },
+		new Other { id = 5002, name = "Iris", career = 1, level = 1 },
 	};
 
 	// role id -> other's id -> relation

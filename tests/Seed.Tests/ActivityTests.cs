@@ -40,7 +40,7 @@ namespace Seed.Tests
             string rank = Play.Do("show ActivityLevelRank");
             Assert.Contains("playerName: Ayla", rank);
             Assert.Contains("playerLevel: 12", rank);
-            Assert.Contains("selfItem/playerRank: 6", rank);
+            Assert.Contains("selfItem/playerRank: 8", rank);
             Assert.Contains("activityInstruction: Reach the highest level", rank);
             Play.Do("click ActivityLevelRank_instruction");
             Assert.Contains("firstGift/titleLab: First place", Play.Do("show ActivityRewardInstruction"));

@@ -45,13 +45,19 @@ namespace Seed.Tests
             Play.Do("click FriendsKr_Close");
         }
 
-        // A name the code takes for no name shows its message and is not sent; an unknown name finds no one where a
+        // The roles nearby (the city's Rowan and Iris) are asked, each leaving the list when its request is sent; a
+        // name the code takes for no name shows its message and is not sent; an unknown name finds no one where a
         // known one is listed (in a row cloned from the template, which stays hidden).
         [Fact]
         public void ABadNameIsRefusedAndAnUnknownOneFindsNoOne()
         {
             Play.Do("click MainCityFunc_Friend");
             Play.Do("click tag1");
+            Assert.True(Play.RunUntil(() => Play.Do("show agfPanelCol").Contains("nameLab: Iris")));
+            Play.Do("click agfAdd");
+            Assert.True(Play.RunUntil(() => !Play.Do("show agfPanelCol").Contains("Rowan")));
+            Play.Do("click agfAdd");
+            Assert.True(Play.RunUntil(() => !Play.Do("show agfPanelCol").Contains("Iris")));
             Play.Do("type SearchIpt Cato!");
             Play.Do("click FriendsKr_GameFSearch");
             Assert.Contains("That is not a valid name", Play.Do("show ObtainTips"));

@@ -29,7 +29,7 @@ namespace Seed.Tests
             Play.Do("click Profile_close");
         }
 
-        // The rankings' scene lists the level ranking of the six roles, the role last with its career's name as the profile
+        // The rankings' scene lists the level ranking of the eight roles, the role last with its career's name as the profile
         // gives it, and the role's own places; the cups ranking shows each role's cups in the PVP league and its league.
         [Fact]
         public void RankingsListTheRolesAndTheRolesOwnPlaces()
@@ -42,10 +42,10 @@ namespace Seed.Tests
             string level = Play.Do("show Ranking");
             Assert.Contains("Name: Ayla", level);
             Assert.Contains("Name: " + city.RoleName + "\nRows/Row(Clone)/Value1: 1\nRows/Row(Clone)/Value2: Monkey", level);
-            Assert.Equal(6, RankMgr.Instance.rankTypeDic[(int)ranking.RankingType.LEVEL].rankDic.Count);
+            Assert.Equal(8, RankMgr.Instance.rankTypeDic[(int)ranking.RankingType.LEVEL].rankDic.Count);
             Play.Do("click Tags/Mine");
             Assert.True(Play.RunUntil(() => RankMgr.Instance.rankTypeDic.ContainsKey(0)));
-            Assert.Equal(6, RankMgr.Instance.rankTypeDic[0].rankDic[0].rankId);
+            Assert.Equal(8, RankMgr.Instance.rankTypeDic[0].rankDic[0].rankId);
             Play.Do("click Rank_close");
             Play.Do("click Ranking6");
             Play.Do("click RankingUI_Details");
