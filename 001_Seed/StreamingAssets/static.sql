@@ -638,7 +638,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22004
  (21000123, '', 'The boss is resting', 'The boss is resting'), (21000124, '', 'The boss is out', 'The boss is out'), (21000125, '', 'The boss has gone for today', 'The boss has gone for today'), (21000181, '', 'Not enough boss stamina', 'Not enough boss stamina'), (21000182, '', 'Your level is too low', 'Your level is too low'),
  (21000077, '', 'Spend # diamonds for # boss stamina?', 'Spend # diamonds for # boss stamina?'), (700437, '', ' damage', ' damage'), (700439, '', 'Courage raises your damage by a tenth', 'Courage raises your damage by a tenth'),
  (700441, '', 'You dealt # damage (#%)', 'You dealt # damage (#%)'), (700442, '', 'Rank #', 'Rank #'), (700444, '', 'Damage reward', 'Damage reward'), (700445, '', 'Rank reward', 'Rank reward'), (10000075, '', 'Revived for # diamonds', 'Revived for # diamonds');
-INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270203, 'Not enough boss stamina');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (270100, 'Your courage is at its height'), (270101, 'Not enough diamonds'), (270302, 'Not enough diamonds'), (270304, 'Not enough diamonds'), (270305, 'Your stamina is full'), (270203, 'Not enough boss stamina');
 -- Issue 22, team rooms (helper i22c): the size of the counterpart dungeons' rooms (activity type 0), the join refusals' texts.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2221, 'boss_room_size_0', 'int', '4');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (30202, 'The room is full'), (30201, 'There is no such room');

@@ -11,8 +11,8 @@ using Seed;
 
 static class SamsaraReplies
 {
-	// The stamina a role has at first; its price in diamonds (the events list's entry tells the client).
-	const int Stamina = 1, StaminaPrice = 20, FirstMonsterId = 9301;
+	// The stamina a role has at first; its most and its price in diamonds (the events list's entry tells the client).
+	const int Stamina = 1, StaminaMax = 3, StaminaPrice = 20, FirstMonsterId = 9301;
 	static readonly int[] monsters = { 2101, 2102 };
 
 	class Climb
@@ -41,16 +41,21 @@ static class SamsaraReplies
 	}
 
 	// A point of tower stamina bought for diamonds (the tower's buy is the world boss's stamina buy, handed on by its type),
-	// pushed as the tower's resource (24 alone, 25 the team mode's).
+	// pushed as the tower's resource (24 alone, 25 the team mode's); none past StaminaMax.
 	public static void BuyStamina(GameSession session, gift.ActivityType type)
 	{
 		Climb climb = ClimbOf(session.role);
+		bool team = type == gift.ActivityType.SamsaraAdvance;
+		if ((team ? climb.teamStamina : climb.stamina) >= StaminaMax)
+		{
+			session.Refuse(lib.LogicError.Battle_WorldBoss_Resource_Buy_Max);
+			return;
+		}
 		if (!session.role.AddDiamonds(session, -StaminaPrice))
 		{
 			session.Refuse(lib.LogicError.Battle_WorldBoss_Resource_Buy_Diamond_Not_Enough);
 			return;
 		}
-		bool team = type == gift.ActivityType.SamsaraAdvance;
 		int stamina = team ? ++climb.teamStamina : ++climb.stamina;
 		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Resource, resource_id = team ? 25 : 24, value = stamina, change = 1 });
 		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = type, value = stamina });

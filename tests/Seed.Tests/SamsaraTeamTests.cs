@@ -4,8 +4,9 @@ namespace Seed.Tests
 {
     public class SamsaraTeamTests : IClassFixture<City>
     {
-        // The team tower from the events: its rooms for the chosen floor; the role's own room takes Ayla, and its start
-        // climbs floor 1 with Ayla among the members, cleared for the floor's 200 coin.
+        // The team tower from the events: its stamina bought up to its maximum of 3, a buy past it refused (the diamonds
+        // stay); its rooms for the chosen floor; the role's own room takes Ayla, and its start climbs floor 1 with Ayla
+        // among the members, cleared for the floor's 200 coin.
         [Fact]
         public void ATeamRoomClimbsItsFloor()
         {
@@ -13,6 +14,14 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("ActivityList")));
             Play.Do("click 24,2401");
             Assert.True(Play.RunUntil(() => Play.Shown("SamsaraTowerEnter")));
+            for (int i = 0; i < 3; i++)
+            {
+                Play.Do("click SamsaraTowerEnter_buyStrength");
+                Play.Do("click TeamStaminaBuy_buy");
+            }
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your stamina is full")));
+            Assert.Contains("strengthProgress: 3/3", Play.Do("show SamsaraTowerEnter"));
+            Assert.Contains("RedDiamondLab: 1460", Play.Do("show MainPlayerInfo"));
             Play.Do("click SamsaraTowerEnter_start");
             Assert.True(Play.RunUntil(() => Play.Do("show TeamRoomList").Contains("Count: 3/3")));
 
