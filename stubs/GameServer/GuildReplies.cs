@@ -48,6 +48,7 @@ static class GuildReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindGroupAll), FindAll },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindGroupByName), FindByName },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindGroupByMoney), RankByMoney },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupCreateGroup), Create },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupApplyGroup), Apply },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupEnterGroup), Enter },
@@ -110,6 +111,17 @@ static class GuildReplies
 			session.Refuse(lib.LogicError.Group_FindGroupByName_Not_Find_Group);
 		else
 			session.Send(Packages.Group, Messages.GroupFindGroupByNameResponse, new group.FindGroupByNameResponse { group = View(found, session.role) });
+	}
+
+	// The guilds by their money, the role's own as self (a role in no guild never asks).
+	static void RankByMoney(GameSession session, byte[] body)
+	{
+		Member member;
+		Guild own = Of(session.role, out member);
+		group.FindGroupByMoneyResponse reply = new group.FindGroupByMoneyResponse();
+		reply.groups.AddRange(Guilds.OrderByDescending(g => g.money).Select((g, i) => new group.FindGroupByMoneyResponse.MoneyRank { rank = i + 1, group_name = g.name, level = g.level, money = g.money }));
+		reply.self = reply.groups.First(r => r.group_name == own.name);
+		session.Send(Packages.Group, Messages.GroupFindGroupByMoneyResponse, reply);
 	}
 
 	// league_create_pay: "type,amount" entries joined by ';' (type 2 gold, 4 blue diamonds).

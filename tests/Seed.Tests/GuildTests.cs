@@ -11,9 +11,10 @@ namespace Seed.Tests
             this.city = city;
         }
 
-        // Two guilds are listed; the role joins Ironwood (its master takes it in), sees the hall and the members,
-        // contributes 100 gold (the coin goes, the contribution shows) and leaves; then a guild under a taken name is
-        // refused and one under its own name is made, the role its master, for 500 gold.
+        // Two guilds are listed; the role joins Ironwood (its master takes it in), sees the hall, the members and the
+        // guilds ranked by money (Ironwood its own), contributes 100 gold (the coin goes, the contribution shows) and
+        // leaves; then a guild under a taken name is refused and one under its own name is made, the role its master,
+        // for 500 gold.
         [Fact]
         public void GuildsAreJoinedContributedToLeftAndMade()
         {
@@ -30,6 +31,9 @@ namespace Seed.Tests
             Play.Do("click tab3");
             Play.RunUntil(() => Play.Do("show MyGuild").Contains("nameLab: Edda"));
             Assert.Contains("guildNumbLab: Members 3/30", Play.Do("show MyGuild"));
+            Play.Do("click tab5");
+            Assert.True(Play.RunUntil(() => Play.Do("show MyGuild").Contains("selfMoneyRank/nameLab: Ironwood")));
+            Assert.Contains("moneyCopyItem(Clone)/nameLab: Silverleaf", Play.Do("show MyGuild"));
 
             Play.Do("click MyGuild_Contribution");
             Play.Do("click goldContribute");
