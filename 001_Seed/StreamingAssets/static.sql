@@ -334,6 +334,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (70206
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (180300, 'That code does not exist'), (180301, 'That code has been used'), (180102, 'The VIP gift needs a higher VIP level'), (180401, 'Today''s stamina has been received'), (140102, 'Not enough diamonds');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1902, 0, 0, 'loginReward', 'Menu_loginReward'), (1903, 0, 0, 'giftStamina', 'Menu_giftStamina'), (1904, 0, 0, 'rechargeGift', 'Menu_rechargeGift'), (1905, 0, 0, 'luckyRunner', 'Menu_luckyRunner'), (1906, 0, 0, 'luckycard', 'Menu_luckycard'), (1907, 0, 0, 'Activity', 'Menu_Activity'), (1908, 0, 0, 'dailytask', 'Menu_dailytask');
 INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1909, 0, 0, 'platform', 'Menu_platform');
+INSERT OR IGNORE INTO s_menu_info (id, name, area, function, special_name) VALUES (1910, 0, 0, 'mail', 'Menu_mail');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900135, 'hint_stamina_limit', 'Stamina is full', 'Stamina is full');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (1911, '5,4001,1'), (1912, '5,4002,1'), (1913, '5,4003,1'), (1914, '5,4001,2'), (1915, '5,4002,2'), (1916, '5,4003,2'), (1917, '5,4001,3'), (1918, '5,4002,3'), (1919, '5,4003,3');
 UPDATE s_treasure_huodong_info SET resources_info = '16', one_drop_packet = '1901', ten_drop_packet = '1901,1903,1901,1903,1901,1903,1901,1903,1901,1903' WHERE one_drop_packet = '';
@@ -777,6 +778,7 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (220000, 'No such GM c
 INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (11, 700), (12, 800), (13, 900), (14, 1000), (15, 1100), (16, 1200), (17, 1300), (18, 1400), (19, 1500), (20, 1600);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (14, 'sub_reward_mail_attachment', 'string', '2901');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2901, '2,0,1000,100;5,4001,2,100');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (181400, 'The download reward was already received');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700531, '', 'Download the rest of the game and get a reward', 'Download the rest of the game and get a reward');
 -- The promotion screen of levels 10 and 20 (LevelUpFrame): each career's properties there and its three stages.
 INSERT OR IGNORE INTO s_role_properties_info (id, career, level, movementSpeed, dropPacket, fighting) VALUES (5, 1, 10, 350, '2902', 100), (6, 2, 10, 350, '2902', 100), (7, 3, 10, 350, '2902', 100), (8, 4, 10, 350, '2902', 100), (9, 1, 20, 350, '2902', 200), (10, 2, 20, 350, '2902', 200), (11, 3, 20, 350, '2902', 200), (12, 4, 20, 350, '2902', 200);

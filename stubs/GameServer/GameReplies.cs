@@ -31,8 +31,9 @@ static class GameReplies
 		{ SysUtil.MsgIdSplice(Packages.Skill, Messages.SkillBattleSkillList), (s, b) => s.Send(Packages.Skill, Messages.SkillBattleSkillListResponse, new skill.BattleSkillListResponse()) },
 		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindMainPackage), SendBag },
 		// The city asks for its events: ActivityReplies; the roles in it once loaded: CityReplies.
-		// The city's screens ask for stamina, the menu (each entry of s_menu_info open, with no news; the Activity
-		// entry counts down to the online award) and the banners (none); its rooms' doors: BattleRoomReplies.
+		// The city's screens ask for stamina, the menu (each entry of s_menu_info open, with no news, but the mail's,
+		// which the new-mail push adds; the Activity entry counts down to the online award) and the banners (none);
+		// its rooms' doors: BattleRoomReplies.
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileGetStamina), (s, b) => s.Send(Packages.Profile, Messages.ProfileGetStaminaResponse, new profile.GetStaminaResponse { stamina = s.role.stamina, recover_time = 300 }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileMenuInfo), SendMenu },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftExtraDataList), (s, b) => s.Send(Packages.Gift, Messages.GiftExtraDataListResponse, new gift.ExtraDataListResponse { type = SysUtil.DeserializeProtobuf<gift.ExtraDataList>(b).type }) },
@@ -163,7 +164,7 @@ static class GameReplies
 	static void SendMenu(GameSession session, byte[] body)
 	{
 		profile.MenuInfoResponse reply = new profile.MenuInfoResponse();
-		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id, function FROM s_menu_info ORDER BY id"))
+		foreach (Dictionary<string, object> menu in Tables.Rows("SELECT id, function FROM s_menu_info WHERE function <> 'mail' ORDER BY id"))
 			reply.list.Add(new profile.MenuInfoResponse.MenuDetail { id = Tables.Int(menu["id"]), value = (string)menu["function"] == "Activity" ? GiftReplies.OnlineAwardSeconds : -1 });
 		session.Send(Packages.Profile, Messages.ProfileMenuInfoResponse, reply);
 	}

@@ -1,9 +1,9 @@
 // Stand-in for the game server's gifts and stamina: the month's sign-in (once a day, the day's reward from
 // s_sign_info), the seven-day targets (s_serven_day_info), the cumulative login gifts (s_gift_info, type 1; a new
 // role has logged in one day), the target gifts (s_gift_target_reward_info), gift codes (the stand-in's one code,
-// once per role), the daily stamina gift, stamina bought with diamonds (s_vip_info.strengthbuy) and the recharge
-// event (its two rewards, which no role reaches, as nothing is ever paid). The targets'
-// progress is the role's level. What each role has taken lives in memory; what can't be taken is refused.
+// once per role), the daily stamina gift, stamina bought with diamonds (s_vip_info.strengthbuy), the recharge
+// event (its two rewards, which no role reaches, as nothing is ever paid) and the sub-package's reward, by mail.
+// The targets' progress is the role's level. What each role has taken lives in memory; what can't be taken is refused.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,6 +42,7 @@ static class GiftReplies
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileFindStaminaBuy), (s, b) => s.Send(Packages.Profile, Messages.ProfileFindStaminaBuyResponse, new profile.FindStaminaBuyResponse { number = Of(s).staminaBought }) },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileStaminaBuy), BuyStamina },
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftActivityShow), RechargeActivity },
+		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftSubReward), SubReward },
 	};
 
 	// The seconds from entering the city to the online award, which the menu's Activity entry counts down.
@@ -78,6 +79,25 @@ static class GiftReplies
 				string[] drop = ((string)row["packet"]).Split(',');
 				Give(session, int.Parse(drop[0]), int.Parse(drop[1]), int.Parse(drop[3]));
 			}
+	}
+
+	// The sub-package's reward, once: a mail holding sub_reward_mail_attachment's drop packets, each entry
+	// "type,id,count,weight" as its screen (PackageDownLoad) reads it.
+	static void SubReward(GameSession session, byte[] body)
+	{
+		if (!Of(session).gifts.Add("sub"))
+		{
+			session.Refuse(lib.LogicError.Gift_SubReward_Already_Recived);
+			return;
+		}
+		mail.MailInfo reward = new mail.MailInfo { title = "Download reward", content = "Thank you for downloading the rest of the game.", state = mail.State.CLOSE, remain_time = 30 * 86400 };
+		foreach (string packet in Config("sub_reward_mail_attachment").Split(','))
+			foreach (string entry in ((string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = @p", int.Parse(packet))[0]["packet"]).Split(';'))
+			{
+				string[] part = entry.Split(',');
+				reward.items.Add(new lib.Item { type = (lib.ItemType)int.Parse(part[0]), item_id = int.Parse(part[1]), num = int.Parse(part[2]) });
+			}
+		MailReplies.Send(session, reward);
 	}
 
 	public static void SetStamina(GameSession session, int stamina)

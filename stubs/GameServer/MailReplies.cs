@@ -1,7 +1,8 @@
 // Stand-in for the game server's mail package: each role's mailbox in memory. A new role has two mails, a
 // welcome and a gift carrying two of item 4003; reading opens a mail, taking its attachment puts the items in the
-// bag (pkg.SyncItemChange) once, and opened mails can be deleted. The client reads nothing in the answers to
-// reading, taking and deleting (the package has no message for them), so they carry the request back.
+// bag (pkg.SyncItemChange) once, and opened mails can be deleted; a mail the server sends (Send) comes with the
+// new-mail push. The client reads nothing in the answers to reading, taking and deleting (the package has no
+// message for them), so they carry the request back.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +40,15 @@ static class MailReplies
 			}
 			return box;
 		}
+	}
+
+	// A mail the server sends, kept after the others, and the push of the mails not yet opened (HasNewMailResponse).
+	public static void Send(GameSession session, mail.MailInfo sent)
+	{
+		List<mail.MailInfo> box = Box(session);
+		sent.id = box.Count == 0 ? 1 : box.Max(m => m.id) + 1;
+		box.Add(sent);
+		session.Send(Packages.Mail, Messages.MailHasNewMailResponse, new mail.HasNewMailResponse { number = box.Count(m => m.state == mail.State.CLOSE) });
 	}
 
 	static void FindMail(GameSession session, byte[] body)

@@ -89,7 +89,8 @@ namespace Seed.Tests
         }
 
         // The sub-package (chunk 2), not on a fresh install, is offered with its reward once the role is level 20 (a GM's
-        // role level 20, its promotion screen closed); the download fetches its files, and level 20 again offers nothing.
+        // role level 20, its promotion screen closed); the download fetches its files and the reward comes by mail, the
+        // mail button lit; level 20 again offers nothing. A new install offers it again, and the second claim is refused.
         [Fact]
         public void TheSubPackageIsOfferedAtLevel20AndDownloadedOnce()
         {
@@ -110,10 +111,37 @@ namespace Seed.Tests
             Play.Do("click PackageDownLoad_DownLoad");
             Assert.True(Play.RunUntil(() => App.game.assetManager.IsChunkDownLoadOver(2)));
             Assert.Contains("monster_wolf.prefab:", File.ReadAllText(index));
+            Assert.Equal(Vector3.one, GameObject.Find("Menu_mail").GetComponent<MainArea1Item>().Hint.localScale);
+            long coin = App.game.localUserData.Coin;
+            int elixirs = BagMgr.Instance.GetItemNumById(4001);
+            Play.Do("click Menu_mail");
+            Assert.True(Play.RunUntil(() => Play.Do("show Mail").Contains("Download reward")));
+            Play.Do("click mailRow(Clone)");
+            Assert.True(Play.RunUntil(() => Play.Do("show MailContent").Contains("page_0/item_0/count: 1000")));
+            Assert.Contains("page_0/item_1/count: 2", Play.Do("show MailContent"));
+            Play.Do("click MailContent_Get");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 1000 && BagMgr.Instance.GetItemNumById(4001) == elixirs + 2));
+            Play.Do("click MailContent_Cancel");
+            Play.Do("click Mail_Close");
 
             LevelTo20();
             Play.Do("wait 2");
             Assert.False(Play.Shown("PackageDownLoad"));
+
+            Play.Stop();
+            global::Player.Start(install);
+            Assert.True(Play.RunUntil(() => MsgBox.Instance != null && MsgBox.Instance.gameObject.activeSelf));
+            Play.Do("click MsgBox_Button1");
+            Assert.True(Play.RunUntil(() => Play.Shown("LoginPlatformSelect")));
+            Play.Do("click LoginPlatformSelect_Google");
+            Assert.True(Play.RunUntil(() => Play.Shown("DynamicAnnouncement")));
+            Play.Do("click DynamicAnnouncement_Close");
+            Play.Do("click LoginMain_GameStart");
+            Assert.True(Play.RunUntil(() => Play.Shown("ChangeCharacter")));
+            Play.Do("click ChangeCharacter_GameStart");
+            Assert.True(Play.RunUntil(() => Play.Shown("PackageDownLoad")));
+            Play.Do("click PackageDownLoad_DownLoad");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("The download reward was already received")));
         }
 
         // A phone without a Google account: the SDK answers LOGINFAILED and the game shows its failure dialog. A token
