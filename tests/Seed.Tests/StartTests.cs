@@ -95,6 +95,7 @@ namespace Seed.Tests
                 Play.Do("click LoginMain_GameStart");
                 Play.RunUntil(() => Play.Shown("CreateCharacter"));
                 Play.Do("click CreateCharacter_Tap1");
+                Assert.Contains("Introduction1/prop1: Quick and nimble", Play.Do("show CreateCharacter"));
                 Play.Do("type NickName Taken");
                 Play.Do("click CreateCharacter_Create");
                 Assert.True(Play.RunUntil(() => Play.Shown("ChangeCharacter")));
