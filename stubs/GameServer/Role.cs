@@ -36,6 +36,7 @@ class Role
 		}
 		bag[4001] = 2;
 		bag[4002] = 1;
+		bag[4101] = 2;
 		// A gift box, ore to sell, sword pieces to compose, a great sword above level 1, too few ring pieces, a ring to wear,
 		// red gems, rune chips, pet stones, feathers, pet souls, a box of pet collars.
 		bag[16001] = 2;

@@ -35,7 +35,7 @@ namespace Seed.Tests
         {
             OpenBag();
             Select(4001);
-            Assert.Contains("describeLabel: The forge takes it to strengthen gear", Play.Do("show bagTip"));
+            Assert.Contains("describeLabel: An elixir that restores 20 stamina", Play.Do("show bagTip"));
             Play.Do("click Bag_GetMatInfo");
             Assert.Contains("copyItem(Clone): Forest Edge\ncopyItem(Clone): Wolf Den\ncopyItem(Clone): Hill Path", Play.Do("show MaterialTip"));
             Play.Do("click MaterialTip_Item");

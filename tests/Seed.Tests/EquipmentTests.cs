@@ -62,7 +62,7 @@ namespace Seed.Tests
             Play.Do("click equipItems/copyItem(Clone)#2");
             Play.Do("click Equipment_OneKeyStrength");
             Play.Do("click EquipOneKeyStrength_Strength");
-            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4001) == 0));
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4101) == 0));
             Play.Do("click equipItems/copyItem(Clone)#3");
             Play.Do("click Equipment_Strength");
             Assert.Contains("Text: Not enough strengthening stones", Play.Do("show CommonBuy"));
@@ -76,8 +76,8 @@ namespace Seed.Tests
 
     public class EquipmentOneKeyTests : IClassFixture<City>
     {
-        // Ten treats spend the coin: one-key strengthening is refused; the first task's level, coin and stones let the
-        // weapon's one-key take levels 1 and 2 at once: the frame shows their summed coin and stones and the rank
+        // Ten treats spend the coin: one-key strengthening is refused; the first task's level and coin and the starter
+        // stones let the weapon's one-key take levels 1 and 2 at once: the frame shows their summed coin and stones and the rank
         // reached, its confirm strengthens and closes it.
         [Fact]
         public void OneKeyShowsTheSumsAndStrengthensTwoLevels()
@@ -101,7 +101,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Equipment") && Equipment.Instance.strength.NameLab.text == "Weapon"));
             Play.Do("click Equipment_OneKeyStrength");
             string shown = Play.Do("show EquipOneKeyStrength");
-            Assert.Contains("CoinLab: 300\nResLab: Small Elixirx2", shown);
+            Assert.Contains("CoinLab: 300\nResLab: Strengthening stonex2", shown);
             Assert.Contains("CurRankLab: Rank 0 star 0\nNextRankLab: Rank 0 star 2", shown);
             Play.Do("click EquipOneKeyStrength_Strength");
             Assert.True(Play.RunUntil(() => !Play.Shown("EquipOneKeyStrength") && Equipment.Instance.strength.StrengthLevelLab.text == "2"));
