@@ -524,7 +524,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (18004
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700707, '', 'Online award ready', 'Online award ready');
 INSERT OR IGNORE INTO s_battle_activities_info (id, "function", name, image, icon, details, rewards) VALUES (1, 'dig', 9200001, 'activity_dig', 'icon_dig', 9200011, 20202), (3, 'boss_one', 9200003, 'activity_boss', 'icon_boss', 9200013, 20204);
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (20201, '5,20211,1;2,0,200'), (20202, '5,20211,1;5,4001,1;2,0,200'), (20203, '5,20212,2;5,20211,1'), (20204, '5,20212,1;2,0,300');
-INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype) VALUES (20211, 9200101, 3, 3), (20212, 9200102, 2, 3);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype) VALUES (20211, 9200101, 3, 5), (20212, 9200102, 2, 5);
 UPDATE s_pet_evolution_info SET id = id - 16000 WHERE id BETWEEN 16001 AND 16004;
 INSERT OR IGNORE INTO s_pet_wabao_set_info (id, level, vip, buttonhint, hithint) VALUES (1, 1, 0, 9200021, 9200021), (2, 30, 5, 9200022, 9200022);
 INSERT OR IGNORE INTO s_exchange_activities_info (id, itemid, number, dropid, showitem, shownumber) VALUES (1, '16002', '2', '20203', '20212,20211', '2,1'), (2, '16011,4001', '1,1', '20204', '20212', '1');

@@ -52,7 +52,7 @@ public class CumulativeLandGift : MonoBehaviour
         vipRecharge.SetActive(info.vipUnRecharge);
     }
 
-    // The tag is the "itemId,slot,quality,isFree,count" that clg_Tooltips reads.
+    // The tag is the "itemId,slot,quality,isFree,type" that clg_Tooltips reads.
     private void SetGifts(SevenTargetRewardItem[] items, GiftsUIInfo.GiftInfo[] infos, bool isFree)
     {
         for (int i = 0; i < items.Length; i++)
@@ -63,7 +63,7 @@ public class CumulativeLandGift : MonoBehaviour
             items[i].itemNum.text = info.num.ToString();
             items[i].itemIcon.SetTexture(info.iconName);
             items[i].itemBg.spriteName = info.bgName;
-            items[i].itemEvent.Tag = info.itemID + "," + i + "," + info.quality + "," + isFree + "," + info.num;
+            items[i].itemEvent.Tag = info.itemID + "," + i + "," + info.quality + "," + isFree + "," + info.itemType;
         }
     }
 }

@@ -4,8 +4,8 @@ namespace Seed.Tests
 {
     public class ConstellationTests : IClassFixture<City>
     {
-        // The first map's stars come from the tables; two are lit for two ore each (the ore goes, the profile's hp
-        // and damage rise), and a third, with one ore left, is refused.
+        // The first map's stars come from the tables; a star's ore shows its tip; two are lit for two ore each (the ore
+        // goes, the profile's hp and damage rise), and a third, with one ore left, is refused; the first chest shows its gift.
         [Fact]
         public void StarsAreLitForTheirCostUntilItRunsOut()
         {
@@ -15,6 +15,9 @@ namespace Seed.Tests
             int ore = BagMgr.Instance.GetItemNumById(16002);
             Play.Do("click star0");
             Assert.Contains("itemObj0/numbLab: 2", Play.Do("show ActiveStar"));
+            Play.Do("click ActiveStar/itemObj0");
+            Assert.Contains("itemTip/Name: Iron ore", Play.Do("show ToolTips"));
+            Play.Do("click tooltips_close");
             Play.Do("click Constellation_ActiveStar");
             Assert.True(Play.RunUntil(() => ConstellationMgr.Instance.ActiveStarNumb == 1));
             Play.Do("click star1");
@@ -25,6 +28,8 @@ namespace Seed.Tests
             Play.Do("click Constellation_ActiveStar");
             Assert.Contains("Too little to light this star", Play.Do("show ObtainTips"));
             Assert.Equal(2, ConstellationMgr.Instance.ActiveStarNumb);
+            Play.Do("click gift0");
+            Assert.Contains("orangeGiftPop/giftLab0: HP:5%", Play.Do("show Constellation"));
             Play.Do("click Constellation_Close");
 
             Play.Do("click MainPlayerInfo_Head");
