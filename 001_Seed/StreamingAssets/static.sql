@@ -803,7 +803,7 @@ INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLev
  (2822, 21280003, 'res_stone_2', '2101', 7, 5, 10, 2, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2822'),
  (2831, 21280005, 'res_exp_1', '2101', 8, 1, 10, 1, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2831'),
  (2832, 21280005, 'res_exp_2', '2101', 8, 5, 10, 2, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2832');
-INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2811, '2,0,400'), (2812, '2,0,800'), (2821, '5,4002,1'), (2822, '5,4003,1'), (2831, '1,0,300'), (2832, '1,0,600');
+INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2811, '2,0,400'), (2812, '2,0,800'), (2821, '5,4101,1'), (2822, '5,4003,1'), (2831, '1,0,300'), (2832, '1,0,600');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280001, '', 'Gold mine', 'Gold mine'), (21280002, '', 'Dig gold with the goblins', 'Dig gold with the goblins'),
  (21280003, '', 'Stone quarry', 'Stone quarry'), (21280004, '', 'Break stones for gems', 'Break stones for gems'), (21280005, '', 'Training grounds', 'Training grounds'),
  (21280006, '', 'Train for experience', 'Train for experience'), (10185, '', 'Opens at level #', 'Opens at level #');
