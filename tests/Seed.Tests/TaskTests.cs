@@ -35,7 +35,8 @@ namespace Seed.Tests
         }
 
         // The task tabs' daily list shows a done task with its claim button and one not done with only its go button: the
-        // claim raises the coin and marks it submitted; going to the other opens the guide to more tasks instead.
+        // claim raises the coin and marks it submitted; going to the other opens the guide to more tasks instead. The
+        // experience tab's stone quarry lists its own stages.
         [Fact]
         public void ADoneDailyTaskIsClaimedAndOneNotDoneCannotBe()
         {
@@ -56,6 +57,10 @@ namespace Seed.Tests
             Assert.Equal(coin + 200, App.game.localUserData.Coin);
 
             Play.Do("click TaskGuide_Close");
+            Play.Do("click WinTap_ExpTask");
+            Assert.True(Play.RunUntil(() => Play.Shown("ResourceTask")));
+            Play.Do("click copyResource(Clone)/Enter#2");
+            Assert.Equal("2821", ResourceTask.Instance.Trans_Content.Find("copyItem(Clone)").GetComponentInChildren<NGUIButtonEvent>().Tag);
             Play.Do("click WinTap_Close");
         }
 
