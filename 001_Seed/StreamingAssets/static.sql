@@ -196,6 +196,8 @@ INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2011, 'leag
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2012, 'skill_effect_level', 'int', '10');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2013, 'potion_cooldown', 'int', '300');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2014, 'potion_reset_cooldown_a', 'int', '10');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2013100, 'medicine_recover', 'Next potion in #', 'Next potion in #');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (130100, 'No potions left'), (130001, 'Not enough diamonds to refill the potion');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2015, 'guild_contribute_token_itemid', 'int', '201');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2016, 'guild_contribute_gold_bracket', 'string', '100,500,1000');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2017, 'guild_contribute_gold_exchange', 'string', '100,1,1');

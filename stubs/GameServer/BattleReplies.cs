@@ -4,6 +4,8 @@
 // client reports the skills cast (answered with their cooldown) and the hits it lands (answered with the damage:
 // attack * basicRatio + theurgyPower, reduced by armor to that * attack / (attack + armor), as the client reckons a
 // single-player stage), and each death; when the role's enemies are down, or the role is, the mode ends the fight.
+// A potion drunk in any fight fills the role's HP while it has one of its two (one back each potion_cooldown); the
+// next one is bought back at once for diamonds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,6 +56,8 @@ static class BattleReplies
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), Loaded },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttack), Attack },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttackHurt), Hurt },
+		{ SysUtil.MsgIdSplice(Packages.Potion, Messages.PotionUsePotion), UsePotion },
+		{ SysUtil.MsgIdSplice(Packages.Potion, Messages.PotionResetCooldown), ResetCooldown },
 		// A monster or a copy that sees a role asks to take it as its target (the role itself when none is named).
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), (s, b) => { pve.MonsterTrigger t = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(b); s.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = t.monster_id, target_role_id = t.target_id == 0 ? s.role.Id : t.target_id }); } },
 	};
@@ -171,5 +175,50 @@ static class BattleReplies
 			fight.ended = true;
 			fight.over(session, !lost);
 		}
+	}
+
+	static int Config(string name)
+	{
+		return int.Parse((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", name)[0]["number"]);
+	}
+
+	// The role's potions now and the seconds until the next one comes back.
+	public static int Potions(Role role, out int escape)
+	{
+		int cooldown = Config("potion_cooldown"), left = Math.Max(0, (int)(role.potionsFull - DateTime.UtcNow).TotalSeconds);
+		int missing = (left + cooldown - 1) / cooldown;
+		escape = missing == 0 ? 0 : left - (missing - 1) * cooldown;
+		return 2 - missing;
+	}
+
+	static void UsePotion(GameSession session, byte[] body)
+	{
+		int escape;
+		if (Potions(session.role, out escape) < 1)
+		{
+			session.Refuse(lib.LogicError.Potion_UsePotion_Max_Limit);
+			return;
+		}
+		DateTime now = DateTime.UtcNow;
+		session.role.potionsFull = (session.role.potionsFull > now ? session.role.potionsFull : now).AddSeconds(Config("potion_cooldown"));
+		Fight fight = FightOf(session);
+		if (fight != null)
+			fight.fighters[session.role.Id].hp = Attribute(4);
+		session.Send(Packages.Raid, Messages.RaidSkillPersistSync, new raid.SkillPersistSync { actor = new lib.Actor { id = session.role.Id, type = lib.Actor.Type.PLAYER }, hp_value = Attribute(4) });
+		session.Send(Packages.Potion, Messages.PotionUsePotionResponse, new potion.UsePotionResponse());
+	}
+
+	// As the client prices it: potion_reset_cooldown_a for each started 300 seconds of the wait.
+	static void ResetCooldown(GameSession session, byte[] body)
+	{
+		int escape;
+		Potions(session.role, out escape);
+		if (!session.role.AddDiamonds(session, -(escape / 300 + 1) * Config("potion_reset_cooldown_a")))
+		{
+			session.Refuse(lib.LogicError.Potion_ResetCooldown_Not_Enough_Diamond);
+			return;
+		}
+		session.role.potionsFull = session.role.potionsFull.AddSeconds(-Config("potion_cooldown"));
+		session.Send(Packages.Potion, Messages.PotionResetCooldownResponse, new potion.ResetCooldownResponse());
 	}
 }

@@ -175,6 +175,9 @@ static class GameReplies
 		profile.GetUserInfoResponse reply = new profile.GetUserInfoResponse { level = role.info.level, exp = role.exp, coin = role.coin, diamonds_red = role.diamondsRed, diamonds_blue = role.diamondsBlue, denounce = (int)role.denounce };
 		reply.pets.AddRange(PetReplies.Known(role));
 		reply.resource.Add(new profile.GetUserInfoResponse.Resource { id = 20, value = role.spirit });
+		int escape;
+		reply.potion_number = BattleReplies.Potions(role, out escape);
+		reply.potion_escape_time = escape;
 		session.Send(Packages.Profile, Messages.ProfileGetUserInfoResponse, reply);
 	}
 

@@ -1,5 +1,5 @@
 // Stand-in for the game server: one role's own state in memory, the one place the answers read it from and
-// the requests change it (level, exp, coin, diamonds, stamina, soul points, spirit, the bag and the equipment worn). The
+// the requests change it (level, exp, coin, diamonds, stamina, soul points, spirit, potions, the bag and the equipment worn). The
 // changes reach the client as the server's pushes do: profile.Sync for a value, pkg.SyncItemChange for an item.
 using System.Collections.Generic;
 using Seed;
@@ -16,6 +16,8 @@ class Role
 	public long denounce = 30;
 	// the spirit (resource 20) the lotteries' exchange shop takes
 	public long spirit = 300;
+	// when the role's two potions are full again (one comes back each potion_cooldown)
+	public System.DateTime potionsFull;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 

@@ -9,7 +9,8 @@ namespace Seed.Tests
         // first stage shows the drop it gives (40 of the role's 60 stamina) and is fought to the end by auto battle: the
         // finish is sent, the accounts show its three star conditions met, then its drop (300 coin, one item), and back
         // on the map the stage holds its three stars and the second stage is open. The box now gives its coin and shows
-        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused.
+        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused. In the fight a
+        // potion fills the role's HP and one of the two is gone; with none left their refill is offered.
         [Fact]
         public void AStageIsWonForItsStarsAndRewardsAndRefusedWithoutStamina()
         {
@@ -27,6 +28,14 @@ namespace Seed.Tests
             Assert.Contains("titleLab0: Forest Edge", info);
             Play.Do("click SinglePveMapInfo_Enter");
             Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Assert.True(Play.RunUntil(() => App.game.localUserData.actorData.HP < App.game.localUserData.actorData.HPMAX));
+            Play.Do("click Medicine_ClickTakenItem");
+            Assert.True(Play.RunUntil(() => global::Player.Command("show BattlePlayerInfo").Contains("Precent: 100%")));
+            Assert.Contains("item/numLab: 1", Play.Do("show joystick"));
+            Play.Do("click Medicine_ClickTakenItem");
+            Play.Do("click Medicine_ClickTakenItem");
+            Assert.Contains("Title1: Next potion in 04:5", Play.Do("show ResetMedicine"));
+            Play.Do("click ResetMedicine_Cancel");
             Play.Do("click joystick_Auto");
 
             Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")) || Play.RunUntil(() => Play.Shown("BattleAccounts")));

@@ -261,7 +261,7 @@ namespace Seed
                 // MedicineRecover 450 gives (1 + 1) * resetPrice.
                 int pay = ((int)App.game.localUserData.MedicineRecover / 300 + 1) * resetPrice;
 
-                ResetMedicineFrame.Register();
+                ResetMedicineFrame.Register(true);
                 ResetMedicine.Instance.Title1.text = App.game.multiLangMgr.GetText("medicine_recover", CommonTools.FormatTime((int)App.game.localUserData.MedicineRecover));
                 ResetMedicine.Instance.Title2.text = pay.ToString();
                 ResetMedicine.Instance.Check.checkIcon.enabled = App.game.localUserData.MedicineAutoPurchase;
