@@ -706,6 +706,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (22600
  (5711, '', 'Ends in', 'Ends in'), (21000073, '', 'Starts in', 'Starts in');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2263, 'chaos_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2262, 'pvp_daluandou_scene', 'int', '2263');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (380100, 'That chest is already taken'), (380200, 'Not enough points for the chest'), (380201, 'Fight a bout for the chest');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (10000151, '', 'Ends in #', 'Ends in #'), (700461, '', 'Over for today', 'Over for today'),
  (10000148, '', 'Bout #: # kills, # deaths, # points', 'Bout #: # kills, # deaths, # points'), (10000154, '', '# kills', '# kills'), (10000155, '', '# felled 3 in a row', '# felled 3 in a row'), (21000495, '', 'The brawl is over for today', 'The brawl is over for today');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2263, 'war_time', 'int', '3');

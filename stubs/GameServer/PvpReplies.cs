@@ -10,7 +10,8 @@
 // three rounds, five wins in a row), each 300 gold once earned, refused before and after.
 // The chaos brawl: each role's score, kills and bouts; a match in three seconds unless cancelled, then the brawl
 // against the copies of three other roles at once on BattleReplies: each copy felled is a kill (10 points) with its
-// streak notice, the score and the live ranking pushed; when all are down, or the role is, the final report.
+// streak notice, the score and the live ranking pushed; when all are down, or the role is, the final report. Its two
+// chests: 300 coin for 30 points, 200 coin for a bout, each once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,11 +44,15 @@ static class PvpReplies
 
 	// s_scene_list's brawl map is the config's pvp_daluandou_scene; the copies' ids in the map; a kill's points.
 	const int ChaosFirstId = 9271, KillScore = 10;
+	// The chests (the page's reward_1 and reward_2): the points and the bouts each needs, and its coin.
+	const int ChestScore = 30, ChestBouts = 1;
+	static readonly int[] ChestGold = { 300, 200 };
 
 	class Chaos
 	{
 		public int score, kills, bouts;
 		public bool matching;
+		public readonly bool[] taken = new bool[2];
 		public readonly List<pvp.ChaosPageResponse.Log> logs = new List<pvp.ChaosPageResponse.Log>();
 	}
 
@@ -77,6 +82,7 @@ static class PvpReplies
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpContestReward), ContestReward },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpChaosPage), ChaosPage },
 		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpChaosMatch), ChaosMatch },
+		{ SysUtil.MsgIdSplice(Packages.Pvp, Messages.PvpChaosReward), ChaosReward },
 	};
 
 	static League Of(Role role)
@@ -293,11 +299,33 @@ static class PvpReplies
 		var scores = FriendReplies.Others.Select(o => new { id = o.id, name = o.name, score = o.level * 10, kills = o.level }).ToList();
 		if (chaos.bouts > 0)
 			scores.Add(new { id = session.role.Id, name = session.role.info.name, score = chaos.score, kills = chaos.kills });
-		pvp.ChaosPageResponse reply = new pvp.ChaosPageResponse { score = chaos.score, kills = chaos.kills, escape_time = 3600 };
+		pvp.ChaosPageResponse reply = new pvp.ChaosPageResponse { score = chaos.score, kills = chaos.kills, escape_time = 3600, reward_1 = Chest(chaos, 1), reward_2 = Chest(chaos, 2) };
 		foreach (var r in scores.OrderByDescending(r => r.score))
 			reply.rankings.Add(new pvp.ChaosPageResponse.Ranking { role_id = r.id, ranking = reply.rankings.Count + 1, nickname = r.name, score = r.score, kills = r.kills });
 		reply.logs.AddRange(chaos.logs);
 		session.Send(Packages.Pvp, Messages.PvpChaosPageResponse, reply);
+	}
+
+	// A chest of the brawl (type 1 for the points, 2 for the bouts): 0 not earned, 1 to take, 2 taken.
+	static int Chest(Chaos chaos, int type)
+	{
+		return chaos.taken[type - 1] ? 2 : (type == 1 ? chaos.score >= ChestScore : chaos.bouts >= ChestBouts) ? 1 : 0;
+	}
+
+	static void ChaosReward(GameSession session, byte[] body)
+	{
+		int type = SysUtil.DeserializeProtobuf<pvp.ChaosReward>(body).type;
+		Chaos chaos = ChaosOf(session.role);
+		if (Chest(chaos, type) == 2)
+			session.Refuse(lib.LogicError.Pvp_ChaosReward_Award_Already_Get);
+		else if (Chest(chaos, type) == 0)
+			session.Refuse(type == 1 ? lib.LogicError.Pvp_ChaosReward_Chest_Point_Not_Enough : lib.LogicError.Pvp_ChaosReward_Chest_Times_Not_Enough);
+		else
+		{
+			chaos.taken[type - 1] = true;
+			session.role.AddCoin(session, ChestGold[type - 1]);
+			session.Send(Packages.Pvp, Messages.PvpChaosRewardResponse, new pvp.ChaosRewardResponse { type = type });
+		}
 	}
 
 	static void ChaosMatch(GameSession session, byte[] body)

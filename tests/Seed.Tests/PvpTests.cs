@@ -90,13 +90,16 @@ namespace Seed.Tests
     
         // The chaos brawl from the city's button: the day's ranking; a match puts the role in the brawl against three
         // copies, whose falls raise the score on the brawl's panel with its live ranking and streak notice; the final
-        // report ranks the role first, and back on the page the bout is logged.
+        // report ranks the role first, and back on the page the bout is logged. The bout's chest is refused before it; the
+        // points' chest gives its coin once after it.
         [Fact]
         public void ABrawlIsWonAndLogged()
         {
             Play.Do("click MainCityFunc_Chaos");
             Assert.True(Play.RunUntil(() => Play.Shown("MultiFightEnter")));
             Assert.Contains("copyRankItem(Clone)/Name: Ayla", Play.Do("show MultiFightEnter"));
+            Play.Do("click MultiFight_rewardFight");
+            Assert.Contains("desc2: Fight a bout for the chest", Play.Do("show ObtainTips"));
             Play.Do("click MultiFight_startMatch");
             Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
             Play.Do("click joystick_Auto");
@@ -112,6 +115,12 @@ namespace Seed.Tests
             Play.Do("click MultiFightFinish_Leave");
             Assert.True(Play.RunUntil(() => Play.Shown("MultiFightEnter") && Play.Shown("MainCityFunc")));
             Assert.Contains("newsRow(Clone)/text: Bout 1: 3 kills, 0 deaths, 30 points", Play.Do("show MultiFightEnter"));
+            long coin = App.game.localUserData.Coin;
+            Play.Do("click MultiFight_rewardScore");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 300));
+            Assert.Contains("rewardScore: 2", Play.Do("show MultiFightEnter"));
+            Play.Do("click MultiFight_rewardScore");
+            Assert.Contains("desc2: That chest is already taken", Play.Do("show ObtainTips"));
             Play.Do("click MultiFightEnter_Close");
         }
     }
