@@ -392,6 +392,9 @@ INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLev
  (23, 21000013, 'pve_icon_3,pve_icon_3_cool', '2101', 1, 1, 22, 20, '0', '0', '0', '0', '0', '0', '100', '0', '0', 300, '1,2,3', '0,120,3', 'pve_star_clear', 21000022, 21000023, '2102', 200, '2102');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2101, '2,0,500;5,4001,2'), (2102, '2,0,300;5,4001,1');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2111, '2,0,500'), (2112, '5,4001,2'), (2113, '5,4002,1'), (2114, '5,4003,1');
+-- Issue 36, the sweep: every VIP level sweeps a stage five times at once; a sweep with too little stamina is refused.
+UPDATE s_vip_info SET pve_sweep = 1;
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (31005, 'Not enough stamina');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (5598, '', 'Needs # stars', 'Needs # stars');
 -- The Small Elixir's sources (its instanceid: the stages that drop it, which the bag's MaterialTip lists).
 UPDATE s_item_info SET instanceid = '21,22,23' WHERE id = 4001;

@@ -3,9 +3,10 @@
 // attributes (BattleReplies'), and settles the finish: the stars the client reports are kept per role and stage (the best of them),
 // and a won stage gives its settlement drop packet (s_pve_info, "type,id,number;..."). The progress it answers is what
 // the role has played, by chapter (s_singlepve_info), with the star boxes it has opened there: a chapter's next box
-// (levelN_stars, levelN_drops) is given once the role's stars in it reach the box's need. A resource stage (type 5)
-// counts the role's entries: its free ones first, then each costs the next number of costItemNum of its ticket (too
-// few refused).
+// (levelN_stars, levelN_drops) is given once the role's stars in it reach the box's need. A won stage is swept once or
+// pve_sweep_muilt_number times, each sweep for its stamina and its drop packet (too little stamina refused). A resource
+// stage (type 5) counts the role's entries: its free ones first, then each costs the next number of costItemNum of its
+// ticket (too few refused).
 // The resource tasks' stages (types 6 to 8, the events' gold, stone and exp maps) share the role's entries of a day:
 // EnterResource answers those left, and each such stage won takes one.
 using System;
@@ -34,6 +35,7 @@ static class PveReplies
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveResourceChallenge), ResourceChallenge },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveReceiveStarGift), ReceiveStarGift },
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveEnterResource), EnterResource },
+		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveCreateSweepInfo), Sweep },
 	};
 
 	static Dictionary<int, pve.SingleProcessResponse.Stars> PlayedBy(Role role)
@@ -183,20 +185,50 @@ static class PveReplies
 				resourceWins.TryGetValue(role.Id, out won);
 				resourceWins[role.Id] = won + 1;
 			}
-			string packet = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = (SELECT settlement_droppacketid FROM s_pve_info WHERE id = @p)", stage).First()["packet"];
-			foreach (int[] drop in packet.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))
-			{
-				if (drop[0] == (int)lib.ItemType.Gold)
-					role.AddCoin(session, drop[2]);
-				else if (drop[0] == (int)lib.ItemType.Exp)
-					role.AddExp(session, drop[2]);
-				else
-					role.AddItem(session, drop[1], drop[2]);
-				reply.list.Add(new lib.Item { type = (lib.ItemType)drop[0], item_id = drop[1], num = drop[2] });
-			}
+			reply.list.AddRange(Settle(session, stage));
 		}
 		session.Send(Packages.Pve, Messages.PveRequestRewardResponse, reply);
 		if (reply.star > 0)
 			TaskReplies.Passed(session, stage, reply.star);
+	}
+
+	// The stage's settlement drop packet given to the role.
+	static List<lib.Item> Settle(GameSession session, int stage)
+	{
+		List<lib.Item> items = new List<lib.Item>();
+		string packet = (string)Tables.Rows("SELECT packet FROM s_drop_packet_info WHERE id = (SELECT settlement_droppacketid FROM s_pve_info WHERE id = @p)", stage).First()["packet"];
+		foreach (int[] drop in packet.Split(';').Select(entry => entry.Split(',').Select(int.Parse).ToArray()))
+		{
+			if (drop[0] == (int)lib.ItemType.Gold)
+				session.role.AddCoin(session, drop[2]);
+			else if (drop[0] == (int)lib.ItemType.Exp)
+				session.role.AddExp(session, drop[2]);
+			else
+				session.role.AddItem(session, drop[1], drop[2]);
+			items.Add(new lib.Item { type = (lib.ItemType)drop[0], item_id = drop[1], num = drop[2] });
+		}
+		return items;
+	}
+
+	// sweep_num 0 sweeps once, 1 pve_sweep_muilt_number times; the client counts cost_number off the stage's entries.
+	static void Sweep(GameSession session, byte[] body)
+	{
+		pve.CreateSweepInfo request = SysUtil.DeserializeProtobuf<pve.CreateSweepInfo>(body);
+		int times = request.sweep_num == 0 ? 1 : Tables.Int(Tables.Rows("SELECT number FROM s_config_info WHERE name = 'pve_sweep_muilt_number'").First()["number"]);
+		int cost = Tables.Int(Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", request.map_id).First()["costStamina"]) * times;
+		if (session.role.stamina < cost)
+		{
+			session.Refuse(lib.LogicError.Pve_CreateSweepInfo_Stamina_Not_Enough);
+			return;
+		}
+		GiftReplies.SetStamina(session, session.role.stamina - cost);
+		pve.CreateSweepInfoResponse reply = new pve.CreateSweepInfoResponse { stamina = session.role.stamina, cost_number = times };
+		for (int i = 0; i < times; i++)
+		{
+			pve.CreateSweepInfoResponse.DropList drops = new pve.CreateSweepInfoResponse.DropList();
+			drops.item.AddRange(Settle(session, request.map_id));
+			reply.list.Add(drops);
+		}
+		session.Send(Packages.Pve, Messages.PveCreateSweepInfoResponse, reply);
 	}
 }

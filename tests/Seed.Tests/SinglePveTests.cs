@@ -9,7 +9,9 @@ namespace Seed.Tests
         // first stage shows the drop it gives (40 of the role's 60 stamina) and is fought to the end by auto battle: the
         // finish is sent, the accounts show its three star conditions met, then its drop (300 coin, one item), and back
         // on the map the stage holds its three stars and the second stage is open. The box now gives its coin and shows
-        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused.
+        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused. Five sweeps of it
+        // (200 stamina) with 120 bought are refused for the elixirs; with one Elixir and two Small ones used they give
+        // five drops for the stamina.
         [Fact]
         public void AStageIsWonForItsStarsAndRewardsAndRefusedWithoutStamina()
         {
@@ -53,6 +55,22 @@ namespace Seed.Tests
             Play.Do("click SinglePveMapInfo_Enter");
             Assert.Contains("Text: Not enough stamina", Play.Do("show CommonBuy"));
             Assert.IsType<NpcSceneState>(App.game.sceneMgr.State);
+
+            Play.Do("click CommonBuy_close");
+            Play.Do("click MainPlayerInfo_AddStamina");
+            Play.Do("click StaminaBuy_Confirm");
+            Play.Do("click MainPlayerInfo_AddStamina");
+            Play.Do("click StaminaBuy_Confirm");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Stamina == 120));
+            Play.Do("click SinglePveMapInfo_Sweep5");
+            Play.Do("click items1/evt");
+            Play.Do("click items0/evt");
+            Play.Do("click items0/evt");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Stamina == 210));
+            Play.Do("click StaminaTips_Close");
+            Play.Do("click SinglePveMapInfo_Sweep5");
+            Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 3300")));
+            Assert.Contains("EnergyLab: 10/100", Play.Do("show MainPlayerInfo"));
         }
     }
 
@@ -60,6 +78,7 @@ namespace Seed.Tests
     {
         // The first stage won leaves 20 stamina; its sweep (40) with the elixirs of gift_stamina_elixir_of_life in the bag
         // shows the stamina tips with each elixir's count; a small elixir used gives 20 stamina and is gone from the count.
+        // The sweep then takes the 40 stamina for the stage's drop (300 coin).
         [Fact]
         public void ASweepWithTooLittleStaminaOffersTheElixirs()
         {
@@ -77,6 +96,9 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => App.game.localUserData.Stamina == 40));
             Assert.Contains("items0/num: 2", Play.Do("show StaminaTips"));
             Assert.Contains("EnergyLab: 40/100", Play.Do("show MainPlayerInfo"));
+            Play.Do("click StaminaTips_Close");
+            Play.Do("click SinglePveMapInfo_Sweep");
+            Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 1600") && Play.Do("show MainPlayerInfo").Contains("EnergyLab: 0/100")));
         }
     }
 }
