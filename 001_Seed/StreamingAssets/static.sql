@@ -712,6 +712,11 @@ INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text)
 INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
 INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');
+INSERT OR IGNORE INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (1601, 'fx_jingling', 1, 1, 1);
+UPDATE s_jingling_info SET effect1 = '1601' WHERE id IN (1, 2);
+INSERT OR IGNORE INTO s_jingling_shuliang_info (id, type, number, describe, skill1, skill2, skill3, skill4) VALUES (1, 1, 1, 1601604, 1611, 1611, 1611, 1611), (2, 1, 2, 1601604, 1612, 1612, 1612, 1612);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1601604, '', 'Spirits needed: #', 'Spirits needed: #'), (1601605, 'hint_pet_follow', '# follows you', '# follows you'), (1601606, 'hint_pet_follow_cancel', '# no longer follows you', '# no longer follows you');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (113500, 'There is no such pet'), (113600, 'There is no such pet'), (113601, 'The pet has no spirit to recover'), (113700, 'That spirit is not yours yet'), (113900, 'There is no such spirit'), (113901, 'That spirit is yours already'), (113902, 'The spirit level is too low'), (113906, 'That spirit cannot be gained that way'), (114000, 'That skill is not open yet');
 -- The team rooms of the world boss (type 21) and the samsara tower's team mode (type 24): their sizes and the texts they show.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2281, 'boss_room_size_21', 'int', '4'), (2282, 'boss_room_size_24', 'int', '3');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (21000180, '', 'World boss rooms'), (21000332, '', 'Samsara tower'), (21000333, '', 'Create a room or join one'), (21000350, '', 'The team is not ready to start');

@@ -1,7 +1,7 @@
 // Stand-in for the game server's cities: entering another city (the role's city is kept), the roles in a city once
-// the client has loaded it (the player's own, and in the first city two stand-in roles, one of which walks a few
-// steps and stops, as another player's moves would come; the masters of BattleRoomReplies' rooms ask it for help),
-// the city's members list, and the role's own moves and stops (taken and logged: no other live player sees them).
+// the client has loaded it (the player's own, its spirit following; in the first city two stand-in roles, one of which
+// walks a few steps and stops, as another player's moves would come; the masters of BattleRoomReplies' rooms ask it for
+// help), the city's members list, and the role's own moves and stops (taken and logged: no other live player sees them).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +73,7 @@ static class CityReplies
 		{
 			role_id = role.Id, career = role.info.career, name = role.info.name, level = role.info.level,
 			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
-			position = position, rotation = new lib.Rotation(), equipment = role.info.equipment,
+			position = position, rotation = new lib.Rotation(), equipment = role.info.equipment, sprite_id = role.sprite,
 		};
 	}
 

@@ -3,7 +3,8 @@
 // evolving one at the last level of its quality (s_pet_levelexp_info) and promoting one a step for pet stones
 // (s_pet_step_info), or diamonds for the stones missing (s_material_info); feeding it pet souls for exp, degrading
 // it to level 0 for coin, summoning one from its souls; the defence pages opened and upgraded for coin
-// (s_pet_turing_info) and the pets guarding them, pet equipment synthesised (s_pet_compound_info). Kept per role.
+// (s_pet_turing_info) and the pets guarding them, pet equipment synthesised (s_pet_compound_info), a pet's spirit
+// activated and recovered. Kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,8 @@ static class PetReplies
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetDefendUpgrade), UpgradePage },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSetDefend), Defend },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSynthetizeEquip), SynthesiseEquip },
+		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetActiveSpirit), (s, b) => SetSpirit(s, b, 1) },
+		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetRecoverySpirit), (s, b) => SetSpirit(s, b, 0) },
 	};
 
 	static readonly Dictionary<long, List<pet.PetInfo>> pets = new Dictionary<long, List<pet.PetInfo>>();
@@ -263,6 +266,25 @@ static class PetReplies
 				session.role.AddItem(session, p.Key, -p.Value);
 			session.role.AddItem(session, Tables.Int(recipe["queenid"]), 1);
 			session.Send(Packages.Pet, Messages.PetSynthetizeEquipResponse, Empty);
+		}
+	}
+
+	// A pet's spirit: 1 once activated, 0 again once recovered; a pet without one has none to recover. Both requests
+	// are an ActiveSpirit.
+	static void SetSpirit(GameSession session, byte[] body, int spirit)
+	{
+		pet.PetInfo p = Pet(session, SysUtil.DeserializeProtobuf<pet.ActiveSpirit>(body).pet_id);
+		if (p == null)
+			session.Refuse(spirit == 1 ? lib.LogicError.Pet_ActiveSpirit_Not_Find_Pet : lib.LogicError.Pet_RecoverySpirit_Not_Find_Pet);
+		else if (spirit == 0 && p.spirit == 0)
+			session.Refuse(lib.LogicError.Pet_RecoverySpirit_No_Spirit_Recovery);
+		else
+		{
+			p.spirit = spirit;
+			if (spirit == 1)
+				session.Send(Packages.Pet, Messages.PetActiveSpiritResponse, new pet.ActiveSpiritResponse());
+			else
+				session.Send(Packages.Pet, Messages.PetRecoverySpiritResponse, new pet.RecoverySpiritResponse());
 		}
 	}
 

@@ -16,6 +16,9 @@ class Role
 	public long denounce = 30;
 	// the spirit (resource 20) the lotteries' exchange shop takes
 	public long spirit = 300;
+	// the spirits gained (s_jingling_info), the one following the role and the skill chosen for them (SpiritReplies)
+	public readonly HashSet<int> sprites = new HashSet<int>();
+	public int sprite, spriteSkill;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 
