@@ -688,6 +688,9 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170000, 'No card to p
 INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2261, 'pvp', 2260001, 2260002, 21000203, 2261);
 INSERT OR IGNORE INTO s_league_info (id, name, icon, darkIcon, integralMin, integralMax, integral, dropPacket1) VALUES (1, 2260011, 'league_1', 'league_1_gray', 0, 999, 0, '2261'), (2, 2260012, 'league_2', 'league_2_gray', 1000, 1999, 0, '2262,2263'), (3, 2260013, 'league_3', 'league_3_gray', 2000, 2999, 0, '2262,2263'), (4, 2260014, 'league_4', 'league_4_gray', 3000, 99999, 0, '2262,2263');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2261, '2,0,100,200'), (2262, '2,0,300,500'), (2263, '5,4001,1,2');
+-- The weapon screen's daily team reward (WeaponReplies): each league's dropPacket2.
+UPDATE s_league_info SET dropPacket2 = 2261;
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (260000, 'Today''s reward is taken already');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2261, 'pvp_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2261, 'PvpReviveWaitTime', 'int', '5');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260001, '', 'Peak duel', 'Peak duel'), (2260002, '', 'Duel the heroes of your league', 'Duel the heroes of your league'),

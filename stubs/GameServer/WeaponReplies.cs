@@ -1,7 +1,8 @@
 // Stand-in for the game server's weapons (the trump package): the role's and its pets' weapon, each at a grade
 // (static.sql's s_expression_info rows: career 1..4 for the role's, 5 for the pets') and a count of souls put into
 // it; a soul put in costs the grade's soul points (value02, the role's denounce) or diamonds (value01), and a full
-// grade ("number" souls) moves on to the next. Kept per role.
+// grade ("number" souls) moves on to the next. Kept per role. The daily rewards, once a day each: the arena's (type 1)
+// and the team's (type 2), the drop packets of the role's PVP league (s_league_info's dropPacket1 and dropPacket2).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +14,11 @@ static class WeaponReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Trump, Messages.TrumpShow), Show },
 		{ SysUtil.MsgIdSplice(Packages.Trump, Messages.TrumpImmitSoul), PutSoul },
+		{ SysUtil.MsgIdSplice(Packages.Trump, Messages.TrumpReceiveDailyReward), DailyReward },
 	};
+
+	// "role type day" of each daily reward taken
+	static readonly HashSet<string> rewarded = new HashSet<string>();
 
 	// role id -> [the role's weapon, the pets' weapon]
 	static readonly Dictionary<long, trump.ShowResponse.TrumpInfo[]> weapons = new Dictionary<long, trump.ShowResponse.TrumpInfo[]>();
@@ -75,5 +80,21 @@ static class WeaponReplies
 			weapon.level = 0;
 		}
 		session.Send(Packages.Trump, Messages.TrumpImmitSoulResponse, new trump.ImmitSoulResponse());
+	}
+
+	static void DailyReward(GameSession session, byte[] body)
+	{
+		int type = (int)SysUtil.DeserializeProtobuf<trump.ReceiveDailyReward>(body).type;
+		lock (rewarded)
+		{
+			if (!rewarded.Add(session.role.Id + " " + type + " " + DateTime.UtcNow.Date))
+			{
+				session.Refuse(lib.LogicError.Trump_ReceiveDailyReward_Today_Rewarded);
+				return;
+			}
+		}
+		Dictionary<string, object> league = Tables.Rows("SELECT * FROM s_league_info WHERE id = @p", PvpReplies.LeagueOf(PvpReplies.CupsOf(session.role))).First();
+		BagReplies.Give(session, league["dropPacket" + type].ToString());
+		session.Send(Packages.Trump, Messages.TrumpReceiveDailyRewardResponse, new trump.ReceiveDailyRewardResponse());
 	}
 }

@@ -11,7 +11,8 @@ namespace Seed.Tests
         }
 
         // From the city's weapon button: the role's iron blade and the pets' claw are shown with the soul points held;
-        // three souls put into the blade, ten points each, fill its first grade and the next grade's cost shows.
+        // three souls put into the blade, ten points each, fill its first grade and the next grade's cost shows. The daily
+        // reward gives the league's 500 coin once; taken again, it is refused.
         [Fact]
         public void SoulsFillTheWeaponsGrade()
         {
@@ -31,6 +32,12 @@ namespace Seed.Tests
             shown = Play.Do("show Weapon");
             Assert.Contains("coinitem/soulvalue: 20", shown);
             Assert.Contains("pointlabel: 0", shown);
+
+            long coin = App.game.localUserData.Coin;
+            Play.Do("click Weapon_Get");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 500));
+            Play.Do("click Weapon_Get");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Today's reward is taken already")));
             Play.Do("click Weapon_Close");
         }
     }
