@@ -441,6 +441,12 @@ INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (220
 INSERT OR IGNORE INTO s_home_level_info (id, level_up_exp, unlock_land) VALUES (1, 100, 4), (2, 200, 6);
 -- Issue 22, homeland: the home levels, a seed, the four pets of each home, the settings and the texts the screens show.
 INSERT OR IGNORE INTO s_home_seed_info (id, state1, need_home_level, grow_time, state2, harvest_time, state3) VALUES (22001, 'seed_22001_1', 1, 600, 'seed_22001_2', 300, 'seed_22001_3');
+-- The seeds the homeland shop sells (ShopReplies) and their crops: wheat ripens in 15 minutes, mint in 4 seconds.
+INSERT OR IGNORE INTO s_home_seed_info (id, state1, need_home_level, grow_time, state2, harvest_time, state3) VALUES (22002, 'seed_22002_1', 1, 2, 'seed_22002_2', 2, 'seed_22002_3');
+UPDATE s_home_seed_info SET harvest_item_id = CASE id WHEN 22001 THEN '22021,3' ELSE '22022,2' END WHERE id IN (22001, 22002);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (22001, 2200501, 1, 18, 'seed_wheat'), (22002, 2200502, 1, 18, 'seed_mint'), (22021, 2200503, 1, 8, 'crop_wheat'), (22022, 2200504, 1, 8, 'crop_mint');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (2200501, 'Wheat seed', 'Wheat seed'), (2200502, 'Mint seed', 'Mint seed'), (2200503, 'Wheat', 'Wheat'), (2200504, 'Mint', 'Mint');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (330101, 'That field is not open'), (330104, 'No seed to plant'), (330106, 'The field is not ripe yet'), (330108, 'Not enough diamonds to ripen it');
 INSERT OR IGNORE INTO s_pet_info_info (id, type, icon) VALUES (2201, 2201, 'pet_2201'), (2202, 2202, 'pet_2202'), (2203, 2203, 'pet_2203'), (2204, 2204, 'pet_2204'), (2205, 2205, 'pet_2205'), (2206, 2206, 'pet_2206');
 INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (2201, 2201, 1, 2200201, 'pet_frame_1'), (2202, 2202, 1, 2200202, 'pet_frame_1'), (2203, 2203, 1, 2200203, 'pet_frame_1'), (2204, 2204, 1, 2200204, 'pet_frame_1'), (2205, 2205, 1, 2200205, 'pet_frame_1'), (2206, 2206, 1, 2200206, 'pet_frame_1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2201, 'seed_harvest_cost', 'string', '5,10,15,20'), (2202, 'homeland_occupy_interaction_number', 'int', '3');

@@ -1,6 +1,6 @@
 // Stand-in for the game server's homeland package. Each home (the role's and those of the stand-in's other roles,
-// FriendReplies.Others) keeps in memory its board, its pets, who occupies it and what the role did there. A home
-// has four fields (one planted and wanting water) and a chest that is full; the role and each other role have
+// FriendReplies.Others) keeps in memory its board, its pets, its fields, who occupies it and what the role did there. A
+// home has four fields (one planted and wanting water) and a chest that is full; the role and each other role have
 // six pets to guard with or to attack a home with. An attack is played out here, hit by hit, the
 // stronger side winning; a won occupation makes the role the home's owner for an hour. The interactions are with
 // the role's friends: one that is not online is refused, and each costs mind, of which the role has 20 a day.
@@ -28,6 +28,9 @@ static class HomelandReplies
 		public DateTime ownedUntil, guardedUntil;
 		public int mind = 20, chestAt = Now() - 3600;
 		public List<homeland.HomeInteractionEnterResponse.Log> interactions = new List<homeland.HomeInteractionEnterResponse.Log>();
+		public List<homeland.HomePageResponse.FieldInfo> fields = Enumerable.Range(0, 4).Select(f => f == 0
+			? new homeland.HomePageResponse.FieldInfo { field_id = f, status = 2, seed_id = SeedId, seed_at = Now() - 60 }
+			: new homeland.HomePageResponse.FieldInfo { field_id = f, seed_id = -1, seed_at = -1 }).ToList();
 	}
 
 	const int ChestTime = 3600, MindCost = 10, SeedId = 22001;
@@ -50,6 +53,7 @@ static class HomelandReplies
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandHomeChestReceive), Chest },
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandHomeInteractionEnter), InteractionEnter },
 		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandHomeInteraction), Interaction },
+		{ SysUtil.MsgIdSplice(Packages.Homeland, Messages.HomelandFieldOperate), Operate },
 	};
 
 	static int Now()
@@ -84,9 +88,7 @@ static class HomelandReplies
 	{
 		Home home = Of(session, SysUtil.DeserializeProtobuf<homeland.HomePage>(body).role_id);
 		homeland.HomePageResponse reply = new homeland.HomePageResponse { role_id = home.id, nickname = home.name, career = home.career, level = home.level, exp = 30, status = home.owner != null ? 1 : 0, chest_time = Math.Min(ChestTime, Now() - home.chestAt), chest_max_time = ChestTime };
-		reply.field_list.Add(new homeland.HomePageResponse.FieldInfo { field_id = 0, status = 2, seed_id = SeedId, seed_at = Now() - 60 });
-		for (int field = 1; field < 4; field++)
-			reply.field_list.Add(new homeland.HomePageResponse.FieldInfo { field_id = field, seed_id = -1, seed_at = -1 });
+		reply.field_list.AddRange(home.fields);
 		if (home.owner != null)
 		{
 			reply.occupys.Add(new homeland.HomePageResponse.OccupyInfo { career = home.owner.career });
@@ -224,6 +226,45 @@ static class HomelandReplies
 				mine.ForEach(p => p.status = homeland.HomePetStatus.OCCUPY);
 			}
 			session.Send(Packages.Homeland, Messages.HomelandHomeOccupyAttackResponse, reply);
+		}
+	}
+
+	// An empty field is planted (1) with a seed from the bag; a planted one is cared for (3), ripened for blue diamonds
+	// (4: seed_harvest_cost's price for each half hour left) or, once ripe (s_home_seed_info's grow_time and
+	// harvest_time past), harvested for its crop (harvest_item_id: "item,number"). The answer is the request's.
+	static void Operate(GameSession session, byte[] body)
+	{
+		homeland.FieldOperate request = SysUtil.DeserializeProtobuf<homeland.FieldOperate>(body);
+		homeland.HomePageResponse.FieldInfo field = Of(session, request.role_id).fields.FirstOrDefault(f => f.field_id == request.field_id);
+		Dictionary<string, object> seed = field == null ? null : Tables.Rows("SELECT * FROM s_home_seed_info WHERE id = @p", field.seed_id).FirstOrDefault();
+		int left = seed == null ? 0 : field.seed_at + Tables.Int(seed["grow_time"]) + Tables.Int(seed["harvest_time"]) - Now();
+		string[] prices = ((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = 'seed_harvest_cost'")[0]["number"]).Split(',');
+		if (field == null)
+			session.Refuse(lib.LogicError.Homeland_FieldOperate_Field_Not_Open);
+		else if (seed == null && (request.operate_id != 1 || !session.role.AddItem(session, request.operate_var, -1)))
+			session.Refuse(lib.LogicError.Homeland_FieldOperate_Not_Enough_Seed);
+		else if (request.operate_id == 4 && !session.role.AddDiamonds(session, -int.Parse(prices[Math.Min(left / 1800, prices.Length - 1)])))
+			session.Refuse(lib.LogicError.Homeland_FieldOperate_Grow_Faster_Diamond_Not_Enough);
+		else if (seed != null && request.operate_id != 3 && request.operate_id != 4 && left > 0)
+			session.Refuse(lib.LogicError.Homeland_FieldOperate_Not_Growup_Yet);
+		else
+		{
+			if (seed == null)
+			{
+				field.seed_id = request.operate_var;
+				field.seed_at = Now();
+			}
+			else if (request.operate_id == 3)
+				field.status = 0;
+			else if (request.operate_id == 4)
+				field.seed_at -= left;
+			else
+			{
+				string[] crop = ((string)seed["harvest_item_id"]).Split(',');
+				session.role.AddItem(session, int.Parse(crop[0]), int.Parse(crop[1]));
+				field.seed_id = field.seed_at = -1;
+			}
+			session.Send(Packages.Homeland, Messages.HomelandFieldOperateResponse, new homeland.FieldOperateResponse { role_id = request.role_id, field_id = request.field_id, operate_id = request.operate_id, operate_var = request.operate_var });
 		}
 	}
 

@@ -27,6 +27,9 @@ static class ShopReplies
 		new Good { id = 12, shop = 2, filter = 3, item = 4002, number = 1, priceType = 5, payItem = 4001, price = 2 },
 		new Good { id = 21, shop = 3, filter = 3, item = 16052, number = 1, priceType = 17, payItem = 20, price = 100 },
 		new Good { id = 22, shop = 3, filter = 3, item = 16031, number = 1, priceType = 17, payItem = 20, price = 500 },
+		// The homeland's seeds (shop 4, its label 7).
+		new Good { id = 31, shop = 4, filter = 7, item = 22001, number = 1, priceType = 2, price = 50 },
+		new Good { id = 32, shop = 4, filter = 7, item = 22002, number = 1, priceType = 2, price = 20 },
 	};
 
 	// The secret shop's goods (item, price before the discount, the percent paid), listed under the ids

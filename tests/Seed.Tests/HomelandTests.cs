@@ -19,7 +19,8 @@ namespace Seed.Tests
 
         // The role's home; a friend's (Ayla's, of the two listed) visited, a line written on her board; her home
         // occupied with three pets, the fight played out to the role's win; back home, three other pets guard it,
-        // and the full chest gives 200 gold.
+        // and the full chest gives 200 gold. An empty field has no seed to plant; a mint seed bought is planted, not ripe
+        // yet, still there on the next visit, and once ripe (4 s) harvested for two mint.
         [Fact]
         public void HomesAreVisitedWrittenOccupiedGuardedAndInteractedWith()
         {
@@ -63,6 +64,26 @@ namespace Seed.Tests
 
             Play.Do("click Homeland_chest");
             Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 1200")));
+
+            Play.Do("click op1");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No seed to plant")));
+            Play.Do("click Homeland_shop");
+            Play.Do("click ShopGood2Buy");
+            Play.Do("click shop_itemBuyConfim");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(22002) == 1));
+            Play.Do("click shop_close");
+            Play.Do("click Homeland_bag");
+            Play.Do("click item_0");
+            Play.Do("click Bag_Sell");
+            Play.Do("click land1");
+            Play.Do("click op1");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("The field is not ripe yet")));
+            Play.Do("click Homeland_close");
+            OpenHome();
+            Assert.Equal(22002, HomelandFrame.Instance.landinfolist[1].seedid);
+            Assert.True(Play.RunUntil(() => HomelandFrame.Instance.landinfolist[1].isMature()));
+            Play.Do("click op1");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(22022) == 2));
             Play.Do("click Homeland_close");
         }
 

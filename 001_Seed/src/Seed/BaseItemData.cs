@@ -11,7 +11,7 @@ namespace Seed
             EQUIPMENT = 1,
             RELIC = 2,
             COMPOUND = 3,
-            HOMELAND_SEED = 4,
+            HOMELAND_SEED = 18,
         }
     }
 }
