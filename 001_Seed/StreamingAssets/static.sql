@@ -446,6 +446,12 @@ INSERT OR IGNORE INTO s_menu_info (id, area, function, special_name) VALUES (220
 INSERT OR IGNORE INTO s_home_level_info (id, level_up_exp, unlock_land) VALUES (1, 100, 4), (2, 200, 6);
 -- Issue 22, homeland: the home levels, a seed, the four pets of each home, the settings and the texts the screens show.
 INSERT OR IGNORE INTO s_home_seed_info (id, state1, need_home_level, grow_time, state2, harvest_time, state3) VALUES (22001, 'seed_22001_1', 1, 600, 'seed_22001_2', 300, 'seed_22001_3');
+-- The seeds the homeland shop sells (ShopReplies) and their crops: wheat ripens in 15 minutes, mint in 4 seconds.
+INSERT OR IGNORE INTO s_home_seed_info (id, state1, need_home_level, grow_time, state2, harvest_time, state3) VALUES (22002, 'seed_22002_1', 1, 2, 'seed_22002_2', 2, 'seed_22002_3');
+UPDATE s_home_seed_info SET harvest_item_id = CASE id WHEN 22001 THEN '22021,3' ELSE '22022,2' END WHERE id IN (22001, 22002);
+INSERT OR IGNORE INTO s_item_info (id, name, quality, bigtype, icon) VALUES (22001, 2200501, 1, 18, 'seed_wheat'), (22002, 2200502, 1, 18, 'seed_mint'), (22021, 2200503, 1, 8, 'crop_wheat'), (22022, 2200504, 1, 8, 'crop_mint');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (2200501, 'Wheat seed', 'Wheat seed'), (2200502, 'Mint seed', 'Mint seed'), (2200503, 'Wheat', 'Wheat'), (2200504, 'Mint', 'Mint');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (330101, 'That field is not open'), (330104, 'No seed to plant'), (330106, 'The field is not ripe yet'), (330108, 'Not enough diamonds to ripen it');
 INSERT OR IGNORE INTO s_pet_info_info (id, type, icon) VALUES (2201, 2201, 'pet_2201'), (2202, 2202, 'pet_2202'), (2203, 2203, 'pet_2203'), (2204, 2204, 'pet_2204'), (2205, 2205, 'pet_2205'), (2206, 2206, 'pet_2206');
 INSERT OR IGNORE INTO s_pet_evolution_info (id, pet_id, quality, name, image_kuang) VALUES (2201, 2201, 1, 2200201, 'pet_frame_1'), (2202, 2202, 1, 2200202, 'pet_frame_1'), (2203, 2203, 1, 2200203, 'pet_frame_1'), (2204, 2204, 1, 2200204, 'pet_frame_1'), (2205, 2205, 1, 2200205, 'pet_frame_1'), (2206, 2206, 1, 2200206, 'pet_frame_1');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2201, 'seed_harvest_cost', 'string', '5,10,15,20'), (2202, 'homeland_occupy_interaction_number', 'int', '3');
@@ -693,6 +699,9 @@ INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (170000, 'No card to p
 INSERT OR IGNORE INTO s_battle_activities_info (id, function, name, details, button, rewards) VALUES (2261, 'pvp', 2260001, 2260002, 21000203, 2261);
 INSERT OR IGNORE INTO s_league_info (id, name, icon, darkIcon, integralMin, integralMax, integral, dropPacket1) VALUES (1, 2260011, 'league_1', 'league_1_gray', 0, 999, 0, '2261'), (2, 2260012, 'league_2', 'league_2_gray', 1000, 1999, 0, '2262,2263'), (3, 2260013, 'league_3', 'league_3_gray', 2000, 2999, 0, '2262,2263'), (4, 2260014, 'league_4', 'league_4_gray', 3000, 99999, 0, '2262,2263');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2261, '2,0,100,200'), (2262, '2,0,300,500'), (2263, '5,4001,1,2');
+-- The weapon screen's daily team reward (WeaponReplies): each league's dropPacket2.
+UPDATE s_league_info SET dropPacket2 = 2261;
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (260000, 'Today''s reward is taken already');
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2261, 'pvp_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2261, 'PvpReviveWaitTime', 'int', '5');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (2260001, '', 'Peak duel', 'Peak duel'), (2260002, '', 'Duel the heroes of your league', 'Duel the heroes of your league'),
@@ -718,6 +727,11 @@ INSERT OR IGNORE INTO s_jingling_info (id, name, model, icon, type, value, text)
 INSERT OR IGNORE INTO s_jingling_yangcheng_info (id, icon, groupId, level, text, item, value) VALUES (1, 'jl_group10', 10, 1, '17', '2', '100'), (2, 'jl_group10', 10, 2, '17', '2', '200');
 INSERT OR IGNORE INTO s_jingling_shuxing_info (id, propertiesId, properties_num) VALUES (1, '4', '50'), (2, '4', '120');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (1601601, '', 'Ember'), (1601602, '', 'Spirit level #'), (1601603, '', 'Frost');
+INSERT OR IGNORE INTO s_effect_info (id, resName, sizeX, sizeY, sizeZ) VALUES (1601, 'fx_jingling', 1, 1, 1);
+UPDATE s_jingling_info SET effect1 = '1601' WHERE id IN (1, 2);
+INSERT OR IGNORE INTO s_jingling_shuliang_info (id, type, number, describe, skill1, skill2, skill3, skill4) VALUES (1, 1, 1, 1601604, 1611, 1611, 1611, 1611), (2, 1, 2, 1601604, 1612, 1612, 1612, 1612);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1601604, '', 'Spirits needed: #', 'Spirits needed: #'), (1601605, 'hint_pet_follow', '# follows you', '# follows you'), (1601606, 'hint_pet_follow_cancel', '# no longer follows you', '# no longer follows you');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (113500, 'There is no such pet'), (113600, 'There is no such pet'), (113601, 'The pet has no spirit to recover'), (113700, 'That spirit is not yours yet'), (113900, 'There is no such spirit'), (113901, 'That spirit is yours already'), (113902, 'The spirit level is too low'), (113906, 'That spirit cannot be gained that way'), (114000, 'That skill is not open yet');
 -- The team rooms of the world boss (type 21) and the samsara tower's team mode (type 24): their sizes and the texts they show.
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2281, 'boss_room_size_21', 'int', '4'), (2282, 'boss_room_size_24', 'int', '3');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (21000180, '', 'World boss rooms'), (21000332, '', 'Samsara tower'), (21000333, '', 'Create a room or join one'), (21000350, '', 'The team is not ready to start');

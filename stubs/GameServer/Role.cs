@@ -18,6 +18,9 @@ class Role
 	public long spirit = 300;
 	// when the role's two potions are full again (one comes back each potion_cooldown)
 	public System.DateTime potionsFull;
+	// the spirits gained (s_jingling_info), the one following the role and the skill chosen for them (SpiritReplies)
+	public readonly HashSet<int> sprites = new HashSet<int>();
+	public int sprite, spriteSkill;
 	// item id -> count
 	public readonly Dictionary<int, int> bag = new Dictionary<int, int>();
 
