@@ -17,6 +17,7 @@ public class UITapGroupItem : MonoBehaviour
 
 	internal UITapGroup group;
 	private bool mChecked = false;
+	private bool pressed = false;
 
 	public bool isChecked
 	{
@@ -47,7 +48,18 @@ public class UITapGroupItem : MonoBehaviour
 		{
 			group.OnSwitchLab(this);
 		}
-		Seed.App.game.guiMgr.sendEvnet(EventName, ItemId);
+		pressed = true;
+	}
+
+	// The press is sent in the next frame: a screen that presses its tab as it opens from a reply (the profile on its
+	// fashion tab) does so while the reply's connecting wait still holds events back.
+	void Update()
+	{
+		if (pressed)
+		{
+			pressed = false;
+			Seed.App.game.guiMgr.sendEvnet(EventName, ItemId);
+		}
 	}
 
 	/// <summary>
