@@ -148,7 +148,7 @@ INSERT INTO s_config_info (id, name, type, number) VALUES (1, 'createcharacterso
 -- Rows the way into the city needs (values plain, texts left out).
 INSERT INTO s_config_info (id, name, type, number) VALUES (2, 'camera_rotation_city', 'string', '49.45,134.53,0');
 INSERT INTO s_config_info (id, name, type, number) VALUES (3, 'camera_fieldOfView_city', 'float', '45');
-INSERT INTO s_config_info (id, name, type, number) VALUES (4, 'fasion_start_level', 'int', '20');
+INSERT INTO s_config_info (id, name, type, number) VALUES (4, 'fasion_start_level', 'int', '10');
 INSERT INTO s_config_info (id, name, type, number) VALUES (5, 'role_wing_open_level', 'int', '25');
 INSERT INTO s_config_info (id, name, type, number) VALUES (6, 'counterpart_open_level', 'int', '15');
 INSERT INTO s_config_info (id, name, type, number) VALUES (7, 'homeland_level', 'int', '30');
@@ -825,6 +825,24 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280
  (21280141, '', 'The beast den', 'The beast den'), (21280142, '', 'A den of beasts waits for a team.', 'A den of beasts waits for a team.'),
  (21280143, '', 'Clear the beast den', 'Clear the beast den'), (21280144, '', 'Beast den', 'Beast den'), (21280145, '', 'Hollow Depths', 'Hollow Depths'),
  (700478, '', 'Match', 'Match'), (700479, '', 'Cancel', 'Cancel');
+-- The fashions: each career's two body outfits (s_item_info bigtype 9, smalltype 2) and its weapon skin (smalltype 1);
+-- those not sold (sell_status 1) each role owns from the start, the second outfit is had from the treasure (menu_ui 1).
+-- The city's fashion icon shows from level 10 (fasion_start_level), and opens the profile on its fashion tab, which
+-- below role_init_fashion (20) only tips when it opens; the stronger screen's fashion row opens with the tab.
+INSERT OR IGNORE INTO s_fashion_info (id, requireCareer, text, menu_ui, sell_status) VALUES (35101, 1, 21351011, 0, 1), (35102, 1, 21351012, 1, 0), (35103, 1, 21351013, 0, 1),
+ (35201, 2, 21351011, 0, 1), (35202, 2, 21351012, 1, 0), (35203, 2, 21351013, 0, 1), (35301, 3, 21351011, 0, 1), (35302, 3, 21351012, 1, 0), (35303, 3, 21351013, 0, 1),
+ (35401, 4, 21351011, 0, 1), (35402, 4, 21351012, 1, 0), (35403, 4, 21351013, 0, 1);
+INSERT OR IGNORE INTO s_item_info (id, name, icon, mesh, quality, requireCareer, bigtype, smalltype, properties, propertiesValue) VALUES
+ (35101, 21351001, 'fashion_robe', 'fashion_robe', 3, 1, 9, 2, '4,7', '100,20'), (35102, 21351002, 'fashion_cloak', 'fashion_cloak', 4, 1, 9, 2, '4,7,6', '150,30,10'), (35103, 21351003, 'fashion_blade', 'fashion_blade', 3, 1, 9, 1, '6', '25'),
+ (35201, 21351001, 'fashion_robe', 'fashion_robe', 3, 2, 9, 2, '4,7', '100,20'), (35202, 21351002, 'fashion_cloak', 'fashion_cloak', 4, 2, 9, 2, '4,7,6', '150,30,10'), (35203, 21351003, 'fashion_blade', 'fashion_blade', 3, 2, 9, 1, '6', '25'),
+ (35301, 21351001, 'fashion_robe', 'fashion_robe', 3, 3, 9, 2, '4,7', '100,20'), (35302, 21351002, 'fashion_cloak', 'fashion_cloak', 4, 3, 9, 2, '4,7,6', '150,30,10'), (35303, 21351003, 'fashion_blade', 'fashion_blade', 3, 3, 9, 1, '6', '25'),
+ (35401, 21351001, 'fashion_robe', 'fashion_robe', 3, 4, 9, 2, '4,7', '100,20'), (35402, 21351002, 'fashion_cloak', 'fashion_cloak', 4, 4, 9, 2, '4,7,6', '150,30,10'), (35403, 21351003, 'fashion_blade', 'fashion_blade', 3, 4, 9, 1, '6', '25');
+INSERT OR IGNORE INTO s_stronger_info (id, tab, tabName, "function", title, description, icon, requireLevel) VALUES (5, 2, 9200226, 'fashion', 21351021, 21351022, 'stronger_fashion', 20);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21351001, '', 'Festival robe', 'Festival robe'), (21351002, '', 'Night cloak', 'Night cloak'),
+ (21351003, '', 'Sun blade', 'Sun blade'), (21351011, '', 'Worn at the harvest festival', 'Worn at the harvest festival'),
+ (21351012, '', 'Found in the equipment treasure', 'Found in the equipment treasure'), (21351013, '', 'A blade that shines like the sun', 'A blade that shines like the sun'),
+ (21351021, '', 'Wear your fashions', 'Wear your fashions'), (21351022, '', 'Dress in the outfits you own.', 'Dress in the outfits you own.');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700498, 'Fashions open at level 20', 'Fashions open at level 20');
 -- Each text's own name: the names are the keys MultiLangMgr.GetText(string) finds texts by, and an empty one would make
 -- "" a key for whichever row came first.
 UPDATE s_multi_language SET name = 'text_' || id WHERE name = '';

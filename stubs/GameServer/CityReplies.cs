@@ -2,6 +2,7 @@
 // the client has loaded it (the player's own, and in the first city two stand-in roles, one of which walks a few
 // steps and stops, as another player's moves would come; the masters of BattleRoomReplies' rooms ask it for help),
 // the city's members list, and the role's own moves and stops (taken and logged: no other live player sees them).
+// The player's own role comes in the fashions it wears.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -69,12 +70,14 @@ static class CityReplies
 
 	static raid.NewRoleInitialize.RoleInfo InCity(Role role, lib.Position position)
 	{
-		return new raid.NewRoleInitialize.RoleInfo
+		raid.NewRoleInitialize.RoleInfo info = new raid.NewRoleInitialize.RoleInfo
 		{
 			role_id = role.Id, career = role.info.career, name = role.info.name, level = role.info.level,
 			hp = 1000, hp_max = 1000, mp = 100, mp_max = 100,
 			position = position, rotation = new lib.Rotation(), equipment = role.info.equipment,
 		};
+		info.fashion_list.AddRange(role.info.fashions);
+		return info;
 	}
 
 	static void Members(GameSession session, byte[] body)

@@ -3,7 +3,8 @@
 // power they make; the titles every role holds here (s_title_info 1 and 2), one worn at a time; the rankings of the
 // role among the roles the stand-in holds (FriendReplies.Others) by level, combat, pet combat (the others' pets at
 // half their combat, the role's none) and the cups the PVP league keeps (PvpReplies), each answered with the type asked for, the role's own place in each, and the
-// first three of a ranking as models (in the starter gear of s_equip_xinshou_info).
+// first three of a ranking as models (in the starter gear of s_equip_xinshou_info); the fashions of the role's career,
+// those not sold (s_fashion_info's sell_status 1) its own from the start, one of each kind worn (kept in the role's info).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,9 @@ static class ProfileReplies
 		{ SysUtil.MsgIdSplice(Packages.Ranking, Messages.RankingFindRankingByType), FindRankingByType },
 		{ SysUtil.MsgIdSplice(Packages.Ranking, Messages.RankingFindRole), FindRole },
 		{ SysUtil.MsgIdSplice(Packages.Ranking, Messages.RankingRankingModel), RankingModel },
+		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgFindPackageFashion), FindFashions },
+		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgWearFashion), WearFashion },
+		{ SysUtil.MsgIdSplice(Packages.Pkg, Messages.PkgUnWearFashion), (s, b) => s.Send(Packages.Pkg, Messages.PkgUnWearFashionResponse, new pkg.UnWearFashionResponse { state = s.role.info.fashions.Remove(SysUtil.DeserializeProtobuf<pkg.UnWearFashion>(b).item_id) }) },
 	};
 
 	static int Worn(Role role)
@@ -148,5 +152,31 @@ static class ProfileReplies
 			reply.list.Add(new ranking.RankingModelResponse.ModelInfo { role_id = r.id, nickname = r.name, equipment = gear, value = Value(r, type) });
 		}
 		session.Send(Packages.Ranking, Messages.RankingRankingModelResponse, reply);
+	}
+
+	static List<int> Owned(Role role)
+	{
+		return Tables.Rows("SELECT id FROM s_fashion_info WHERE requireCareer = @p AND sell_status = 1", role.info.career).Select(row => Tables.Int(row["id"])).ToList();
+	}
+
+	static void FindFashions(GameSession session, byte[] body)
+	{
+		pkg.FindPackageFashionResponse reply = new pkg.FindPackageFashionResponse();
+		reply.fashions.AddRange(Owned(session.role).Select(id => new pkg.FashionInfo { item_id = id, used = session.role.info.fashions.Contains(id) }));
+		session.Send(Packages.Pkg, Messages.PkgFindPackageFashionResponse, reply);
+	}
+
+	// Only an owned fashion can be worn, in place of the one of its kind (s_item_info's smalltype: 1 weapon, 2 body); the
+	// answer says whether it was.
+	static void WearFashion(GameSession session, byte[] body)
+	{
+		int id = SysUtil.DeserializeProtobuf<pkg.WearFashion>(body).item_id;
+		bool owned = Owned(session.role).Contains(id);
+		if (owned)
+		{
+			session.role.info.fashions.RemoveAll(worn => BagReplies.Item(worn)["smalltype"].Equals(BagReplies.Item(id)["smalltype"]));
+			session.role.info.fashions.Add(id);
+		}
+		session.Send(Packages.Pkg, Messages.PkgWearFashionResponse, new pkg.WearFashionResponse { state = owned });
 	}
 }

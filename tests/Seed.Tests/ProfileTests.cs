@@ -39,6 +39,38 @@ namespace Seed.Tests
             Play.Do("click Profile_close");
         }
 
+        // The city's fashion icon (from level 10) opens the profile on its fashion tab, whose tip says when fashions open;
+        // at level 20 (the client's level raised, as a GM's would be) it lists the career's outfits, owned and not, and the
+        // weapon skin; one not owned is tried on, an owned one taken on and off, and worn again it stays worn when reopened.
+        [Fact]
+        public void FashionsAreTriedOnTakenOnAndOff()
+        {
+            App.game.localUserData.Level = 10;
+            Assert.True(Play.RunUntil(() => MainCityFunc.Instance.fashionIcon.activeSelf));
+            Play.Do("click MainCityFunc_Fashion");
+            Assert.True(Play.RunUntil(() => global::Player.Command("show ObtainTips").Contains("Fashions open at level 20")));
+            Play.Do("click Profile_close");
+            App.game.localUserData.Level = 20;
+            Play.Do("click MainCityFunc_Fashion");
+            Assert.True(Play.RunUntil(() => Play.Do("show Fashions").Contains("fashionname: Night cloak ")));
+            Assert.Contains("fashionname: Festival robe Lv0\nItem(Clone)/prop1: HP+100", Play.Do("show Fashions"));
+            Assert.Contains("fashionname: Sun blade Lv0\nItem(Clone)/prop1: Damage+25", Play.Do("show wFashions"));
+            Play.Do("click Fashions/Item(Clone)#2");
+            Assert.Contains("description: Found in the equipment treasure", Play.Do("show Fashions"));
+            Assert.Equal(35102, FashionMgr.Instance.TryFashionID);
+            Play.Do("click Fashions/Item(Clone)/TakeOn");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.fashionChest == 35101));
+            Play.Do("click Fashions/Item(Clone)/TakeOff");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.fashionChest == -1));
+            Play.Do("click Fashions/Item(Clone)/TakeOn");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.fashionChest == 35101));
+            Play.Do("click Profile_close");
+            Play.Do("click MainCityFunc_Fashion");
+            Assert.True(Play.RunUntil(() => Play.Do("show Fashions").Contains("Item(Clone)/TakeOff")));
+            Play.Do("click Profile_close");
+            App.game.localUserData.Level = 1;
+        }
+
         // The rankings' scene lists the level ranking of the eight roles, the role last with its career's name as the profile
         // gives it, and the role's own places; the cups ranking shows each role's cups in the PVP league and its league.
         [Fact]
