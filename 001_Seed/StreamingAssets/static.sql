@@ -551,10 +551,17 @@ INSERT OR IGNORE INTO s_word_soul_info (id, "type", "text", image, icon, place1I
 INSERT OR IGNORE INTO s_word_info (id, HP) VALUES (101, '50,80,100'), (104, '60,90,120'), (201, '50,80,100'), (204, '60,90,120');
 INSERT OR IGNORE INTO s_word_info (id, damage) VALUES (102, '10,15,20'), (105, '12,18,24'), (202, '10,15,20'), (205, '12,18,24');
 INSERT OR IGNORE INTO s_word_info (id, armor) VALUES (103, '5,8,10'), (106, '6,9,12'), (203, '5,8,10'), (206, '6,9,12');
+UPDATE s_word_info SET hit = '20', dodge = '10' WHERE id IN (101, 102);
 INSERT OR IGNORE INTO s_common_properties_info (id, factor, name) VALUES (4, 1, 9200214), (6, 1, 9200215), (7, 1, 9200216), (12, 1, 9200218), (13, 1, 9200219), (14, 1, 9200220), (15, 1, 9200249), (16, 1, 9200217);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (20211, 'sevenwords_strengthen_purchase_price_soul', 'int', '10'), (20212, 'sevenwords_strengthen_purchase_price_diamond', 'int', '10'), (20213, 'sevenwords_addSoulProperty_purchase_price_diamond', 'int', '20'), (20214, 'menu_info_word_soul_open_level', 'int', '30');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9200251, '', 'The Ram', 'The Ram'), (9200252, '', 'The Bull', 'The Bull'), (700698, '', 'Opens at level #', 'Opens at level #');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (150404, 'Too little to light this star'), (150406, 'Your level is too low for this star'), (150400, 'Light the stars before first'), (150402, 'Every star here is lit');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (150101, 'This chest was taken'), (150102, 'Too few orange attributes for this chest'), (150201, 'This star holds all its attributes'), (150202, 'Not enough diamonds'), (150000, 'Not enough diamonds'), (150002, 'Not enough soul crystals'), (150301, 'Not enough soul crystals'), (150302, 'Not enough diamonds'), (150304, 'The strengthening is at its highest level'), (150306, 'Your level is too low to strengthen further');
+INSERT OR IGNORE INTO s_progress_icon_info (id, "type", icon, "text", properties_text) VALUES (1, 1, 'progress_might', 9200253, 9200254), (2, 2, 'progress_guard', 9200255, 9200256);
+INSERT OR IGNORE INTO s_word_progress_info (id, "type", "level", progress, properties, rolelevel, level_text) VALUES (1, 1, 0, 20, 0, 30, 9200257), (2, 1, 1, 50, 20, 30, 9200258), (3, 1, 2, 100, 50, 40, 9200259), (4, 1, 3, 200, 80, 40, 9200259), (5, 2, 0, 20, 0, 30, 9200257), (6, 2, 1, 50, 20, 30, 9200258), (7, 2, 2, 100, 50, 40, 9200259), (8, 2, 3, 200, 80, 40, 9200259);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9200253, '', 'Damage dealt +#', 'Damage dealt +#'), (9200254, '', 'Star might', 'Star might'), (9200255, '', 'Damage taken -#', 'Damage taken -#'), (9200256, '', 'Star guard', 'Star guard'), (9200257, '', 'The stars are still', 'The stars are still'), (9200258, '', 'The stars stir', 'The stars stir'), (9200259, '', 'The stars burn', 'The stars burn');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700699, 'Strengthening opens at level #', 'Strengthening opens at level #');
+INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700261, 'Not enough soul crystals', 'Not enough soul crystals');
 INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (2, 150), (3, 200), (4, 250), (5, 300), (6, 350), (7, 400), (8, 450), (9, 500), (10, 600);
 INSERT OR IGNORE INTO s_menu_playersound_info (id) VALUES (14);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000331, '', 'No one is asking for help', 'No one is asking for help');
@@ -783,6 +790,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21000
 INSERT OR IGNORE INTO s_sha1_info (id, sha1) VALUES (1, '10f40af5bec20d820a24f2d13b9b3a0fc338f7d0');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (220000, 'No such GM command');
 INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (11, 700), (12, 800), (13, 900), (14, 1000), (15, 1100), (16, 1200), (17, 1300), (18, 1400), (19, 1500), (20, 1600);
+INSERT OR IGNORE INTO s_exp_info (id, exp) VALUES (21, 1700), (22, 1800), (23, 1900), (24, 2000), (25, 2100), (26, 2200), (27, 2300), (28, 2400), (29, 2500), (30, 2600);
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (14, 'sub_reward_mail_attachment', 'string', '2901');
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2901, '2,0,1000,100;5,4001,2,100');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (181400, 'The download reward was already received');
@@ -792,6 +800,10 @@ INSERT OR IGNORE INTO s_role_properties_info (id, career, level, movementSpeed, 
 INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (2902, '14,0,10');
 INSERT OR IGNORE INTO s_promotion_info (id, career, careerName, stage) VALUES (1, 1, 2200301, 1), (2, 1, 9202902, 2), (3, 1, 9202903, 3), (4, 2, 2200302, 1), (5, 2, 9202902, 2), (6, 2, 9202903, 3), (7, 3, 2200304, 1), (8, 3, 9202902, 2), (9, 3, 9202903, 3), (10, 4, 2200303, 1), (11, 4, 9202902, 2), (12, 4, 9202903, 3);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9202902, '', 'Knight', 'Knight'), (9202903, '', 'Champion', 'Champion');
+-- The promotion screen of level 30, the highest the configs name (the word soul's strengthening, the third pet slot).
+INSERT OR IGNORE INTO s_role_properties_info (id, career, level, movementSpeed, dropPacket, fighting) VALUES (13, 1, 30, 350, '2902', 300), (14, 2, 30, 350, '2902', 300), (15, 3, 30, 350, '2902', 300), (16, 4, 30, 350, '2902', 300);
+INSERT OR IGNORE INTO s_promotion_info (id, career, careerName, stage) VALUES (13, 1, 9202904, 4), (14, 2, 9202904, 4), (15, 3, 9202904, 4), (16, 4, 9202904, 4);
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (9202904, '', 'Hero', 'Hero');
 -- The resource tasks: the events' gold, stone and exp maps (types 12 to 14, s_resource_fuben_info's rows 1 to 3) and
 -- their stages (types 6 to 8), their drops and texts.
 INSERT OR IGNORE INTO s_resource_fuben_info (id, name, showimages, describe, pvemap, dropout, requirdlevel) VALUES (1, 21280001, 'res_gold', 21280002, '2811,2812', '2811', 1),

@@ -1,6 +1,6 @@
 // Stand-in for the game server's profile, titles and rankings: the role's profile (its level, exp, gear and the title
-// it wears), its attributes (a base that grows with the level, plus the stars it lit: WordsReplies) and the combat
-// power they make; the titles every role holds here (s_title_info 1 and 2), one worn at a time; the rankings of the
+// it wears), its attributes (a base that grows with the level, plus the stars it lit and their chests' percents: WordsReplies) and the combat
+// power they make; its battle scores (the stars its stages won, PveReplies; its highest tower floor, SamsaraReplies); the titles every role holds here (s_title_info 1 and 2), one worn at a time; the rankings of the
 // role among the roles the stand-in holds (FriendReplies.Others) by level, combat, pet combat (the others' pets at
 // half their combat, the role's none) and the cups the PVP league keeps (PvpReplies), each answered with the type asked for, the role's own place in each, and the
 // first three of a ranking as models (in the starter gear of s_equip_xinshou_info).
@@ -19,6 +19,7 @@ static class ProfileReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileProfileInfo), ProfileInfo },
 		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileAttribute), (s, b) => s.Send(Packages.Profile, Messages.ProfileAttributeResponse, Attributes(s.role)) },
+		{ SysUtil.MsgIdSplice(Packages.Profile, Messages.ProfileBattleScore), (s, b) => s.Send(Packages.Profile, Messages.ProfileBattleScoreResponse, new profile.BattleScoreResponse { single_pve_stars = PveReplies.StarsOf(s.role), tower_tallest = SamsaraReplies.BestOf(s.role) }) },
 		{ SysUtil.MsgIdSplice(Packages.Title, Messages.TitleList), TitleList },
 		{ SysUtil.MsgIdSplice(Packages.Title, Messages.TitleEnable), Wear },
 		{ SysUtil.MsgIdSplice(Packages.Title, Messages.TitleDisable), (s, b) => { lock (worn) worn.Remove(s.role.Id); s.Send(Packages.Title, Messages.TitleDisableResponse, new title.DisableResponse()); } },
@@ -44,6 +45,8 @@ static class ProfileReplies
 		Dictionary<int, int> values = new Dictionary<int, int> { { 4, 500 + 50 * level }, { 6, 50 + 5 * level }, { 7, 20 + 2 * level }, { 12, 100 }, { 13, 20 }, { 14, 30 }, { 15, 10 }, { 16, 1500 } };
 		foreach (int[] star in WordsReplies.LitAttributes(role))
 			values[star[0]] = (values.ContainsKey(star[0]) ? values[star[0]] : 0) + star[1];
+		foreach (int[] chest in WordsReplies.ChestAttributes(role))
+			values[chest[0]] += values[chest[0]] * chest[1] / 1000;
 		profile.AttributeResponse reply = new profile.AttributeResponse();
 		reply.list.AddRange(values.Select(pair => new profile.AttributeResponse.AttributeInfo { index = pair.Key, value = pair.Value }));
 		return reply;

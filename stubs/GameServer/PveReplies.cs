@@ -44,6 +44,12 @@ static class PveReplies
 		return stages;
 	}
 
+	// The stars the role has won in all its stages (the profile's battle scores).
+	public static int StarsOf(Role role)
+	{
+		return PlayedBy(role).Values.Sum(record => record.star);
+	}
+
 	static Dictionary<int, int> EntriesOf(Role role)
 	{
 		Dictionary<int, int> stages;

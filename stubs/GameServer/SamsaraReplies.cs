@@ -40,6 +40,12 @@ static class SamsaraReplies
 		return climb;
 	}
 
+	// The highest floor the role has cleared (the profile's battle scores).
+	public static int BestOf(Role role)
+	{
+		return ClimbOf(role).best;
+	}
+
 	// A point of tower stamina bought for diamonds (the tower's buy is the world boss's stamina buy, handed on by its type),
 	// pushed as the tower's resource (24 alone, 25 the team mode's); none past StaminaMax.
 	public static void BuyStamina(GameSession session, gift.ActivityType type)

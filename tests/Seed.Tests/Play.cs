@@ -80,6 +80,18 @@ namespace Seed.Tests
         }
 
         /// <summary>
+        /// A GM's "role level N" at the overlay's GM prompt; the promotion screen of a tenth level closed.
+        /// </summary>
+        public static void GmLevel(int level)
+        {
+            Do("press GM");
+            Do("type input role level " + level);
+            Do("click CommonInput_Ensure");
+            RunUntil(() => Shown("LevelUp"));
+            Do("click levelup_close");
+        }
+
+        /// <summary>
         /// From the city's map the first stage entered and fought on auto; true when its accounts show.
         /// </summary>
         public static bool WinTheFirstStage()

@@ -12,7 +12,7 @@ namespace Seed.Tests
         }
 
         // The head opens the role's profile with its stats, an attribute's and a worn item's tips; the titles tab lists the
-        // two titles held, one is worn and its tip shows.
+        // two titles held, one is worn and its tip shows. The battle tab's stage stars rise after a won stage.
         [Fact]
         public void TheProfileShowsItsStatsAndATitleIsWorn()
         {
@@ -36,6 +36,17 @@ namespace Seed.Tests
             Play.Do("click MyTitles/Item(Clone)#2");
             Assert.True(Play.RunUntil(() => Play.Do("show ToolTips").Contains("titleTip/Attribute: Defense : 5")));
             Play.Do("click tooltips_close");
+            Play.Do("click Tabs/Battle");
+            Assert.True(Play.RunUntil(() => Play.Do("show Profile").Contains("BattleScore_SinglePVE_Stars: 0")));
+            Play.Do("click Profile_close");
+
+            Assert.True(Play.WinTheFirstStage());
+            Play.Do("click BattleAccounts_Ensure");
+            Assert.True(Play.RunUntil(() => Play.Shown("SinglePveMap")));
+            Play.Do("click SinglePveMap_Close");
+            Play.Do("click MainPlayerInfo_Head");
+            Play.Do("click Tabs/Battle");
+            Assert.True(Play.RunUntil(() => Play.Do("show Profile").Contains("BattleScore_SinglePVE_Stars: 3")));
             Play.Do("click Profile_close");
         }
 
