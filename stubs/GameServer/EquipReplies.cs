@@ -2,9 +2,11 @@
 // piece from the bag (the piece worn in its slot goes back to the bag), strengthening one level or as many as the
 // coin and material allow (never above the role's level), setting, removing and upgrading a piece's gems (the
 // stone package), devouring items into a piece's advance exp (a full step makes it the step's next piece) and
-// gilding a slot. Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a gem's next tier;
-// s_item_info.upgradeexp and s_equip_jinjie_info for devouring; s_equip_dujin_info for gilding); each piece's
-// level, gems and advance exp and each slot's gild level are kept per role.
+// gilding a slot, promoting a piece (its s_equip_synthesis_info row: the next piece, from that piece's level, for the
+// book and material) and the strengthening reward (its s_equip_info row of bigType 3, once every piece worn reaches
+// its level; the pets wear none here). Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a
+// gem's next tier; s_item_info.upgradeexp and s_equip_jinjie_info for devouring; s_equip_dujin_info for gilding);
+// each piece's level, gems and advance exp, each slot's gild level and the rewards' level taken are kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +26,8 @@ static class EquipReplies
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipAdvanced), Advance },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipGildSummary), SendGilds },
 		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipGild), Gild },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipPromoteEquip), Promote },
+		{ SysUtil.MsgIdSplice(Packages.Equip, Messages.EquipReceivePowerReward), PowerReward },
 	};
 
 	// role id -> item id -> the piece's strengthen level, gems and advance exp
@@ -31,6 +35,9 @@ static class EquipReplies
 
 	// role id -> each slot's gild level (index: the slot)
 	static readonly Dictionary<long, int[]> gilds = new Dictionary<long, int[]>();
+
+	// role id -> the strengthening level of the last reward taken
+	static readonly Dictionary<long, int> rewards = new Dictionary<long, int>();
 
 	static equip.EquipInfo Piece(Role role, int itemId)
 	{
@@ -53,7 +60,7 @@ static class EquipReplies
 
 	static void SendEquipment(GameSession session, byte[] body)
 	{
-		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse();
+		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse { role_receive_lv = Rewarded(session.role) };
 		reply.list.AddRange(session.role.Worn.Select(item => Piece(session.role, item)));
 		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
@@ -244,25 +251,30 @@ static class EquipReplies
 				piece.advance_exp -= Tables.Int(step["exp"]);
 			int advanced = Tables.Int(step["id_jinjie"]);
 			if (advanced != itemId)
-			{
-				lock (gear)
-				{
-					gear[session.role.Id].Remove(itemId);
-					gear[session.role.Id][advanced] = piece;
-				}
-				piece.item_id = advanced;
-				lib.EquipmentSummary worn = session.role.info.equipment;
-				switch (slot)
-				{
-					case 1: worn.weapon = advanced; break;
-					case 2: worn.ring = advanced; break;
-					case 3: worn.head = advanced; break;
-					case 4: worn.chest = advanced; break;
-					case 5: worn.shoes = advanced; break;
-					case 6: worn.necklace = advanced; break;
-				}
-			}
+				Become(session.role, slot, itemId, advanced);
 			session.Send(Packages.Equip, Messages.EquipAdvancedResponse, new equip.AdvancedResponse { position_type = request.position_type, item_id = advanced, exp = piece.advance_exp });
+		}
+	}
+
+	// The slot's piece becomes another, keeping its level, gems and advance exp.
+	static void Become(Role role, int slot, int itemId, int next)
+	{
+		equip.EquipInfo piece = Piece(role, itemId);
+		lock (gear)
+		{
+			gear[role.Id].Remove(itemId);
+			gear[role.Id][next] = piece;
+		}
+		piece.item_id = next;
+		lib.EquipmentSummary worn = role.info.equipment;
+		switch (slot)
+		{
+			case 1: worn.weapon = next; break;
+			case 2: worn.ring = next; break;
+			case 3: worn.head = next; break;
+			case 4: worn.chest = next; break;
+			case 5: worn.shoes = next; break;
+			case 6: worn.necklace = next; break;
 		}
 	}
 
@@ -313,5 +325,59 @@ static class EquipReplies
 		}
 		levels[slot]++;
 		session.Send(Packages.Equip, Messages.EquipGildResponse, new equip.GildResponse { position_type = request.position_type, new_level = levels[slot] });
+	}
+
+	// A worn piece becomes its s_equip_synthesis_info row's next piece for the row's book and material.
+	static void Promote(GameSession session, byte[] body)
+	{
+		int itemId = SysUtil.DeserializeProtobuf<equip.PromoteEquip>(body).item_id;
+		Role role = session.role;
+		Dictionary<string, object> row = Tables.Rows("SELECT * FROM s_equip_synthesis_info WHERE equipId1 = @p", itemId).FirstOrDefault();
+		Dictionary<string, object> next = row == null ? null : BagReplies.Item(Tables.Int(row["equipId2"]));
+		int book = row == null ? 0 : Tables.Int(row["synthesisPaperId"]), material = row == null ? 0 : Tables.Int(row["synthesisMaterialId1"]);
+		if (!role.Worn.Contains(itemId))
+			session.Refuse(lib.LogicError.Equip_PromoteEquip_Item_Not_Exist);
+		else if (next == null)
+			session.Refuse(lib.LogicError.Equip_PromoteEquip_Cant_Promote);
+		else if (Tables.Int(next["requireLevel"]) > role.info.level)
+			session.Refuse(lib.LogicError.Equip_PromoteEquip_Role_Level_Not_Enough);
+		else if (role.Count(book) < Tables.Int(row["synthesisPaperNum"]) || role.Count(material) < Tables.Int(row["synthesisNum1"]))
+			session.Refuse(lib.LogicError.Equip_PromoteEquip_Item_Need_Not_Enough);
+		else
+		{
+			if (book != 0)
+				role.AddItem(session, book, -Tables.Int(row["synthesisPaperNum"]));
+			role.AddItem(session, material, -Tables.Int(row["synthesisNum1"]));
+			Become(role, Tables.Int(next["smalltype"]), itemId, Tables.Int(next["id"]));
+			session.Send(Packages.Equip, Messages.EquipPromoteEquipResponse, new equip.PromoteEquipResponse { state = true });
+		}
+	}
+
+	static int Rewarded(Role role)
+	{
+		int level;
+		lock (rewards)
+			rewards.TryGetValue(role.Id, out level);
+		return level;
+	}
+
+	// The next reward's level is the client's: (the rewards taken + 1) * 10 + 1, each level's reward once.
+	static void PowerReward(GameSession session, byte[] body)
+	{
+		Role role = session.role;
+		int level = (Rewarded(role) / 10 + 1) * 10 + 1;
+		bool reward = Tables.Rows("SELECT id FROM s_equip_info WHERE profession = @p AND bigType = 3 AND powerLv = @p1", role.info.career, level).Count > 0;
+		if (!SysUtil.DeserializeProtobuf<equip.ReceivePowerReward>(body).is_role)
+			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Equip_Not_Find);
+		else if (!reward)
+			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Already_Max_Lv);
+		else if (role.Worn.Any(item => Level(role, item) < level))
+			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Power_Lv_Dont_Enough);
+		else
+		{
+			lock (rewards)
+				rewards[role.Id] = level;
+			session.Send(Packages.Equip, Messages.EquipReceivePowerRewardResponse, new equip.ReceivePowerRewardResponse { state = true });
+		}
 	}
 }

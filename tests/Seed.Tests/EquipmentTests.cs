@@ -2,20 +2,29 @@ using Xunit;
 
 namespace Seed.Tests
 {
-    public class EquipmentTests : IClassFixture<City>
+    public sealed class EquipmentTests : System.IDisposable
     {
-        // The iron ring worn from the bag's equipment tab takes the starter ring's place; on the equipment screen the
-        // weapon strengthens to level 1 for its coin and stone, a red gem goes into the ring's first socket and is
-        // upgraded there, and three red gems synthesise into the next tier.
+        // The iron ring worn from the bag's equipment tab takes the starter ring's place (and at a GM's level 20 the great
+        // sword the weapon's); on the equipment screen the weapon strengthens to level 1 for its coin and stone (the
+        // strengthening reward of level 11 is refused), a red gem goes into the ring's first socket and is upgraded
+        // there, and three red gems synthesise into the next tier. The great sword is refused its promotion to the hero
+        // sword of level 30; at 30 it is promoted for two ore.
         [Fact]
         public void WearStrengthenSetAGemAndSynthesise()
         {
+            string gm = "Forge" + System.Environment.TickCount % 100000;
+            Play.Start(gm);
+            Play.LogInToCity(name: gm);
+            Play.GmLevel(20);
             Play.Do("click MainCityFunc_Bag");
             Assert.True(Play.RunUntil(() => Play.Shown("Bag") && ModulBagMgr.Instance.GetAllBagItemsCount() > 0));
             Play.Do("click Tap2");
-            for (int i = 0; i < 12 && Bag.Instance.bagTip.nameLabel.text != "Iron ring"; i++)
-                Play.Do("click item_" + i);
-            Play.Do("click Bag_Compose");
+            foreach (string piece in new[] { "Iron ring", "Great sword" })
+            {
+                for (int i = 0; i < 12 && Bag.Instance.bagTip.nameLabel.text != piece; i++)
+                    Play.Do("click item_" + i);
+                Play.Do("click Bag_Compose");
+            }
             Play.Do("click Bag_Close");
             Assert.True(Play.RunUntil(() => App.game.localUserData.ring == 16007));
 
@@ -25,6 +34,8 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "1"));
             Assert.Equal("200", Equipment.Instance.strength.CostGoldLab.text);
             Assert.Contains("MoneyLab: 900", Play.Do("show MainPlayerInfo"));
+            Play.Do("click Equipment_Strength_Award");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Every piece worn needs the reward's strengthening level")));
 
             Play.Do("click EquipTab_Jewel");
             Play.Do("click jewelEquips/copyItem(Clone)#2");
@@ -42,6 +53,27 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16012) == 1));
             Assert.Contains("NumberLab: 1", Play.Do("show diamondItems"));
             Play.Do("click Equipment_Back");
+
+            Play.Do("click MainCityFunc_Equipment");
+            Play.Do("click EquipTab_Promote");
+            Assert.True(Play.RunUntil(() => Play.Do("show promote").Contains("NameLab: Great sword\nLevelLab: 10\nNextLevelLab: 30")));
+            Assert.Contains("ResNameLab1: Iron ore\nResNumLab0: \nResNumLab1: 5/2", Play.Do("show promote"));
+            Play.Do("click Equipment_Protome");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your level is too low for the promoted piece")));
+            Play.Do("click Equipment_Back");
+            Play.GmLevel(30);
+            Play.Do("click MainCityFunc_Equipment");
+            Play.Do("click EquipTab_Promote");
+            Play.Do("click Equipment_Protome");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.weapon == 16008 && Play.Shown("AwardTip")));
+            Assert.Equal(3, BagMgr.Instance.GetItemNumById(16002));
+            Play.Do("click AwardTip_Close");
+            Play.Do("click Equipment_Back");
+        }
+
+        public void Dispose()
+        {
+            Play.Stop();
         }
     }
 
