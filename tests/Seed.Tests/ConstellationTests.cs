@@ -46,7 +46,7 @@ namespace Seed.Tests
             Play.Do("click Menu_words");
             Assert.True(Play.RunUntil(() => Play.Shown("Constellation")));
             Play.Do("click Constellation_Strenthen");
-            Assert.Contains("Strengthening opens at level 30", Play.Do("show ObtainTips"));
+            Assert.Contains("strengthening opens at level 30", Play.Do("show ObtainTips"));
             Play.Do("click Constellation_PayByCoin");
             for (int i = 0; i < 2; i++)
             {
