@@ -3,7 +3,7 @@
 // challenge fought in the challenge's map (GuildFights). The battle of a hundred (guild_pvp) takes a sign-up fee of
 // guild money; entering it puts the role in the prepare map, where the battle starts in ten seconds and the rival's
 // master calls it to fight (BattleSummon); accepting takes it to the fight map (GuildFights), and leaving returns it
-// to the city.
+// to the city. Its ranking lists the guilds by their wins, the role's own as self.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,7 @@ static class GuildBattleReplies
 	{
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildList), List },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleApply), Apply },
+		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildBattleRanking), Ranking },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildChallengeJoin), Join },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildViewBattleRecord), Record },
 		{ SysUtil.MsgIdSplice(Packages.Guild, Messages.GuildChallenge), GuildFights.Challenge },
@@ -64,6 +65,16 @@ static class GuildBattleReplies
 			signedUp.Add(guild.id);
 			session.Send(Packages.Guild, Messages.GuildBattleApplyResponse, new guild.BattleApplyResponse());
 		}
+	}
+
+	static void Ranking(GameSession session, byte[] body)
+	{
+		GuildReplies.Member self;
+		GuildReplies.Guild own = GuildReplies.Of(session.role, out self);
+		guild.BattleRankingResponse reply = new guild.BattleRankingResponse();
+		reply.list.AddRange(GuildReplies.Guilds.OrderByDescending(g => g.wins).Select((g, i) => new guild.BattleRankingResponse.Detail { ranking = i + 1, group_id = g.id, name = g.name, level = g.level, attend = g.attend, wins = g.wins }));
+		reply.self = reply.list.First(d => d.group_id == own.id);
+		session.Send(Packages.Guild, Messages.GuildBattleRankingResponse, reply);
 	}
 
 	static guild.ChallengeJoinResponse.Info.Member Fighter(GuildReplies.Member m)

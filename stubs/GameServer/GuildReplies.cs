@@ -3,7 +3,9 @@
 // name no guild holds, paying league_create_pay (s_config_info), or applies to one, whose master takes it in at
 // once (pushed as GroupApplyResponse). A member sees the hall and the members, contributes gold, diamonds or
 // tokens at the rates of s_config_info and s_sociaty_contribution_info, and leaves (a master's leaving is the
-// guild's dissolution, a day later).
+// guild's dissolution, a day later, until the master takes it back). The master edits the texts, takes in the
+// stand-in's roles of no guild (who ask to join every guild), raises, lowers and removes the members below, as
+// far as s_sociaty_right_info's rights of the position go.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +31,7 @@ static class GuildReplies
 		public string name;
 		public int level = 1;
 		public long money;
+		public int attend, wins, dissolute = -1;
 		public string notice = string.Empty, declaration = string.Empty;
 		public readonly List<Member> members = new List<Member>();
 		public readonly HashSet<long> applied = new HashSet<long>();
@@ -39,8 +42,8 @@ static class GuildReplies
 
 	static readonly List<Guild> guilds = new List<Guild>
 	{
-		new Guild { id = 1, name = "Ironwood", level = 3, money = 2400, notice = "Training at dusk.", members = { new Member { id = 20003, name = "Cato", career = 3, level = 10, combat = 1210, position = group.GroupPosition.MASTER, contribute = 320, history = 900 }, new Member { id = 20005, name = "Edda", career = 2, level = 11, combat = 1330, position = group.GroupPosition.ELITE, contribute = 150, history = 400 } } },
-		new Guild { id = 2, name = "Silverleaf", level = 2, money = 800, notice = "All welcome.", members = { new Member { id = 20004, name = "Dara", career = 1, level = 9, combat = 1005, position = group.GroupPosition.MASTER, contribute = 80, history = 200 } } },
+		new Guild { id = 1, name = "Ironwood", level = 3, money = 2400, attend = 5, wins = 4, notice = "Training at dusk.", members = { new Member { id = 20003, name = "Cato", career = 3, level = 10, combat = 1210, position = group.GroupPosition.MASTER, contribute = 320, history = 900 }, new Member { id = 20005, name = "Edda", career = 2, level = 11, combat = 1330, position = group.GroupPosition.ELITE, contribute = 150, history = 400 } } },
+		new Guild { id = 2, name = "Silverleaf", level = 2, money = 800, attend = 3, wins = 1, notice = "All welcome.", members = { new Member { id = 20004, name = "Dara", career = 1, level = 9, combat = 1005, position = group.GroupPosition.MASTER, contribute = 80, history = 200 } } },
 	};
 	static long lastGuildId = 100;
 
@@ -60,6 +63,12 @@ static class GuildReplies
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindGroupSkill), FindSkills },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupGroupSkillUpgrade), SkillUpgrade },
 		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupShopBuy), ShopBuy },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupEditGroup), Edit },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupFindApply), FindApply },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupAcceptApply), AcceptApply },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupOpratePosition), Position },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupKickMember), Kick },
+		{ SysUtil.MsgIdSplice(Packages.Group, Messages.GroupCancelDissolute), CancelDissolute },
 	};
 
 	public static Guild[] Guilds
@@ -202,7 +211,7 @@ static class GuildReplies
 			group_id = guild.id, name = guild.name, level = guild.level, member_number = guild.members.Count, member_max = Guild.MemberMax,
 			money = guild.money, contribute_max = Guild.MoneyMax, assets = guild.money, master_id = master.id, master_name = master.name,
 			declaration = guild.declaration, notice = guild.notice, contribute = self.contribute, history_contribute = self.history,
-			position = self.position, contribute_number = self.contributions, contribute_max_number = Guild.ContributeTimes, dissolute_time = -1,
+			position = self.position, contribute_number = self.contributions, contribute_max_number = Guild.ContributeTimes, dissolute_time = guild.dissolute,
 		});
 	}
 
@@ -265,6 +274,8 @@ static class GuildReplies
 			}
 			if (self.position != group.GroupPosition.MASTER)
 				guild.members.Remove(self);
+			else
+				guild.dissolute = 86400;
 		}
 		session.Send(Packages.Group, Messages.GroupExitGroupResponse, new group.ExitGroupResponse { dissolute_time = self.position == group.GroupPosition.MASTER ? 86400 : 0 });
 	}
@@ -363,6 +374,109 @@ static class GuildReplies
 			self.contribute -= price;
 			session.role.AddItem(session, request.item_id, request.number);
 			session.Send(Packages.Group, Messages.GroupShopBuyResponse, new group.ShopBuyResponse());
+		}
+	}
+
+	// The master takes the exit back (the client asks only while the dissolution is pending).
+	static void CancelDissolute(GameSession session, byte[] body)
+	{
+		Member self;
+		Of(session.role, out self).dissolute = -1;
+		session.Send(Packages.Group, Messages.GroupCancelDissoluteResponse, new group.CancelDissoluteResponse());
+	}
+
+	// The position's right in s_sociaty_right_info: 1 to remove, 2 to change positions, 3 to edit the texts, 4 to take in.
+	static bool Right(Member member, int right)
+	{
+		return Tables.Int(Tables.Rows("SELECT right" + right + " AS r FROM s_sociaty_right_info WHERE id = @p", (int)member.position)[0]["r"]) > 0;
+	}
+
+	static void Edit(GameSession session, byte[] body)
+	{
+		group.EditGroup request = SysUtil.DeserializeProtobuf<group.EditGroup>(body);
+		Member self;
+		Guild guild = Of(session.role, out self);
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_EditGroup_Has_Not_Group);
+		else if (!Right(self, 3))
+			session.Refuse(lib.LogicError.Group_EditGroup_Has_Not_Right);
+		else
+		{
+			if (request.type == group.EditGroup.SaveType.DECLARATION)
+				guild.declaration = request.declaration;
+			else if (request.type == group.EditGroup.SaveType.NOTICE)
+				guild.notice = request.notice;
+			session.Send(Packages.Group, Messages.GroupEditGroupResponse, new group.EditGroupResponse());
+		}
+	}
+
+	static IEnumerable<FriendReplies.Other> Applicants()
+	{
+		return FriendReplies.Others.Where(o => Guilds.All(g => g.members.All(m => m.id != o.id)));
+	}
+
+	static void FindApply(GameSession session, byte[] body)
+	{
+		group.FindApplyResponse reply = new group.FindApplyResponse();
+		reply.applys.AddRange(Applicants().Select(o => new group.FindApplyResponse.ApplyRole { role_id = o.id, name = o.name, level = o.level, career = o.career, combat = o.combat }));
+		session.Send(Packages.Group, Messages.GroupFindApplyResponse, reply);
+	}
+
+	static void AcceptApply(GameSession session, byte[] body)
+	{
+		long id = SysUtil.DeserializeProtobuf<group.AcceptApply>(body).role_id;
+		Member self;
+		Guild guild = Of(session.role, out self);
+		FriendReplies.Other other = Applicants().FirstOrDefault(o => o.id == id);
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_AcceptApply_Self_Not_In_Group);
+		else if (!Right(self, 4))
+			session.Refuse(lib.LogicError.Group_AcceptApply_Has_Not_Right);
+		else if (other == null)
+			session.Refuse(lib.LogicError.Group_AcceptApply_Target_Already_Hash_Group);
+		else
+		{
+			lock (guilds)
+				guild.members.Add(new Member { id = other.id, name = other.name, career = other.career, level = other.level, combat = other.combat, position = group.GroupPosition.LOWLIFE });
+			session.Send(Packages.Group, Messages.GroupAcceptApplyResponse, new group.AcceptApplyResponse());
+		}
+	}
+
+	// A member below the role takes the position given; the master who names another the master becomes a member.
+	static void Position(GameSession session, byte[] body)
+	{
+		group.OpratePosition request = SysUtil.DeserializeProtobuf<group.OpratePosition>(body);
+		Member self;
+		Guild guild = Of(session.role, out self);
+		Member target = guild == null ? null : guild.members.First(m => m.id == request.role_id);
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_OpratePosition_Not_In_Group);
+		else if (!Right(self, 2) || target.position <= self.position)
+			session.Refuse(lib.LogicError.Group_OpratePosition_Has_Not_Right);
+		else
+		{
+			if (request.position == group.GroupPosition.MASTER)
+				self.position = group.GroupPosition.LOWLIFE;
+			target.position = request.position;
+			session.Send(Packages.Group, Messages.GroupOpratePositionResponse, new group.OpratePositionResponse());
+		}
+	}
+
+	static void Kick(GameSession session, byte[] body)
+	{
+		long id = SysUtil.DeserializeProtobuf<group.KickMember>(body).role_id;
+		Member self;
+		Guild guild = Of(session.role, out self);
+		Member target = guild == null ? null : guild.members.First(m => m.id == id);
+		if (guild == null)
+			session.Refuse(lib.LogicError.Group_KickMember_Not_In_Group);
+		else if (!Right(self, 1) || target.position <= self.position)
+			session.Refuse(lib.LogicError.Group_KickMember_No_Right);
+		else
+		{
+			lock (guilds)
+				guild.members.Remove(target);
+			session.Send(Packages.Group, Messages.GroupKickMemberResponse, new group.KickMemberResponse());
 		}
 	}
 

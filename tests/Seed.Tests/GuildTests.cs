@@ -12,9 +12,10 @@ namespace Seed.Tests
         }
 
         // Two guilds are listed; the role joins Ironwood (its master takes it in), sees the hall, the members, Edda's info
-        // and the guilds ranked by money (Ironwood its own), contributes 100 gold (the coin goes, the contribution shows)
-        // and leaves; then a guild under a taken name is refused and one under its own name is made, the role its master,
-        // for 500 gold.
+        // and the guilds ranked by money and by the battle of a hundred (Ironwood its own) and listed, contributes 100 gold
+        // (the coin goes, the contribution shows), is refused the manifesto, and leaves; then a guild under a taken name is
+        // refused and one under its own name is made, the role its master, for 500 gold, whose manifesto, Ayla taken in and
+        // raised to elite, and exit stay on reopening; the exit is taken back and Ayla removed.
         [Fact]
         public void GuildsAreJoinedContributedToLeftAndMade()
         {
@@ -37,6 +38,11 @@ namespace Seed.Tests
             Play.Do("click tab5");
             Assert.True(Play.RunUntil(() => Play.Do("show MyGuild").Contains("selfMoneyRank/nameLab: Ironwood")));
             Assert.Contains("moneyCopyItem(Clone)/nameLab: Silverleaf", Play.Do("show MyGuild"));
+            Play.Do("click rankPunchUp");
+            Assert.True(Play.RunUntil(() => Play.Do("show MyGuild").Contains("selfPubchUpRank/nameLab: Ironwood")));
+            Assert.Contains("pubchUpCopyItem(Clone)/nameLab: Silverleaf", Play.Do("show MyGuild"));
+            Play.Do("click rankBase");
+            Assert.True(Play.RunUntil(() => Play.Do("show baseRankCol").Contains("baseCopyItem(Clone)/nameLab: Silverleaf")));
 
             Play.Do("click MyGuild_Contribution");
             Play.Do("click goldContribute");
@@ -44,6 +50,9 @@ namespace Seed.Tests
             Assert.Contains("goldLab: 900", Play.Do("show MyGuildContribute"));
             Assert.Contains("guildMoney: 2401", Play.Do("show MyGuildContribute"));
             Play.Do("click MyGUIldContribute_Close");
+            Play.Do("type manifestoInput Hold the line");
+            Play.Do("click MyGuild_SendManifesto");
+            Assert.Contains("Only the master and the assistant may edit the texts", Play.Do("show ObtainTips"));
 
             Play.Do("click MyGuild_Exit");
             Play.Do("click MyGuild_ExitConfirm");
@@ -59,6 +68,37 @@ namespace Seed.Tests
             Play.RunUntil(() => Play.Do("show MyGuild").Contains("guildNameLab: " + city.RoleName));
             Assert.Contains("myPositionLab: Master", Play.Do("show MyGuild"));
             Assert.Contains("MoneyLab: 400", Play.Do("show MainPlayerInfo"));
+            Play.Do("type manifestoInput Hold the line");
+            Play.Do("click MyGuild_SendManifesto");
+            Play.Do("click tab3");
+            Play.Do("click MyGuild_ApplyTag");
+            Play.RunUntil(() => Play.Do("show manageApply").Contains("nameLab: Ayla"));
+            Play.Do("click applyRow(Clone)/applyPass");
+            Play.Do("click MyGuild_MemberTag");
+            Play.RunUntil(() => Play.Do("show manageMember").Contains("nameLab: Ayla"));
+            Play.Do("click memberRow(Clone)#2");
+            Play.Do("click MyGuild_ChangeStatusUp");
+            Play.Do("click MyGuild_ChangeStatusConfirm");
+            Play.Do("click SelectDialog_Choice2");
+            Play.Do("click MyGuild_Exit");
+            Play.Do("click MyGuild_ExitConfirm");
+            Play.Do("click MyGuild_Close");
+            Play.Do("click MainCityFunc_Guild");
+            Assert.True(Play.RunUntil(() => Play.Do("show MyGuild").Contains("onlyShowManifestoLab: Hold the line")));
+            Play.Do("click tab3");
+            Assert.True(Play.RunUntil(() => Play.Do("show manageMember").Contains("statusLab: Elite")));
+            Play.Do("click MyGuild_Exit");
+            Assert.Contains("exitFrameShowLab: The guild dissolves in 24 hours", Play.Do("show manageMember"));
+            Play.Do("click MyGuild_ExitConfirm");
+            Play.Do("click memberRow(Clone)#2");
+            Play.Do("click MyGuild_Remove");
+            Play.Do("click MyGuild_RemoveConfirm");
+            Play.Do("click MyGuild_Close");
+            Play.Do("click MainCityFunc_Guild");
+            Play.Do("click tab3");
+            Assert.True(Play.RunUntil(() => Play.Do("show manageMember").Contains("Members 1/30")));
+            Play.Do("click MyGuild_Exit");
+            Assert.Contains("exitFrameShowLab: Dissolve the guild?", Play.Do("show manageMember"));
             Play.Do("click MyGuild_Close");
         }
     }
