@@ -568,8 +568,11 @@ INSERT OR IGNORE INTO s_pass_mapinfo_info (id, box, coordinate, icon) VALUES (21
 INSERT OR IGNORE INTO s_scene_list (id, scene, sound) VALUES (2103, 'pass_arena', 'pve_bgm');
 INSERT OR IGNORE INTO s_ai_info (id, normalSkillid, normalRange) VALUES (2131, '2111,2112,2113', 2);
 INSERT OR IGNORE INTO s_pass_shop_info (id, shoptype, itemid, itemnumbermin, itemmoney) VALUES (2101, 5, 4001, 1, 50), (2102, 5, 2151, 1, 150), (2103, 5, 4002, 1, 80), (2104, 5, 4003, 1, 120), (2105, 5, 4001, 3, 140), (2106, 5, 2151, 2, 280);
+INSERT OR IGNORE INTO s_pass_shop_info (id, shoptype, itemid, itemnumbermin, itemmoney) VALUES (2107, 5, 4101, 1, 60), (2108, 5, 20211, 1, 90), (2109, 5, 20212, 1, 70), (2110, 5, 4002, 2, 150), (2111, 5, 4101, 3, 170), (2112, 5, 4003, 2, 230);
+UPDATE s_vip_info SET money = '30,60,100' WHERE id = 0 AND money = '';
 INSERT OR IGNORE INTO s_config_info (id, name, type, number) VALUES (2114, 'experience_tart_time', 'int', '5');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280002, 'Not enough trial points');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (280501, 'Not enough trial points for a new stock');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES
  (21000201, '', 'Trial gate', 'Trial gate'), (21000202, '', 'Beat the copies of other heroes', 'Beat the copies of other heroes'), (21000203, '', 'Enter', 'Enter'),
  (21000204, 'pass_free_reset_time', 'Free resets: #', 'Free resets: #'), (21000205, 'pass_pay_reset_time', 'Paid resets: #', 'Paid resets: #');

@@ -2,7 +2,8 @@
 // box 1), each a fight in the arena against a copy of another role (a robot the client drives with its AI, the
 // role its master) on BattleReplies, and reward boxes (box 2) between them, opened once the stage before is won.
 // Each role's progress is kept: the stages won, the boxes opened, its one free reset; a won stage gives 100 trial
-// points, the pass shop's money (s_pass_shop_info: each good once, too few points refused).
+// points, the pass shop's money (s_pass_shop_info, six goods at a time: each good once, too few points refused; a
+// reset of the shop brings the next six for s_vip_info.money's next price in points).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +17,7 @@ static class PassReplies
 
 	class Gate
 	{
-		public int won, opened, resets = 1, points;
+		public int won, opened, resets = 1, points, restocks;
 		public readonly HashSet<int> bought = new HashSet<int>();
 	}
 
@@ -30,6 +31,7 @@ static class PassReplies
 		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateReceiveGate), Receive },
 		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateFindShop), (s, b) => s.Send(Packages.Crossgate, Messages.CrossgateFindShopResponse, Shop(GateOf(s.role))) },
 		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateBuyShop), Buy },
+		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateResetShop), ResetShop },
 		{ SysUtil.MsgIdSplice(Packages.Crossgate, Messages.CrossgateLeave), (s, b) => s.Send(Packages.Crossgate, Messages.CrossgateLeaveResponse, new crossgate.LeaveResponse()) },
 	};
 
@@ -97,8 +99,9 @@ static class PassReplies
 
 	static crossgate.FindShopResponse Shop(Gate gate)
 	{
-		crossgate.FindShopResponse reply = new crossgate.FindShopResponse();
-		foreach (Dictionary<string, object> row in Tables.Rows("SELECT id FROM s_pass_shop_info ORDER BY id"))
+		crossgate.FindShopResponse reply = new crossgate.FindShopResponse { number = gate.restocks };
+		List<Dictionary<string, object>> rows = Tables.Rows("SELECT id FROM s_pass_shop_info ORDER BY id");
+		foreach (Dictionary<string, object> row in rows.Skip(gate.restocks * 6 % rows.Count).Take(6))
 			reply.shop_ids.Add(new crossgate.ShopInfo { shop_id = Tables.Int(row["id"]), buy = !gate.bought.Contains(Tables.Int(row["id"])) });
 		return reply;
 	}
@@ -108,16 +111,39 @@ static class PassReplies
 		int id = SysUtil.DeserializeProtobuf<crossgate.BuyShop>(body).shop_id;
 		Gate gate = GateOf(session.role);
 		Dictionary<string, object> good = Tables.Rows("SELECT * FROM s_pass_shop_info WHERE id = @p", id).First();
-		int price = Tables.Int(good["itemmoney"]);
-		if (gate.points < price)
+		if (!Spend(session, gate, Tables.Int(good["itemmoney"])))
 		{
 			session.Refuse(lib.LogicError.Cross_BuyShop_Experience_Not_Enough);
 			return;
 		}
-		gate.points -= price;
 		gate.bought.Add(id);
-		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.CrossExperience, value = gate.points, change = -price });
 		session.role.AddItem(session, Tables.Int(good["itemid"]), Tables.Int(good["itemnumbermin"]));
 		session.Send(Packages.Crossgate, Messages.CrossgateBuyShopReponse, new crossgate.BuyShopReponse());
+	}
+
+	static void ResetShop(GameSession session, byte[] body)
+	{
+		Gate gate = GateOf(session.role);
+		string[] prices = ((string)Tables.Rows("SELECT money FROM s_vip_info WHERE id = 0")[0]["money"]).Split(',');
+		if (!Spend(session, gate, int.Parse(prices[Math.Min(gate.restocks, prices.Length - 1)])))
+		{
+			session.Refuse(lib.LogicError.Cross_ResetShop_Experience_Not_Enough);
+			return;
+		}
+		gate.restocks++;
+		gate.bought.Clear();
+		crossgate.ResetShopResponse reply = new crossgate.ResetShopResponse();
+		reply.shop_ids.AddRange(Shop(gate).shop_ids);
+		session.Send(Packages.Crossgate, Messages.CrossgateResetShopResponse, reply);
+	}
+
+	// Takes the price in trial points (the client's CrossExperience follows); false when they are too few.
+	static bool Spend(GameSession session, Gate gate, int price)
+	{
+		if (gate.points < price)
+			return false;
+		gate.points -= price;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.CrossExperience, value = gate.points, change = -price });
+		return true;
 	}
 }

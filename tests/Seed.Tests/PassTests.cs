@@ -7,7 +7,7 @@ namespace Seed.Tests
         // The trial gate from the battle activities: the first stage's rival is fought in the arena after the
         // countdown (the rival's AI on the client, the hits settled by the stand-in) and its win screen shows; back on
         // the gate, the box after it gives 500 coin, and the pass shop sells for the won trial points: one good bought,
-        // one too dear refused.
+        // one too dear refused; a new stock for 30 points brings other goods, a second one for 60 is refused.
         [Fact]
         public void AStageIsWonAndItsPointsBuyInThePassShop()
         {
@@ -35,6 +35,14 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => !global::Player.Command("show PassShop").Contains("item0/canBuy/buy")));
             Play.Do("click item1/canBuy/buy");
             Assert.Contains("desc2: Not enough trial points", Play.Do("show ObtainTips"));
+            Play.Do("click PassShop_Update");
+            Assert.Contains("updatePriceLab: 30", Play.Do("show PassShop"));
+            Play.Do("click PassShop_SureUpdate");
+            Assert.True(Play.RunUntil(() => Play.Do("show PassShop").Contains("item0/nameLab: Strengthening stone")));
+            Assert.Equal(20, App.game.localUserData.CrossExperience);
+            Play.Do("click PassShop_Update");
+            Play.Do("click PassShop_SureUpdate");
+            Assert.Contains("Not enough trial points for a new stock", Play.Do("show ObtainTips"));
         }
     }
 }
