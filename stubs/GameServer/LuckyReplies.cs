@@ -1,6 +1,7 @@
 // Stand-in for the game server's lotteries: the treasure draws (s_treasure_huodong_info: a single draw gives the
 // row's one_drop_packet, ten draws its ten_drop_packet; the first single draw of each row is free, then it costs the
-// row's diamonds, the crystal rows' crystal), the lucky cards (nine cards from the drop packets 1911-1919, each
+// row's diamonds, the crystal rows' crystal; the events' boxes, the equipment's (type 1) and the pets' (type 2), are
+// their rows as the event's JSON, drawn alike), the lucky cards (nine cards from the drop packets 1911-1919, each
 // opened for lucky_card_cost's next price), the lucky cat (coin for diamonds at s_vip_info.lucky's prices, its level
 // from s_lucky_info) and the lucky runner (coin for diamonds at gold_consume_value's prices); the treasures' exchange
 // board (its week open, the role's score, 10 a draw, among the other roles', a tenth of their combat, and its spirit).
@@ -27,6 +28,8 @@ static class LuckyReplies
 	public static readonly Dictionary<int, Action<GameSession, byte[]>> replies = new Dictionary<int, Action<GameSession, byte[]>>
 	{
 		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftReceiveNormalLucky), Draw },
+		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftFindLucky), FindBox },
+		{ SysUtil.MsgIdSplice(Packages.Gift, Messages.GiftReceiveLucky), DrawBox },
 		{ SysUtil.MsgIdSplice(Packages.Lucky, Messages.LuckyLuckyCardEnter), EnterCards },
 		{ SysUtil.MsgIdSplice(Packages.Lucky, Messages.LuckyLuckyCardClick), OpenCard },
 		{ SysUtil.MsgIdSplice(Packages.Lucky, Messages.LuckyLuckyCardReset), ResetCards },
@@ -77,20 +80,64 @@ static class LuckyReplies
 			session.Refuse(lib.LogicError.Gift_ReceiveLucky_Spar_Not_Enough);
 			return;
 		}
-		if (!free && !session.role.AddDiamonds(session, -int.Parse((string)row[request.ten ? "ten_bluediamond" : "one_bluediamond"])))
+		List<lib.Item> items = Open(session, row, request.ten, free);
+		if (items == null)
+			return;
+		gift.ReceiveNormalLuckyResponse reply = new gift.ReceiveNormalLuckyResponse { id = request.id };
+		reply.items.AddRange(items);
+		Of(session).score += request.ten ? 100 : 10;
+		session.Send(Packages.Gift, Messages.GiftReceiveNormalLuckyResponse, reply);
+	}
+
+	// The row's drops of a draw of one or ten, into the bag, for its diamonds unless free; null when refused.
+	static List<lib.Item> Open(GameSession session, Dictionary<string, object> row, bool ten, bool free)
+	{
+		if (!free && !session.role.AddDiamonds(session, -int.Parse((string)row[ten ? "ten_bluediamond" : "one_bluediamond"])))
 		{
 			session.Refuse(lib.LogicError.Gift_ReceiveLucky_Diamond_Not_Enough);
-			return;
+			return null;
 		}
-		gift.ReceiveNormalLuckyResponse reply = new gift.ReceiveNormalLuckyResponse { id = request.id };
-		foreach (string packet in ((string)row[request.ten ? "ten_drop_packet" : "one_drop_packet"]).Split(','))
+		List<lib.Item> items = new List<lib.Item>();
+		foreach (string packet in ((string)row[ten ? "ten_drop_packet" : "one_drop_packet"]).Split(','))
 		{
 			string[] drop = Packet(int.Parse(packet));
 			session.role.AddItem(session, int.Parse(drop[1]), int.Parse(drop[3]));
-			reply.items.Add(new lib.Item { type = (lib.ItemType)int.Parse(drop[0]), item_id = int.Parse(drop[1]), num = int.Parse(drop[3]) });
+			items.Add(new lib.Item { type = (lib.ItemType)int.Parse(drop[0]), item_id = int.Parse(drop[1]), num = int.Parse(drop[3]) });
 		}
-		Of(session).score += request.ten ? 100 : 10;
-		session.Send(Packages.Gift, Messages.GiftReceiveNormalLuckyResponse, reply);
+		return items;
+	}
+
+	// An event's box: its row as the event's JSON (the prices in blue diamonds, resource 3; the drops of a draw of one
+	// and of ten, each once, for the row's levels); its single draw is free until taken.
+	static void FindBox(GameSession session, byte[] body)
+	{
+		int type = SysUtil.DeserializeProtobuf<gift.FindLucky>(body).type;
+		Dictionary<string, object> row = Tables.Rows("SELECT * FROM s_treasure_huodong_info WHERE type = @p", type)[0];
+		long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), day = 86400;
+		string luckys = "[{\"id\": " + row["id"] + ", \"begin_date\": " + (now - day) + ", \"end_date\": " + (now + 6 * day)
+			+ ", \"content\": {\"currency\": \"3\", \"one_price\": \"" + row["one_bluediamond"] + "\", \"ten_price\": \"" + row["ten_bluediamond"] + "\", \"name\": \"" + row["ui_text01"]
+			+ "\", \"base_pic\": \"" + row["ui_image"] + "\", \"summary\": \"" + row["ui_text01"] + "\", \"describe\": \"" + row["ui_text02"] + "\", \"items\": []}"
+			+ ", \"level_map\": [{\"level\": [\"" + row["level_min"] + "\", \"" + row["level_max"] + "\"], \"one\": " + Drops(row["one_drop_packet"]) + ", \"ten\": " + Drops(row["ten_drop_packet"]) + "}]}]";
+		session.Send(Packages.Gift, Messages.GiftFindLuckyResponse, new gift.FindLuckyResponse { type = type, free_state = !Of(session).freeUsed.Contains(Tables.Int(row["id"])), luckys = luckys, equip_activity = true, pet_activity = true });
+	}
+
+	// The packets' drops, each once, as the event lists them: [["type", "id", "number"], ...].
+	static string Drops(object packets)
+	{
+		return "[" + string.Join(", ", ((string)packets).Split(',').Distinct().Select(p => Packet(int.Parse(p))).Select(d => "[\"" + d[0] + "\", \"" + d[1] + "\", \"" + d[3] + "\"]")) + "]";
+	}
+
+	// A draw from an event's box (its row by the event's id), the type asked answered.
+	static void DrawBox(GameSession session, byte[] body)
+	{
+		gift.ReceiveLucky request = SysUtil.DeserializeProtobuf<gift.ReceiveLucky>(body);
+		Dictionary<string, object> row = Tables.Rows("SELECT * FROM s_treasure_huodong_info WHERE id = @p", request.id)[0];
+		List<lib.Item> items = Open(session, row, request.ten, !request.ten && Of(session).freeUsed.Add(request.id));
+		if (items == null)
+			return;
+		gift.ReceiveLuckyResponse reply = new gift.ReceiveLuckyResponse { type = request.type };
+		reply.list.AddRange(items);
+		session.Send(Packages.Gift, Messages.GiftReceiveLuckyResponse, reply);
 	}
 
 	// The same board for either treasure's kind; a role without a score is not on it.

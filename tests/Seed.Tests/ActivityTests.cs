@@ -6,7 +6,9 @@ namespace Seed.Tests
     {
         // The events list holds the sweet exchange, the level race, the equipment treasure, the three resource maps, the samsara tower alone and as a team, the two trials, the world boss and the tournament. The exchange shows its rules
         // and a line's drops, trades two ore for a prize the reward screen names, and a second trade of that line is
-        // refused; the race ranks the role among the other roles and its instruction lists the prizes.
+        // refused; the race ranks the role among the other roles and its instruction lists the prizes; the equipment
+        // treasure shows its prices and drops, its first single draw is free, the next for 100 diamonds, ten for 900,
+        // and a second ten, with too few left, is refused.
         [Fact]
         public void EventsAreListedTradedAndRanked()
         {
@@ -46,6 +48,25 @@ namespace Seed.Tests
             Assert.Contains("firstGift/titleLab: First place", Play.Do("show ActivityRewardInstruction"));
             Play.Do("click ActivityRewardInstruction_Close");
             Play.Do("click ActivityLevelRank_close");
+
+            long diamonds = App.game.localUserData.Diaminds_Blue;
+            int small = BagMgr.Instance.GetItemNumById(4001);
+            Play.Do("click 15,1501");
+            Assert.True(Play.RunUntil(() => Play.Do("show OpenTreasure").Contains("ActTenCoinLab: 900")));
+            Assert.Contains("ActOneCoinLab: 100", Play.Do("show OpenTreasure"));
+            Assert.Equal(4003, OpenTreasure.Instance.ActTreasureObjsCtr.GetItemByIndex(2).objItemID);
+            Assert.True(OpenTreasureFrame.Instance.bIsFree);
+            for (int i = 0; i < 3; i++)
+            {
+                Play.Do(i < 2 ? "click OpenTreasure_ActOne" : "click OpenTreasure_ActTen");
+                Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(4001) > small));
+                small = BagMgr.Instance.GetItemNumById(4001);
+                Play.Do("click JPTreasureEffect_Sure");
+            }
+            Assert.Equal(diamonds - 1000, App.game.localUserData.Diaminds_Blue);
+            Play.Do("click OpenTreasure_ActTen");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough diamonds for the draw")));
+            Play.Do("click OpenTreasure_Close");
             Play.Do("click ActivityList_close");
         }
 

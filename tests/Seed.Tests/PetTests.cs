@@ -252,7 +252,8 @@ namespace Seed.Tests
             ClosePets();
         }
 
-        // The pet treasure opens from its tab button; its first single diamond draw is free and gives the drop. Its
+        // The pet treasure opens from its tab button: its event's box shows its prices and its first single draw, free,
+        // gives a fox soul; its first single diamond draw is free and gives the drop. Its
         // exchange board, in its week, ranks the others' scores and shows the role's spirit; the exchange shop sells a
         // good for spirit (the open board shows what is left) and refuses a dearer one; the equipment treasure it leads
         // to draws too.
@@ -261,8 +262,12 @@ namespace Seed.Tests
         {
             OpenTab("WinTap_PetOpenTreasure", "PetOpenTreasure");
             Assert.Contains("oneCostDiamondlabel: 100", Play.Do("show PetOpenTreasure"));
-            int stones = BagMgr.Instance.GetItemNumById(4001);
+            Assert.Contains("ActivityCostTen: 900", Play.Do("show PetOpenTreasure"));
+            int stones = BagMgr.Instance.GetItemNumById(4001), foxes = BagMgr.Instance.GetItemNumById(16051);
             long diamonds = App.game.localUserData.Diaminds_Blue;
+            Play.Do("click PetOpenTreasure_ActOne");
+            Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(16051) == foxes + 1));
+            Play.Do("click JPTreasureEffect_Sure");
             Play.Do("click PetOpenTreasure_Diamond_One");
             Assert.True(Play.RunUntil(() => Play.Shown("JPTreasureEffect") && BagMgr.Instance.GetItemNumById(4001) == stones + 1));
             Assert.Equal(diamonds, App.game.localUserData.Diaminds_Blue);

@@ -658,8 +658,13 @@ namespace Seed
                 isUpdateAppearances[i] = cResponse.list[i].fashion_update;
 			}
 
-			// Assumes the effect frame already exists, unlike the normal-lucky reply, which
-			// registers it if needed.
+			// The effect frame is registered and shown only when it is not already open.
+			if (JPTreasureEffectFrame.Instance == null)
+			{
+				JPTreasureEffectFrame.Register();
+				App.game.guiMgr.ShowFrame("JPTreasureEffect", false);
+			}
+
 			JPTreasureEffectFrame.Instance.ResponseReceiveLucky(cResponse.type, types, ids, nums, isUpdateAppearances, false);
 
 			Debuger.Log("ResponseReceiveLucky");
