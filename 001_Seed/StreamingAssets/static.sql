@@ -377,7 +377,6 @@ INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400366, 'L
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (290209, 'A guild of that name stands already'), (290207, 'Too little to pay for a guild');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (290304, 'You are not in a guild'), (290305, 'Only the master and the assistant may edit the texts'), (290001, 'You are not in a guild'), (290002, 'The role is in a guild already'), (290003, 'You may not take members in'), (290901, 'You are not in a guild'), (290903, 'You may not change that position'), (290801, 'You are not in a guild'), (290803, 'You may not remove that member');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400362, 'Dissolve the guild?', 'Dissolve the guild?'), (7400363, 'Leave the guild?', 'Leave the guild?'), (21000257, 'Too little gold', 'Too little gold');
-INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (7400358, 'The guild dissolves in # hours: take it back?', 'The guild dissolves in # hours: take it back?');
 -- Issue 18, guild buildings: the hall (1, its levels' costs in guild money), the residence (2), the skill hall
 -- (3: skills 1 and 2, two levels each, paid in contribution, resource 17/18), the shop (4: elixirs 4001 and 4002
 -- for contribution) and the vault (5); the texts they show.

@@ -88,7 +88,7 @@ namespace Seed.Tests
             Play.Do("click tab3");
             Assert.True(Play.RunUntil(() => Play.Do("show manageMember").Contains("statusLab: Elite")));
             Play.Do("click MyGuild_Exit");
-            Assert.Contains("exitFrameShowLab: The guild dissolves in 24 hours", Play.Do("show manageMember"));
+            Assert.Contains("exitFrameShowLab: The guild will be dissolved in 24 hours", Play.Do("show manageMember"));
             Play.Do("click MyGuild_ExitConfirm");
             Play.Do("click memberRow(Clone)#2");
             Play.Do("click MyGuild_Remove");
