@@ -1,6 +1,6 @@
 // Stand-in for the game server's equipment: the gear worn with each piece's strengthen level and gems, wearing a
 // piece from the bag (the piece worn in its slot goes back to the bag), strengthening one level or as many as the
-// coin and material allow (never above the role's level), setting, removing and upgrading a piece's gems (the
+// coin and material allow (not past the role's level or a tier), setting, removing and upgrading a piece's gems (the
 // stone package), devouring items into a piece's advance exp (a full step makes it the step's next piece) and
 // gilding a slot, promoting a piece (its s_equip_synthesis_info row: the next piece, from that piece's level, for the
 // book and material) and the strengthening reward (its s_equip_info row of bigType 3, once every piece worn reaches
@@ -152,8 +152,15 @@ static class EquipReplies
 		Dictionary<string, object> cost = NextStep(session, request.item_id, true);
 		if (cost == null)
 			return;
+		// As the client's walk: the first level, then on to a tier's first level (11, 21, ...) at most.
+		int first = Level(session.role, request.item_id) + 1;
 		for (; cost != null; cost = NextStep(session, request.item_id, false))
+		{
 			Step(session, request.item_id, cost);
+			int level = Level(session.role, request.item_id);
+			if (level != first && level > 10 && (level - 1) % 10 == 0)
+				break;
+		}
 		session.Send(Packages.Equip, Messages.EquipOneKeyPowerResponse, new equip.OneKeyPowerResponse { power_lv = Level(session.role, request.item_id) });
 	}
 

@@ -23,6 +23,7 @@ static class ShopReplies
 		new Good { id = 2, shop = 1, filter = 3, restrict = 1, item = 4002, number = 1, priceType = 2, price = 5000 },
 		new Good { id = 3, shop = 1, filter = 3, item = 4003, number = 1, priceType = 3, price = 10 },
 		new Good { id = 4, shop = 1, filter = 1, item = 4003, number = 2, priceType = 2, price = 300 },
+		new Good { id = 5, shop = 1, filter = 1, item = 4101, number = 100, priceType = 3, price = 100 },
 		new Good { id = 11, shop = 2, filter = 3, item = 4003, number = 1, priceType = 5, payItem = 4001, price = 1 },
 		new Good { id = 12, shop = 2, filter = 3, item = 4002, number = 1, priceType = 5, payItem = 4001, price = 2 },
 		new Good { id = 21, shop = 3, filter = 3, item = 16052, number = 1, priceType = 17, payItem = 20, price = 100 },

@@ -4,11 +4,12 @@ namespace Seed.Tests
 {
     public sealed class EquipmentTests : System.IDisposable
     {
-        // The iron ring worn from the bag's equipment tab takes the starter ring's place (and at a GM's level 20 the great
-        // sword the weapon's); on the equipment screen the weapon strengthens to level 1 for its coin and stone (the
-        // strengthening reward of level 11 is refused), a red gem goes into the ring's first socket and is upgraded
-        // there, and three red gems synthesise into the next tier. The great sword is refused its promotion to the hero
-        // sword of level 30; at 30 it is promoted for two ore.
+        // The iron ring worn from the bag's equipment tab takes the starter ring's place (and at a GM's level 20 the
+        // great sword the weapon's); on the equipment screen the weapon strengthens to level 1 for its coin and stone
+        // (the strengthening reward of level 11 is refused; with the lucky cat's coin and the shop's hundred stones
+        // each piece's one-key takes it to 11: the reward's bonus is given once, then refused), a red gem goes into the
+        // ring's first socket and is upgraded there, and three red gems synthesise into the next tier. The great sword
+        // is refused its promotion to the hero sword of level 30; at 30 it is promoted for two ore.
         [Fact]
         public void WearStrengthenSetAGemAndSynthesise()
         {
@@ -34,6 +35,38 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "1"));
             Assert.Equal("200", Equipment.Instance.strength.CostGoldLab.text);
             Assert.Contains("MoneyLab: 900", Play.Do("show MainPlayerInfo"));
+            Play.Do("click Equipment_Strength_Award");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Every piece worn needs the reward's strengthening level")));
+            Play.Do("click Equipment_Back");
+            Play.Do("click MainCityFunc_LuckyCat");
+            Assert.True(Play.RunUntil(() => Play.Shown("LuckyCat")));
+            for (int i = 0; i < 3; i++)
+                Play.Do("click LuckyCat_Money");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == 4900));
+            Play.Do("click LuckyCat_Close");
+            Play.Do("click MainCityFunc_Shop");
+            Assert.True(Play.RunUntil(() => Play.Shown("Shop")));
+            Play.Do("click shopTag0");
+            Assert.True(Play.RunUntil(() => Play.Do("show Shop").Contains("ShopGood2/itemName: Strengthening stone")));
+            Play.Do("click ShopGood2Buy");
+            Play.Do("click shop_itemBuyConfim");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4101) == 101));
+            Play.Do("click shop_close");
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment")));
+            for (int i = 1; i <= 6; i++)
+            {
+                Play.Do("click equipItems/copyItem(Clone)#" + i);
+                Play.Do("click Equipment_OneKeyStrength");
+                Play.Do("click EquipOneKeyStrength_Strength");
+                Assert.True(Play.RunUntil(() => Play.Shown("AwardTip")));
+                Play.Do("click AwardTip_Close");
+            }
+            Play.Do("click Equipment_Strength_Award");
+            Assert.True(Play.RunUntil(() => Play.Do("show AwardTip").Contains("Title: Set bonus of strengthening rank 1 taken")));
+            Assert.Contains("props/prop0: Attack[54ff00]+20[-]\nprops/prop1: Defense[54ff00]+10[-]", Play.Do("show AwardTip"));
+            Play.Do("click AwardTip_Close");
+            Assert.DoesNotContain("Every piece worn", Play.Do("show ObtainTips"));
             Play.Do("click Equipment_Strength_Award");
             Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Every piece worn needs the reward's strengthening level")));
 
