@@ -72,7 +72,7 @@ static class BattleRoomReplies
 		return row == null ? 4 : int.Parse((string)row["number"]);
 	}
 
-	static battle.RoleInfo Member(FriendReplies.Other other, bool master)
+	public static battle.RoleInfo Member(FriendReplies.Other other, bool master)
 	{
 		return new battle.RoleInfo { role_id = other.id, nick_name = other.name, career = other.career, level = other.level, combat = other.combat, master = master, status = battle.PveMatchStatus.Preparing_at };
 	}

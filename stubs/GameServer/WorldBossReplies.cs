@@ -5,7 +5,8 @@
 // (five times at most, each a tenth more damage), the role revived for diamonds when it falls, a chest for
 // each fifth of the boss's HP the role takes, and, once the boss is down, the finish with the role's rewards and the
 // final ranking. Stamina is bought for diamonds. Each role's boss stamina and damage live in memory. A world boss
-// room's start (BattleRoomReplies) begins the same fight with the room's other roles beside the role.
+// room's start (BattleRoomReplies) begins the same fight with the room's other roles beside the role; so does the
+// team match, made five seconds after the role asks (none once it cancels), its team three of the other roles.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,6 +24,7 @@ static class WorldBossReplies
 		public long damage, total;
 		public BattleReplies.Fight fight;
 		public int boxes;
+		public bool matching;
 	}
 
 	static readonly Dictionary<long, Boss> bosses = new Dictionary<long, Boss>();
@@ -36,6 +38,7 @@ static class WorldBossReplies
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossCourageUp), CourageUp },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossRevive), Revive },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossResourceBuy), BuyStamina },
+		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleMatchRoom), Match },
 		{ SysUtil.MsgIdSplice(Packages.Battle, Messages.BattleWorldBossExit), (s, b) => s.Send(Packages.Battle, Messages.BattleWorldBossExitResponse, new battle.WorldBossExitResponse()) },
 	};
 
@@ -104,6 +107,21 @@ static class WorldBossReplies
 	{
 		session.Send(Packages.Battle, Messages.BattleBattleRoomStartResponse, new battle.JoinRoomResponse());
 		Begin(session, room.roles.Where(r => r.role_id != session.role.Id).ToList());
+	}
+
+	// The match and its cancel are the same request: the role asks, or stops asking.
+	static void Match(GameSession session, byte[] body)
+	{
+		Boss boss = Of(session.role);
+		boss.matching = !boss.matching;
+		session.Send(Packages.Battle, Messages.BattleMatchRoomResponse, new battle.MatchRoomResponse { match = boss.matching });
+		System.Threading.Tasks.Task.Delay(5000).ContinueWith(t =>
+		{
+			if (!boss.matching)
+				return;
+			boss.matching = false;
+			Begin(session, FriendReplies.Others.Where(o => o.offLineTime == 0).Take(3).Select(o => BattleRoomReplies.Member(o, false)).ToList());
+		});
 	}
 
 	static void Begin(GameSession session, List<battle.RoleInfo> others)

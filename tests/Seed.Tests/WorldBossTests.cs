@@ -7,7 +7,8 @@ namespace Seed.Tests
         // The world boss from the events list: its page ranks the others' damage; stamina is bought for diamonds; in
         // the boss map courage is bought five times and a sixth refused; the boss (its AI on the client) fells the
         // role, which is revived for diamonds; with auto battle the boss goes down: the role's chests, its rewards and
-        // the final ranking show, and leaving returns to the city.
+        // the final ranking show, and leaving returns to the city. The team match is asked for and cancelled; asked
+        // again, it is made and enters the boss fight with three other roles.
         [Fact]
         public void TheBossIsFoughtWithCourageAndARevive()
         {
@@ -47,6 +48,16 @@ namespace Seed.Tests
             Assert.True(BagMgr.Instance.GetItemNumById(22011) > 0);
             Play.Do("click WorldBossFinish_Leave");
             Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+
+            Play.Do("click MainCityFunc_ActivityItem");
+            Play.Do("click 21,2101");
+            Assert.True(Play.RunUntil(() => Play.Shown("WorldBoss")));
+            Play.Do("click WorldBoss_Match");
+            Assert.True(Play.RunUntil(() => WorldBossFrame.Instance.isMatch));
+            Play.Do("click WorldBoss_MatchCancel");
+            Assert.True(Play.RunUntil(() => !WorldBossFrame.Instance.isMatch));
+            Play.Do("click WorldBoss_Match");
+            Assert.True(Play.RunUntil(() => Play.Do("show ActivityMainUI").Contains("peoplecount: 6")));
         }
     }
 }
