@@ -818,6 +818,7 @@ INSERT OR IGNORE INTO s_illustration_info (id, text, image, ogg, time) VALUES (2
 INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina, goal, goalcondition, star_type, star_value) VALUES (2141, 21280144, 'beast_den', '2101', 3, 1, 10, '0', '0', '1,1,1', '0,0,0'),
  (2124, 21280145, 'cp_4', '2101', 3, 5, 10, '0', '0', '1,1,1', '0,0,0');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33203, 'Your level is too low for this stage');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33402, 'Your level is too low for this stage');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280101, '', 'Into the forest', 'Into the forest'),
  (21280102, '', 'The elder asks you to clear the forest edge.', 'The elder asks you to clear the forest edge.'), (21280103, '', 'Clear the Forest Edge', 'Clear the Forest Edge'),
  (21280111, '', 'The beasts are gone. Well fought!', 'The beasts are gone. Well fought!'), (21280112, '', 'The forest is quiet again.', 'The forest is quiet again.'),

@@ -331,7 +331,16 @@ static class BattleRoomReplies
 				won[s.role.Id] = win ? room.map : 0;
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = win, map_type = 10, map_id = room.map });
 		};
-		List<battle.RoleInfo> others = room.roles.Where(r => r.role_id != session.role.Id).ToList();
+		Besides(fight, room.roles.Where(r => r.role_id != session.role.Id).ToList());
+		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
+	}
+
+	// A stage's fight with the other roles beside the role (they stand by; InviteReplies' rooms fight so too). Alone,
+	// the role fights the stage as is.
+	public static void Besides(BattleReplies.Fight fight, List<battle.RoleInfo> others)
+	{
+		if (others.Count == 0)
+			return;
 		foreach (battle.RoleInfo member in others)
 			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
 		Action<GameSession> laid = fight.loaded;
@@ -342,7 +351,6 @@ static class BattleRoomReplies
 			roles.list.AddRange(others.Select((member, i) => Beside(s, member, i, -200)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 		};
-		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
 	}
 
 	// A won trial's settlement drop packet, given once.

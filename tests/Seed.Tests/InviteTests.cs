@@ -5,7 +5,9 @@ namespace Seed.Tests
     public class InviteTests : IClassFixture<City>
     {
         // A friend request taken (after the role's own request brings two) is followed by the new friend's invitation
-        // to its dungeon: the city's request button lists it, and accepting puts the role in the friend's room.
+        // to its dungeon: the city's request button lists it, and accepting puts the role in the friend's room. Left,
+        // the role's own room for a challenge stage is refused above its level; for the wolves' den it takes Ayla
+        // invited, and starts the stage with her.
         [Fact]
         public void ANewFriendsInvitationIsTaken()
         {
@@ -31,6 +33,24 @@ namespace Seed.Tests
             string room = Play.Do("show InviteFriend");
             Assert.Contains("Label_MasterName: Room of Dara", room);
             Assert.Contains("Label_Title: The wolves' den", room);
+
+            Play.Do("click InviteFriend_Leave");
+            Assert.True(Play.RunUntil(() => Play.Shown("MainCityFunc")));
+            Play.Do("click TaskRow(Clone)#3");
+            Assert.True(Play.RunUntil(() => TaskMgr.Instance.GetAcceptBranchById(1102) != null));
+            Play.Do("click TaskRow(Clone)#2");
+            Assert.True(Play.RunUntil(() => Play.Shown("CreateRoom")));
+            Play.Do("hold CreateRoom 100 0 0.5");
+            Play.Do("click CreateRoom_Invite");
+            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Your level is too low for this stage")));
+            for (int i = 0; i < 4; i++)
+                Play.Do("hold CreateRoom 100 0 0.5");
+            Play.Do("click CreateRoom_Invite");
+            Assert.True(Play.RunUntil(() => Play.Do("show InviteFriend").Contains("nameLab: Ayla")));
+            Play.Do("click friendRow(Clone)/invite");
+            Play.Do("click InviteFriend_Start");
+            Assert.True(Play.RunUntil(() => Play.Do("show TeamMembers").Contains("member0/name: Ayla")));
+            Assert.Equal(1801, ((PveSceneState)App.game.sceneMgr.State).DuplicateId);
         }
     }
 }
