@@ -524,7 +524,7 @@ INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16701, '', 'Ir
 INSERT OR IGNORE INTO s_resources_info (id, type, icon, name) VALUES (8, 8, 'soul_icon', 16710);
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16710, '', 'soul points');
 -- Issue 18, invitations: the team dungeon a friend invites to, and the texts of the invitation screens.
-INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', '2101', 3, 1, 5);
+INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLevel, costStamina) VALUES (1801, 1800401, 'team_den', '2102', 3, 1, 5);
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1800401, '', 'The wolves'' den', 'The wolves'' den'), (1800402, '7400353', 'Room of #', 'Room of #');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (700707, '', 'Online award ready', 'Online award ready');
 INSERT OR IGNORE INTO s_battle_activities_info (id, "function", name, image, icon, details, rewards) VALUES (1, 'dig', 9200001, 'activity_dig', 'icon_dig', 9200011, 20202), (3, 'boss_one', 9200003, 'activity_boss', 'icon_boss', 9200013, 20204);
@@ -819,6 +819,9 @@ INSERT OR IGNORE INTO s_pve_info (id, mapName, mapIcon, scene, type, requiredLev
  (2124, 21280145, 'cp_4', '2101', 3, 5, 10, '0', '0', '1,1,1', '0,0,0');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33203, 'Your level is too low for this stage');
 INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (33402, 'Your level is too low for this stage');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (50502, 'No revives left'), (50503, 'Not enough diamonds to revive');
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (1900201, 'revive_usegem', 'Revive for # diamonds', 'Revive for # diamonds'), (1900202, 'revive_revive', 'Revive', 'Revive'),
+ (1900203, 'revive_remainrevivetimes', 'Revives left: #', 'Revives left: #'), (1900204, 'revive_uptolimited', 'No revives left', 'No revives left');
 INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (21280101, '', 'Into the forest', 'Into the forest'),
  (21280102, '', 'The elder asks you to clear the forest edge.', 'The elder asks you to clear the forest edge.'), (21280103, '', 'Clear the Forest Edge', 'Clear the Forest Edge'),
  (21280111, '', 'The beasts are gone. Well fought!', 'The beasts are gone. Well fought!'), (21280112, '', 'The forest is quiet again.', 'The forest is quiet again.'),

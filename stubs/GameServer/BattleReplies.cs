@@ -3,7 +3,8 @@
 // fighters; once the client has loaded the map, the mode lays it out (the roles, the monsters, the start). The
 // client reports the skills cast (answered with their cooldown) and the hits it lands (answered with the damage:
 // attack * basicRatio + theurgyPower, reduced by armor to that * attack / (attack + armor), as the client reckons a
-// single-player stage), and each death; when the role's enemies are down, or the role is, the mode ends the fight.
+// single-player stage), and each death; when the role's enemies are down, or the role is with no revive left, the
+// mode ends the fight. A fallen role is revived while it has revives, for their price in diamonds.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,8 @@ static class BattleReplies
 		// A hit landed (attacker, defender, damage), where the mode counts them.
 		public Action<GameSession, Fighter, Fighter, int> hit;
 		public bool ended;
+		// The revives the role has left, and the diamonds each costs (the mode's; none: its fall ends the fight).
+		public int revives, revivePrice;
 
 		public Fighter Add(long id, lib.Actor.Type type, int group, int hp, int damage, int armor)
 		{
@@ -54,6 +57,7 @@ static class BattleReplies
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess), Loaded },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttack), Attack },
 		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidAttackHurt), Hurt },
+		{ SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRevive), Revive },
 		// A monster or a copy that sees a role asks to take it as its target (the role itself when none is named).
 		{ SysUtil.MsgIdSplice(Packages.Pve, Messages.PveMonsterTrigger), (s, b) => { pve.MonsterTrigger t = SysUtil.DeserializeProtobuf<pve.MonsterTrigger>(b); s.Send(Packages.Pve, Messages.PveChangeTarget, new pve.ChangeTarget { monster_id = t.monster_id, target_role_id = t.target_id == 0 ? s.role.Id : t.target_id }); } },
 	};
@@ -117,12 +121,17 @@ static class BattleReplies
 		};
 	}
 
-	// A loaded battle map is laid out by its mode; any other map is the city's.
+	// A loaded battle map is laid out by its mode, once (a fight the role left fallen stays behind); any other map is
+	// the city's.
 	static void Loaded(GameSession session, byte[] body)
 	{
 		Fight fight = FightOf(session);
-		if (fight != null)
-			fight.loaded(session);
+		Action<GameSession> laid = fight == null ? null : fight.loaded;
+		if (laid != null)
+		{
+			fight.loaded = null;
+			laid(session);
+		}
 		else
 			CityReplies.replies[SysUtil.MsgIdSplice(Packages.Raid, Messages.RaidRaidLoadingSuccess)](session, body);
 	}
@@ -164,12 +173,33 @@ static class BattleReplies
 		}
 		session.Send(Packages.Raid, Messages.RaidAttackHurtBroadcast, hits);
 		foreach (Fighter fighter in dead)
-			session.Send(Packages.Raid, Messages.RaidActorDead, new raid.ActorDead { actor = fighter.actor, role_id = attacker.actor.id });
-		bool lost = fight.fighters[session.role.Id].hp <= 0;
+			session.Send(Packages.Raid, Messages.RaidActorDead, new raid.ActorDead { actor = fighter.actor, role_id = attacker.actor.id, remain_revive_times = fight.revives });
+		bool lost = fight.fighters[session.role.Id].hp <= 0 && fight.revives == 0;
 		if (lost || fight.fighters.Values.All(f => f.group == RoleGroup || f.hp <= 0))
 		{
 			fight.ended = true;
 			fight.over(session, !lost);
 		}
+	}
+
+	// The fallen role back at full HP where it started, a revive and its price spent (the fight ends at the fall that
+	// leaves none).
+	static void Revive(GameSession session, byte[] body)
+	{
+		Fight fight = FightOf(session);
+		if (fight == null || fight.revives == 0)
+		{
+			session.Refuse(lib.LogicError.Raid_Revive_Times_Limit_Max);
+			return;
+		}
+		if (!session.role.AddDiamonds(session, -fight.revivePrice))
+		{
+			session.Refuse(lib.LogicError.Raid_Revive_Diamond_Not_Enough);
+			return;
+		}
+		fight.revives--;
+		Fighter self = fight.fighters[session.role.Id];
+		self.hp = Attribute(4);
+		session.Send(Packages.Raid, Messages.RaidReviveResponse, new raid.ReviveResponse { actor = self.actor, hp = self.hp, position = new lib.Position { z = -200 }, rotation = new lib.Rotation() });
 	}
 }

@@ -3,8 +3,9 @@
 // (refused); the role creates a room or joins one, a friend it invites joins it at once, and each change pushes the room
 // (the others ready). The master's start begins the room's activity, by its type. The events' trials (26 and 27): the
 // room's map, a stage of s_pve_info (map type 10), is fought on BattleReplies as CounterpartReplies fights a stage, the
-// room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
-// for its reward, and uses one of the role's entries of the day (more are bought for diamonds).
+// room's other roles beside the role (they stand by; the role has two revives for diamonds); a won trial gives its
+// settlement drop packet when the client asks for its reward, and uses one of the role's entries of the day (more are
+// bought for diamonds).
 // The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
 // tower's (24) start their fights in WorldBossReplies and SamsaraReplies. In the city the rooms of the first trial stand
 // as doors (pve's current rooms), each at its master's place, and their masters ask the role entering it for help.
@@ -335,12 +336,14 @@ static class BattleRoomReplies
 		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
 	}
 
-	// A stage's fight with the other roles beside the role (they stand by; InviteReplies' rooms fight so too). Alone,
-	// the role fights the stage as is.
+	// A stage's fight with the other roles beside the role (they stand by; InviteReplies' rooms fight so too); the role
+	// has two revives, for the 2 diamonds each that the revive screen names. Alone, the role fights the stage as is.
 	public static void Besides(BattleReplies.Fight fight, List<battle.RoleInfo> others)
 	{
 		if (others.Count == 0)
 			return;
+		fight.revives = 2;
+		fight.revivePrice = 2;
 		foreach (battle.RoleInfo member in others)
 			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
 		Action<GameSession> laid = fight.loaded;

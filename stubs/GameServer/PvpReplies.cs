@@ -1,8 +1,9 @@
 // Stand-in for the game server's single PVP league (the pvp package): each role's league score (s_league_info's
 // rows: 1000 to start, Silver) and the league's ranking among the roles the stand-in holds (FriendReplies.Others);
 // a match found three seconds after the role asks (none once it cancels), fought in the arena against a copy of the
-// matched role (a robot the client drives with its AI, the role its master) on BattleReplies; the finish and its
-// reward, asked for by the client: 25 cups won or lost, 20 denounce points on a win; leaving goes back to the city.
+// matched role (a robot the client drives with its AI, the role its master) on BattleReplies, the role's first fall
+// revived after the countdown; the finish and its reward, asked for by the client: 25 cups won or lost, 20 denounce
+// points on a win; leaving goes back to the city.
 // The tournament (the contest): its event in the events list (the win-streak rewards, the rank rewards of the room,
 // s_pvp_biwu_info's row 1), each role's score, wins, rounds and records, ranked among the other roles; a match in
 // three seconds unless cancelled, the fight against the matched role's copy on BattleReplies, its score on the
@@ -151,11 +152,13 @@ static class PvpReplies
 		});
 	}
 
-	// The arena: the role against the rival's copy, who starts when the countdown ends.
+	// The arena: the role against the rival's copy, who starts when the countdown ends. The role's first fall is
+	// revived after the client's countdown, free; its second ends the fight.
 	static void Fight(GameSession session, FriendReplies.Other rival, Action<GameSession, bool> over)
 	{
 		BattleReplies.Fight fight = BattleReplies.AgainstCopy(session, RivalId, rival.career, rival.name, rival.level, RivalAi);
 		fight.over = over;
+		fight.revives = 1;
 	}
 
 	// The duel's end: the cups won or lost, the report kept for the client's request.

@@ -7,7 +7,8 @@ namespace Seed.Tests
         // A friend request taken (after the role's own request brings two) is followed by the new friend's invitation
         // to its dungeon: the city's request button lists it, and accepting puts the role in the friend's room. Left,
         // the role's own room for a challenge stage is refused above its level; for the wolves' den it takes Ayla
-        // invited, and starts the stage with her.
+        // invited, and starts the stage with her. The den's wolf fells the role: revived twice for 2 diamonds each,
+        // the third fall, with no revive left, loses the stage.
         [Fact]
         public void ANewFriendsInvitationIsTaken()
         {
@@ -51,6 +52,15 @@ namespace Seed.Tests
             Play.Do("click InviteFriend_Start");
             Assert.True(Play.RunUntil(() => Play.Do("show TeamMembers").Contains("member0/name: Ayla")));
             Assert.Equal(1801, ((PveSceneState)App.game.sceneMgr.State).DuplicateId);
+
+            Assert.True(Play.RunUntil(() => Play.Do("show Revive").Contains("ReviveTimes: Revives left: 2")));
+            long diamonds = App.game.localUserData.Diaminds_Blue;
+            Play.Do("click Revive_Revive");
+            Assert.True(Play.RunUntil(() => App.game.localUserData.Diaminds_Blue == diamonds - 2));
+            Assert.True(Play.RunUntil(() => Play.Do("show Revive").Contains("ReviveTimes: Revives left: 1")));
+            Play.Do("click Revive_Revive");
+            Assert.True(Play.RunUntil(() => Play.Shown("BattleAccounts")));
+            Assert.Equal(diamonds - 4, App.game.localUserData.Diaminds_Blue);
         }
     }
 }

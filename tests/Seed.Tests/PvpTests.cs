@@ -8,8 +8,9 @@ namespace Seed.Tests
         // (a match outside the activities' open window is too, but that window is the engine-wide activity logic's,
         // which another class's run may have opened); from the activities the league shows the role ranked among
         // the stand-in's roles and the rank rewards per league; a match is found, the matched role's copy is fought
-        // in the arena (its AI on the client, the hits settled by the stand-in) and the cups report shows the cups
-        // won; leaving it, the league shows the new score.
+        // in the arena (its AI on the client, the hits settled by the stand-in): left standing, the role falls and is
+        // revived after the countdown; then the cups report shows the cups won; leaving it, the league shows the new
+        // score.
         [Fact]
         public void AMatchedRivalIsBeatenForCups()
         {
@@ -33,6 +34,9 @@ namespace Seed.Tests
             Play.Do("click SinglePvp_Match");
             Assert.Contains("AverageTime: 00:05", Play.Do("show SinglePvpMatch"));
             Assert.True(Play.RunUntil(() => Play.Shown("joystick")));
+            Play.Do("wait 15");
+            Assert.True(Play.RunUntil(() => Play.Shown("PvPRevive")) || Play.RunUntil(() => Play.Shown("PvPRevive")));
+            Assert.True(Play.RunUntil(() => !Play.Shown("PvPRevive") && ObjectContainer.GetPlayerObject(App.game.localUserData.UserID).actorData.HP > 0));
             Play.Do("click joystick_Auto");
             Assert.True(Play.RunUntil(() => Play.Shown("PVPCupsReport")) || Play.RunUntil(() => Play.Shown("PVPCupsReport")));
             string report = Play.Do("show PVPCupsReport");
