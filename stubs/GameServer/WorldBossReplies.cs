@@ -6,7 +6,7 @@
 // each fifth of the boss's HP the role takes, and, once the boss is down, the finish with the role's rewards and the
 // final ranking. Stamina is bought for diamonds. Each role's boss stamina and damage live in memory. A world boss
 // room's start (BattleRoomReplies) begins the same fight with the room's other roles beside the role; so does the
-// team match, made five seconds after the role asks (none once it cancels), its team three of the other roles.
+// team match, made ten seconds after the role asks (none once it cancels), its team three of the other roles.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -115,7 +115,7 @@ static class WorldBossReplies
 		Boss boss = Of(session.role);
 		boss.matching = !boss.matching;
 		session.Send(Packages.Battle, Messages.BattleMatchRoomResponse, new battle.MatchRoomResponse { match = boss.matching });
-		System.Threading.Tasks.Task.Delay(5000).ContinueWith(t =>
+		System.Threading.Tasks.Task.Delay(10000).ContinueWith(t =>
 		{
 			if (!boss.matching)
 				return;
