@@ -3,8 +3,9 @@
 // (refused); the role creates a room or joins one, a friend it invites joins it at once, and each change pushes the room
 // (the others ready). The master's start begins the room's activity, by its type. The events' trials (26 and 27): the
 // room's map, a stage of s_pve_info (map type 10), is fought on BattleReplies as CounterpartReplies fights a stage, the
-// room's other roles beside the role (they stand by); a won trial gives its settlement drop packet when the client asks
-// for its reward, and uses one of the role's entries of the day (more are bought for diamonds).
+// room's other roles beside the role (they stand by; the role has two revives for diamonds); a won trial gives its
+// settlement drop packet when the client asks for its reward, and uses one of the role's entries of the day (more are
+// bought for diamonds).
 // The role's ready, a kick and the master handed on change the room too; the world boss's rooms (21) and the team
 // tower's (24) start their fights in WorldBossReplies and SamsaraReplies. In the city the rooms of the first trial stand
 // as doors (pve's current rooms), each at its master's place, and their masters ask the role entering it for help.
@@ -72,7 +73,7 @@ static class BattleRoomReplies
 		return row == null ? 4 : int.Parse((string)row["number"]);
 	}
 
-	static battle.RoleInfo Member(FriendReplies.Other other, bool master)
+	public static battle.RoleInfo Member(FriendReplies.Other other, bool master)
 	{
 		return new battle.RoleInfo { role_id = other.id, nick_name = other.name, career = other.career, level = other.level, combat = other.combat, master = master, status = battle.PveMatchStatus.Preparing_at };
 	}
@@ -331,7 +332,18 @@ static class BattleRoomReplies
 				won[s.role.Id] = win ? room.map : 0;
 			s.Send(Packages.Pve, Messages.PveFinishResponse, new pve.FinishResponse { win = win, map_type = 10, map_id = room.map });
 		};
-		List<battle.RoleInfo> others = room.roles.Where(r => r.role_id != session.role.Id).ToList();
+		Besides(fight, room.roles.Where(r => r.role_id != session.role.Id).ToList());
+		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
+	}
+
+	// A stage's fight with the other roles beside the role (they stand by; InviteReplies' rooms fight so too); the role
+	// has two revives, for the 2 diamonds each that the revive screen names. Alone, the role fights the stage as is.
+	public static void Besides(BattleReplies.Fight fight, List<battle.RoleInfo> others)
+	{
+		if (others.Count == 0)
+			return;
+		fight.revives = 2;
+		fight.revivePrice = 2;
 		foreach (battle.RoleInfo member in others)
 			fight.Add(member.role_id, lib.Actor.Type.PLAYER, BattleReplies.RoleGroup, 1000, 0, 50);
 		Action<GameSession> laid = fight.loaded;
@@ -342,7 +354,6 @@ static class BattleRoomReplies
 			roles.list.AddRange(others.Select((member, i) => Beside(s, member, i, -200)));
 			s.Send(Packages.Raid, Messages.RaidNewRoleInitialize, roles);
 		};
-		session.Send(Packages.Battle, Messages.BattlePveMapEnterResponse, new battle.PveMapEnterResponse());
 	}
 
 	// A won trial's settlement drop packet, given once.
