@@ -55,7 +55,7 @@ static class ActivityReplies
 		}
 	}
 
-	static int Config(string name)
+	public static int Config(string name)
 	{
 		return int.Parse((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", name)[0]["number"]);
 	}

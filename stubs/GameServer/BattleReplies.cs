@@ -186,15 +186,10 @@ static class BattleReplies
 		}
 	}
 
-	static int Config(string name)
-	{
-		return int.Parse((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", name)[0]["number"]);
-	}
-
 	// The role's potions now and the seconds until the next one comes back.
 	public static int Potions(Role role, out int escape)
 	{
-		int cooldown = Config("potion_cooldown"), left = Math.Max(0, (int)(role.potionsFull - DateTime.UtcNow).TotalSeconds);
+		int cooldown = ActivityReplies.Config("potion_cooldown"), left = Math.Max(0, (int)(role.potionsFull - DateTime.UtcNow).TotalSeconds);
 		int missing = (left + cooldown - 1) / cooldown;
 		escape = missing == 0 ? 0 : left - (missing - 1) * cooldown;
 		return 2 - missing;
@@ -209,7 +204,7 @@ static class BattleReplies
 			return;
 		}
 		DateTime now = DateTime.UtcNow;
-		session.role.potionsFull = (session.role.potionsFull > now ? session.role.potionsFull : now).AddSeconds(Config("potion_cooldown"));
+		session.role.potionsFull = (session.role.potionsFull > now ? session.role.potionsFull : now).AddSeconds(ActivityReplies.Config("potion_cooldown"));
 		Fight fight = FightOf(session);
 		if (fight != null)
 			fight.fighters[session.role.Id].hp = Attribute(4);
@@ -222,12 +217,12 @@ static class BattleReplies
 	{
 		int escape;
 		Potions(session.role, out escape);
-		if (!session.role.AddDiamonds(session, -(escape / 300 + 1) * Config("potion_reset_cooldown_a")))
+		if (!session.role.AddDiamonds(session, -(escape / 300 + 1) * ActivityReplies.Config("potion_reset_cooldown_a")))
 		{
 			session.Refuse(lib.LogicError.Potion_ResetCooldown_Not_Enough_Diamond);
 			return;
 		}
-		session.role.potionsFull = session.role.potionsFull.AddSeconds(-Config("potion_cooldown"));
+		session.role.potionsFull = session.role.potionsFull.AddSeconds(-ActivityReplies.Config("potion_cooldown"));
 		session.Send(Packages.Potion, Messages.PotionResetCooldownResponse, new potion.ResetCooldownResponse());
 	}
 

@@ -1,10 +1,12 @@
 // Stand-in for the game server's profile, titles and rankings: the role's profile (its level, exp, gear and the title
-// it wears), its attributes (a base that grows with the level, plus the stars it lit and their chests' percents: WordsReplies) and the combat
-// power they make; its battle scores (the stars its stages won, PveReplies; its highest tower floor, SamsaraReplies); the titles every role holds here (s_title_info 1 and 2), one worn at a time; the rankings of the
-// role among the roles the stand-in holds (FriendReplies.Others) by level, combat, pet combat (the others' pets at
-// half their combat, the role's none) and the cups the PVP league keeps (PvpReplies), each answered with the type asked for, the role's own place in each, and the
-// first three of a ranking as models (in the starter gear of s_equip_xinshou_info); the fashions of the role's career,
-// those not sold (s_fashion_info's sell_status 1) its own from the start, one of each kind worn (kept in the role's info).
+// it wears), its attributes (a base that grows with the level, plus the stars it lit and their chests' percents:
+// WordsReplies) and the combat power they make; its battle scores (the stars its stages won, PveReplies; its highest
+// tower floor, SamsaraReplies); the titles every role holds here (s_title_info 1 and 2), one worn at a time; the
+// rankings of the role among the roles the stand-in holds (FriendReplies.Others) by level, combat, pet combat (the
+// others' pets at half their combat, the role's none) and the cups the PVP league keeps (PvpReplies), each answered
+// with the type asked for, the role's own place in each, and the first three of a ranking as models (in the starter
+// gear of s_equip_xinshou_info); the fashions of the role's career, those not sold (s_fashion_info's sell_status 1)
+// its own from the start, one of each kind worn (kept in the role's info).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -220,7 +220,7 @@ static class PveReplies
 	static void Sweep(GameSession session, byte[] body)
 	{
 		pve.CreateSweepInfo request = SysUtil.DeserializeProtobuf<pve.CreateSweepInfo>(body);
-		int times = request.sweep_num == 0 ? 1 : Tables.Int(Tables.Rows("SELECT number FROM s_config_info WHERE name = 'pve_sweep_muilt_number'").First()["number"]);
+		int times = request.sweep_num == 0 ? 1 : ActivityReplies.Config("pve_sweep_muilt_number");
 		int cost = Tables.Int(Tables.Rows("SELECT costStamina FROM s_pve_info WHERE id = @p", request.map_id).First()["costStamina"]) * times;
 		if (session.role.stamina < cost)
 		{

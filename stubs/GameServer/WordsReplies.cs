@@ -38,11 +38,6 @@ static class WordsReplies
 		{ SysUtil.MsgIdSplice(Packages.Words, Messages.WordsDiligence), Diligence },
 	};
 
-	static int Config(string name)
-	{
-		return int.Parse((string)Tables.Rows("SELECT number FROM s_config_info WHERE name = @p", name)[0]["number"]);
-	}
-
 	static List<int[]> Stars(Role role, int type)
 	{
 		lock (lit)
@@ -184,7 +179,7 @@ static class WordsReplies
 			session.Refuse(lib.LogicError.Words_GrowSoul_Lock_Number_Limit);
 		else if (!request.is_gold)
 			session.Refuse(lib.LogicError.Words_GrowSoul_Soul_Not_Enough);
-		else if (!session.role.AddDiamonds(session, -(Config("sevenwords_strengthen_purchase_price_diamond") << request.lock_type.Count)))
+		else if (!session.role.AddDiamonds(session, -(ActivityReplies.Config("sevenwords_strengthen_purchase_price_diamond") << request.lock_type.Count)))
 			session.Refuse(lib.LogicError.Words_GrowSoul_Diamond_Not_Enough);
 		else
 		{
@@ -213,7 +208,7 @@ static class WordsReplies
 			session.Refuse(lib.LogicError.Words_AddSoulProperty_Word_Dont_Open);
 		else if (column < 0 || stars[at].Length == 7)
 			session.Refuse(lib.LogicError.Words_AddSoulProperty_Property_Number_Limit);
-		else if (!session.role.AddDiamonds(session, -Config("sevenwords_addSoulProperty_purchase_price_diamond")))
+		else if (!session.role.AddDiamonds(session, -ActivityReplies.Config("sevenwords_addSoulProperty_purchase_price_diamond")))
 			session.Refuse(lib.LogicError.Words_AddSoulProperty_Diamond_Not_Enough);
 		else
 		{
@@ -296,7 +291,7 @@ static class WordsReplies
 			session.Refuse(lib.LogicError.Words_Diligence_Role_Lv_Limit);
 		else if (!request.is_gold)
 			session.Refuse(lib.LogicError.Words_Diligence_Soul_Not_Enough);
-		else if (!role.AddDiamonds(session, -request.times * Config("sevenwords_strengthen_purchase_price_diamond")))
+		else if (!role.AddDiamonds(session, -request.times * ActivityReplies.Config("sevenwords_strengthen_purchase_price_diamond")))
 			session.Refuse(lib.LogicError.Words_Diligence_Diamond_Not_Enough);
 		else
 		{
