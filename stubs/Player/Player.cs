@@ -6,7 +6,8 @@
 // standard input, one a line, each printing what it did:
 //   click <object path>        the press and click a touch would send (NGUI's UICamera); an object is named by
 //                              its name or a path ending in it, "#n" after it for the n-th of that name
-//                              (objects scaled to nothing, as a list's hidden template, can't be touched); the
+//                              (objects scaled to nothing, as a list's hidden template, can't be touched: "not
+//                              clickable"); the
 //                              path may also start at a shown frame's name
 //   type <object path> <text>  sets the UIInput there; while the game has the on-screen keyboard open, types
 //                              into that instead and finishes it
@@ -211,17 +212,18 @@ public static class Player
 
 	// The object a touch reaches by that name, or path ending in it ("a/b": b under a; a path's first name may be a
 	// shown frame's, standing for its root): the first active one not scaled to nothing (a list's hidden template is),
-	// or with "#n" appended the n-th of them (unless an object bears the whole name: pooled objects are named "name#count").
+	// or with "#n" appended the n-th of them (unless an object bears the whole name: pooled objects are named "name#count");
+	// where each of that name is scaled to nothing, the first of them (which a touch can't reach).
 	static GameObject Find(string path)
 	{
 		int n, hash = path.LastIndexOf('#');
-		GameObject found = Nth(path, 1);
+		GameObject found = Nth(path, 1, true);
 		if (found == null && hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
-			found = Nth(path.Substring(0, hash), n);
-		return found;
+			found = Nth(path.Substring(0, hash), n, true);
+		return found ?? Nth(path, 1, false);
 	}
 
-	static GameObject Nth(string path, int n)
+	static GameObject Nth(string path, int n, bool drawn)
 	{
 		string[] parts = path.Split('/');
 		Seed.GUIFrame frame;
@@ -232,9 +234,7 @@ public static class Player
 			Transform t = go.transform;
 			for (int i = parts.Length - 1; found && i >= 0; i--, t = t.parent)
 				found = t != null && (t.name == parts[i] || i == 0 && t.gameObject == root);
-			for (t = go.transform; found && t != null; t = t.parent)
-				found = t.localScale != Vector3.zero;
-			if (found && --n == 0)
+			if (found && (!drawn || Drawn(go.transform)) && --n == 0)
 				return go;
 		}
 		return null;

@@ -65,7 +65,7 @@ namespace Seed.Tests
             Play.Do("type SearchIpt Bram");
             Play.Do("click FriendsKr_GameFSearch");
             Play.RunUntil(() => Play.Do("show agfPanelCol").Contains("Bram"));
-            Assert.Equal("no object agfCopyItem", Play.Do("show agfCopyItem"));
+            Assert.Equal("", Play.Do("show agfCopyItem"));
             Play.Do("type SearchIpt Zed");
             Play.Do("click FriendsKr_GameFSearch");
             Play.Do("wait 1");

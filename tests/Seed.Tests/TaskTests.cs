@@ -51,7 +51,7 @@ namespace Seed.Tests
 
             Play.Do("click GetAward");
             Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 200));
-            Assert.Equal("no object GetAward", Play.Do("click GetAward"));
+            Assert.Equal("not clickable GetAward", Play.Do("click GetAward"));
             Play.Do("click Go");
             Assert.True(Play.Shown("TaskGuide"));
             Assert.Equal(coin + 200, App.game.localUserData.Coin);
@@ -143,7 +143,7 @@ namespace Seed.Tests
             Play.Do("click GetAward");
             Play.Do("click GetAward");
             Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 500));
-            Assert.Equal("no object GetAward", Play.Do("click GetAward"));
+            Assert.Equal("not clickable GetAward", Play.Do("click GetAward"));
         }
     }
 }
