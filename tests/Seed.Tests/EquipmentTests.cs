@@ -8,8 +8,9 @@ namespace Seed.Tests
         // great sword the weapon's); on the equipment screen the weapon strengthens to level 1 for its coin and stone
         // (the strengthening reward of level 11 is refused; with the lucky cat's coin and the shop's hundred stones
         // each piece's one-key takes it to 11: the reward's bonus is given once, then refused), a red gem goes into the
-        // ring's first socket and is upgraded there, and three red gems synthesise into the next tier. The great sword
-        // is refused its promotion to the hero sword of level 30; at 30 it is promoted for two ore.
+        // ring's first socket and is upgraded there (an empty socket's upgrade is hidden), and three red gems synthesise
+        // into the next tier. The great sword is refused its promotion to the hero sword of level 30; at 30 it is
+        // promoted for two ore, and with nothing left to promote the promote button is hidden.
         [Fact]
         public void WearStrengthenSetAGemAndSynthesise()
         {
@@ -71,6 +72,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Every piece worn needs the reward's strengthening level")));
 
             Play.Do("click EquipTab_Jewel");
+            Assert.StartsWith("no object", Play.Do("click Equipment_Jewel_Update"));
             Play.Do("click jewelEquips/copyItem(Clone)#2");
             Play.Do("click jewelItems/copyItem(Clone)#1");
             Assert.True(Play.RunUntil(() => EquipmentInlayItems.Instance.EquipmentInlayItemsList[0].ItemId == 16011));
@@ -101,6 +103,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => App.game.localUserData.weapon == 16008 && Play.Shown("AwardTip")));
             Assert.Equal(3, BagMgr.Instance.GetItemNumById(16002));
             Play.Do("click AwardTip_Close");
+            Assert.StartsWith("no object", Play.Do("click Equipment_Protome"));
             Play.Do("click Equipment_Back");
         }
 

@@ -19,12 +19,14 @@ namespace Seed.Tests
 
         // The role's home; a friend's (Ayla's, of the two listed) visited, a line written on her board; her home
         // occupied with three pets, the fight played out to the role's win; back home, three other pets guard it,
-        // and the full chest gives 200 gold. An empty field has no seed to plant; a mint seed bought is planted, not ripe
-        // yet, still there on the next visit, and once ripe (4 s) harvested for two mint.
+        // and the full chest gives 200 gold. With no field chosen the seed buy panel is hidden. An empty field has no seed
+        // to plant; a mint seed bought is planted, not ripe yet, still there on the next visit, and once ripe (4 s)
+        // harvested for two mint.
         [Fact]
         public void HomesAreVisitedWrittenOccupiedGuardedAndInteractedWith()
         {
             OpenHome();
+            Assert.StartsWith("no object", Play.Do("click Homeland_SeedBuy"));
             Play.Do("click Homeland_showfriend");
             Play.RunUntil(() => Play.Do("show Homeland").Contains("rolename: Bram"));
             Play.Do("click friendRow(Clone)");
