@@ -87,7 +87,7 @@ namespace Seed.Tests
         }
 
         // The masters of the first trial's rooms asked the role for help as it entered the city: the help button lists
-        // both, Bram's full room can't be joined, Ayla's takes the role into her room. The list seen, no one is asking.
+        // both, Bram's full room can't be joined, Ayla's takes the role into her room. The list seen, the button is gone.
         [Fact]
         public void TheHelpListTakesTheRoleIntoAnAskingMastersRoom()
         {
@@ -99,8 +99,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Do("show TeamRoom").Contains("roles0/roleName: Ayla")));
             Play.Do("click TeamRoom_close");
 
-            Play.Do("click MainCityFunc_clickHelp");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No one is asking for help")));
+            Assert.StartsWith("no object", Play.Do("click MainCityFunc_clickHelp"));
         }
 
         // Tapping an NPC talks to it about the task it has for the role: the smith has none yet, the elder gives the
