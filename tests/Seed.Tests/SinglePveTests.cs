@@ -5,23 +5,27 @@ namespace Seed.Tests
     public class SinglePveTests : IClassFixture<City>
     {
         // The city's map opens on chapter 1 with its two stages; the second waits for the first to be passed. The
-        // chapter's star box shows its first reward (500 coin, two elixirs) for 3 stars and is refused with none. The
-        // first stage shows the drop it gives (40 of the role's 60 stamina) and is fought to the end by auto battle: the
-        // finish is sent, the accounts show its three star conditions met, then its drop (300 coin, one item), and back
-        // on the map the stage holds its three stars and the second stage is open. The box now gives its coin and shows
-        // the next one, for 6 stars, which is refused. With 20 stamina left, the first stage is refused. Five sweeps of it
-        // (200 stamina) with 120 bought are refused for the elixirs; with one Elixir and two Small ones used they give
-        // five drops for the stamina. In the fight a potion fills the role's HP and one of the two is gone; with none
-        // left their refill is offered.
+        // chapter's star box shows its first reward (500 coin, two elixirs) for 3 stars, without its receive button with
+        // none; its arrows lead only to the levels there are (the second, and back). The first stage shows the drop it
+        // gives (40 of the role's 60 stamina) and is fought to the end by auto battle: the finish is sent, the accounts
+        // show its three star conditions met, then its drop (300 coin, one item), and back on the map the stage holds its
+        // three stars and the second stage is open. The box now gives its coin and shows the next one, for 6 stars,
+        // without its receive button. With 20 stamina left, the first stage is refused. Five sweeps of it (200 stamina)
+        // with 120 bought are refused for the elixirs; with one Elixir and two Small ones used they give five drops for
+        // the stamina. In the fight a potion fills the role's HP and one of the two is gone; with none left their refill
+        // is offered.
         [Fact]
         public void AStageIsWonForItsStarsAndRewardsAndRefusedWithoutStamina()
         {
             Play.Do("click MainCityFunc_Map");
             Assert.Contains("chapterLab: Chapter 1", Play.Do("show SinglePveMap"));
             Play.Do("click SinglePveMap_StarBox");
+            Assert.Equal("no object SinglePveMap_StarLeft", Play.Do("click SinglePveMap_StarLeft"));
+            Play.Do("click SinglePveMap_StarRight");
+            Assert.Equal("no object SinglePveMap_StarRight", Play.Do("click SinglePveMap_StarRight"));
+            Play.Do("click SinglePveMap_StarLeft");
             Assert.Contains("starNeed: Needs 3 stars\nitem0/numbLab: 500", Play.Do("show starGiftPop"));
-            Play.Do("click SinglePveMap_ReceiveStarBox");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough stars for the box")));
+            Assert.Equal("no object SinglePveMap_ReceiveStarBox", Play.Do("click SinglePveMap_ReceiveStarBox"));
             Play.Do("click SinglePveMap_CloseStarBox");
             Assert.Equal("not clickable mapItem1", Play.Do("click mapItem1"));
             Play.Do("click mapItem0");
@@ -54,9 +58,7 @@ namespace Seed.Tests
             Play.Do("click SinglePveMap_ReceiveStarBox");
             Assert.True(Play.RunUntil(() => Play.Do("show MainPlayerInfo").Contains("MoneyLab: 1800")));
             Assert.Contains("starNeed: Needs 6 stars\nitem0/numbLab: 1\nitem0/nameLab: Elixir", Play.Do("show starGiftPop"));
-            Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
-            Play.Do("click SinglePveMap_ReceiveStarBox");
-            Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Not enough stars for the box")));
+            Assert.Equal("no object SinglePveMap_ReceiveStarBox", Play.Do("click SinglePveMap_ReceiveStarBox"));
             Play.Do("click SinglePveMap_CloseStarBox");
             Assert.Equal("clicked mapItem1", Play.Do("click mapItem1"));
 
