@@ -5,9 +5,10 @@ namespace Seed.Tests
     public class PassTests : IClassFixture<City>
     {
         // The trial gate from the battle activities: the first stage's rival is fought in the arena after the
-        // countdown (the rival's AI on the client, the hits settled by the stand-in) and its win screen shows; back on
-        // the gate, the box after it gives 500 coin, and the pass shop sells for the won trial points: one good bought,
-        // one too dear refused; a new stock for 30 points brings other goods, a second one for 60 is refused.
+        // countdown (the rival's AI on the client, the hits settled by the stand-in) and its win screen shows, closed
+        // once its close button shows; back on the gate, the box after it gives 500 coin, and the pass shop sells for
+        // the won trial points: one good bought, one too dear refused; a new stock for 30 points brings other goods, a
+        // second one for 60 is refused.
         [Fact]
         public void AStageIsWonAndItsPointsBuyInThePassShop()
         {
@@ -21,6 +22,7 @@ namespace Seed.Tests
             Play.Do("click joystick_Auto");
             Assert.True(Play.RunUntil(() => Play.Shown("PassWin")) || Play.RunUntil(() => Play.Shown("PassWin")));
 
+            Play.Do("wait 2");
             Play.Do("click PassWin_Close");
             Assert.True(Play.RunUntil(() => Play.Shown("Pass")));
             long coin = App.game.localUserData.Coin;

@@ -52,8 +52,8 @@ namespace Seed.Tests
     
         // The tournament from the city's button: the room's ranking and rank rewards; a day reward not yet earned is
         // refused; a match sets the round against the matched role's copy, whose win shows on the board and in the
-        // accounts; back on the page the round's record and score show, the earned day reward gives 300 coin, and a
-        // second claim of it is refused.
+        // accounts, closed once their close button shows; back on the page the round's record and score show, the
+        // earned day reward gives 300 coin, and a second claim of it is refused.
         [Fact]
         public void ATournamentRoundIsWonForPointsAndTheDayReward()
         {
@@ -79,6 +79,7 @@ namespace Seed.Tests
             Assert.Contains("enemyNameLab: Ayla", accounts);
             Assert.Contains("getScoreLab: 20", accounts);
 
+            Play.Do("wait 3");
             Play.Do("click TournamentAccounts_Close");
             Assert.True(Play.RunUntil(() => Play.Shown("Tournament") && Play.Shown("MainCityFunc")));
             page = Play.Do("show Tournament");
