@@ -956,6 +956,8 @@ INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (10021, 'HP'
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (10000180, 'Unranked', 'Unranked');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (21000126, 'Looking for a team...', 'Looking for a team...'), (21000127, 'The boss has not come out yet', 'The boss has not come out yet');
 INSERT OR IGNORE INTO s_multi_language (id, English, Korean) VALUES (700557, 'The world boss has appeared!', 'The world boss has appeared!');
+-- The texts the code names by their name and no row had (issue 41), worded from their callers: a line per first caller's file.
+INSERT OR IGNORE INTO s_multi_language (id, name, English, Korean) VALUES (4100001, 'hint_seting_email', 'Please email the problem to our support team', 'Please email the problem to our support team');
 -- The fashions: each career's two body outfits (s_item_info bigtype 9, smalltype 2) and its weapon skin (smalltype 1);
 -- those not sold (sell_status 1) each role owns from the start, the second outfit is had from the treasure (menu_ui 1).
 -- The city's fashion icon shows from level 10 (fasion_start_level), and opens the profile on its fashion tab, which

@@ -6,7 +6,8 @@ namespace Seed.Tests
     public class SettingTests : IClassFixture<City>
     {
         // The music switch turns off and on again, each time kept in PlayerPrefs (the login reads it back); the
-        // settings' comment prompt opens; the delete dialog asks and its cancel closes it.
+        // settings' comment prompt opens; the problem report's hint shows its title and text and closes; the delete
+        // dialog asks and its cancel closes it.
         [Fact]
         public void SettingsAreKeptAndTheirDialogsOpen()
         {
@@ -22,6 +23,12 @@ namespace Seed.Tests
             Play.Do("click Seting_GoogleActivity");
             Assert.True(Play.RunUntil(() => Play.Shown("Commentgame")));
             Play.Do("click Comment_close");
+            Play.Do("click Seting_Bug");
+            string hint = Play.Do("show WinHint");
+            Assert.Contains("Title: Report a problem", hint);
+            Assert.Contains("Text: Please email the problem to our support team", hint);
+            Play.Do("click WinHint_Confirm");
+            Assert.True(Play.RunUntil(() => !Play.Shown("WinHint")));
             Play.Do("click Seting_Close");
 
             Play.Do("click MainPlayerInfo_Delete");
