@@ -1,12 +1,13 @@
-// Stand-in for the game server's equipment: the gear worn with each piece's strengthen level and gems, wearing a
-// piece from the bag (the piece worn in its slot goes back to the bag), strengthening one level or as many as the
-// coin and material allow (not past the role's level or a tier), setting, removing and upgrading a piece's gems (the
-// stone package), devouring items into a piece's advance exp (a full step makes it the step's next piece) and
-// gilding a slot, promoting a piece (its s_equip_synthesis_info row: the next piece, from that piece's level, for the
-// book and material) and the strengthening reward (its s_equip_info row of bigType 3, once every piece worn reaches
-// its level; the pets wear none here). Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a
-// gem's next tier; s_item_info.upgradeexp and s_equip_jinjie_info for devouring; s_equip_dujin_info for gilding);
-// each piece's level, gems and advance exp, each slot's gild level and the rewards' level taken are kept per role.
+// Stand-in for the game server's equipment: the gear worn by the role and the pets' (PetReplies.Gear) with each
+// piece's strengthen level and gems, wearing a piece from the bag (a pet's, bigtype 2, on the pets; the piece worn in
+// its slot goes back to the bag), strengthening one level or as many as the coin and material allow (not past the
+// role's level or a tier), setting, removing and upgrading a piece's gems (the stone package), devouring items into a
+// piece's advance exp (a full step makes it the step's next piece) and gilding a slot, promoting a piece (its
+// s_equip_synthesis_info row: the next piece, from that piece's level, for the book and material) and the
+// strengthening rewards (the role's s_equip_info row of bigType 3, the pets' of bigType 4, once every piece they wear
+// reaches its level). Costs are static.sql's rows (s_equip_strengthen_info; s_compound_info for a gem's next tier;
+// s_item_info.upgradeexp and s_equip_jinjie_info for devouring; s_equip_dujin_info for gilding); each piece's level,
+// gems and advance exp, each slot's gild level and the rewards' level taken are kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -36,8 +37,9 @@ static class EquipReplies
 	// role id -> each slot's gild level (index: the slot)
 	static readonly Dictionary<long, int[]> gilds = new Dictionary<long, int[]>();
 
-	// role id -> the strengthening level of the last reward taken
+	// role id -> the strengthening level of the last reward taken, the role's and the pets'
 	static readonly Dictionary<long, int> rewards = new Dictionary<long, int>();
+	static readonly Dictionary<long, int> petRewards = new Dictionary<long, int>();
 
 	static equip.EquipInfo Piece(Role role, int itemId)
 	{
@@ -60,14 +62,23 @@ static class EquipReplies
 
 	static void SendEquipment(GameSession session, byte[] body)
 	{
-		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse { role_receive_lv = Rewarded(session.role) };
+		equip.FindRoleEquipResponse reply = new equip.FindRoleEquipResponse { role_receive_lv = Rewarded(session.role, true), pet_receive_lv = Rewarded(session.role, false) };
 		reply.list.AddRange(session.role.Worn.Select(item => Piece(session.role, item)));
+		reply.pet_list.AddRange(Worn(session.role, false).Select(item => Piece(session.role, item)));
 		session.Send(Packages.Equip, Messages.EquipFindRoleEquipResponse, reply);
 	}
 
-	// The slot is the piece's smalltype (equip.PositionType): 1 weapon, 2 ring, 3 head, 4 chest, 5 shoes, 6 necklace.
-	static int Worn(Role role, int slot)
+	// The pieces a request means: the role's (is_role) or the pets'.
+	static IEnumerable<int> Worn(Role role, bool isRole)
 	{
+		return isRole ? role.Worn : PetReplies.Gear(role).Select(piece => piece.item_id);
+	}
+
+	// The slot is the piece's smalltype (equip.PositionType): 1 weapon, 2 ring, 3 head, 4 chest, 5 shoes, 6 necklace.
+	static int Worn(Role role, int slot, bool isRole)
+	{
+		if (!isRole)
+			return Worn(role, false).FirstOrDefault(item => Tables.Int(BagReplies.Item(item)["smalltype"]) == slot);
 		lib.EquipmentSummary worn = role.info.equipment;
 		return new int[] { 0, worn.weapon, worn.ring, worn.head, worn.chest, worn.shoes, worn.necklace }[slot];
 	}
@@ -76,7 +87,7 @@ static class EquipReplies
 	{
 		pkg.Wear request = SysUtil.DeserializeProtobuf<pkg.Wear>(body);
 		Dictionary<string, object> item = BagReplies.Item(request.item_id);
-		if (item == null || Tables.Int(item["bigtype"]) != 1)
+		if (item == null || Tables.Int(item["bigtype"]) != 1 && Tables.Int(item["bigtype"]) != 2)
 		{
 			session.Refuse(lib.LogicError.Pkg_Wear_Not_Role_Or_Pet_Equip);
 			return;
@@ -92,8 +103,9 @@ static class EquipReplies
 			return;
 		}
 		lib.EquipmentSummary worn = session.role.info.equipment;
-		int old = 0;
-		switch (Tables.Int(item["smalltype"]))
+		// A pet's piece goes on the pets and matches no case of the role's.
+		int old = Tables.Int(item["bigtype"]) == 2 ? PetReplies.Wear(session.role, request.item_id, Tables.Int(item["smalltype"])) : 0;
+		switch (Tables.Int(item["bigtype"]) == 1 ? Tables.Int(item["smalltype"]) : 0)
 		{
 			case 1: old = worn.weapon; worn.weapon = request.item_id; break;
 			case 2: old = worn.ring; worn.ring = request.item_id; break;
@@ -108,13 +120,13 @@ static class EquipReplies
 	}
 
 	// The next level's cost row, null when the table has none; refuses when the role can't take the step.
-	static Dictionary<string, object> NextStep(GameSession session, int itemId, bool refuse)
+	static Dictionary<string, object> NextStep(GameSession session, int itemId, bool isRole, bool refuse)
 	{
 		Dictionary<string, object> item = BagReplies.Item(itemId);
 		int next = Level(session.role, itemId) + 1;
 		Dictionary<string, object> cost = item == null ? null : Tables.Rows("SELECT * FROM s_equip_strengthen_info WHERE level = @p AND bigtype = @p1 AND smalltype = @p2", next, item["bigtype"], item["smalltype"]).FirstOrDefault();
 		lib.LogicError error = 0;
-		if (!session.role.Worn.Contains(itemId) || cost == null)
+		if (!Worn(session.role, isRole).Contains(itemId) || cost == null)
 			error = lib.LogicError.Equip_PowerEquip_Item_Not_Exist;
 		else if (next > session.role.info.level)
 			error = lib.LogicError.Equip_PowerEquip_Item_Cant_Exceed_Role_Level;
@@ -139,7 +151,7 @@ static class EquipReplies
 	static void Strengthen(GameSession session, byte[] body)
 	{
 		equip.PowerEquip request = SysUtil.DeserializeProtobuf<equip.PowerEquip>(body);
-		Dictionary<string, object> cost = NextStep(session, request.item_id, true);
+		Dictionary<string, object> cost = NextStep(session, request.item_id, request.is_role, true);
 		if (cost == null)
 			return;
 		Step(session, request.item_id, cost);
@@ -149,12 +161,12 @@ static class EquipReplies
 	static void StrengthenAll(GameSession session, byte[] body)
 	{
 		equip.OneKeyPower request = SysUtil.DeserializeProtobuf<equip.OneKeyPower>(body);
-		Dictionary<string, object> cost = NextStep(session, request.item_id, true);
+		Dictionary<string, object> cost = NextStep(session, request.item_id, request.is_role, true);
 		if (cost == null)
 			return;
 		// As the client's walk: the first level, then on to a tier's first level (11, 21, ...) at most.
 		int first = Level(session.role, request.item_id) + 1;
-		for (; cost != null; cost = NextStep(session, request.item_id, false))
+		for (; cost != null; cost = NextStep(session, request.item_id, request.is_role, false))
 		{
 			Step(session, request.item_id, cost);
 			int level = Level(session.role, request.item_id);
@@ -168,7 +180,7 @@ static class EquipReplies
 	static void SetStone(GameSession session, byte[] body)
 	{
 		stone.SetStone request = SysUtil.DeserializeProtobuf<stone.SetStone>(body);
-		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position, request.is_role));
 		Dictionary<string, object> gem = BagReplies.Item(request.item_id);
 		if (gem == null || Tables.Int(gem["bigtype"]) != 11)
 			session.Refuse(lib.LogicError.Stone_SetStone_Stone_Type_Error);
@@ -191,7 +203,7 @@ static class EquipReplies
 	static void RemoveStone(GameSession session, byte[] body)
 	{
 		stone.RemoveStone request = SysUtil.DeserializeProtobuf<stone.RemoveStone>(body);
-		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position, request.is_role));
 		equip.StoneInfo set = piece.stones.FirstOrDefault(stone => stone.position_index == request.position_index);
 		if (set == null)
 		{
@@ -208,7 +220,7 @@ static class EquipReplies
 	static void UpgradeStone(GameSession session, byte[] body)
 	{
 		stone.SynthesisStone request = SysUtil.DeserializeProtobuf<stone.SynthesisStone>(body);
-		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position));
+		equip.EquipInfo piece = Piece(session.role, Worn(session.role, (int)request.position, request.is_role));
 		equip.StoneInfo set = piece.stones.FirstOrDefault(stone => stone.position_index == request.position_index);
 		Dictionary<string, object> recipe = set == null ? null : Tables.Rows("SELECT * FROM s_compound_info WHERE frontid = @p AND queenid = @p1", set.item_id.ToString(), request.to_id).FirstOrDefault();
 		if (recipe == null)
@@ -234,7 +246,7 @@ static class EquipReplies
 	{
 		equip.Advanced request = SysUtil.DeserializeProtobuf<equip.Advanced>(body);
 		int slot = (int)request.position_type;
-		int itemId = slot >= 1 && slot <= 6 ? Worn(session.role, slot) : 0;
+		int itemId = slot >= 1 && slot <= 6 ? Worn(session.role, slot, true) : 0;
 		Dictionary<string, object> item = BagReplies.Item(itemId);
 		Dictionary<string, object> step = item == null ? null : AdvanceStep(session.role, slot, Tables.Int(item["dangci"]));
 		int exp = request.items.Sum(material => BagReplies.Item(material.item_id) == null ? 0 : Tables.Int(BagReplies.Item(material.item_id)["upgradeexp"]) * material.item_number);
@@ -360,30 +372,32 @@ static class EquipReplies
 		}
 	}
 
-	static int Rewarded(Role role)
+	static int Rewarded(Role role, bool isRole)
 	{
 		int level;
 		lock (rewards)
-			rewards.TryGetValue(role.Id, out level);
+			(isRole ? rewards : petRewards).TryGetValue(role.Id, out level);
 		return level;
 	}
 
-	// The next reward's level is the client's: (the rewards taken + 1) * 10 + 1, each level's reward once.
+	// The next reward's level is the client's: (the rewards taken + 1) * 10 + 1, each level's reward once; the role's
+	// rewards are the bigType 3 rows, the pets' bigType 4.
 	static void PowerReward(GameSession session, byte[] body)
 	{
 		Role role = session.role;
-		int level = (Rewarded(role) / 10 + 1) * 10 + 1;
-		bool reward = Tables.Rows("SELECT id FROM s_equip_info WHERE profession = @p AND bigType = 3 AND powerLv = @p1", role.info.career, level).Count > 0;
-		if (!SysUtil.DeserializeProtobuf<equip.ReceivePowerReward>(body).is_role)
+		bool isRole = SysUtil.DeserializeProtobuf<equip.ReceivePowerReward>(body).is_role;
+		int level = (Rewarded(role, isRole) / 10 + 1) * 10 + 1;
+		bool reward = Tables.Rows("SELECT id FROM s_equip_info WHERE profession = @p AND bigType = @p1 AND powerLv = @p2", role.info.career, isRole ? 3 : 4, level).Count > 0;
+		if (!Worn(role, isRole).Any())
 			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Equip_Not_Find);
 		else if (!reward)
 			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Already_Max_Lv);
-		else if (role.Worn.Any(item => Level(role, item) < level))
+		else if (Worn(role, isRole).Any(item => Level(role, item) < level))
 			session.Refuse(lib.LogicError.Equip_ReceivePowerReward_Power_Lv_Dont_Enough);
 		else
 		{
 			lock (rewards)
-				rewards[role.Id] = level;
+				(isRole ? rewards : petRewards)[role.Id] = level;
 			session.Send(Packages.Equip, Messages.EquipReceivePowerRewardResponse, new equip.ReceivePowerRewardResponse { state = true });
 		}
 	}

@@ -3,8 +3,9 @@
 // evolving one at the last level of its quality (s_pet_levelexp_info) and promoting one a step for pet stones
 // (s_pet_step_info), or diamonds for the stones missing (s_material_info); feeding it pet souls for exp, degrading
 // it to level 0 for coin, summoning one from its souls; the defence pages opened and upgraded for coin
-// (s_pet_turing_info) and the pets guarding them, pet equipment synthesised (s_pet_compound_info), a pet's spirit
-// activated and recovered. Kept per role.
+// (s_pet_turing_info) and the pets guarding them; the pets' gear (the first pet wears it: its career's starting
+// pieces of s_role_item_init_info's type 2 row, the pieces worn from the bag in their slots); pet equipment
+// synthesised (s_pet_compound_info) from the bag; a pet's spirit activated and recovered. Kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,21 +43,44 @@ static class PetReplies
 		return steps.TryGetValue(p, out step) ? step : 0;
 	}
 
-	// A new role's pets: the fox at level 1, the wolf at the last level of its first quality (level 1 and the exp of
-	// the next: the answer's rank is the level its exp starts from, which the client adds up).
+	// A new role's pets: the fox at level 1, wearing the pets' starting pieces, the wolf at the last level of its first
+	// quality (level 1 and the exp of the next: the answer's rank is the level its exp starts from, which the client
+	// adds up).
 	public static List<pet.PetInfo> Of(Role role)
 	{
 		lock (pets)
 		{
 			List<pet.PetInfo> of;
 			if (!pets.TryGetValue(role.Id, out of))
+			{
 				pets[role.Id] = of = new List<pet.PetInfo>
 				{
 					new pet.PetInfo { pet_id = 1, quality = 1, rank = 1, combat = 120 },
 					new pet.PetInfo { pet_id = 2, quality = 1, rank = 1, level = 100, combat = 180 },
 				};
+				foreach (Dictionary<string, object> row in Tables.Rows("SELECT * FROM s_role_item_init_info WHERE career = @p AND type = 2", role.info.career))
+					foreach (string slot in new[] { "ring", "chest", "shoes", "necklace" })
+						if (Tables.Int(row[slot]) != 0)
+							of[0].equip_list.Add(new pet.EquipInfo { item_id = Tables.Int(row[slot]) });
+			}
 			return of;
 		}
+	}
+
+	// The pets' gear of the equipment screen: Wear, PowerEquip, SetStone and ReceivePowerReward name no pet, and the
+	// screen keeps one piece a slot, so they mean the pieces of one pet: the role's first, which every role has.
+	public static List<pet.EquipInfo> Gear(Role role)
+	{
+		return Of(role)[0].equip_list;
+	}
+
+	// A piece worn from the bag goes into its slot (its smalltype); returns the piece it replaces, 0 for none.
+	public static int Wear(Role role, int itemId, int slot)
+	{
+		pet.EquipInfo old = Gear(role).FirstOrDefault(piece => Tables.Int(BagReplies.Item(piece.item_id)["smalltype"]) == slot);
+		Gear(role).Remove(old);
+		Gear(role).Add(new pet.EquipInfo { item_id = itemId });
+		return old == null ? 0 : old.item_id;
 	}
 
 	// The fight and follow answers have no message class (their handlers read nothing): an empty body.
@@ -247,7 +271,7 @@ static class PetReplies
 	}
 
 	// Pet equipment synthesis (s_pet_compound_info): the base piece (want_id, from the bag) and the pieces it costs
-	// make the recipe's product for its coin. A base worn by a pet is not kept by this stand-in (pets wear nothing).
+	// make the recipe's product for its coin. A base worn by a pet is refused here.
 	static void SynthesiseEquip(GameSession session, byte[] body)
 	{
 		pet.SynthetizeEquip request = SysUtil.DeserializeProtobuf<pet.SynthetizeEquip>(body);

@@ -1021,7 +1021,7 @@ internal class BagFrame : GUIFrame
         }
         Bag.Instance.bagTip.SetUseName(useName);
         //将替换btn0
-        if (property.bigtype == 1)
+        if (property.bigtype == 1 || property.bigtype == 2)
         {
             this.btn0Type = BagFrame.btnTypeE.wear;
             Bag.Instance.bagTip.SetBtnEnable(0, true);
