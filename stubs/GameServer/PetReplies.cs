@@ -4,8 +4,9 @@
 // (s_pet_step_info), or diamonds for the stones missing (s_material_info); feeding it pet souls for exp, degrading
 // it to level 0 for coin, summoning one from its souls; the defence pages opened and upgraded for coin
 // (s_pet_turing_info) and the pets guarding them; the pets' gear (the first pet wears it: its career's starting
-// pieces of s_role_item_init_info's type 2 row, the pieces worn from the bag in their slots); pet equipment
-// synthesised (s_pet_compound_info) from the bag; a pet's spirit activated and recovered. Kept per role.
+// pieces of s_role_item_init_info's type 2 row, the pieces worn from the bag in their slots), a piece taken off
+// back to the bag; pet equipment synthesised (s_pet_compound_info) from the bag; a pet's spirit activated and
+// recovered. Kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +27,7 @@ static class PetReplies
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetActiveDefendPage), OpenPage },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetDefendUpgrade), UpgradePage },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSetDefend), Defend },
+		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetUnWearEquip), UnWear },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSynthetizeEquip), SynthesiseEquip },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetActiveSpirit), (s, b) => SetSpirit(s, b, 1) },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetRecoverySpirit), (s, b) => SetSpirit(s, b, 0) },
@@ -81,6 +83,24 @@ static class PetReplies
 		Gear(role).Remove(old);
 		Gear(role).Add(new pet.EquipInfo { item_id = itemId });
 		return old == null ? 0 : old.item_id;
+	}
+
+	// A piece taken off a pet (the pet screen's slot) goes back to the bag.
+	static void UnWear(GameSession session, byte[] body)
+	{
+		pet.UnWearEquip request = SysUtil.DeserializeProtobuf<pet.UnWearEquip>(body);
+		pet.PetInfo p = Pet(session, request.pet_id);
+		pet.EquipInfo piece = p == null ? null : p.equip_list.FirstOrDefault(e => e.item_id == request.item_id);
+		if (p == null)
+			session.Refuse(lib.LogicError.Pet_UnWearEquip_Not_Find_Pet);
+		else if (piece == null)
+			session.Refuse(lib.LogicError.Pet_UnWearEquip_Equip_Not_Find);
+		else
+		{
+			p.equip_list.Remove(piece);
+			session.role.AddItem(session, piece.item_id, 1);
+			session.Send(Packages.Pet, Messages.PetUnWearEquipResponse, Empty);
+		}
 	}
 
 	// The fight and follow answers have no message class (their handlers read nothing): an empty body.

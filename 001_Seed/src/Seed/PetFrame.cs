@@ -179,6 +179,12 @@ namespace Seed
             Pet.Instance.petInfo.Rank = pet.rank.ToString();
             Pet.Instance.petInfo.Power = pet.combat.ToString();
             Pet.Instance.petInfo.SetFollow(pet.follow);
+            // The slots show the pieces worn (by smalltype, as MsgPet put them); an empty one its add mark.
+            for (int i = 0; i < pet.equipIds.Length; i++)
+            {
+                Pet.Instance.petInfo.petEquips[i].Icon.SetTexture(pet.equipIds[i] == 0 ? string.Empty : s_item_info.GetDataById(pet.equipIds[i]).icon);
+                Pet.Instance.petInfo.petEquips[i].SetAdd(pet.equipIds[i] == 0);
+            }
         }
         
         private void Pet_ClickItem(string msg)
