@@ -524,13 +524,14 @@ INSERT OR IGNORE INTO s_drop_packet_info (id, packet) VALUES (16063, '5,16061,10
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16063, '', 'Collar box');
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (16061, '', 'Collar I'), (16062, '', 'Collar II'), (16540, 'hint_compound_success', '# is made'), (16541, 'hint_no_enough_res_compound', 'Five pieces are needed'), (16542, 'hint_pet_equip_quality_hightest', 'This piece is at its top grade');
 -- Issue 41, pet gear: the collars' stats and sockets; the pets' starting pieces (the first pet wears them: s_role_item_init_info's
--- type 2 row of each career, the pets' gear as bigtype 2 is), their slots' names, the refusals of taking one off.
+-- type 2 row of each career, the pets' gear as bigtype 2 is), their slots' names, the refusals of taking one off and of a
+-- synthesis on a piece the pet doesn't wear.
 UPDATE s_item_info SET requireLevel = 1, properties = '1', propertiesValue = '6', GemstoneType = '1,1' WHERE id = 16061;
 UPDATE s_item_info SET requireLevel = 1, properties = '1', propertiesValue = '12', GemstoneType = '1,1' WHERE id = 16062;
 INSERT OR IGNORE INTO s_item_info (id, name, quality, petquality, bigtype, smalltype, requireLevel, properties, propertiesValue, GemstoneType, icon) VALUES (4111001, 4111001, 1, 1, 2, 2, 1, '1', '4', '1,1', 'pet_collar'), (4111002, 4111002, 1, 1, 2, 4, 1, '2', '4', '1,1', 'pet_armour'), (4111003, 4111003, 1, 1, 2, 5, 1, '1', '3', '1,1', 'pet_claws'), (4111004, 4111004, 1, 1, 2, 6, 1, '2', '3', '1,1', 'pet_charm');
 INSERT OR IGNORE INTO s_role_item_init_info (id, career, type, weapon, ring, head, chest, shoes, necklace) VALUES (4111001, 1, 2, 0, 4111001, 0, 4111002, 4111003, 4111004), (4111002, 2, 2, 0, 4111001, 0, 4111002, 4111003, 4111004), (4111003, 3, 2, 0, 4111001, 0, 4111002, 4111003, 4111004), (4111004, 4, 2, 0, 4111001, 0, 4111002, 4111003, 4111004);
 INSERT OR IGNORE INTO s_multi_language (id, name, Korean) VALUES (4111001, '', 'Leather collar'), (4111002, '', 'Leather armour'), (4111003, '', 'Leather claws'), (4111004, '', 'Bone charm'), (4111012, 'petring', 'Pet collar'), (4111014, 'petchest', 'Pet armour'), (4111015, 'petshoes', 'Pet claws'), (4111016, 'petnecklace', 'Pet charm');
-INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (112200, 'There is no such pet'), (112201, 'The pet does not wear that piece');
+INSERT OR IGNORE INTO s_errorcode_info (id, error) VALUES (112200, 'There is no such pet'), (112201, 'The pet does not wear that piece'), (112106, 'The pet does not wear that piece');
 -- Issue 16, the pet treasure: the icons of its currency (crystal, the activity's default) and of spirit.
 INSERT OR IGNORE INTO s_resources_info (id, type, icon) VALUES (7, 7, 'crystal_icon'), (20, 20, 'spirit_icon');
 -- Issue 27, the equipment treasure: the icon of its fragments (resource type 21).

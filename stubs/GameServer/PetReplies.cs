@@ -5,8 +5,8 @@
 // it to level 0 for coin, summoning one from its souls; the defence pages opened and upgraded for coin
 // (s_pet_turing_info) and the pets guarding them; the pets' gear (the first pet wears it: its career's starting
 // pieces of s_role_item_init_info's type 2 row, the pieces worn from the bag in their slots), a piece taken off
-// back to the bag; pet equipment synthesised (s_pet_compound_info) from the bag; a pet's spirit activated and
-// recovered. Kept per role.
+// back to the bag; pet equipment synthesised (s_pet_compound_info) from the bag or on the pet wearing the base; a
+// pet's spirit activated and recovered. Kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -290,17 +290,22 @@ static class PetReplies
 		}
 	}
 
-	// Pet equipment synthesis (s_pet_compound_info): the base piece (want_id, from the bag) and the pieces it costs
-	// make the recipe's product for its coin. A base worn by a pet is refused here.
+	// Pet equipment synthesis (s_pet_compound_info): the base piece (want_id, from the bag, or worn by pet_id) and the
+	// pieces it costs from the bag make the recipe's product for its coin: into the bag, or worn in the base's place.
 	static void SynthesiseEquip(GameSession session, byte[] body)
 	{
 		pet.SynthetizeEquip request = SysUtil.DeserializeProtobuf<pet.SynthetizeEquip>(body);
 		Dictionary<string, object> recipe = Tables.Rows("SELECT queenid, quantity1, compoundmoney FROM s_pet_compound_info WHERE frontid = @p", request.want_id).FirstOrDefault();
+		pet.PetInfo owner = request.pkg ? null : Pet(session, request.pet_id);
+		pet.EquipInfo worn = owner == null ? null : owner.equip_list.FirstOrDefault(e => e.item_id == request.want_id);
 		Dictionary<int, int> pieces = request.costs.ToDictionary(c => c.item_id, c => c.number);
-		pieces[request.want_id] = (pieces.ContainsKey(request.want_id) ? pieces[request.want_id] : 0) + 1;
-		if (recipe == null || !request.pkg)
+		if (request.pkg)
+			pieces[request.want_id] = (pieces.ContainsKey(request.want_id) ? pieces[request.want_id] : 0) + 1;
+		if (recipe == null)
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Compound_Data_Not_Find);
-		else if (pieces.Values.Sum() != Tables.Int(recipe["quantity1"]) || pieces.Any(p => session.role.Count(p.Key) < p.Value))
+		else if (!request.pkg && worn == null)
+			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Not_Find_Equip);
+		else if (pieces.Values.Sum() + (request.pkg ? 0 : 1) != Tables.Int(recipe["quantity1"]) || pieces.Any(p => session.role.Count(p.Key) < p.Value))
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Item_Not_Enough);
 		else if (!session.role.AddCoin(session, -Tables.Int(recipe["compoundmoney"])))
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Gold_Not_Enough);
@@ -308,7 +313,10 @@ static class PetReplies
 		{
 			foreach (KeyValuePair<int, int> p in pieces)
 				session.role.AddItem(session, p.Key, -p.Value);
-			session.role.AddItem(session, Tables.Int(recipe["queenid"]), 1);
+			if (worn != null)
+				worn.item_id = Tables.Int(recipe["queenid"]);
+			else
+				session.role.AddItem(session, Tables.Int(recipe["queenid"]), 1);
 			session.Send(Packages.Pet, Messages.PetSynthetizeEquipResponse, Empty);
 		}
 	}
