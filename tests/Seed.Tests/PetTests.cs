@@ -24,6 +24,15 @@ namespace Seed.Tests
             return "petItem(Clone)" + PetMgr.Instance.GetPetIndexByPetId(petId);
         }
 
+        // The bag's button of the item in the tab shown.
+        static string BagItem(int itemId)
+        {
+            int i = 0;
+            while (ModulBagMgr.Instance.GetCurBagItemByIndex(i).itemId != itemId)
+                i++;
+            return "item_" + i;
+        }
+
         // From the city's pet button: the fox and the wolf are listed; the fox goes to fight, the wolf at the last level
         // of its quality evolves into the dire wolf (the success screen shows its skill's next level), and a promotion
         // takes two of the three pet stones. Its spirit is activated and recovered; recovered again, it is refused.
@@ -84,6 +93,38 @@ namespace Seed.Tests
             }
             Assert.Contains("Not enough pet stones", tips);
             Play.Do("click PetPromote_Close");
+            ClosePets();
+        }
+
+        // A collar from the bag's collar box is worn from the bag in place of the fox's leather collar (back in the
+        // bag); the equipment screen's pet tab shows it and strengthens it to level 1, the fox's slot takes it off.
+        [Fact]
+        public void ACollarIsWornStrengthenedAndTakenOff()
+        {
+            Play.Do("click MainCityFunc_Bag");
+            Assert.True(Play.RunUntil(() => Play.Shown("Bag") && ModulBagMgr.Instance.GetAllBagItemsCount() > 0));
+            Play.Do("click Tap3");
+            Play.Do("click " + BagItem(16063));
+            Play.Do("click Bag_Sell");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16061) == 6));
+            Play.Do("click Tap2");
+            Play.Do("click " + BagItem(16061));
+            Play.Do("click Bag_Compose");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(4111001) == 1 && BagMgr.Instance.GetItemNumById(16061) == 5));
+            Play.Do("click Bag_Close");
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment")));
+            Play.Do("click Equip_PetTab");
+            Assert.Contains("NameLab: Pet collar\nRankLab: 0\nStrengthLevelLab: 0", Play.Do("show strength"));
+            Assert.Contains("props/prop0: 6\n", Play.Do("show strength"));
+            Play.Do("click Equipment_Strength");
+            Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "1"));
+            Play.Do("click Equipment_Back");
+            OpenPets();
+            Play.Do("click " + Row(1));
+            Assert.Equal("collar_1", Pet.Instance.petInfo.petEquips[0].Icon.TextureName);
+            Play.Do("click equip0");
+            Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16061) == 6 && Pet.Instance.petInfo.petEquips[0].Icon.TextureName == string.Empty));
             ClosePets();
         }
     }
