@@ -3,8 +3,10 @@
 // evolving one at the last level of its quality (s_pet_levelexp_info) and promoting one a step for pet stones
 // (s_pet_step_info), or diamonds for the stones missing (s_material_info); feeding it pet souls for exp, degrading
 // it to level 0 for coin, summoning one from its souls; the defence pages opened and upgraded for coin
-// (s_pet_turing_info) and the pets guarding them, pet equipment synthesised (s_pet_compound_info), a pet's spirit
-// activated and recovered. Kept per role.
+// (s_pet_turing_info) and the pets guarding them; the pets' gear (the first pet wears it: its career's starting
+// pieces of s_role_item_init_info's type 2 row, the pieces worn from the bag in their slots), a piece taken off
+// back to the bag; pet equipment synthesised (s_pet_compound_info) from the bag or on the pet wearing the base; a
+// pet's spirit activated and recovered. Kept per role.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +27,7 @@ static class PetReplies
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetActiveDefendPage), OpenPage },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetDefendUpgrade), UpgradePage },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSetDefend), Defend },
+		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetUnWearEquip), UnWear },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetSynthetizeEquip), SynthesiseEquip },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetActiveSpirit), (s, b) => SetSpirit(s, b, 1) },
 		{ SysUtil.MsgIdSplice(Packages.Pet, Messages.PetRecoverySpirit), (s, b) => SetSpirit(s, b, 0) },
@@ -42,20 +45,61 @@ static class PetReplies
 		return steps.TryGetValue(p, out step) ? step : 0;
 	}
 
-	// A new role's pets: the fox at level 1, the wolf at the last level of its first quality (level 1 and the exp of
-	// the next: the answer's rank is the level its exp starts from, which the client adds up).
+	// A new role's pets: the fox at level 1, wearing the pets' starting pieces, the wolf at the last level of its first
+	// quality (level 1 and the exp of the next: the answer's rank is the level its exp starts from, which the client
+	// adds up).
 	public static List<pet.PetInfo> Of(Role role)
 	{
 		lock (pets)
 		{
 			List<pet.PetInfo> of;
 			if (!pets.TryGetValue(role.Id, out of))
+			{
 				pets[role.Id] = of = new List<pet.PetInfo>
 				{
 					new pet.PetInfo { pet_id = 1, quality = 1, rank = 1, combat = 120 },
 					new pet.PetInfo { pet_id = 2, quality = 1, rank = 1, level = 100, combat = 180 },
 				};
+				foreach (Dictionary<string, object> row in Tables.Rows("SELECT * FROM s_role_item_init_info WHERE career = @p AND type = 2", role.info.career))
+					foreach (string slot in new[] { "ring", "chest", "shoes", "necklace" })
+						if (Tables.Int(row[slot]) != 0)
+							of[0].equip_list.Add(new pet.EquipInfo { item_id = Tables.Int(row[slot]) });
+			}
 			return of;
+		}
+	}
+
+	// The pets' gear of the equipment screen: Wear, PowerEquip, SetStone and ReceivePowerReward name no pet, and the
+	// screen keeps one piece a slot, so they mean the pieces of one pet: the role's first, which every role has.
+	public static List<pet.EquipInfo> Gear(Role role)
+	{
+		return Of(role)[0].equip_list;
+	}
+
+	// A piece worn from the bag goes into its slot (its smalltype); returns the piece it replaces, 0 for none.
+	public static int Wear(Role role, int itemId, int slot)
+	{
+		pet.EquipInfo old = Gear(role).FirstOrDefault(piece => Tables.Int(BagReplies.Item(piece.item_id)["smalltype"]) == slot);
+		Gear(role).Remove(old);
+		Gear(role).Add(new pet.EquipInfo { item_id = itemId });
+		return old == null ? 0 : old.item_id;
+	}
+
+	// A piece taken off a pet (the pet screen's slot) goes back to the bag.
+	static void UnWear(GameSession session, byte[] body)
+	{
+		pet.UnWearEquip request = SysUtil.DeserializeProtobuf<pet.UnWearEquip>(body);
+		pet.PetInfo p = Pet(session, request.pet_id);
+		pet.EquipInfo piece = p == null ? null : p.equip_list.FirstOrDefault(e => e.item_id == request.item_id);
+		if (p == null)
+			session.Refuse(lib.LogicError.Pet_UnWearEquip_Not_Find_Pet);
+		else if (piece == null)
+			session.Refuse(lib.LogicError.Pet_UnWearEquip_Equip_Not_Find);
+		else
+		{
+			p.equip_list.Remove(piece);
+			session.role.AddItem(session, piece.item_id, 1);
+			session.Send(Packages.Pet, Messages.PetUnWearEquipResponse, Empty);
 		}
 	}
 
@@ -246,17 +290,22 @@ static class PetReplies
 		}
 	}
 
-	// Pet equipment synthesis (s_pet_compound_info): the base piece (want_id, from the bag) and the pieces it costs
-	// make the recipe's product for its coin. A base worn by a pet is not kept by this stand-in (pets wear nothing).
+	// Pet equipment synthesis (s_pet_compound_info): the base piece (want_id, from the bag, or worn by pet_id) and the
+	// pieces it costs from the bag make the recipe's product for its coin: into the bag, or worn in the base's place.
 	static void SynthesiseEquip(GameSession session, byte[] body)
 	{
 		pet.SynthetizeEquip request = SysUtil.DeserializeProtobuf<pet.SynthetizeEquip>(body);
 		Dictionary<string, object> recipe = Tables.Rows("SELECT queenid, quantity1, compoundmoney FROM s_pet_compound_info WHERE frontid = @p", request.want_id).FirstOrDefault();
+		pet.PetInfo owner = request.pkg ? null : Pet(session, request.pet_id);
+		pet.EquipInfo worn = owner == null ? null : owner.equip_list.FirstOrDefault(e => e.item_id == request.want_id);
 		Dictionary<int, int> pieces = request.costs.ToDictionary(c => c.item_id, c => c.number);
-		pieces[request.want_id] = (pieces.ContainsKey(request.want_id) ? pieces[request.want_id] : 0) + 1;
-		if (recipe == null || !request.pkg)
+		if (request.pkg)
+			pieces[request.want_id] = (pieces.ContainsKey(request.want_id) ? pieces[request.want_id] : 0) + 1;
+		if (recipe == null)
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Compound_Data_Not_Find);
-		else if (pieces.Values.Sum() != Tables.Int(recipe["quantity1"]) || pieces.Any(p => session.role.Count(p.Key) < p.Value))
+		else if (!request.pkg && worn == null)
+			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Not_Find_Equip);
+		else if (pieces.Values.Sum() + (request.pkg ? 0 : 1) != Tables.Int(recipe["quantity1"]) || pieces.Any(p => session.role.Count(p.Key) < p.Value))
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Item_Not_Enough);
 		else if (!session.role.AddCoin(session, -Tables.Int(recipe["compoundmoney"])))
 			session.Refuse(lib.LogicError.Pet_SynthetizeEquip_Gold_Not_Enough);
@@ -264,7 +313,10 @@ static class PetReplies
 		{
 			foreach (KeyValuePair<int, int> p in pieces)
 				session.role.AddItem(session, p.Key, -p.Value);
-			session.role.AddItem(session, Tables.Int(recipe["queenid"]), 1);
+			if (worn != null)
+				worn.item_id = Tables.Int(recipe["queenid"]);
+			else
+				session.role.AddItem(session, Tables.Int(recipe["queenid"]), 1);
 			session.Send(Packages.Pet, Messages.PetSynthetizeEquipResponse, Empty);
 		}
 	}
