@@ -61,7 +61,7 @@ static class PetReplies
 					new pet.PetInfo { pet_id = 2, quality = 1, rank = 1, level = 100, combat = 180 },
 				};
 				foreach (Dictionary<string, object> row in Tables.Rows("SELECT * FROM s_role_item_init_info WHERE career = @p AND type = 2", role.info.career))
-					foreach (string slot in new[] { "ring", "chest", "shoes", "necklace" })
+					foreach (string slot in new[] { "weapon", "ring", "head", "chest", "shoes", "necklace" })
 						if (Tables.Int(row[slot]) != 0)
 							of[0].equip_list.Add(new pet.EquipInfo { item_id = Tables.Int(row[slot]) });
 			}

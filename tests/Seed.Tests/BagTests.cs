@@ -65,7 +65,8 @@ namespace Seed.Tests
         }
 
         // What the bag itself refuses (on the equipment tab): wearing a sword above the role's level, composing from
-        // too few pieces; and the server: decomposing green gear with none. Each shows its message.
+        // too few pieces; and the server: decomposing green gear with none. Each shows its message. An empty cell closes
+        // the tip with its buttons.
         [Fact]
         public void TooHighALevelAndTooFewPiecesAreRefused()
         {
@@ -79,6 +80,8 @@ namespace Seed.Tests
             Play.Do("click Bag_Compose");
             Assert.Contains("Not enough Ring piece", Play.Do("show ObtainTips"));
             Assert.True(Play.RunUntil(() => !Play.Shown("ObtainTips")));
+            Play.Do("click item_11");
+            Assert.StartsWith("no object", Play.Do("click Bag_Compose"));
             Play.Do("click Bag_DecomposeGreen");
             Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("No green gear to decompose")));
             Play.Do("click Bag_Close");

@@ -115,6 +115,7 @@ namespace Seed.Tests
             Play.Do("click MainCityFunc_Equipment");
             Assert.True(Play.RunUntil(() => Play.Shown("Equipment")));
             Play.Do("click Equip_PetTab");
+            Play.Do("click equipItems/copyItem(Clone)#2");
             Assert.Contains("NameLab: Pet collar\nRankLab: 0\nStrengthLevelLab: 0", Play.Do("show strength"));
             Assert.Contains("props/prop0: 6\n", Play.Do("show strength"));
             Play.Do("click Equipment_Strength");

@@ -1145,6 +1145,7 @@ namespace Seed
 				// Widget i is paired with equipment index i. There must be at least as many
 				// widgets as hero items.
 				equipmentItem = EquipmentItems.Instance.EquipmentItemsList[i];
+				equipmentItem.gameObject.SetActive(true);
 				equipInfo = EquipMgr.Instance.GetRoleEquipInfoByIndex(i);
 				s_item_info.s_item_info_data dataById = s_item_info.GetDataById(equipInfo.itemId);
 				equipmentItem.SetIcon(CommonTools.GetEquipPositionIcon(dataById.bigtype, dataById.smalltype));
@@ -1217,6 +1218,11 @@ namespace Seed
 					break;
 				}
 				equipmentItem.SetName(App.game.multiLangMgr.GetText(empty, null));
+			}
+			// The rows past the pets' pieces (a piece taken off) would keep the hero's: they are hidden.
+			for (int i = petEquipInfoCount; i < EquipmentItems.Instance.EquipmentItemsList.Count; i++)
+			{
+				EquipmentItems.Instance.EquipmentItemsList[i].gameObject.SetActive(false);
 			}
 		}
 		/// <summary>
@@ -2290,6 +2296,7 @@ namespace Seed
 			for (int i = 0; i < roleEquipInfoCount; i++)
 			{
 				equipJewelItem = EquipJewelItems.Instance.EquipJewelItemsList[i];
+				equipJewelItem.gameObject.SetActive(true);
 				equipInfo = EquipMgr.Instance.GetRoleEquipInfoByIndex(i);
 				s_item_info_data = s_item_info.GetDataById(equipInfo.itemId);
 				equipJewelItem.SetIcon(s_item_info_data.icon);
@@ -2358,6 +2365,11 @@ namespace Seed
 					break;
 				}
 				equipJewelItem.SetName(App.game.multiLangMgr.GetText(empty, null));
+			}
+			// The rows past the pets' pieces (a piece taken off) would keep the hero's: they are hidden.
+			for (int i = petEquipInfoCount; i < EquipJewelItems.Instance.EquipJewelItemsList.Count; i++)
+			{
+				EquipJewelItems.Instance.EquipJewelItemsList[i].gameObject.SetActive(false);
 			}
 		}
 		/// <summary>
