@@ -97,7 +97,8 @@ namespace Seed.Tests
         }
 
         // A collar from the bag's collar box is worn from the bag in place of the fox's leather collar (back in the
-        // bag); the equipment screen's pet tab shows it and strengthens it to level 1, the fox's slot takes it off.
+        // bag); the equipment screen's pet tab shows it and strengthens it to level 1, the fox's slot takes it off, and
+        // the pet tab then has a row fewer.
         [Fact]
         public void ACollarIsWornStrengthenedAndTakenOff()
         {
@@ -127,6 +128,11 @@ namespace Seed.Tests
             Play.Do("click equip0");
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16061) == 6 && Pet.Instance.petInfo.petEquips[0].Icon.TextureName == string.Empty));
             ClosePets();
+            Play.Do("click MainCityFunc_Equipment");
+            Assert.True(Play.RunUntil(() => Play.Shown("Equipment")));
+            Play.Do("click Equip_PetTab");
+            Assert.Equal("no object equipItems/copyItem(Clone)#6", Play.Do("click equipItems/copyItem(Clone)#6"));
+            Play.Do("click Equipment_Back");
         }
     }
 
