@@ -7,10 +7,11 @@ namespace Seed.Tests
         // The iron ring worn from the bag's equipment tab takes the starter ring's place (and at a GM's level 20 the
         // great sword the weapon's); on the equipment screen the weapon strengthens to level 1 for its coin and stone
         // (the strengthening reward of level 11 is refused; with the lucky cat's coin and the shop's hundred stones
-        // each piece's one-key takes it to 11: the reward's bonus is given once, then refused), a red gem goes into the
-        // ring's first socket and is upgraded there (an empty socket's upgrade is hidden), and three red gems synthesise
-        // into the next tier. The great sword is refused its promotion to the hero sword of level 30; at 30 it is
-        // promoted for two ore, and with nothing left to promote the promote button is hidden.
+        // each piece's one-key takes it to 11: the reward's bonus is given once, then refused; one-key again takes a piece
+        // on to the role's level 20, and a level more is refused), a red gem goes into the ring's first socket and is
+        // upgraded there (an empty socket's upgrade is hidden), and three red gems synthesise into the next tier. The great
+        // sword is refused its promotion to the hero sword of level 30; at 30 it is promoted for two ore, and with nothing
+        // left to promote the promote button is hidden.
         [Fact]
         public void WearStrengthenSetAGemAndSynthesise()
         {
@@ -70,6 +71,11 @@ namespace Seed.Tests
             Assert.DoesNotContain("Every piece worn", Play.Do("show ObtainTips"));
             Play.Do("click Equipment_Strength_Award");
             Assert.True(Play.RunUntil(() => Play.Do("show ObtainTips").Contains("Every piece worn needs the reward's strengthening level")));
+            Play.Do("click Equipment_OneKeyStrength");
+            Play.Do("click EquipOneKeyStrength_Strength");
+            Assert.True(Play.RunUntil(() => Equipment.Instance.strength.StrengthLevelLab.text == "10"));
+            Play.Do("click Equipment_Strength");
+            Assert.Contains("Needs level 21", Play.Do("show ObtainTips"));
 
             Play.Do("click EquipTab_Jewel");
             Assert.StartsWith("no object", Play.Do("click Equipment_Jewel_Update"));

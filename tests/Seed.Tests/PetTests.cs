@@ -35,7 +35,8 @@ namespace Seed.Tests
 
         // From the city's pet button: the fox and the wolf are listed; the fox goes to fight, the wolf at the last level
         // of its quality evolves into the dire wolf (the success screen shows its skill's next level), and a promotion
-        // takes two of the three pet stones. Its spirit is activated and recovered; recovered again, it is refused.
+        // takes two of the three pet stones for its first rank. Its spirit is activated and recovered; recovered again, it
+        // is refused.
         [Fact]
         public void TwoPetsFightEvolveAndPromote()
         {
@@ -60,6 +61,7 @@ namespace Seed.Tests
             Assert.Contains("CostNumLab: 3/2", Play.Do("show PetPromote"));
             Play.Do("click PetPromote_Promote");
             Assert.True(Play.RunUntil(() => BagMgr.Instance.GetItemNumById(16031) == 1 && !Play.Shown("PetPromote")));
+            Assert.Contains("petInfo/ranklabel: 1", Play.Do("show Pet"));
 
             Play.Do("click Pet_ActiveSpirit");
             Assert.True(Play.RunUntil(() => PetMgr.Instance.GetPetById(2).spirit == 1));

@@ -256,6 +256,7 @@ namespace Seed
 		/// <param name="rank"></param>
 		public void SetRank(int index, int rank)
 		{
+			petInfoList[index].rank = rank;
 		}
 
 		public int GetExpPerLv(int index)
