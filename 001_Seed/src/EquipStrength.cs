@@ -60,6 +60,7 @@ public class EquipStrength : MonoBehaviour {
     /// </summary>
     private void OnDisable()
     {
+        isOpening = false;
         ResetEffectRotation();
     }
     /// <summary>
@@ -410,8 +411,8 @@ public class EquipStrength : MonoBehaviour {
     private IEnumerator ShowRewardEffect(float timer)
     {
         isOpening = true;
-        // Unity stops the coroutine if this object is disabled during the wait, so isOpening would
-        // stay true and block later calls.
+        // Unity stops the coroutine if this object is disabled during the wait, so OnDisable clears
+        // isOpening to let later calls start it again.
         yield return new WaitForSeconds(timer);
         isOpening = false;
         GetSprite.enabled = true;
