@@ -102,6 +102,7 @@ public class FlyUp : MonoBehaviour
         PartnerItem item = obj.GetComponent<PartnerItem>();
         item.ItemID = id;
 		item.SetIcon(icon);
+        item.SetName(name);
         item.SetBgIcon(iconBg);
         item.SetStar(starnum,staricon);
         item.Setlvl(lvl);
