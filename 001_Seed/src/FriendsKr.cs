@@ -346,9 +346,9 @@ public class FriendsKr : MonoBehaviour
             this.akfGOList[i].GetComponent<FriendsKrKakaoIdItem>().kakaoId = string.Empty;
         }
 
-        // Integer division drops an odd last row from the height: 5 items give 90*2+10 = 190,
-        // though three rows are shown.
-        this.akfPanelCol.SetBottomByObjsTotalLength(90 * (list.Count / 2) + 10);
+        // Rounding up keeps an odd last row in the height: 5 items give 90*3+10 = 280,
+        // matching the three rows shown.
+        this.akfPanelCol.SetBottomByObjsTotalLength(90 * ((list.Count + 1) / 2) + 10);
 
         SetApplyNumb(addNumb);
         akfSumLab.text = addSum;
