@@ -97,6 +97,7 @@ public class HomelandGuard : MonoBehaviour
                 item.SetPetId(id);
                 item.SetPetIcon(icon);
                 item.SetPetQuality(quality);
+                item.SetPetCombat(combat);
                 item.SetPetStatus(HomelandPetState.Add);
                 // Adds this pet's power to the shown total, e.g. a total of 1200 plus 300 becomes
                 // 1500.
