@@ -59,20 +59,24 @@ public class JPTreasureEffectItem : MonoBehaviour {
         // this is called.
         this.showEquipEvent.Tag = itemIndex.ToString();
 
-        // The count label is only turned on here, never turned off, so a reused card keeps its old
-        // count visible.
+        // The count label is shown only for stacks of more than one, and hidden otherwise.
         if (num > 1)
         {
             this.equipNum.gameObject.SetActive(true);
             this.equipNum.text = "x" + num;
+        }
+        else
+        {
+            this.equipNum.gameObject.SetActive(false);
         }
     }
 
     public void SetEquipQuality(int quality)
     {
         string tmp = "box1_bg";
-        // Unknown quality values fall back to the same white look as normal. Neither branch turns
-        // equipRare back on, so a card once hidden there stays hidden.
+        // Unknown quality values fall back to the same white look as normal. equipRare is turned
+        // on first, and both of these branches hide it again.
+        equipRare.enabled = true;
         switch ((EquipmentCommon.EquipQuality_E)quality)
         {
             case EquipmentCommon.EquipQuality_E.normal:
@@ -137,6 +141,10 @@ public class JPTreasureEffectItem : MonoBehaviour {
         {
             this.petNum.gameObject.SetActive(true);
             this.petNum.text = "x" + num;
+        }
+        else
+        {
+            this.petNum.gameObject.SetActive(false);
         }
         SetEquipQuality(quality);
     }
