@@ -353,8 +353,7 @@ public class MailItemObjsController : MonoBehaviour {
         MailItemPage page = null;
         //其他页移出
         int maxPage = pageIndex - 1;
-        // Every page before the target goes to prePagePos; later pages are not moved and keep
-        // their positions.
+        // Every page before the target goes to prePagePos; later pages go to postPagePos.
         for (int i = 0; i <= maxPage; i++)
         {
             page = (bagPageList[i] as GameObject).GetComponent<MailItemPage>();
@@ -365,6 +364,12 @@ public class MailItemObjsController : MonoBehaviour {
         page = (bagPageList[pageIndex] as GameObject).GetComponent<MailItemPage>();
         page.IsDrag = true;
         iTween.MoveTo(bagPageList[pageIndex] as GameObject, iTween.Hash("position", curPagePos, "islocal", true, "time", .75f, "easetype", iTween.EaseType.easeInOutExpo, "oncomplete", "OnMoveComplete"));
+        for (int i = pageIndex + 1; i < bagPageList.Count; i++)
+        {
+            page = (bagPageList[i] as GameObject).GetComponent<MailItemPage>();
+            page.IsDrag = true;
+            iTween.MoveTo(bagPageList[i] as GameObject, iTween.Hash("position", postPagePos, "islocal", true, "time", .75f, "easetype", iTween.EaseType.easeInOutExpo, "oncomplete", "OnMoveComplete"));
+        }
 
         arrowRight.SetActive(true);
         arrowLeft.SetActive(true);
