@@ -18,6 +18,7 @@ public class NGUIButtonEvent : MonoBehaviour {
 
     private bool isDrag = false;
     public bool isFighting = false;
+    private bool pressDownSent = false;
 
     void Awake()
     {
@@ -43,6 +44,7 @@ public class NGUIButtonEvent : MonoBehaviour {
     /// </summary>
     private void OnPress(bool isDown)
     {
+        if (isDown) pressDownSent = false;
         if (isFighting == false)
         {
             if (isDrag)
@@ -51,14 +53,16 @@ public class NGUIButtonEvent : MonoBehaviour {
                 return;
             }
             // The delay is shared by all buttons through one static field, so a tap on any button
-            // blocks every button for 0.3 seconds.
-            if (NGUICommonTools.sNextClickTime < Time.realtimeSinceStartup)
+            // blocks every button for 0.3 seconds, except the press-up and click that follow
+            // this button's own sent press-down.
+            if (NGUICommonTools.sNextClickTime < Time.realtimeSinceStartup || (!isDown && pressDownSent))
             {
                 if (isDown)
                 {
                     if(EventNamePressDown != "" && !string.IsNullOrEmpty(EventNamePressDown))
                     {
                         App.game.guiMgr.sendEvnet( EventNamePressDown , Tag );
+                        pressDownSent = true;
                         NGUICommonTools.sNextClickTime = Time.realtimeSinceStartup + NGUICommonTools.sClickDelayTime;
                     }
                 }
@@ -103,7 +107,7 @@ public class NGUIButtonEvent : MonoBehaviour {
             return;
         }
 
-        if (NGUICommonTools.sNextClickTime < Time.realtimeSinceStartup)
+        if (NGUICommonTools.sNextClickTime < Time.realtimeSinceStartup || pressDownSent)
         {
             if(EventName != "" && !string.IsNullOrEmpty(EventName))
             {
