@@ -29,9 +29,8 @@ public class NGUIDragSender : MonoBehaviour {
 	{
 		if (moveItem != null)
 		{
-            // Reads touch 0 only, so this works on touch devices alone; with no touch active,
-            // Input.touches[0] throws.
-            Vector3 pos = new Vector3(Input.touches[0].position.x, Input.touches[0].position.y, 0);
+            // Reads touch 0 when a touch is active; otherwise follows the mouse position.
+            Vector3 pos = Input.touchCount > 0 ? new Vector3(Input.touches[0].position.x, Input.touches[0].position.y, 0) : Input.mousePosition;
             pos = uiCamera.camera.ScreenToWorldPoint(pos);
             pos.z = dragItem.transform.position.z;
             moveItem.transform.position = pos;
