@@ -13,6 +13,7 @@ public class NGUINormalSlider : MonoBehaviour {
 		// The width set in the scene counts as 100%. For example, a width of 200 with value 0.25
 		// gives a scale of 50.
 		maxlength = Front.localScale.x;
+		slidervalue = float.NaN;
 	}
 	
 	// Update is called once per frame
