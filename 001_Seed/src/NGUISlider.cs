@@ -8,7 +8,7 @@ public class NGUISlider : MonoBehaviour {
 	public Transform Base;
 	public Transform Front;
 	public float currentvalue;
-	private float slidervalue;
+	private float slidervalue = float.NaN;
 	private float maxlen;
 	private float beginpos;
 	// Use this for initialization
@@ -31,9 +31,9 @@ public class NGUISlider : MonoBehaviour {
 		{
 			slidervalue = currentvalue;
 			Base.localScale = new Vector3(currentvalue*maxlen, Base.localScale.y, Base.localScale.z);
-			// Moves Front by the width lost. For example, maxlen 100 at value 0.3 moves it 70 past
+			// Moves Front by the width lost. For example, maxlen 100 at value 0.3 moves it 70 left of
 			// its start.
-			Front.localPosition = new Vector3(beginpos+(maxlen -Base.localScale.x) , Front.localPosition.y, Front.localPosition.z);
+			Front.localPosition = new Vector3(beginpos-(maxlen -Base.localScale.x) , Front.localPosition.y, Front.localPosition.z);
 		}
 	}
 }
