@@ -91,6 +91,11 @@ public class OpenTreasureEffect : MonoBehaviour
             GameObject.DestroyImmediate(EffectItemsList[i].gameObject);
         }
         EffectItemsList.Clear();
+        if (receiveEffect != null)
+        {
+            GameObject.Destroy(receiveEffect);
+            receiveEffect = null;
+        }
         // itemsLab must hold at least as many labels as items, since later steps index it by item
         // index.
         for (int i = 0; i < itemsLab.Length; i++)
@@ -210,10 +215,15 @@ public class OpenTreasureEffect : MonoBehaviour
             // The revealed item is deactivated so only the next one is seen at endPos;
             // ShowAllItems activates them all again.
             EffectItemsList[index].gameObject.SetActive(false);
+            if (receiveEffect != null)
+            {
+                GameObject.Destroy(receiveEffect);
+                receiveEffect = null;
+            }
 
             if (EffectItemsList[index+1].effectName.Equals("fx_ui_chouka_white_normal"))
             {
-                // A new effect is created for every item and receiveEffect is overwritten, so only
+                // A new effect is created for every item; the previous one is destroyed above and
                 // the last one is destroyed in ShowAllItems.
                 receiveEffect = Seed.App.game.resMgr.Instantiate("fx_ui_chouka_white_normal", false) as GameObject;
                 receiveEffect.transform.parent = endPos.transform;
