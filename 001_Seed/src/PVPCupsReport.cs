@@ -116,11 +116,11 @@ public class PVPCupsReport : MonoBehaviour
 		Process[0].fillAmount = 0;
 		Process[1].fillAmount = 0;
 		
-		// Rising: starting above 1 means bar 0 is shown full with cup 1 lit, and only bar 1
+		// Rising: starting at or above 1 means bar 0 is shown full with cup 1 lit, and only bar 1
 		// animates.
 		if(goalValue >= currentValue)
 		{
-			if(currentValue <= 1)
+			if(currentValue < 1)
 			{
 				SetProcess(0,currentValue,goalValue > 1 ? 1 : goalValue);
 			}
