@@ -249,6 +249,7 @@ public class Pass : MonoBehaviour {
                 selectFlag.localScale = Vector3.one;
                 selectFlag.localPosition = Vector3.zero;
             } else {
+                selectFlag.transform.parent = itemParentTra;
                 selectFlag.localScale = Vector3.zero;
             }
         }
@@ -273,7 +274,13 @@ public class Pass : MonoBehaviour {
                 // positions -130, 0 and 130. Integer division shifts an even count by 0 or 65.
                 startPos.x = -copyItemSpace * (itemCount - 1) / 2;
             }
-            // Earlier reward clones under itemsTra are never destroyed here.
+            // Earlier reward clones under itemsTra are destroyed here; the template is kept.
+            for (int i = itemsTra.childCount - 1; i >= 0; i--) {
+                GameObject oldItem = itemsTra.GetChild(i).gameObject;
+                if (oldItem != rewardItem) {
+                    Destroy(oldItem);
+                }
+            }
             for (int i = 0; i < itemCount; i++) {
                 GameObject item = Instantiate(rewardItem) as GameObject;
                 item.name = rewardItem.name + i;
