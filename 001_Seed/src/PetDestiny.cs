@@ -83,7 +83,7 @@ public class PetDestiny : MonoBehaviour {
 	public void UpdateView(PetDestinyData destinyData)
 	{
 		// 多行的默认属性时，需要调整一下各个界面元素的位置大小
-		int moreLineMultiple = destinyData.omniAttrib.Count / 2;
+		int moreLineMultiple = (destinyData.omniAttrib.Count - 1) / 2;
 		// 先清掉原来的（如果有）
 		for(int i=0;i<omniAttribtes.Count;i++)
 		{
