@@ -86,9 +86,9 @@ public class PetSacrograph : MonoBehaviour
                     onActivationEffectEnd.Invoke(int.Parse(effectNode.GetComponent<NGUIButtonEvent>().Tag));
                 }
 
-                // Reaching the second-to-last node in list order counts as all lit, which switches
+                // Reaching the last node in list order counts as all lit, which switches
                 // the button to break.
-                if (effectNode.buttonEvent.Tag == nodes[nodes.Count - 2].buttonEvent.Tag)
+                if (effectNode.buttonEvent.Tag == nodes[nodes.Count - 1].buttonEvent.Tag)
                 {
                     AllNodesLit();
                 }
