@@ -246,8 +246,7 @@ public class Profile : MonoBehaviour {
 	
 	/// <summary>
 	/// Same as AddFashionItem but for weapon skins, which use type 2 and the weapon lists. The
-	/// description clone comes from the costume description template, not from
-	/// wFashionDescriptionCopy.
+	/// description clone comes from wFashionDescriptionCopy.
 	/// </summary>
 	public void AddFashionWeaponItem(int fashionid,int state,string fashionname,string fashionicon,string prop1,string prop2,string prop3,string money,string moneyicon,string description)
 	{
@@ -257,10 +256,10 @@ public class Profile : MonoBehaviour {
 		fashionitemobj.transform.localScale = new Vector3(1,1,1);
 		fashionitemobj.transform.localPosition = new Vector3(wCopyFashionItem.transform.localPosition.x,-130 * count + wCopyFashionItem.transform.localPosition.y,0);
 		
-		GameObject fashiondescobj = Instantiate(FashionDescriptionCopy) as GameObject;
+		GameObject fashiondescobj = Instantiate(wFashionDescriptionCopy) as GameObject;
 		fashiondescobj.transform.parent = Trans_wFashionItems;
 		fashiondescobj.transform.localScale = Vector3.one;
-		fashiondescobj.transform.localPosition = FashionDescriptionCopy.transform.localPosition  + new Vector3(0,-130 * count,0);
+		fashiondescobj.transform.localPosition = wFashionDescriptionCopy.transform.localPosition  + new Vector3(0,-130 * count,0);
 		
 		FashionItem fashionitem = fashionitemobj.GetComponent<FashionItem>();
 		
