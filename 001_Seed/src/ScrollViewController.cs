@@ -331,9 +331,9 @@ public class ScrollViewController : MonoBehaviour
         if (!CanDrag)
             return;
 
-        // The vertical check also runs for horizontal lists; when the first and last items are
-        // both inside the min/max band, the drag is ignored.
-        if (itemList.Count > 0)
+        // For vertical lists, when the first and last items are both inside the min/max band,
+        // the drag is ignored.
+        if (isVertical && itemList.Count > 0)
             if (itemList[itemList.Count - 1].localPosition.y >= min && itemList[0].localPosition.y <= max)
                 return;
 
@@ -507,7 +507,7 @@ public class ScrollViewController : MonoBehaviour
                 }
             }
 
-            itemList.Add(trans);
+            itemList.Insert(itemCount, trans);
         }
     }
 
