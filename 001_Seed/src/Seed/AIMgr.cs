@@ -267,6 +267,7 @@ namespace Seed
             String[] skilltime = infoData.timeSkillid.Split(',');
             String[] skillCondition = infoData.timeCondition.Split(',');
             String[] skillShout = infoData.timeShout.Split(',');
+            battleTimeSkill.Clear();
 			if (!string.IsNullOrEmpty(infoData.timeSkillid))
 			{
 	            for (int i = 0; i < skilltime.Length; ++i)
@@ -299,8 +300,8 @@ namespace Seed
                 }
             }
 			
-            // Distance-skill lists are rebuilt on each AI change. Note that battleTimeSkill and
-            // normal_skill are appended to without clearing.
+            // Distance-skill lists are rebuilt on each AI change, as are battleTimeSkill and
+            // normal_skill.
             for (int i = 0; i < distanceSkill.Count; ++i)
             {
                 distanceSkill[i].Skill_Id.Clear();
@@ -363,6 +364,7 @@ namespace Seed
 
             normal_type = infoData.normalType;
             string[] normals = infoData.normalSkillid.Split(',');
+            normal_skill.Clear();
             for (int i = 0; i < normals.Length; ++i)
             {
                 normal_skill.Add(int.Parse(normals[i]));
@@ -427,6 +429,7 @@ namespace Seed
                 Controller = controller;
             }
 
+            auto_dead.Clear();
             if (!string.IsNullOrEmpty(infoData.auto_dead))
             {
                 String[] deads = infoData.auto_dead.Split(',');
@@ -850,7 +853,7 @@ namespace Seed
                     navigation_Circle = navigation_CircleB;
                     attack.actorData.attackDistance = 1f;
 			
-                    Vector3 delta_1 = Vector3.zero;
+                    Vector3 delta_1 = master.Position;
                     if (idlePosition == 0)
                     {
                         delta_1 = master.Position + master.model.baseModel.transform.right * FollowPosition;
@@ -1173,7 +1176,7 @@ namespace Seed
             PlayerObject attack = ObjectContainer.GetPlayerObject(attackObject);
             // For the first second the escape move is forced even if CheckState fails. After that
             // the actor stops fleeing if it is blocked, has run escape_distanceB in total, or
-            // moved less than 1 unit in a frame.
+            // moved slower than 1 unit per second in a frame.
             if (CheckState() || escape_beginTime > 0)
             {
                 GameAction action = new GameMoveAction(escape_speed, false, null);
@@ -1192,7 +1195,7 @@ namespace Seed
                 {
                     ChangeState(2);
                 }
-                else if (escape_beginTime <= 0 && distance < 1f)
+                else if (escape_beginTime <= 0 && distance < 1f * Time.deltaTime)
                 {
                     ChangeState(2);
                 }
@@ -1991,8 +1994,11 @@ namespace Seed
                 aiIdB = 0;
 
                 // aiTrigger is null for AI created in NpcSceneState or with id 0, so this call
-                // depends on a trigger having been made.
-                aiTrigger.Research();
+                // runs only when a trigger exists.
+                if (null != aiTrigger)
+                {
+                    aiTrigger.Research();
+                }
 
                 if (special_ai == 1)
                 {
