@@ -284,7 +284,19 @@ namespace Seed
             {
                 if (sKillInfo.hurtAnimation == null)
                 {
-                    ActorAction.HurtContinue(hurtPlayer);
+                    if (sKillInfo.hurtContinueAnimation != null)
+                    {
+                        ActorAction.HurtContinue(hurtPlayer);
+                    }
+                    else if (sKillInfo.hurtStopAnimation != null)
+                    {
+                        ActorAction.HurtStop(hurtPlayer);
+                    }
+                    else
+                    {
+                        // No hurt animation at all: no hurt reaction, and the AI is not put in the damage wait.
+                        return;
+                    }
                 }
                 else
                 {
@@ -337,9 +349,17 @@ namespace Seed
             hurtPlayer.skillController.SetAttackServerId(attackPlayer.actorData.serverId);
             hurtPlayer.skillController.HurtIsSend = isSend;
             SSkillInfo sKillInfo = SkillInfoManager.GetSKillInfo(skillId);
-            // Unlike the other overload, there is no null check on sKillInfo here.
-            if (sKillInfo.hurtAnimation == null)
+            // As in the other overload, a missing sKillInfo is logged and no hurt action is set.
+            if (sKillInfo == null)
             {
+                Debuger.LogError("Hurt skill" + skillId);
+            }
+            else if (sKillInfo.hurtAnimation == null)
+            {
+                if (sKillInfo.hurtContinueAnimation == null)
+                {
+                    return;
+                }
                 ActorAction.HurtContinue(hurtPlayer, skillId, rota);
             }
             else
@@ -500,7 +520,10 @@ namespace Seed
                 GameAction action = new GameFallingAction(null);
                 playerObject.SetGameAction(action);
             }
-            // These lines run even when the lookup returned null, so the object has to exist.
+            if (playerObject == null)
+            {
+                return;
+            }
             playerObject.aniController.enabled = false;
             Rigidbody component = playerObject.model.baseModel.GetComponent<Rigidbody>();
             component.useGravity = true;
