@@ -743,9 +743,16 @@ namespace Seed
             // Clearing the events first stops pending hit-box, effect and sound callbacks from
             // firing after the state has ended.
             timeEvent.Clear();
+            isSlowRotation = false;
+            isFixedAni = false;
             if (playerObject != null)
             {
                 playerObject.actorData.AttackRotation = Vector3.zero;
+                if (isDealEndure)
+                {
+                    playerObject.actorData.isEndure = false;
+                    isDealEndure = false;
+                }
             }
             SSkillInfo s_skill_info = SkillInfoManager.GetSKillInfo(skillId);
             SBoxCollisionInfo colliosnInfo = s_skill_info.castAnimation.boxCollisionInfo;
