@@ -168,8 +168,8 @@ namespace Seed
 
         /// <summary>
         /// Any live enemy anywhere in the container triggers ATTACK, with no distance check.
-        /// Outside GO, a guide target sends the player back to GO. With both present the switch
-        /// goes back and forth every frame.
+        /// In NULL, a guide target sends the player back to GO. With both present ATTACK is kept
+        /// until it falls back to NULL.
         /// </summary>
         private void State_Public()
         {
@@ -189,7 +189,7 @@ namespace Seed
                     }
                 }
             }
-            if (this.State != AutoAttack.AutoStateID.State_GO)
+            if (this.State == AutoAttack.AutoStateID.State_NULL)
             {
                 if (ActorBloodFrame.Instance != null && ActorBloodFrame.Instance.GetGuideTarget() != null)
                 {
