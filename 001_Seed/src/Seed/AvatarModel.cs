@@ -747,6 +747,8 @@ namespace Seed
 
 			//初始化bone和武器挂点
 			Transform[] trans = baseModel.GetComponentsInChildren<Transform>();
+			leftHandJoint = null;
+			rightHandJoint = null;
 			foreach (Transform tran in trans) {
 				if (tran.name == "weapon_hand_l") {
 					leftHandJoint = tran.gameObject.transform;
@@ -883,6 +885,8 @@ namespace Seed
 
 			//初始化bone和武器挂点
 			Transform[] trans = baseModel.GetComponentsInChildren<Transform>();
+			leftHandJoint = null;
+			rightHandJoint = null;
 			// The loop stops as soon as both hand joints are set, so only the first transform with
 			// each name is used.
 			foreach (Transform tran in trans) {
