@@ -270,7 +270,7 @@ namespace Seed
                 if (itemId == ((BagInfo)bagInfoList[i]).itemId&&itemNum== ((BagInfo)bagInfoList[i]).itemNum)
                 {
                     BagInfo bg = (BagInfo)bagInfoList[i];
-                    if (bg.itemNum > 1)
+                    if (bg.itemNum > itemNum)
                     {
                         bg.itemNum -= itemNum;
                     }
@@ -380,9 +380,9 @@ namespace Seed
             if (isBag)
             {
                 // itemCompare puts worn pieces first, so the first six entries are reordered by
-                // slot type 1 to 6. ArrayList.Sort throws ArgumentException when the bag holds
-                // fewer than six entries.
-                bagInfoList.Sort(0, 6, this.equipCompare);
+                // slot type 1 to 6. When the bag holds fewer than six entries, only those present
+                // are sorted.
+                bagInfoList.Sort(0, Math.Min(6, bagInfoList.Count), this.equipCompare);
             }
         }
 
@@ -430,7 +430,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
@@ -456,7 +456,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
@@ -481,7 +481,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
@@ -506,7 +506,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
@@ -531,7 +531,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
@@ -556,7 +556,7 @@ namespace Seed
                             BagInfo temInfo = roleEquip[info.smalltype];
                             if (temInfo.itemId == info.itemId)
                             {
-                                return;
+                                continue;
                             }
                             s_item_info.s_item_info_data tempData = s_item_info.GetDataById(info.itemId);
                             if (temInfo.fight < info.fight && tempData.requireLevel <= App.game.localUserData.Level && tempData.requireCareer == App.game.localUserData.Career)
