@@ -781,10 +781,11 @@ namespace Seed
             int subPanelCount = panel.transform.childCount;
             for (int i = 0; i < subPanelCount; i++)
             {
-                // Health bars are hidden by scaling their first child to zero rather than
-                // deactivating them, and the joystick is moved off the GUI layer. Both keep their
-                // objects alive for the restore.
-                if (panel.transform.GetChild(i).gameObject.name.StartsWith("ActorBlood"))
+                // Health bars and the panels listed in FinishRoamCheckTalk are hidden by scaling
+                // their first child to zero rather than deactivating them, and the joystick is
+                // moved off the GUI layer. Both keep their objects alive for the restore.
+                if (panel.transform.GetChild(i).gameObject.name.StartsWith("ActorBlood") || panel.transform.GetChild(i).gameObject.name.StartsWith("Connecting") || panel.transform.GetChild(i).gameObject.name.StartsWith("ChangeCharacter")
+                    || panel.transform.GetChild(i).gameObject.name.StartsWith("BossShout") || panel.transform.GetChild(i).gameObject.name.StartsWith("GuideDialog"))
                 {
                     panel.transform.GetChild(i).GetChild(0).localScale = Vector3.zero;
                 }
@@ -1065,6 +1066,10 @@ namespace Seed
             else
             {
                 AnimationController ac = other.GetComponent<AnimationController>();
+                if (ac == null)
+                {
+                    return;
+                }
                 MsgPlayer.SendTouchProps(netId);
                 PlayerObject po = ObjectContainer.GetPlayerObject(ac.ownerId);
                 po.skillController.AddSkill(skillId, true);
@@ -1220,6 +1225,10 @@ namespace Seed
                 po = poc.owner;
             }
             if (!npcTriggerDic.ContainsKey(id))
+            {
+                return;
+            }
+            if (po == null)
             {
                 return;
             }
