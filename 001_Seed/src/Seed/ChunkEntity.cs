@@ -481,18 +481,16 @@ namespace Seed
             while (i-- > 0)
             {
                 ResLoadEntity entity = UsedLoadEntityList[i];
-                // A plain download failure puts the file back in the queue. Any other error,
-                // including a cancel or a hash mismatch, stops the whole chunk in the Error state.
+                // A failed file is always put back in the queue. Any error other than a plain
+                // download failure, including a cancel or a hash mismatch, also stops the whole
+                // chunk in the Error state.
                 if (entity.isError())
                 {
                     FreeLoadEntityList.Add(entity);
                     UsedLoadEntityList.RemoveAt(i);
                     THREAD_COUNTER--;
-                    if (ResLoadEntity.DOWNLOADERROR == entity.errorid)
-                    {
-                        AddDownLoadLeftFile(entity.fileinfo);
-                    }
-                    else
+                    AddDownLoadLeftFile(entity.fileinfo);
+                    if (ResLoadEntity.DOWNLOADERROR != entity.errorid)
                     {
                         SetStatus(DownLoadStatus.Error);
                     }
