@@ -337,20 +337,20 @@ namespace Seed
 			float scale = 1;
 			if (Math.Abs(x) > Math.Abs(y)) {
 				if (Math.Abs(x) > MaxValue) {
-					// Only the component with the larger magnitude is clamped to plus or minus
-					// MaxValue; the other component is kept. For example (10, 4) with a maximum of
-					// 5 gives (5, 4). When both magnitudes are equal, the y branch is used.
-					x = MaxValue * x / Math.Abs(x);
+					// Both components are multiplied by the ratio that brings the larger magnitude
+					// to MaxValue. For example (10, 4) with a maximum of
+					// 5 gives (5, 2). When both magnitudes are equal, the y branch is used.
 					scale = MaxValue / Math.Abs(x);
+					x = MaxValue * x / Math.Abs(x);
 				}
 			} else {
 				if (Math.Abs(y) > MaxValue) {
-					y = MaxValue * y / Math.Abs(y);
 					scale = MaxValue / Math.Abs(y);
+					y = MaxValue * y / Math.Abs(y);
 				}
 			}
 
-			result = new Vector2(x, y);
+			result = new Vector2(origin.x * scale, origin.y * scale);
 			return result;
 		}
 
@@ -596,8 +596,9 @@ namespace Seed
 					Debuger.Log ("--------------------->GetPackageQuality : " + itemId);
 					if (s_item_info.GetDataById (itemId) == null) {
 						Debuger.Log ("------------------> not exist " + itemId);
+						return 0;
 					}
-					// Logs when the row is missing, but the next line still reads .quality from
+					// Logs when the row is missing and returns 0; otherwise reads .quality from
 					// it.
 					return s_item_info.GetDataById (itemId).quality;
 				}
