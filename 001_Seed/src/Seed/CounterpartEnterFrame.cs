@@ -243,9 +243,9 @@ namespace Seed
                 CounterpartEnter.Instance.addTitle(i, tempTitle.titleNo, tempTitle.titleName, App.game.multiLangMgr.GetText(21000415, tempTitle.titleLevel.ToString()), tempTitle.current, tempTitle.max, num);
             }
             // If the player's level is below the chapter found, selection falls back to the
-            // previous chapter's stage 3. If every chapter is passed, useIndex stays 0, and the
-            // lookup receives id 0.
-            if (App.game.localUserData.Level < CounterpartMgr.Instance.getTitleInfoById(useIndex).titleLevel)
+            // previous chapter's stage 3. If every chapter is passed, the last chapter's first stage is used.
+            if (useIndex <= 0) { useIndex = count; customUseIndex = 1; }
+            if (useIndex > 1 && App.game.localUserData.Level < CounterpartMgr.Instance.getTitleInfoById(useIndex).titleLevel)
             {
                 useIndex -= 1;
                 customUseIndex = 3;
