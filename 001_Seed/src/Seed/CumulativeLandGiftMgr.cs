@@ -191,8 +191,8 @@ namespace Seed
             for (int i = 0; i < clgInfo.Length; i++)
             {
                 // Otherwise pick the day before the first inactive one, i.e. the latest active
-                // day.
-                if (!clgInfo[i].freeActive) return i - 1;
+                // day, or the first day when none is active.
+                if (!clgInfo[i].freeActive) return Mathf.Max(i - 1, 0);
             }
             // Reached when all seven days are active and none has a claimable free reward.
             return 0;
