@@ -183,9 +183,9 @@ namespace Seed
 		{
 			DynamicAnnouncementFrame.announcements.Clear ();
 			JSONObject json = JSONObject.Parse(data);
-			// Expects a queryList array; a reply without one is not guarded against here.
+			// Expects a queryList array; a reply without one leaves the list empty.
 			JSONArray ary = json.GetArray ("queryList");
-			if(ary.Length >0)
+			if(ary != null && ary.Length >0)
 			{
 				foreach(JSONValue v in ary)
 				{
