@@ -510,8 +510,8 @@ namespace Seed
 
         /// <summary>
         /// Copies gild levels from the summary onto matching role equipment by slot, then computes
-        /// canGild from the next level's cost. canGild is only ever set to false here, so whatever
-        /// value it held before survives when every cost is met.
+        /// canGild from the next level's cost. canGild starts true for each item and is set to false
+        /// when any cost is not met.
         /// </summary>
         public void AddGildInfoInRoleEquipInfoList(equip.GildSummaryResponse msgData)
         {
@@ -556,6 +556,7 @@ namespace Seed
                 string[] items = dataArrayNext[0].item.Split(',');
                 string[] nums = dataArrayNext[0].value.Split(',');
                 string[] types = dataArrayNext[0].type.Split(',');
+                roleEquipInfoList[j].canGild = true;
                 for (int k = 0; k < items.Length; k++)
                 {
                     // Cost type "5" is checked against the bag; any other type is checked against
@@ -635,6 +636,7 @@ namespace Seed
                 string[] items = dataArrayNext[0].item.Split(',');
                 string[] nums = dataArrayNext[0].value.Split(',');
                 string[] types = dataArrayNext[0].type.Split(',');
+                roleEquipInfoList[j].canGild = true;
                 for (int k = 0; k < items.Length; k++)
                 {
                     if (types[k].Equals("5"))
@@ -1160,6 +1162,7 @@ namespace Seed
                 EquipmentDevour.Instance.SetBaseBarChangeOver(slider, exp2);
                 // The tip uses the exp selected before the call, which is cleared after it.
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(700602, new string[] { App.game.multiLangMgr.GetText(700603) + "+" + devourAddExp.ToString()}));
+                jinjieEquipNum = 0;
             }
             devourAddExp = 0;
             
@@ -1413,9 +1416,9 @@ namespace Seed
                             {
                                 if (s_item_info.GetDataById(diamondsInfoList[j].diamondList[k].itemId).smalltype == gemstoneId)
                                 {
-                                    // Open-level rows are queried by socket number i + 1.
-                                    List<s_equip_baoshi_info.s_equip_baoshi_info_data> openPosData = s_equip_baoshi_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { (i + 1).ToString() });
-                                    if (openPosData.Count > 0)
+                                    // Open-level rows are the item's slot type's, one per socket.
+                                    List<s_equip_baoshi_info.s_equip_baoshi_info_data> openPosData = s_equip_baoshi_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { equipData.smalltype.ToString() });
+                                    if (openPosData.Count > i)
                                     {
                                         if (openPosData[i].open_level > 0 && openPosData[i].open_level <= App.game.localUserData.Level)
                                         {
@@ -1444,8 +1447,8 @@ namespace Seed
                             {
                                 if (s_item_info.GetDataById(diamondsInfoList[j].diamondList[k].itemId).smalltype == gemstoneId)
                                 {
-                                    List<s_equip_baoshi_info.s_equip_baoshi_info_data> openPosData = s_equip_baoshi_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { (i + 1).ToString() });
-                                    if (openPosData.Count > 0)
+                                    List<s_equip_baoshi_info.s_equip_baoshi_info_data> openPosData = s_equip_baoshi_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { equipData.smalltype.ToString() });
+                                    if (openPosData.Count > i)
                                     {
                                         if (openPosData[i].open_level > 0 && openPosData[i].open_level <= App.game.localUserData.Level)
                                         {
