@@ -865,8 +865,8 @@ namespace Seed
 		/// </summary>
 		private void Equipment_ClickDiamondItem(string msg)
 		{
-			this.mCurClickDiamondIndex = System.Convert.ToInt32(msg);
-			EquipDiamond diamondInfoByIndex = EquipMgr.Instance.GetDiamondInfoByIndex(this.mCurClickIndex, this.mCurClickDiamondIndex);
+			int num = System.Convert.ToInt32(msg);
+			EquipDiamond diamondInfoByIndex = EquipMgr.Instance.GetDiamondInfoByIndex(this.mCurClickIndex, num);
 			List<s_compound_info.s_compound_info_data> dataByQuery = s_compound_info.GetDataByQuery(new string[]
 			{
 				"frontid"
@@ -883,6 +883,7 @@ namespace Seed
 				ObtainTipsFrame.AddStringTip(stringTip);
 				return;
 			}
+			this.mCurClickDiamondIndex = num;
 			this.RefreshDiamondItem(false);
 		}
 		/// <summary>
