@@ -451,7 +451,7 @@ namespace Seed
 				{		
 					go.GetComponent<AudioSource>().enabled=false;
 					AudioClip clip=go.GetComponent<AudioSource>().clip;
-                    var audioSource = default_page.GetComponent<AudioSource>();
+                    var audioSource = default_panle.GetComponent<AudioSource>();
 					if( audioSource != null)
 					{
 						audioSource.clip=clip;
