@@ -111,18 +111,18 @@ namespace Seed
         //拜访事件
         private void GodTree_Visit(string msg)
         {            
-            // msg is the role id of the tree to show; Int32.Parse throws on text that is not a
+            // msg is the role id of the tree to show; Int64.Parse throws on text that is not a
             // number.
-            MsgGodTree.SendTreePage(Int32.Parse(msg));
+            MsgGodTree.SendTreePage(Int64.Parse(msg));
         }
 
         //祝福事件
         private void GodTree_Bless(string msg)
         {
-            int any = 0;
+            long any = 0;
             // TryParse drops a bad tag without sending anything, unlike GodTree_Visit, which
             // throws.
-            if (Int32.TryParse(msg,out any))
+            if (Int64.TryParse(msg,out any))
             {
                 MsgGodTree.SendBless(any);
             }
