@@ -857,6 +857,12 @@ namespace Seed
 				if(black_background != null)
 				{
 					App.game.resMgr.Destory(black_background.gameObject);
+					black_background = null;
+				}
+				if(field_arrow != null)
+				{
+					App.game.resMgr.Destory(field_arrow);
+					field_arrow = null;
 				}
 				
 				//执行的是原帧操作
@@ -946,7 +952,6 @@ namespace Seed
 				// can start with isProcessing false.
 				GuideInfo = null;
 				CurEventIndex ++;
-				AfterGuide();
 				
 				//处理其他事件
 				if(tag >= 0)
@@ -974,6 +979,7 @@ namespace Seed
 						break;
 					}
 				}
+				AfterGuide();
 			}
 		}
 
