@@ -199,10 +199,13 @@ namespace Seed
         {
             long pausedSeconds = TimeMgr.TransTimeSpanToSeconds(pausedTime);
 
+            if (Escape_time <= 0)
+                return;
+
             Escape_time -= pausedSeconds;
 
-            // This shows the message directly instead of sending the event. If the timer already
-            // went negative in Update, the message can appear again.
+            // This shows the message directly instead of sending the event. A timer that was
+            // already at or below zero is left alone above.
             if (Escape_time <= 0)
             {
                 CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(7400438)
