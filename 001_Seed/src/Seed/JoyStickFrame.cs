@@ -344,11 +344,21 @@ namespace Seed
             int timeOffset = (int)(SysUtil.NowTicks() - App.game.localUserData.MedicineRecoverStamp);
 
             App.game.localUserData.MedicineRecoverStamp = SysUtil.NowTicks();
-            App.game.localUserData.MedicineRecover -= timeOffset;
             // Whole cooldown periods become potions and the remainder stays as the running timer.
             // The count is then capped at 2 with the timer cleared.
-            App.game.localUserData.MedicineNum += (int)(App.game.localUserData.MedicineRecover / medicineRecoverTime);
-            App.game.localUserData.MedicineRecover = (int)App.game.localUserData.MedicineRecover % medicineRecoverTime;
+            if (App.game.localUserData.MedicineRecover > 0)
+            {
+                var over = timeOffset - App.game.localUserData.MedicineRecover;
+                if (over < 0)
+                {
+                    App.game.localUserData.MedicineRecover -= timeOffset;
+                }
+                else
+                {
+                    App.game.localUserData.MedicineNum += 1 + (int)(over / medicineRecoverTime);
+                    App.game.localUserData.MedicineRecover = medicineRecoverTime - over % medicineRecoverTime;
+                }
+            }
 
             if (App.game.localUserData.MedicineNum >= 2)
             {
