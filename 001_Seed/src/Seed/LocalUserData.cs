@@ -239,7 +239,7 @@ namespace Seed
 					}
 					else
 					{
-						if (po.actorData.masterId == 0 && IsLocalUser(po.aiMgr.GetTargetId()))
+						if (po.actorData.masterId == 0 && IsLocalUserByTarget(po.aiMgr.GetTargetId()))
 						{
 							return true;
 						}else if(po.actorData.masterId > 0 && IsLocalUser(po.actorData.masterId))
@@ -252,6 +252,24 @@ namespace Seed
 			return false;
 		}
 		
+		private HashSet<long> checkingTargetIds = new HashSet<long>();
+
+		private bool IsLocalUserByTarget(long _targetId)
+		{
+			if (!checkingTargetIds.Add(_targetId))
+			{
+				return false;
+			}
+			try
+			{
+				return IsLocalUser(_targetId);
+			}
+			finally
+			{
+				checkingTargetIds.Remove(_targetId);
+			}
+		}
+
 		public void ResetSkillCD()
 		{
 			BattleSkill skill = null;
