@@ -29,7 +29,7 @@ namespace Seed{
 
         public void UnRegisterLogic(string logicId)
         {
-            if(logicDic.ContainsKey(logicId) == true)
+            if(logicDic.ContainsKey(logicId) == true && !removeList.Contains(logicId))
             {
                 // Only queued here; Shutdown and removal happen at the top of the next Update, so
                 // the module still gets ticked until then.
@@ -59,7 +59,7 @@ namespace Seed{
 
             }
             removeList.Clear();
-            foreach (LogicModel logic in logicDic.Values)
+            foreach (LogicModel logic in new List<LogicModel>(logicDic.Values))
             {
                 logic.Update();
             }
