@@ -568,6 +568,7 @@ namespace Seed
             string url = GetHttpRegisterServerUrl(2);
             
             // 简单做debug
+#if UNITY_EDITOR || DEVELOPMENT_BUILD
             if (LoginAndRegisterDialog.Instance != null 
                 && LoginAndRegisterDialog.Instance.Login_Password.value == "obsidian")
             {
@@ -579,6 +580,7 @@ namespace Seed
                         "&version=1.9.1";
                 }
             }
+#endif
             login = new WWW(url);
             Debuger.Log("QuickJoinCallBack : "+url);
             state = LoginState.QUICKJOIN;
@@ -791,6 +793,15 @@ namespace Seed
             {
                 if (login == null || !login.isDone)
                 {
+                    return false;
+                }
+
+                if (!string.IsNullOrEmpty(login.error))
+                {
+                    Debuger.LogError("www error : " + login.error);
+                    CommonDialogFrame.ShowMessage(App.game.multiLangMgr.GetText(700368), string.Empty, null);
+                    ConnectingFrame.EndConnect();
+                    login = null;
                     return false;
                 }
 
