@@ -431,12 +431,15 @@ namespace Seed
 		
 		
 		/// <summary>
-		/// This fires when the time set in ActivityHintInit is reached. The head entry is dropped
-		/// and the hint is evaluated again. Because of this, the list must not be changed elsewhere
-		/// between the trigger being set and it firing.
+		/// This fires when the time set in ActivityHintInit is reached. If the head's countdown is
+		/// still running, the head entry is dropped; otherwise it was already removed when its
+		/// window ended. The hint is then evaluated again. Because of this, the list must not be
+		/// changed elsewhere between the trigger being set and it firing.
 		/// </summary>
 		private void TimeTriggerEvent(string message) {
-			ActivityHintInfoList.RemoveAt(0);
+			if (activityHintTime > 0) {
+				ActivityHintInfoList.RemoveAt(0);
+			}
 			ActivityHintInit();
 		}
 		
