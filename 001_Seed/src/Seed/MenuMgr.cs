@@ -124,7 +124,7 @@ namespace Seed
 					// Runs after RemoveAt, so the activities check no longer sees the removed
 					// entry; data is used without a null check, so an id missing from the table
 					// throws here.
-					if(data.area == 3 && !JudgesDisplayEffect("activities"))
+					if(data.area == 3 && !JudgesDisplayHint("activities"))
 					{
 						MainCityFunc.Instance.RemoveEffect("activities");
 					}
