@@ -363,7 +363,7 @@ namespace Seed
 				mat.renderQueue = 3018;
 			}
 			
-			wing.transform.rotation = new Quaternion (0, 0, 0, 0);
+			wing.transform.rotation = Quaternion.identity;
 			(model as AvatarModel).wingObj = wing;
 		}
 		
