@@ -103,6 +103,12 @@ namespace Seed
                 {
                     return; 
                 }
+                // Snaps to the target when this frame's step would reach or pass it.
+                if (distance <= playerObject.actorData.Speed * Time.deltaTime)
+                {
+                    playerObject.Position = moveDir;
+                    return;
+                }
             }
             // Moves along the current facing, not toward the target, so the path follows the
             // rotation as it turns.
