@@ -519,15 +519,13 @@ namespace Seed
                     // Records whether this clear gave a first-clear reward.
                     // ResponseRequestGetThroughReward reads the flag to choose between showing the
                     // stored rewards and leaving the room. The stored list is built from
-                    // data.current, not data.first.
+                    // data.first.
                     CounterpartMgr.Instance.isFirstThrough = true;
                     CounterpartMgr.Instance.firstReward.Clear();
-                    dropInfo info11 = CounterpartMgr.Instance.getDropInfo(data.current[0]);
-                    dropInfo info21 = CounterpartMgr.Instance.getDropInfo(data.current[1]);
-                    dropInfo info31 = CounterpartMgr.Instance.getDropInfo(data.current[2]);
-                    CounterpartMgr.Instance.firstReward.Add(info11);
-                    CounterpartMgr.Instance.firstReward.Add(info21);
-                    CounterpartMgr.Instance.firstReward.Add(info31);
+                    foreach (int firstId in data.first)
+                    {
+                        CounterpartMgr.Instance.firstReward.Add(CounterpartMgr.Instance.getDropInfo(firstId));
+                    }
                 }
                 else
                 {
