@@ -73,7 +73,7 @@ namespace Seed
             SetDigResponse setDigResponse = SysUtil.DeserializeProtobuf<SetDigResponse>(msg.Value);
             // The timer is stored only while the dig screen exists. The wait screen is closed in
             // either case so it cannot stay stuck.
-            if (Dig.Instance != null)
+            if (DigFrame.Instance != null)
             {
                 DigFrame.Instance.timeFlag = true;
                 DigMgr.Instance.time = setDigResponse.time;
