@@ -154,7 +154,7 @@ namespace Seed
 				state.CreateMonster(response.monsters[i].id, response.monsters[i].npc_id, MsgPlayer.TransToVictor3(response.monsters[i].position), MsgPlayer.TransToQuaternion(response.monsters[i].rotation), response.monsters[i].group, response.monsters[i].hp, response.monsters[i].hp_max);
 			}
 			//更新ui
-			s_npc_info.s_npc_info_data npcInfo = s_npc_info.GetDataById(response.monsters[0].npc_id);
+			s_npc_info.s_npc_info_data npcInfo = ct > 0 ? s_npc_info.GetDataById(response.monsters[0].npc_id) : null;
 			if(npcInfo != null && ActivityMainUIFrame.Instance != null)
 			{
 				ActivityMainUIFrame.Instance.SetBossName(App.game.multiLangMgr.GetText(npcInfo.name));
