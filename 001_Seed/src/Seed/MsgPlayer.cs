@@ -1482,7 +1482,7 @@ namespace Seed
                         }
                         else
                         {
-                            if (battleSkill.CostMp < App.game.localUserData.actorData.MP)
+                            if (battleSkill.CostMp > App.game.localUserData.actorData.MP)
                             {
                                 if (JoyStickFrame.Instance != null)
                                 {
