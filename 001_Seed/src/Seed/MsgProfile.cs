@@ -216,6 +216,7 @@ namespace Seed
             // The owned pet list is cleared and rebuilt from resp.pets on every call.
             // ResponsePetCombat can add ids to it later.
             App.game.localUserData.owePetId.Clear();
+            App.game.localUserData.gildData.Clear();
             // With exactly 6 entries, each position_type is added as received. With any other
             // count, positions 1 to 6 are first seeded with level 0 and then overwritten by the
             // entries that are present. For example, with 2 entries for positions 2 and 5,
