@@ -116,8 +116,9 @@ namespace Seed
                 nowState.InitData(res);
             }
 
-            // No EndConnect is called here, so the overlay started by SendRankingModel is not
-            // closed by this handler.
+            // The overlay started by SendRankingModel is closed here, whether or not the data
+            // was applied.
+            ConnectingFrame.EndConnect();
             Debuger.Log("ResponseRankingModel " + res.list.Count);
         }
     }
