@@ -169,7 +169,10 @@ namespace Seed
             ContestStartResponse value = SysUtil.DeserializeProtobuf<ContestStartResponse>(msg.Value);
             // The match duration is read from TournamentFrame before the scene change, because
             // ResponseContestFinish reports it later as value2.
-            TournamentMgr.Instance.LastMatchTime = TournamentFrame.Instance.matchTime;
+            if (TournamentFrame.Instance != null)
+            {
+                TournamentMgr.Instance.LastMatchTime = TournamentFrame.Instance.matchTime;
+            }
 
             // The tournament scene is entered only from an NPC scene. From any other scene the
             // start is ignored.
