@@ -63,7 +63,7 @@ namespace Seed
             ConnectingFrame.StartConnect(string.Empty);
             if (BagFrame.Instance != null)
             {
-                // isCLicked is set before sending and cleared only on a successful reply, so it
+                // isCLicked is set before sending and cleared when the reply arrives, so it
                 // marks a request still in flight for the bag screen.
                 BagFrame.Instance.isCLicked = true;
             }
@@ -85,8 +85,8 @@ namespace Seed
         {
             SellItemResponse se = new SellItemResponse();
             se = SysUtil.DeserializeProtobuf<SellItemResponse>(msg.Value);
-            // On failure the flag stays set and only the overlay is closed, so the bag screen
-            // still sees the request as pending.
+            // On failure the flag is cleared and the overlay is closed, so the bag screen
+            // no longer sees the request as pending.
             if (se.state)
             {
                 if (BagFrame.Instance != null)
@@ -94,6 +94,10 @@ namespace Seed
                     BagFrame.Instance.isCLicked = false;
                     BagFrame.Instance.ResponseSellItem();
                 }
+            }
+            else if (BagFrame.Instance != null)
+            {
+                BagFrame.Instance.isCLicked = false;
             }
             Debuger.Log("ResponseSellItem");
             ConnectingFrame.EndConnect();
@@ -149,6 +153,10 @@ namespace Seed
                     StaminaTipsFrame.Instance.UpdateItem();
                 }
             }
+            else if (BagFrame.Instance != null)
+            {
+                BagFrame.Instance.isCLicked = false;
+            }
             Debuger.Log("UseItemResponse");
             ConnectingFrame.EndConnect();
         }
@@ -188,7 +196,7 @@ namespace Seed
         {
             if (BagFrame.Instance != null)
             {
-                // Unlike sell and use, the flag is cleared whatever the outcome, so a failed
+                // As with sell and use, the flag is cleared whatever the outcome, so a failed
                 // breakdown does not leave the bag locked.
                 BagFrame.Instance.isCLicked = false;
             }
@@ -197,7 +205,10 @@ namespace Seed
             if (com.state)
             {
                 // A breakdown reuses the use-item refresh on the bag screen.
-                BagFrame.Instance.ResponseUseItem();
+                if (BagFrame.Instance != null)
+                {
+                    BagFrame.Instance.ResponseUseItem();
+                }
             }
             Debuger.Log("ResponseDecompose");
             ConnectingFrame.EndConnect();
