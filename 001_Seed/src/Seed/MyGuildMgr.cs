@@ -464,7 +464,9 @@ namespace Seed
             // Takes the cost remembered by BuildUpNeedRes off guild money. SetContribute clamps
             // the result at 0.
             SetContribute(0, -buildUpNeedRes);
-            MyGuildBuild.Instance.UpdateBuildLevelByIndex(i, buildList[i].level);
+            if (i < buildList.Count) {
+                MyGuildBuild.Instance.UpdateBuildLevelByIndex(i, buildList[i].level);
+            }
             ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText("groupbuildinglevelup", buildName, buildLevel));
         }
 
@@ -960,7 +962,7 @@ namespace Seed
             } else {
                 // Selection defaults to the first activity only once. Later visits keep the last
                 // one chosen.
-                if (selectedActiveIndex < 0) {
+                if (selectedActiveIndex < 0 && activeList.Count > 0) {
                     SelectActiveByIndex(0);
                 }
             }
@@ -1015,6 +1017,9 @@ namespace Seed
         public void ClickActiveEnter()
         {
             int index = selectedActiveIndex;
+            if (index < 0) {
+                return;
+            }
             int id = activeList[index].id;
             var data = s_battle_activities_info.GetDataById(id);
             if (data.function.CompareTo("guild_challenge") == 0) {
