@@ -129,9 +129,9 @@ namespace Seed
                         packets = dropData.packet;
                     }
                     string[] packetArray = packets.Split(new char[] { ',' });
-                    // At least four fields are needed, yet only the first three are read as type,
-                    // item id and count, for example "5,1001,2,x". Shorter strings add nothing.
-                    if (packetArray.Length > 3)
+                    // At least three fields are needed, and the first three are read as type,
+                    // item id and count, for example "5,1001,2". Shorter strings add nothing.
+                    if (packetArray.Length >= 3)
                     {
                         int type = Convert.ToInt32(packetArray[0]);
                         int itemId = Convert.ToInt32(packetArray[1]);
@@ -358,7 +358,8 @@ namespace Seed
                         // Looks up the item row for every type. Items whose required career
                         // matches the player's are shown, as are items with no career (0) and
                         // every type 17 entry.
-                        int carrerId = s_item_info.GetDataById(itemID).requireCareer;
+                        s_item_info.s_item_info_data itemRow = s_item_info.GetDataById(itemID);
+                        int carrerId = itemRow != null ? itemRow.requireCareer : 0;
                         if (carrerId == App.game.localUserData.Career || carrerId == 0 || type == 17)
                         {
                             NewPackage.Instance.AddPackageItem(iconName, itemCount.ToString(), packatetype, itemID, type);
