@@ -235,6 +235,7 @@ namespace Seed
             // Destruction is deferred to PlayerLateUpdate, so the object stays readable for the
             // rest of this frame.
             removePlayerList.Add(netId);
+            waitingObjects.RemoveAll(x => x == netId);
 
             // Display lists are maintained only in NpcSceneState, matching where AddPlayerObject
             // queues players.
@@ -277,6 +278,15 @@ namespace Seed
             {
                 playerObjects[id].Update();
             }
+
+            // The whitelist and blacklist hold only the changes made since the previous object
+            // updates, and are emptied once the object updates have run.
+            if (whitelist.Count > 0 || blacklist.Count > 0)
+            {
+                whitelist.Clear();
+                blacklist.Clear();
+            }
+
             // Queued ids are processed after the object updates, so a character is first counted
             // one update after it was added.
             for (int i = 0; i < waitingObjects.Count; i++)
@@ -284,14 +294,6 @@ namespace Seed
                 AddPlayerToDisplayList(waitingObjects[i]);
             }
             waitingObjects.Clear();
-
-            // The whitelist and blacklist hold only the changes made in this frame's update, and
-            // are emptied at its end.
-            if (whitelist.Count > 0 || blacklist.Count > 0)
-            {
-                whitelist.Clear();
-                blacklist.Clear();
-            }
         }
 
         /// <summary>
