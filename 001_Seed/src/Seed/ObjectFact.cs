@@ -293,9 +293,11 @@ namespace Seed
             PlayerObject player = ObjectContainer.GetPlayerObject(netId);
             foreach (PetInfo pet in player.actorData.petInfo.Values)
             {
-                ObjectFact.DeletePetObject(pet.PetServerId);
+                if (ObjectContainer.GetPlayerObject(pet.PetServerId) != null)
+                    ObjectFact.DeletePetObject(pet.PetServerId);
             }
-            ObjectFact.DeletePetObject(player.actorData.followSprite.PetServerId);
+            if (player.actorData.followSprite != null && ObjectContainer.GetPlayerObject(player.actorData.followSprite.PetServerId) != null)
+                ObjectFact.DeletePetObject(player.actorData.followSprite.PetServerId);
             player.Destroy();
             ObjectContainer.RemovePlayerObject(netId);
         }
