@@ -262,7 +262,7 @@ namespace Seed
 						resourceInfo = s_resources_info.GetDataByQuery(new string[]{
 						"type"}, new string[]{
 						"=="}, new string[]{
-						((int)(itemTypes[i])).ToString()});
+						item[i].ToString()});
 						OpenTreasureEffect.Instance.EffectItemsList[i].needEffectBg = false;
 						// Resources get id 0, so the effect click handler, which needs an id above
 						// 0, shows no tooltip for them.
