@@ -227,7 +227,6 @@ namespace Seed
 			}
 
 			DateTime dt = CommonTools.getCurrentDate(MsgActivities.currentTime);
-			int day = dt.DayOfYear;
 			OpenTreasure.Instance.ActivityBtn.transform.localScale = Vector3.zero;
 			if (begin_date != 0)
 			{
@@ -237,9 +236,8 @@ namespace Seed
 						TimeMgr.FormatStamp(begin_date).Day.ToString(),
 						TimeMgr.FormatStamp(end_date).Month.ToString(),
 						TimeMgr.FormatStamp(end_date).Day.ToString(),});
-					// Compares day of year only, so the year of begin_date and end_date plays no
-					// part in the check.
-					if (day >= TimeMgr.FormatStamp (begin_date).DayOfYear && day <= TimeMgr.FormatStamp (end_date).DayOfYear)
+					// Compares calendar dates, so activities spanning a year change are handled.
+					if (dt.Date >= TimeMgr.FormatStamp (begin_date).Date && dt.Date <= TimeMgr.FormatStamp (end_date).Date)
 				{
 						OpenTreasure.Instance.move.gameObject.transform.localPosition = new Vector3(1200,0,0);
 						OpenTreasure.Instance.ActivityMove.gameObject.transform.localPosition = new Vector3(0,0,0);
@@ -527,32 +525,37 @@ namespace Seed
 
 		private void OpenTreasure_ResOne(string msg)
 		{
+			isOneReceiveLuck = true;
 			MsgGift.SendReceiveNormalLucky(treasureIdres,false,false);
 		}
 		private void OpenTreasure_ResFree(string msg)
 		{
+			isOneReceiveLuck = true;
 			MsgGift.SendReceiveNormalLucky(treasureIdres,false,false);
 		}
 		private void OpenTreasure_ResTen(string msg)
 		{
+			isOneReceiveLuck = false;
 			MsgGift.SendReceiveNormalLucky(treasureIdres,true,false);
 		}
 		private void OpenTreasure_One(string msg)
 		{
-			// The price is read back from the label, so the label must hold an integer. It is
-			// compared against blue and red diamonds combined.
-			if(int.Parse(OpenTreasure.Instance.OneCoinLab.text)>(int)App.game.localUserData.Diaminds_Blue+(int)App.game.localUserData.Diaminds_Red)
+			// The price is read back from the label, so the label must hold an integer. When held
+			// tickets do not cover it, it is compared against blue and red diamonds combined.
+			if(BagMgr.Instance.GetItemNumById(ticketID) < int.Parse(OpenTreasure.Instance.OneCoinLab.text) && int.Parse(OpenTreasure.Instance.OneCoinLab.text)>(int)App.game.localUserData.Diaminds_Blue+(int)App.game.localUserData.Diaminds_Red)
 			{
 				CommonBuyFrame.ShowTips(App.game.multiLangMgr.GetText((int)LanguageTextType.OPENTREASURE_RECHARGE_TITLE),
                 App.game.multiLangMgr.GetText((int)LanguageTextType.OPENTREASURE_RECHARGE_CONTENT),"recharge");
 				return;
 			}
+			isOneReceiveLuck = true;
 			MsgGift.SendReceiveNormalLucky(treasureId,false,false);
 		}
 		private void OpenTreasure_Free(string msg)
 		{
 			// Lets ResponseFindLucky switch the view out of free mode once the result arrives.
 			isFreeReceive = true;
+			isOneReceiveLuck = true;
 			MsgGift.SendReceiveNormalLucky(treasureId,false,false);
 		}
 		private void OpenTreasure_Preview(string msg)
