@@ -158,6 +158,7 @@ namespace Seed
             while (i < count)
             {
                 cultData = s_pet_cultivate_info.GetDataById(i+1);
+                i++;
                 break;
             }
             maxCanPressIndex = i - 1;
