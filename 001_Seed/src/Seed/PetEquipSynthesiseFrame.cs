@@ -324,6 +324,7 @@ namespace Seed
             {
                 int num2 = 0;
                 int idx = 0;
+                bool found = false;
                 if (bagEquipList.Count != 0)
                 {
                     bigType = bagEquipList[0].bigType;
@@ -347,12 +348,13 @@ namespace Seed
                     {
                         num2 += equip.num;
                     }
-                    if (num2 >= length)
+                    if (num2 >= length && s_pet_compound_info.GetDataByQuery(new string[] { "frontid" }, new string[] { "==" }, new string[] { bagEquipList[idx].Id.ToString() }).Count > 0)
                     {
+                        found = true;
                         break;
                     }
                 }
-                if (num2 >= length)
+                if (found)
                 {
                     for (int i = idx; i < bagEquipList.Count; i++)
                     {
