@@ -393,9 +393,8 @@ namespace Seed
                 }
             }
 
-            // The activity window is compared by day of year only. A window that crosses a year
-            // boundary therefore never passes both checks.
-            int now = CommonTools.getCurrentDate(MsgActivities.currentTime).DayOfYear;
+            // The activity window is compared by calendar date, ignoring the time of day.
+            var now = CommonTools.getCurrentDate(MsgActivities.currentTime).Date;
             //活动按钮控制;
             PetOpenTreasure.Instance.ActivityBtn.transform.localScale = Vector3.zero;
             if (begin_date != 0)
@@ -405,9 +404,9 @@ namespace Seed
                             , TimeMgr.FormatStamp(begin_date).Day.ToString()
                             , TimeMgr.FormatStamp(end_date).Month.ToString()
                             , TimeMgr.FormatStamp(end_date).Day.ToString());
-                if (now >= TimeMgr.FormatStamp(begin_date).DayOfYear)
+                if (now >= TimeMgr.FormatStamp(begin_date).Date)
                 {
-                    if (now <= TimeMgr.FormatStamp(end_date).DayOfYear)
+                    if (now <= TimeMgr.FormatStamp(end_date).Date)
                     {
                         PetOpenTreasure.Instance.move.gameObject.transform.localPosition = new Vector3(1200,0,0);
                         PetOpenTreasure.Instance.ActivityMove.gameObject.transform.localPosition = Vector3.zero;
@@ -522,9 +521,9 @@ namespace Seed
                             icon = "coin_icon";
                             break;
                         case 5:
-	                        // In this list, type 5 looks up the item config at id + 1, while
-	                        // objItemID keeps the raw id.
-	                        var itemConfig = s_item_info.GetDataById(int.Parse(itemDetail[1]) + 1);
+	                        // In this list, type 5 looks up the item config by its id, and
+	                        // objItemID keeps the same id.
+	                        var itemConfig = s_item_info.GetDataById(int.Parse(itemDetail[1]));
 	                        icon = itemConfig.icon;
 	                        item.objItemID = int.Parse(itemDetail[1]);
 	                        quality = itemConfig.quality;
