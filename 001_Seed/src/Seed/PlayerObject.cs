@@ -902,9 +902,9 @@ namespace Seed
 								if (pveState.isSingle)
 								{
 									type = 10;
-									ActivityMainUIFrame.Instance.SetBossHpVisility(true);
 									if (ActivityMainUIFrame.Instance != null)
 									{
+										ActivityMainUIFrame.Instance.SetBossHpVisility(true);
 										ActivityMainUIFrame.Instance.SetBossName(App.game.multiLangMgr.GetText(npc.name));
 										ActivityMainUIFrame.Instance.SetBossLevel(npc.level);
 										List<s_npc_multiple_info.s_npc_multiple_info_data> mul = s_npc_multiple_info.GetDataByQuery(
@@ -1638,7 +1638,7 @@ namespace Seed
 			
 
 			//播放攻击动作
-			bool isEnter = stateMgr.EnterState((int)PlayerState.ON_PRE_ATTCK, 
+			bool isEnter = anim != null && stateMgr.EnterState((int)PlayerState.ON_PRE_ATTCK, 
 			                                   action.finishHandler, anim.animationName);
 			if (isEnter)
 			{
@@ -2320,7 +2320,7 @@ namespace Seed
 			else
 			{
 				this.damageHurtTime = 0;
-				if (hurtSmr.material.shader.name != "Mobile/blendCharactor")
+				if (hurtSmr.material.shader.name != "Mobile/blendCharactor" && originMat != null)
 				{
                     hurtSmr.material = originMat;
 				}
