@@ -71,7 +71,10 @@ namespace Seed
                 if (obj.actorData.followPet != null)
                 {
                     PlayerObject objPet = ObjectContainer.GetPlayerObject(obj.actorData.followPet.PetServerId);
-                    objPet.Display = show;
+                    if (objPet != null)
+                    {
+                        objPet.Display = show;
+                    }
                 }
                 if (obj.actorItem != null)
                 {
