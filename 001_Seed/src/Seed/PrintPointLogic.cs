@@ -348,7 +348,7 @@ namespace Seed
             sendkeys.Clear();
             bool hasSend= false;
             string roleids = PlayerPrefs.GetString("print_role");
-            string[] roleidss = roleids.Split(',');
+            string[] roleidss = roleids.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int offsetScore = 0;
             for (int j = 0, jmax = roleidss.Length; j < jmax; j++)
             {
