@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Seed;
 using UnityEngine;
 using System.Runtime.CompilerServices;
@@ -164,8 +165,8 @@ namespace Seed
                     string endTime = App.game.timeMgr.DtResult.Month + "/" + App.game.timeMgr.DtResult.Day + "/" + App.game.timeMgr.DtResult.Year
                         + " " + infos[i].endHour + ":" + infos[i].endMin + ":00";
                     // The end time is rebuilt from today's date as month/day/year text and parsed
-                    // with the current culture's rules.
-                    objTime = Convert.ToDateTime(endTime);
+                    // with the invariant culture's rules.
+                    objTime = Convert.ToDateTime(endTime, CultureInfo.InvariantCulture);
 
                     string period = infos[i].beginHour + ":" + infos[i].beginMin + " - " + infos[i].endHour + ":" + infos[i].endMin;
                     ReceiveStamina.Instance.SetPeriod(period);
