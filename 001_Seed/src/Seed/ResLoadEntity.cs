@@ -133,9 +133,9 @@ namespace Seed
             CompressEntity entity = ((CompressEntity)sender);
             if (null != entity)
             {
-                // The received count is added on each progress event, so hasrecvbyte holds the sum
-                // of the BytesReceived values reported for this download.
-                entity.hasrecvbyte += e.BytesReceived;
+                // BytesReceived is cumulative, so hasrecvbyte holds the latest count reported
+                // for this download.
+                entity.hasrecvbyte = e.BytesReceived;
             }
         }
         /// <summary>
