@@ -316,6 +316,12 @@ namespace Seed
             if (!asyncLoadList.ContainsKey(bundlename))
             {
                 AssetBundle assetBundle = this.CreateBundle(bundlename);
+                if (assetBundle == null)
+                {
+                    Debuger.Log(" nul bundle " + bundlename);
+                    this.ReleaseDepBundles(bundlename);
+                    return;
+                }
                 AsyncLoadBundle alb = new AsyncLoadBundle();
                 alb.BundleName = bundlename;
                 alb.tag = tag;
@@ -330,6 +336,24 @@ namespace Seed
            
         }
         
+        private void ReleaseDepBundles(string bundlename)
+        {
+            string[] arr;
+            if (!bundleDepIdxDic.TryGetValue(bundlename, out arr)) return;
+            foreach (string s in arr)
+            {
+                if (!depBundleCount.ContainsKey(s)) continue;
+                depBundleCount[s] -= 1;
+                if (depBundleCount[s] == 0)
+                {
+                    AssetBundle b;
+                    if (assetBundleList.TryGetValue(s, out b) && b != null) b.Unload(true);
+                    assetBundleList.Remove(s);
+                    depBundleCount.Remove(s);
+                }
+            }
+        }
+
         private void CreateBundleAsync(string resName, string bundlename, CreateBundleCallBack bundleCallBack, string depthBundleName)
         {
 
@@ -471,6 +495,7 @@ namespace Seed
             if (assetBundle == null)
             {
                 Debuger.Log(" nul bundle " + bundlename);
+                this.ReleaseDepBundles(bundlename);
                 return null;
             }
             // Add throws if resName is already cached; the check at the top stops that.
