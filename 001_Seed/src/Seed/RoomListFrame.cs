@@ -75,8 +75,13 @@ namespace Seed {
             RoomListController.Instance.requestNewPage = RequestNewPage;
             RoomListController.Instance.clickRoomItem = EnterRoomRequest;
 
-            // Start always asks for a PVE list, whatever roomListType is.
-            MsgPVE.SendRoomList(Page + 1, PageSize);
+            // Start asks for the list of the mode that roomListType selects.
+            if (roomListType == RoomListType.PVE) {
+                MsgPVE.SendRoomList(Page + 1, PageSize);
+            }
+            else if (roomListType == RoomListType.TheEndBattle) {
+                MsgCrysis.SendRoomList(Page + 1, PageSize);
+            }
 
             RoomList.Instance.Coin.text = App.game.localUserData.Coin.ToString();
             RoomList.Instance.Diamind.text = App.game.localUserData.Diaminds_Blue.ToString();
