@@ -121,8 +121,8 @@ namespace Seed
         }
 
         /// <summary>
-        /// Refuses at the top floor, and leaves the room when battle time has run out; the download
-        /// check and next-wave request still follow.
+        /// Refuses at the top floor, and leaves the room when battle time has run out; otherwise the
+        /// download check and next-wave request follow.
         /// </summary>
         void SamsaraTowerReward_Next(string msg)
         {
@@ -138,6 +138,7 @@ namespace Seed
                 ObtainTipsFrame.AddStringTip(App.game.multiLangMgr.GetText(21000381));
 
                 MsgSamsara.SendLeaveRoom(true);
+                return;
             }
             if (CommonTools.DownloadPackageBySamsara(state.floorCurrent + 1))
             {
