@@ -160,6 +160,9 @@ namespace Seed {
             if (tmpList.Count == 0) {
                 InstantiateCallBack(string.Empty, null, string.Empty);
             }
+            foreach (var res in tmpList) {
+                App.game.resMgr.Instantiate(res, InstantiateCallBack, "preload");
+            }
         }
 
         private void InstantiateCallBack(string resName, UnityEngine.Object gameObject, string tag) {
