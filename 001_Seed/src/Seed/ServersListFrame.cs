@@ -17,9 +17,8 @@ namespace Seed
             Instance = this;
             App.game.guiMgr.RegisterEvent("ServersList_Close", ServersList_Close);
             App.game.guiMgr.RegisterEvent("ServersList_Select", ServersList_Select);
-            // The close event is keyed under "ServerUI", the same key ServerUIFrame uses, so
-            // whichever registers last owns that entry and either unregister removes it.
-            App.game.guiMgr.RegisterCloseEvent("ServerUI", ServersList_Close);
+            // The close event is keyed under this frame's own name, "ServersList".
+            App.game.guiMgr.RegisterCloseEvent("ServersList", ServersList_Close);
           
         }
         public override void UnRegisteEvents()
@@ -27,7 +26,7 @@ namespace Seed
             Instance = null;
             App.game.guiMgr.UnRegisterEvent("ServersList_Close");
             App.game.guiMgr.UnRegisterEvent("ServersList_Select");
-            App.game.guiMgr.UnRegisterCloseEvent("ServerUI");
+            App.game.guiMgr.UnRegisterCloseEvent("ServersList");
         }
         void ServersList_Close(string msg)
         {
