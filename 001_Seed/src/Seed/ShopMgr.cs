@@ -451,9 +451,12 @@ namespace Seed
                 if (data.leaveNum == 0)
                 {
                     itemList.Remove(data);
-                    Shop.Instance.objCot.UpdateItemsUIAndDeleteItemObj(GetItemsUIInfo());
+                    if (Shop.Instance != null)
+                    {
+                        Shop.Instance.objCot.UpdateItemsUIAndDeleteItemObj(GetItemsUIInfo());
+                    }
                 }
-                else
+                else if (Shop.Instance != null)
                 {
                     Shop.Instance.objCot.UpdateItemUIInfo(GetItemUIInfo(data));
                 }
