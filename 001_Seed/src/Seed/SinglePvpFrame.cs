@@ -36,8 +36,7 @@ namespace Seed
 		public override void UnRegisteEvents()
 		{
 			// The cache must be emptied here. Otherwise a reopened frame would show stale
-			// rankings, and ResponseSwitchLeagueRanking's Add would throw on an id that is already
-			// cached.
+			// rankings.
 			foreach(List<LeagueRankInfoC> l in leagueRankInfoD.Values)
 			{
 				l.Clear();
@@ -367,9 +366,9 @@ namespace Seed
 			curleagueLID = leagueRank;
 			
 			List<LeagueRankInfoC> list = new List<LeagueRankInfoC>();
-			// Add throws if this id is already cached. That is reached only through an arrow miss,
-			// which checks the key first.
-			leagueRankInfoD.Add(curleagueLID, list);
+			// The list replaces any one already cached for this id, since two arrow misses may
+			// both be answered for the same league.
+			leagueRankInfoD[curleagueLID] = list;
 			
 			LeagueRankInfoC info;
 			
