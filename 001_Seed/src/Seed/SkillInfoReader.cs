@@ -87,8 +87,8 @@ namespace Seed
 					string[] strValues = parentPos.Split(new char[]{','});
 
 					int num = int.Parse(attributeNum);
-					// float.Parse uses the thread's current culture. This parse runs on a worker
-					// thread, so a locale with a decimal comma would misread "1.5".
+					// float.Parse uses the thread's current culture. The worker thread in Parse uses
+					// the invariant culture, so "1.5" reads the same under any system locale.
 					boxCollisionInfo.parentPosList[num] = new Vector3(float.Parse(strValues[0]), float.Parse(strValues[1]), float.Parse(strValues[2]));
 				}
 
@@ -630,6 +630,7 @@ namespace Seed
             TextAsset asset = bundle.Load("skillInfo") as TextAsset;
             System.Threading.Thread readSkillTh = new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(
                 (param) => {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
                     MemoryStream ms = new MemoryStream((byte[])param);
                     XmlDocument xmlDoc = new XmlDocument();
                     // With a null resolver, the document does not fetch external DTDs or entities
