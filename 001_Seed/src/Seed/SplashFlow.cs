@@ -541,7 +541,14 @@ namespace Seed
 					}
 					catch
 					{
-						SetStatus(SplashStatus.RepareRequestCdnUrl);
+						if (mCurrentCdnUrlIndex/mConnectTimesPerCdn >= mCdnUrlArray.Length)
+						{
+							PlatformDefine.SendErrorMsg(GAMEERROR.APP_UPGRADE_CONFIG);
+						}
+						else
+						{
+							SetStatus(SplashStatus.RepareRequestCdnUrl);
+						}
 						return;
 					}
 
