@@ -66,11 +66,12 @@ namespace Seed
         public void Sync(int resource_id, long resource_value, int resource_change, int resource_from)
         {
             Debuger.Log("Sync : " + resource_id + " , " + resource_value + " , " + resource_change + " , " + resource_from);
-            // Listeners run in registration order. The count is taken once, so a listener
+            // Listeners run in registration order. The list is copied once, so a listener
             // registered during this call runs only from the next Sync on.
-            for (int i = 0, max = syncList.Count; i < max; i++)
+            SyncResource[] snapshot = syncList.ToArray();
+            for (int i = 0, max = snapshot.Length; i < max; i++)
             {
-                syncList[i](resource_id, resource_value, resource_change, resource_from);
+                snapshot[i](resource_id, resource_value, resource_change, resource_from);
             }
         }
     }
