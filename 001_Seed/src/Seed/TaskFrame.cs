@@ -250,9 +250,9 @@ namespace Seed
 
 			if (lastSelMainIndex != -1)
 			{
-				// The saved selection is restored only if it still fits the list, e.g. after a
-				// quest was claimed and the list shrank. Otherwise SelTask and the description
-				// keep their previous values.
+				// The saved selection is restored if it still fits the list. If a quest was
+				// claimed and the list shrank, the last main row is selected instead, or the
+				// first taken branch quest when no main quest is left.
 				if (TaskMgr.Instance.GetMainCount() > lastSelMainIndex)
 				{
 					SelTask = TaskMgr.Instance.GetMainByIndex(lastSelMainIndex);
@@ -262,7 +262,24 @@ namespace Seed
 				}
 				else
 				{
-
+					lastSelMainIndex = mainCount - 1;
+					if (lastSelMainIndex != -1)
+					{
+						SelTask = TaskMgr.Instance.GetMainByIndex(lastSelMainIndex);
+						RefreshTaskDesc();
+						Task.Instance.AcceptMainTasks.GetTaskItem(lastSelMainIndex).SelBg.enabled = true;
+					}
+					else if (acceptCount > 0)
+					{
+						lastSelIndex = 0;
+						SelTask = TaskMgr.Instance.GetAcceptBranchByIndex(lastSelIndex);
+						RefreshTaskDesc();
+						Task.Instance.AcceptBranchTasks.GetTaskItem(lastSelIndex).SelBg.enabled = true;
+					}
+					else
+					{
+						Task.Instance.NoDailyTaskObj.SetActive(false);
+					}
 				}
 			}
 			else
@@ -518,9 +535,9 @@ namespace Seed
 				case TaskCondition.TaskConditionType.TASK_CONDITION_X_STAR_PASS_Y_MAP:
 				case TaskCondition.TaskConditionType.TASK_CONDITION_ALREADY_X_STAR_PASS_Y_MAP:
 				case TaskCondition.TaskConditionType.TASK_CONDITION_X_NUM_PASS_Y_MAP:
-					// For map goals Num2 is the map id. It comes from the matched live condition;
-					// if none matched, the blank condition's default is looked up instead.
-					s_pve_info.s_pve_info_data sPveInfo = s_pve_info.GetDataById(ShowTaskCondition.Num2);
+					// For map goals the map id is the table's third field, which a matched live
+					// condition also carries as Num2.
+					s_pve_info.s_pve_info_data sPveInfo = s_pve_info.GetDataById(System.Convert.ToInt32(TempCondition2[2]));
 					if (SelTask.state == TaskInfo.TaskState.ACTIVE)
 					{
 						TempShowStr2 = App.game.multiLangMgr.GetText(TempShowStr, TempCondition2[1].ToString(), App.game.multiLangMgr.GetText(sPveInfo.mapName));
@@ -532,7 +549,7 @@ namespace Seed
 					break;
 				case TaskCondition.TaskConditionType.TASK_CONDITION_COLLECT_X_ITEM_Y_NUM:
 				case TaskCondition.TaskConditionType.TASK_CONDITION_HAVE_X_ITEM_Y_NUM:
-					s_item_info.s_item_info_data sItemInfo = s_item_info.GetDataById(ShowTaskCondition.Num2);
+					s_item_info.s_item_info_data sItemInfo = s_item_info.GetDataById(System.Convert.ToInt32(TempCondition2[2]));
 					if (SelTask.state == TaskInfo.TaskState.ACTIVE)
 					{
 						TempShowStr2 = App.game.multiLangMgr.GetText(TempShowStr, App.game.multiLangMgr.GetText(sItemInfo.name), "(" + ShowTaskCondition.Num1.ToString() + "/" + TempCondition2[1] + ")");
@@ -556,7 +573,7 @@ namespace Seed
 					}
 					break;
 				case TaskCondition.TaskConditionType.TASK_CONDITION_KILL_X_MONSTER_Y_NUM:
-					s_npc_info.s_npc_info_data sNpcInfo2 = s_npc_info.GetDataById(ShowTaskCondition.Num2);
+					s_npc_info.s_npc_info_data sNpcInfo2 = s_npc_info.GetDataById(System.Convert.ToInt32(TempCondition2[2]));
 					if (SelTask.state == TaskInfo.TaskState.ACTIVE)
 					{
 						TempShowStr2 = App.game.multiLangMgr.GetText(TempShowStr, "(" + ShowTaskCondition.Num1.ToString() + "/" + TempCondition2[1] + ")", App.game.multiLangMgr.GetText(sNpcInfo2.name));
