@@ -503,7 +503,7 @@ namespace Seed
 						int levelrUnclock = int.Parse(SysDef.GetConfig("open_dailytask_lv"));
 						// The comparison is strict, so at exactly the unlock level the daily-task
 						// handler runs instead.
-						if(levelrUnclock < App.game.localUserData.Level)
+						if(levelrUnclock > App.game.localUserData.Level)
 						{
 							WinTap_LoginBonus(string.Empty);
 						}
