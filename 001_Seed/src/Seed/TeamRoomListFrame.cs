@@ -320,6 +320,8 @@ namespace Seed
             int pageNum = Mathf.CeilToInt(teamNum * 1.0f / roomPageCount);
             if (pageNum < 1)
                 pageNum = 1;
+            currentPageNo = 1;
+            TeamRoomList.currentPage = 1;
             TeamRoomList.Instance.setRoomNum(pageNum);
 
             //wp_chooseTeamRoom grid content
