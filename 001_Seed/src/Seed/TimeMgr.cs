@@ -170,7 +170,7 @@ namespace Seed
             {
                 return true;
             }
-            if(min1 > min2)
+            if(hour1 == hour2 && min1 > min2)
             {
                 return true;
             }
@@ -232,7 +232,7 @@ namespace Seed
             
             else
             {
-                if (tempHour >= tempBeginHour && tempHour <= tempEndHour)
+                if ((tempHour > tempBeginHour || (tempHour == tempBeginHour && tempMin >= tempBeginMin)) && (tempHour < tempEndHour || (tempHour == tempEndHour && tempMin <= tempEndMin)))
                 {
                     return true;
                 }
@@ -278,6 +278,11 @@ namespace Seed
         //注册时间触发事件
         public void RegisterAutoTimeTrigger(int hour, int min, TimeAutoTriggerEvent timeEvent, string message = "")
         {
+            if (autoTriggerRemoveList.Contains(timeEvent))
+            {
+                autoTriggerRemoveList.Remove(timeEvent);
+            }
+
             if (autoTriggerList.ContainsKey(timeEvent)) return;
 
             AutoTrigger trigger = new AutoTrigger();
