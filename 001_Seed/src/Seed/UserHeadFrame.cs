@@ -82,10 +82,11 @@ namespace Seed
         /// <param name="ismyself"></param>
         public void setMyself(bool ismyself)
         {
-            // Starts at 1 because entry 0 is CopyItem, which is only shown or hidden.
-            for (int i = 1; i < playerItems.Count; ++i)
+            // CopyItem, wherever it sits in the list, is only shown or hidden; clones are destroyed.
+            for (int i = 0; i < playerItems.Count; ++i)
             {
-                GameObject.DestroyImmediate(playerItems[i].trans.gameObject);
+                if (playerItems[i].trans != CopyItem.transform)
+                    GameObject.DestroyImmediate(playerItems[i].trans.gameObject);
             }
 
             playerItems.Clear();
@@ -129,6 +130,7 @@ namespace Seed
             else
             {
                 Transform obj = (GameObject.Instantiate(CopyItem) as GameObject).transform;
+                obj.gameObject.SetActiveRecursively(true);
                 obj.parent = CopyItem.transform.parent;
                 obj.localScale = CopyItem.transform.localScale;
                 // Offsets with the count before adding, e.g. the second player goes to y = -74 and
