@@ -263,9 +263,9 @@ namespace Seed
 			}
 			else
 			{
-				// Past page 0 the current label shows the page minus one, e.g. page 3 reads VIP2
+				// Past page 0 the current label shows the page itself, e.g. page 3 reads VIP3
 				// here and VIP4 as the next.
-				Vip.Instance.prop.curVipValue.text = "VIP" + (VipMgr.Instance.CurVipPage - 1).ToString();
+				Vip.Instance.prop.curVipValue.text = "VIP" + VipMgr.Instance.CurVipPage.ToString();
 				// The right arrow stays only while another row exists after this page; page 1 also
 				// hides the left arrow because Vip_Before does not go below 1.
 				if(VipMgr.Instance.CurVipPage + 1 < s_vip_info.GetDataCount())
