@@ -137,6 +137,7 @@ namespace Seed
                 if (remainTime < 0)
                 {
                     canPlay = false;
+                    isOver = true;
                     remainTime = 0;
 
                     if (!isMatch)
