@@ -67,10 +67,12 @@ internal class s_log {
 			string output = reader.GetString(reader.GetOrdinal("output"));
 			string stack = reader.GetString(reader.GetOrdinal("stack"));
 			s_log_data data = new s_log_data(id, output, stack);
-			// Rows already cached keep their cached object. The returned list still holds the
-			// freshly read copy, so the two can differ.
+			// Rows already cached keep their cached object. The returned list holds that same
+			// cached object.
 			if (dataMap.ContainsKey(id) == false) {
 				dataMap.Add(id, data);
+			} else {
+				data = dataMap[id];
 			}
 			list.Add(data);
 		}
