@@ -35,6 +35,8 @@ namespace Seed
         {
             for (int i = eventList.Count - 1; i >= 0; --i)
             {
+                if (i >= eventList.Count)
+                    continue;
                 // An event fires when its time drops below 0; after that it stays negative and is
                 // skipped, so it never fires again.
                 if (eventList[i].triggerTime >= 0f)
