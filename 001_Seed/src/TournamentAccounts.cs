@@ -116,7 +116,7 @@ public class TournamentAccounts : MonoBehaviour {
     }
 
     /// <summary>
-    /// infoLine3Tra, the rank row, is never scaled up by this chain.
+    /// infoLine3Tra, the rank row, is scaled up together with the second row in ShowLineInfo2.
     /// </summary>
     void ShowLineInfo1() {
         infoLineTra.localScale = Vector3.one;
@@ -127,6 +127,7 @@ public class TournamentAccounts : MonoBehaviour {
 
     void ShowLineInfo2() {
         infoLine2Tra.localScale = Vector3.one;
+        infoLine3Tra.localScale = Vector3.one;
         iTween.ScaleTo(waitObj, iTween.Hash("scale", Vector3.one, "islocal", true, "time", 0.3f, "easetype", iTween.EaseType.easeOutElastic, "oncomplete", "ShowCloseButton", "oncompletetarget", gameObject));
     }
 
