@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using DG.Tweening;
 
@@ -134,15 +135,15 @@ namespace Seed
             // IndexOutOfRange, and bad text throws FormatException.
             string cameraStr = SysDef.GetConfig("camera_rotation_boss");
             string[] cameraArray = cameraStr.Split(',');
-            Vector3 theCameraPitch = new Vector3(float.Parse(cameraArray[0]), float.Parse(cameraArray[1]), float.Parse(cameraArray[2]));
+            Vector3 theCameraPitch = new Vector3(float.Parse(cameraArray[0], CultureInfo.InvariantCulture), float.Parse(cameraArray[1], CultureInfo.InvariantCulture), float.Parse(cameraArray[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = theCameraPitch;
             // init camera view
             string fieldView = SysDef.GetConfig("camera_fieldOfView_boss");
-            float fieldViewConfig = float.Parse(fieldView);
+            float fieldViewConfig = float.Parse(fieldView, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldViewConfig;
             string position = SysDef.GetConfig("camera_position_boss");
             string[] positionGroup = position.Split(',');
-            Vector3 theCameraPosition = new Vector3(float.Parse(positionGroup[0]), float.Parse(positionGroup[1]), float.Parse(positionGroup[2]));
+            Vector3 theCameraPosition = new Vector3(float.Parse(positionGroup[0], CultureInfo.InvariantCulture), float.Parse(positionGroup[1], CultureInfo.InvariantCulture), float.Parse(positionGroup[2], CultureInfo.InvariantCulture));
             // The position is only stored on sceneCamera here. It is not applied to the transform.
             App.game.sceneMgr.sceneCamera.boss_position = theCameraPosition;
         }

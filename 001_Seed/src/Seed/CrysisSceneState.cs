@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Seed
@@ -61,11 +62,11 @@ namespace Seed
             // non-numeric text throws.
             string rotation = SysDef.GetConfig("camera_rotation_crysis");
             string[] rotations = rotation.Split(new char[] { ',' });
-            Vector3 eulers = new Vector3(float.Parse(rotations[0]), float.Parse(rotations[1]), float.Parse(rotations[2]));
+            Vector3 eulers = new Vector3(float.Parse(rotations[0], CultureInfo.InvariantCulture), float.Parse(rotations[1], CultureInfo.InvariantCulture), float.Parse(rotations[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = eulers;
 
             string value = SysDef.GetConfig("camera_fieldOfView_crysis");
-            float fieldOfView = float.Parse(value);
+            float fieldOfView = float.Parse(value, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldOfView;
         }
 

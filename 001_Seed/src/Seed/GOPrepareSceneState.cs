@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using DG.Tweening;
 
@@ -133,11 +134,11 @@ namespace Seed
         {
             string cameraStr = SysDef.GetConfig("camera_rotation_city");
             string[] cameraArray = cameraStr.Split(',');
-            Vector3 theCameraPitch = new Vector3(float.Parse(cameraArray[0]), float.Parse(cameraArray[1]), float.Parse(cameraArray[2]));
+            Vector3 theCameraPitch = new Vector3(float.Parse(cameraArray[0], CultureInfo.InvariantCulture), float.Parse(cameraArray[1], CultureInfo.InvariantCulture), float.Parse(cameraArray[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = theCameraPitch;
             // init camera view
             string fieldView = SysDef.GetConfig("camera_fieldOfView_city");
-            float fieldViewConfig = float.Parse(fieldView);
+            float fieldViewConfig = float.Parse(fieldView, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldViewConfig;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using Seed;
 using UnityEngine;
@@ -375,7 +376,7 @@ namespace Seed
 			// The config value must hold at least three comma-separated floats (x, y, z).
 			// Otherwise indexing or parsing throws.
 			string[] cameraParams = cameraStr.Split(',');
-			Vector3 cameraVector = new Vector3(float.Parse(cameraParams[0]), float.Parse(cameraParams[1]), float.Parse(cameraParams[2]));
+			Vector3 cameraVector = new Vector3(float.Parse(cameraParams[0], CultureInfo.InvariantCulture), float.Parse(cameraParams[1], CultureInfo.InvariantCulture), float.Parse(cameraParams[2], CultureInfo.InvariantCulture));
 			// These two scenes use the mirrored y rotation.
 			if(sceneName == "obsidian_yingdi" || sceneName== "obsidian_xianjing01")
 			{
@@ -385,7 +386,7 @@ namespace Seed
 			App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = cameraVector;
 			
 			string fov = SysDef.GetConfig("camera_fieldOfView_city");
-			float fieldOfView = float.Parse(fov);
+			float fieldOfView = float.Parse(fov, CultureInfo.InvariantCulture);
 			App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldOfView;
 
 		}

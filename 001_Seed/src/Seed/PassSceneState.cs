@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 namespace Seed
 {
@@ -60,12 +61,12 @@ namespace Seed
                 UnityEngine.Object.Destroy(mainCamera);
             }
             string[] cameraRotationStr = SysDef.GetConfig("camera_rotation_pve").Split(',');
-            Vector3 cameraRotation = new Vector3(float.Parse(cameraRotationStr[0]), float.Parse(cameraRotationStr[1]), float.Parse(cameraRotationStr[2]));
+            Vector3 cameraRotation = new Vector3(float.Parse(cameraRotationStr[0], CultureInfo.InvariantCulture), float.Parse(cameraRotationStr[1], CultureInfo.InvariantCulture), float.Parse(cameraRotationStr[2], CultureInfo.InvariantCulture));
 
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = cameraRotation;
 
             var cameraFieldOfVieww = SysDef.GetConfig("camera_fieldOfView_pve");
-            float cameraFieldOfView = float.Parse(cameraFieldOfVieww);
+            float cameraFieldOfView = float.Parse(cameraFieldOfVieww, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = cameraFieldOfView;
         }
     }

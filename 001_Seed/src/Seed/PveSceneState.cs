@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Seed
@@ -134,10 +135,10 @@ namespace Seed
                 UnityEngine.Object.Destroy(mainCamera);
             }
             string[] cameraRotationStr = SysDef.GetConfig("camera_rotation_pve").Split(',');
-            Vector3 cameraRotation = new Vector3(float.Parse(cameraRotationStr[0]), float.Parse(cameraRotationStr[1]), float.Parse(cameraRotationStr[2]));
+            Vector3 cameraRotation = new Vector3(float.Parse(cameraRotationStr[0], CultureInfo.InvariantCulture), float.Parse(cameraRotationStr[1], CultureInfo.InvariantCulture), float.Parse(cameraRotationStr[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = cameraRotation;
 
-            float cameraFieldOfView = float.Parse(SysDef.GetConfig("camera_fieldOfView_pve"));
+            float cameraFieldOfView = float.Parse(SysDef.GetConfig("camera_fieldOfView_pve"), CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = cameraFieldOfView;
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Seed
@@ -53,10 +54,10 @@ namespace Seed
                 GameObject.Destroy(firstCamera);
             }
             String[] strRoatation = SysDef.GetConfig("camera_rotation_pvp").Split(',');
-            Vector3 rotation = new Vector3(Single.Parse(strRoatation[0]), Single.Parse(strRoatation[1]), Single.Parse(strRoatation[2]));
+            Vector3 rotation = new Vector3(Single.Parse(strRoatation[0], CultureInfo.InvariantCulture), Single.Parse(strRoatation[1], CultureInfo.InvariantCulture), Single.Parse(strRoatation[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = rotation;
 
-            float fieldOfViewValue = Single.Parse(SysDef.GetConfig("camera_fieldOfView_pvp"));
+            float fieldOfViewValue = Single.Parse(SysDef.GetConfig("camera_fieldOfView_pvp"), CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldOfViewValue;
         }
     }

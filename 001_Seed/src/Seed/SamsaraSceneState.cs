@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace Seed
@@ -140,13 +141,13 @@ namespace Seed
             string[] configs = SysDef.GetConfig("camera_rotation_samsara").Split(new char[] { ',' });
             // Expects at least three comma-separated numbers; float.Parse throws on a missing or
             // non-numeric entry.
-            Vector3 rotation = new Vector3(float.Parse(configs[0]), float.Parse(configs[1]), float.Parse(configs[2]));
+            Vector3 rotation = new Vector3(float.Parse(configs[0], CultureInfo.InvariantCulture), float.Parse(configs[1], CultureInfo.InvariantCulture), float.Parse(configs[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = rotation;
 
             string strFov = SysDef.GetConfig("camera_fieldOfView_samsara");
             // Sets the angle once, but SceneCamera.Update rewrites the field of view every frame
             // based on the scene state type.
-            float fov = float.Parse(strFov);
+            float fov = float.Parse(strFov, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fov;
         }
 

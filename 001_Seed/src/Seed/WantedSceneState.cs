@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Seed;
 
@@ -62,13 +63,13 @@ namespace Seed
                 GameObject.Destroy(firstCamera);
             }
             // The config value must hold three comma-separated numbers. Fewer parts or a
-            // non-number throws, and parsing follows the current culture's decimal separator.
+            // non-number throws; a decimal point is read whatever the device's culture.
             String[] strRoatation = SysDef.GetConfig("camera_rotation_pvp").Split(',');
-            Vector3 rotation = new Vector3(Single.Parse(strRoatation[0]), Single.Parse(strRoatation[1]), Single.Parse(strRoatation[2]));
+            Vector3 rotation = new Vector3(Single.Parse(strRoatation[0], CultureInfo.InvariantCulture), Single.Parse(strRoatation[1], CultureInfo.InvariantCulture), Single.Parse(strRoatation[2], CultureInfo.InvariantCulture));
             App.game.sceneMgr.sceneCamera.MainCamera.transform.localEulerAngles = rotation;
 
             String fieldOfView = SysDef.GetConfig("camera_fieldOfView_pvp");
-            float fieldOfViewValue = Single.Parse(fieldOfView);
+            float fieldOfViewValue = Single.Parse(fieldOfView, CultureInfo.InvariantCulture);
             App.game.sceneMgr.sceneCamera.MainCamera.GetComponent<Camera>().fieldOfView = fieldOfViewValue;
         }
     }
