@@ -246,9 +246,9 @@ namespace Seed
 						}
 						else
 						{
-							// This copies the comparison as it stands: the "_cool" icon and IsCool
-							// are set when the skill's MP cost is below the current MP.
-							if ((float)battleSkill.CostMp < App.game.localUserData.actorData.MP)
+							// The "_cool" icon and IsCool are set when the skill's MP cost is
+							// above the current MP.
+							if ((float)battleSkill.CostMp > App.game.localUserData.actorData.MP)
 							{
 								if (JoyStickFrame.Instance != null)
 								{
