@@ -66,6 +66,7 @@ namespace Seed.Tests
 
             Play.Do("click slot0/flyUp");
             Assert.True(Play.RunUntil(() => Play.Shown("FlyUp") && Play.Do("show FlyUp").Contains("CurPartnerItem/lvlLab: 4")));
+            Assert.Contains("cards/CopyItem(Clone)/nameLab: Knight", Play.Do("show FlyUp"));
             Play.Do("click cards/CopyItem(Clone)");
             Assert.Contains("PropObj/expLab: 100/100", Play.Do("show FlyUp"));
             Play.Do("click FlyUp_Sure");

@@ -39,6 +39,7 @@ namespace Seed.Tests
             Assert.True(Play.RunUntil(() => Play.Shown("Vip")));
             string vip = Play.Do("show Vip");
             Assert.Contains("prop/expLab: 0/60", vip);
+            Assert.Contains("prop/curVipValue: VIP1", vip);
             Assert.Contains("Buy stamina more often", vip);
             Assert.Contains("Sweep dungeons", vip);
             Play.Do("click Vip_After");
