@@ -19,6 +19,9 @@ namespace Seed.Tests
             string page = Play.Do("show WorldBoss");
             Assert.Contains("copyTodayItem(Clone)/roleName: Ayla", page);
             Assert.Contains("staminaNum: 30", page);
+            Play.Do("fast 1810");
+            Play.Do("click WorldBoss_Match");
+            Assert.Contains("desc2: The boss has gone for today", Play.Do("show ObtainTips"));
 
             long diamonds = App.game.localUserData.Diaminds_Blue;
             Play.Do("click WorldBoss_BuyStamina");
