@@ -144,6 +144,15 @@ namespace Seed.Tests
             Play.Do("click GetAward");
             Assert.True(Play.RunUntil(() => App.game.localUserData.Coin == coin + 500));
             Assert.Equal("not clickable GetAward", Play.Do("click GetAward"));
+            Play.Do("click WinTap_Close");
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click TaskAward_GetAward");
+            Play.Do("click TaskRow(Clone)");
+            Play.Do("click MainCityFunc_Task");
+            Play.Do("click BranchTask(Clone)");
+            Play.Do("click Task_Close");
+            Assert.False(Play.Shown("Task"));
         }
     }
 }
