@@ -55,7 +55,7 @@ namespace Seed
 
         public void ShowUI()
         {
-            PlayerObject playerObj = ObjectContainer.GetPlayerObject(((GameApp)App.game).localUserData.UserID);
+            PlayerObject playerObj = ObjectContainer.GetPlayerObject(App.game.localUserData.UserID);
             if (playerObj != null)
             {
                 GameAction gameAction = new GameStopMoveAction(playerObj.Position, playerObj.Rotation, null);
@@ -139,9 +139,9 @@ namespace Seed
         private void InitAndShowFrame(bool isDelay)
         {
 
-            int currLevel = ((GameApp)App.game).localUserData.Level;
+            int currLevel = App.game.localUserData.Level;
             currLevel = (currLevel / 10) * 10;
-            s_role_properties_info.s_role_properties_info_data prop = GetRoleProperties(((GameApp)App.game).localUserData.Career, currLevel);
+            s_role_properties_info.s_role_properties_info_data prop = GetRoleProperties(App.game.localUserData.Career, currLevel);
             int preLevel = currLevel - 1;
             int lastLevel = currLevel;
             int oldStamina = 0;
@@ -170,15 +170,15 @@ namespace Seed
             else
             {
                 int promotionIndex = (currLevel / 10) + 1;
-                s_promotion_info.s_promotion_info_data prop1 = GetPromotionData(((GameApp)App.game).localUserData.Career, promotionIndex);
+                s_promotion_info.s_promotion_info_data prop1 = GetPromotionData(App.game.localUserData.Career, promotionIndex);
                 InitModel();
-                string currName = ((GameApp)App.game).multiLangMgr.GetText(prop1.careerName, null);
-                string oldName = ((GameApp)App.game).multiLangMgr.GetText(GetPromotionData(((GameApp)App.game).localUserData.Career, promotionIndex - 1).careerName, null);
+                string currName = App.game.multiLangMgr.GetText(prop1.careerName, null);
+                string oldName = App.game.multiLangMgr.GetText(GetPromotionData(App.game.localUserData.Career, promotionIndex - 1).careerName, null);
                 LevelUp.Instance.ShowFrame(preLevel, lastLevel, oldStamina, currStamina, oldCombat, currCombat, oldName, currName, LevelUpFrame.delaytime);
 
                 s_menu_playersound_info.s_menu_playersound_info_data dataById = s_menu_playersound_info.GetDataById(14);
                 string sound = string.Empty;
-                switch (((GameApp)App.game).localUserData.Career)
+                switch (App.game.localUserData.Career)
                 {
                     case 1:
                         sound = dataById.houzi;
@@ -252,7 +252,7 @@ namespace Seed
         {
             Model model = null;
 
-            int roleType = ((GameApp)App.game).localUserData.Career;
+            int roleType = App.game.localUserData.Career;
 
             string fashion = data.fashion;
             string fashionWeapon = data.fashionWeapon;
@@ -334,7 +334,7 @@ namespace Seed
         {
             string bmName = string.Empty;
             int weaponType = 0;
-            switch (((GameApp)App.game).localUserData.Career)
+            switch (App.game.localUserData.Career)
             {
                 case 1:
                     bmName = "ch_pc_hou_base";
@@ -354,18 +354,18 @@ namespace Seed
                     break;
             }
 
-            Model model = createRoleModel(((GameApp)App.game).localUserData.fashionChest,
-                                          ((GameApp)App.game).localUserData.fashionWeapon,
-                                          ((GameApp)App.game).localUserData.Career,
+            Model model = createRoleModel(App.game.localUserData.fashionChest,
+                                          App.game.localUserData.fashionWeapon,
+                                          App.game.localUserData.Career,
                                           bmName,
-                                          ((GameApp)App.game).localUserData.head,
-                                          ((GameApp)App.game).localUserData.chest,
-                                          ((GameApp)App.game).localUserData.ring,
-                                          ((GameApp)App.game).localUserData.shoes,
-                                          ((GameApp)App.game).localUserData.necklace,
-                                          ((GameApp)App.game).localUserData.weapon,
+                                          App.game.localUserData.head,
+                                          App.game.localUserData.chest,
+                                          App.game.localUserData.ring,
+                                          App.game.localUserData.shoes,
+                                          App.game.localUserData.necklace,
+                                          App.game.localUserData.weapon,
                                           weaponType,
-                                          ((GameApp)App.game).localUserData.wingLv);
+                                          App.game.localUserData.wingLv);
 
             model.baseModel.transform.parent = LevelUp.Instance.avaterTra;
             model.baseModel.transform.localPosition = new Vector3(-220f, -150f, -250f);
