@@ -338,18 +338,24 @@ namespace Seed
         
         private void ReleaseDepBundles(string bundlename)
         {
-            string[] arr;
-            if (!bundleDepIdxDic.TryGetValue(bundlename, out arr)) return;
-            foreach (string s in arr)
+            if (!this.bundleDepIdxDic.ContainsKey(bundlename))
             {
-                if (!depBundleCount.ContainsKey(s)) continue;
-                depBundleCount[s] -= 1;
-                if (depBundleCount[s] == 0)
+                return;
+            }
+            foreach (string s in bundleDepIdxDic[bundlename])
+            {
+                if (depBundleCount.ContainsKey(s))
                 {
-                    AssetBundle b;
-                    if (assetBundleList.TryGetValue(s, out b) && b != null) b.Unload(true);
-                    assetBundleList.Remove(s);
-                    depBundleCount.Remove(s);
+                    this.depBundleCount[s] -= 1;
+                    if (depBundleCount[s] == 0)
+                    {
+                        if (assetBundleList.ContainsKey(s) && assetBundleList[s] != null)
+                        {
+                            assetBundleList[s].Unload(true);
+                        }
+                        assetBundleList.Remove(s);
+                        depBundleCount.Remove(s);
+                    }
                 }
             }
         }
