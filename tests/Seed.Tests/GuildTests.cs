@@ -73,6 +73,10 @@ namespace Seed.Tests
             Play.Do("click tab3");
             Play.Do("click MyGuild_ApplyTag");
             Play.RunUntil(() => Play.Do("show manageApply").Contains("nameLab: Ayla"));
+            // The list asked again, and the guild's background check sent before its reply: each reply finds its own sender.
+            MsgMyGuild.SendFindApply();
+            MsgMyGuild.CheckMemberUnhandle();
+            Assert.True(Play.RunUntil(() => !Play.Shown("Connecting")));
             Play.Do("click applyRow(Clone)/applyPass");
             Play.Do("click MyGuild_MemberTag");
             Play.RunUntil(() => Play.Do("show manageMember").Contains("nameLab: Ayla"));

@@ -11,9 +11,10 @@ namespace Seed
 	class MsgMyGuild
     {
         /// <summary>
-        /// 是否检查消息
+        /// The apply-list requests still waiting for their reply. Both senders ask the same, so these
+        /// take the first replies and the others answer background checks.
         /// </summary>
-		public static bool isCheck = false;
+		public static int applyWaiting = 0;
         /// <summary>
         /// 编辑工会请求
         /// </summary>
@@ -340,7 +341,6 @@ namespace Seed
         {
             // The background check never calls ConnectingFrame.StartConnect, and its response
             // branch never calls EndConnect, so the two stay balanced without blocking the screen.
-            isCheck = true;
             group.FindApply protoMsg = new group.FindApply();
             var data = SysUtil.GetByteFromProtoBuf(protoMsg);
             var msg = new NetMsg(SysUtil.MsgIdSplice(34, 27), data);
@@ -352,7 +352,7 @@ namespace Seed
         /// </summary>
         public static void SendFindApply()
         {
-            isCheck = false;
+            applyWaiting++;
             ConnectingFrame.StartConnect(string.Empty);
             group.FindApply protoMsg = new group.FindApply();
             var data = SysUtil.GetByteFromProtoBuf(protoMsg);
@@ -368,10 +368,9 @@ namespace Seed
         {
             group.FindApplyResponse dataMsg = SysUtil.DeserializeProtobuf<group.FindApplyResponse>(msg.Value);
 
-            // One FindApply response id serves two callers, and the static isCheck flag tells them
-            // apart. It holds whichever sender ran last, so a background check and a UI request in
-            // flight together can land in the wrong branch.
-            if (isCheck)
+            // One FindApply response id serves two callers; applyWaiting tells them apart, so a
+            // background check and a UI request in flight together each land in their own branch.
+            if (applyWaiting == 0)
             {
                 // Only members who can edit see a pending-application count; for everyone else the
                 // count is forced to 0, which hides the guild hint.
@@ -399,6 +398,7 @@ namespace Seed
             }
             else
             {
+                applyWaiting--;
                 ConnectingFrame.EndConnect();
                 MyGuildMgr.Instance.ShowApply(dataMsg);
             }
@@ -431,9 +431,11 @@ namespace Seed
                 PlayerObject po = ObjectContainer.GetPlayerObject(App.game.localUserData.UserID);
                 // The title template comes from the first s_title_info row whose type equals "8",
                 // with the guild name and the ORDINARY position title filled in. This indexes [0]
-                // without checking for an empty result, and po is used without a null check,
-                // unlike ExitGroup.
-                po.actorData.guildTitle = App.game.multiLangMgr.GetText(s_title_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { "8" })[0].describe2, new string[] { dataMsg.group_name, App.game.multiLangMgr.GetText(s_sociaty_right_info.GetDataById((int)group.GroupPosition.LOWLIFE).title1_id) });
+                // without checking for an empty result. As in ExitGroup, the player object may be absent.
+                if (po != null)
+                {
+                    po.actorData.guildTitle = App.game.multiLangMgr.GetText(s_title_info.GetDataByQuery(new string[] { "type" }, new string[] { "==" }, new string[] { "8" })[0].describe2, new string[] { dataMsg.group_name, App.game.multiLangMgr.GetText(s_sociaty_right_info.GetDataById((int)group.GroupPosition.LOWLIFE).title1_id) });
+                }
             }
             
             ConnectingFrame.EndConnect();
