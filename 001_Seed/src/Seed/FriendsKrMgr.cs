@@ -440,14 +440,14 @@ namespace Seed
         }
 
         /// <summary>
-        /// The refused role comes from FriendsKrFrame.Instance.RefuseId, not from dataMsg.
+        /// The refused role comes from FriendsKrFrame.Instance.RefuseId, not from dataMsg, so a reply
+        /// that arrives after the frame has closed changes nothing.
         /// </summary>
         public void RefuseApplyGameFriend(contact.RefuseResponse dataMsg)
         {
-            RemoveGameFriendInfoByRoleId(FriendsKrFrame.Instance.RefuseId);
-
             if (FriendsKrFrame.Instance != null)
             {
+                RemoveGameFriendInfoByRoleId(FriendsKrFrame.Instance.RefuseId);
                 FriendsKr.Instance.RemoveItemInMyFriend(FriendsKrFrame.Instance.RefuseId);
             }
         }
