@@ -257,10 +257,12 @@ namespace Seed
                         scene.floorLastHp = player.actorData.HPMAX;
                     }
                 }
-                // HP percentage is truncated, so 37 of 120 shows 30. This also reads player
-                // outside the null check above.
-                SamsaraTowerRewardFrame.Instance.SetDesc(App.game.multiLangMgr.GetText(700515,
-                    ((int)(scene.floorLastHp * 100f / player.actorData.HPMAX)).ToString()));
+                // HP percentage is truncated, so 37 of 120 shows 30.
+                if (player != null)
+                {
+                    SamsaraTowerRewardFrame.Instance.SetDesc(App.game.multiLangMgr.GetText(700515,
+                        ((int)(scene.floorLastHp * 100f / player.actorData.HPMAX)).ToString()));
+                }
             }
             Debuger.Log("ResponseClearReward " + response.item_list.Count);
         }
