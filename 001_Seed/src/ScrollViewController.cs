@@ -529,7 +529,7 @@ public class ScrollViewController : MonoBehaviour
 
     public void clearItems()
     {
-        int count = itemCount;
+        int count = itemList.Count;
 
         for (int i = 0; i < count; i++)
         {
