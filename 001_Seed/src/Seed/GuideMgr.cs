@@ -315,13 +315,13 @@ namespace Seed
 				string button = str[0];
 				int limitLevel = int.Parse(str[1]);
 
-				// An optional third field names a prerequisite guide; if it is not completed the
-				// whole scan stops, not just this row.
+				// An optional third field names a prerequisite guide; if it is not completed this
+				// row is skipped.
 				if(str.Length == 3)
 				{
 					if(!ComplatedGuide.ContainsKey(int.Parse(str[2])))
 					{
-						break;
+						continue;
 					}
 				}
 
@@ -361,7 +361,7 @@ namespace Seed
 				int limitLevel = int.Parse(str[1]);
 
 				bool pre = true;
-				// Unlike ReceiveButtonEvent, a missing prerequisite skips only this row.
+				// As in ReceiveButtonEvent, a missing prerequisite skips only this row.
 				if(str.Length == 3)
 				{
 					if(!ComplatedGuide.ContainsKey(int.Parse(str[2])))
