@@ -322,7 +322,7 @@ namespace Seed
             // The frame is unregistered only when it points at this master's door.
             if (roleID == PortalDoorFrame.masterID)
             {
-                App.game.guiMgr.ShowFrame("PortalDoor", false);
+                App.game.guiMgr.CloseFrame("PortalDoor");
                 PortalDoorFrame.UnRegister();
             }
 
