@@ -314,6 +314,7 @@ namespace Seed
         public static void SendFreshTaskDaily(int freshType)
         {
             task.FreshTaskDaily msg = new task.FreshTaskDaily();
+            msg.type = (task.FreshTaskDaily.FreshType)freshType;
             byte[] bytes = SysUtil.GetByteFromProtoBuf(msg);
             NetMsg newMsg = new NetMsg(SysUtil.MsgIdSplice(15,4), bytes);
             App.game.netMgr.SendMsg(newMsg);
