@@ -16,7 +16,7 @@ namespace Seed
 		private int skillId;
 		private int skillServerId;
 		private Vector3 dir = Vector3.zero;
-		public HurtContinueState(long netId, StateMgr mgr, bool isAniLoop) : base(netId, 8, mgr)
+		public HurtContinueState(long netId, StateMgr mgr, bool isAniLoop) : base(netId, 7, mgr)
 		{
 		}
 		public override void EnterState()
