@@ -267,6 +267,7 @@ static class WorldBossReplies
 			return;
 		}
 		boss.stamina += StaminaBought;
+		session.Send(Packages.Profile, Messages.ProfileSync, new profile.Sync { type = profile.Sync.SyncType.Resource, resource_id = 23, value = boss.stamina, change = StaminaBought });
 		session.Send(Packages.Battle, Messages.BattleWorldBossResourceBuyResponse, new battle.WorldBossResourceBuyResponse { type = type, value = boss.stamina });
 	}
 }

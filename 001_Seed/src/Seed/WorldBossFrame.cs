@@ -188,9 +188,8 @@ namespace Seed
                 return;
             }
             
-            // Uses totalStamina, the value cached in Init. Match, List and Join read the live
-            // WorldBossStamina instead.
-            if ((totalStamina - needStamina) < 0)
+            // Reads the live WorldBossStamina, as Match, List and Join do, so a purchase counts.
+            if ((App.game.localUserData.WorldBossStamina - needStamina) < 0)
             {
                 // Not enough stamina opens the purchase frame instead of entering.
                 WorldBossStaminaFrame.Register();
