@@ -58,7 +58,7 @@ namespace Seed.Tests
         }
 
         // A name registered before, a wrong password and empty fields each end in the login's own message,
-        // and the dialog stays.
+        // and the dialog stays; its Quit ends the game.
         [Fact]
         public void RefusedLoginsShowTheirMessage()
         {
@@ -92,6 +92,9 @@ namespace Seed.Tests
                 Play.Do("click LoginAndRegisterDialog_Login");
                 Assert.Contains("Text: Enter an account name", Play.Do("show CommonDialog"));
                 Assert.True(Play.Shown("LoginAndRegisterDialog"));
+                Play.Do("click CommonDialog_close");
+                Play.Do("click LoginAndRegisterDialog_Quit");
+                Assert.True(PlayerLoop.QuitRequested);
             }
             finally
             {

@@ -472,6 +472,7 @@ namespace Seed
                 frame.loginCallBack = onLoginCallBack;
                 frame.registerCallBack = RegisterCallBack;
                 frame.quickJoinCallBack = QuickJoinCallBack;
+                frame.outCallBack = Application.Quit;
 
                 if (App.game.gameStartFlow.getRoleFlow.loginToGame)
                 {
