@@ -349,7 +349,10 @@ public class ScrollViewController : MonoBehaviour
         if (delta.y < -maxScrowSpeed)
             delta.y = -maxScrowSpeed;
 
-        borderDirection = MoveDirection.no;
+        // A drag up keeps the bottom border that the last snap set, so that a second drag up at the
+        // bottom is seen by isSecondSameDirectionDrag.
+        if (!(isVertical && delta.y > 0))
+            borderDirection = MoveDirection.no;
 
 
         isDraging = true;
